@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+
+namespace Calvetix.MIVILIA.DataRepository
+{
+    /// <summary>
+    /// An Serializer for UInt32.
+    /// This serializer is for a data that size of all data is same because the size of serialized data is fixed.
+    /// </summary>
+    internal class UInt32Serializer : ISerializer<UInt32>, IFixedLength
+    {
+        /// <summary>
+        /// returns the data size. 
+        /// </summary>
+        public int Size
+        {
+            get { return sizeof(UInt32); }
+        }
+
+        /// <summary>
+        /// serialized a UInt32 value and adds a serialized value to a stream object.
+        /// </summary>
+        /// <param name="stream"></param>
+        /// <param name="value"></param>
+        public void AddToStream(StreamAccessor stream, UInt32 value)
+        {
+            stream.Append(BitConverter.GetBytes(value));
+        }
+
+        /// <summary>
+        /// returns the serialized value at the specified offset.
+        /// </summary>
+        /// <param name="stream"></param>
+        /// <param name="offset"></param>
+        /// <returns></returns>
+        public UInt32 ReadFromStream(StreamAccessor stream, long offset)
+        {
+            return BitConverter.ToUInt32(stream.Read(offset, sizeof(UInt32)), 0);
+        }
+    }
+}

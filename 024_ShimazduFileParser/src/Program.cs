@@ -1,0 +1,100 @@
+using System;
+using ShimazduFileParser.Properties;
+using System.Diagnostics;
+
+namespace ShimazduFileParser
+{
+    class Program
+    {
+        /// <summary>
+        /// Returns 1 when fewer than two arguments are given; every other path ends with 0 because
+        /// flagResult is reset before returning.
+        /// </summary>
+        static int Main(string[] args)
+        {
+
+            Debug.Listeners.Clear();
+            int flagResult = 0;
+            // Only the count of one or fewer is checked here, yet args[2] and args[3] are read
+            // below, so the first option needs six arguments and the second needs twelve.
+            if (args.Length <= 1)
+            {
+                Console.WriteLine("Please check for the correct options: " + (args.Length > 0 ? args[0] : "") + " analysis1");
+                flagResult = 1;
+            }
+            else
+            {
+
+                string SCANS_HEADER = "-getScansHeaders";
+                string SCANS_DATA = "-getScansData";
+                string COMPRESSION_RATE_ZERO_DATA = "y";
+                string COMPRESSION_RATE_ZERO_DATA1 = "Y";
+
+                string option = args[0];
+                string inputFileLocation = args[1];
+                string binFileLocation = args[2];
+                string outputFileLocation = args[3];
+       
+                
+                ShimazduFileReaderWriter calvetixReaderWriter = new ShimazduFileReaderWriter();
+                if (option.Equals(SCANS_HEADER))
+                {
+                    Console.WriteLine("Usage: Option-1 >> " + option);
+                    string isToCleanData = args[4];
+                    string isToWriteZeroData = args[5];
+                    bool isToWriteZeroDataBool = false;
+                    // Only "y" or "Y" count as yes; any other text, including "yes", reads as
+                    // false.
+                    if (isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA) || isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    {
+                        isToWriteZeroDataBool = true;
+                    }
+                    // The yes/no flag from args[5] is passed in as isQtofFile, so it decides
+                    // whether the file is treated as QTOF.
+                    calvetixReaderWriter.readWriteHeaderInfo(inputFileLocation, outputFileLocation, isToWriteZeroDataBool);
+                }
+                else if (option.Equals(SCANS_DATA))
+                {
+                    
+           
+                    string isToWriteZeroData = args[5];
+                    bool isToWriteZeroDataBool = false;
+                    if (isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA) || isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    {
+                        isToWriteZeroDataBool = true;
+                    }
+
+                    string option1 = args[6];
+                    string numberOfSpectrum = args[7];
+                    // Int32.Parse throws on text that is not a number, so this argument must be an
+                    // integer.
+                    int numberOfSpectrumInt = Int32.Parse(numberOfSpectrum);
+
+                    string dataTypes = args[8];
+                    string scanType = args[9];
+                    string filterLine = args[10];
+                    string isCleanData = args[11];
+                    bool isCleanDataBool = false;
+                    if (isCleanData.Equals(COMPRESSION_RATE_ZERO_DATA) || isCleanData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    {
+                        isCleanDataBool = true;
+                    }
+                    int[] scansArr = new int[numberOfSpectrumInt];
+                    // args[9] is the path of the scan list file, args[11] is passed as isQtofFile
+                    // and args[5] chooses centroid over profile peaks.
+                    calvetixReaderWriter.readSelectedSpectrumInfoFromFile(inputFileLocation, scanType, outputFileLocation, isCleanDataBool, isToWriteZeroDataBool);
+                }
+                else
+                {
+                    System.Console.WriteLine(" There may be some error in command like arguments, please check.... " + args.Length);
+                    flagResult = 1;
+                }
+           
+            calvetixReaderWriter = null;
+            // Overwrites the 1 set by the unknown-option branch.
+            flagResult = 0;
+            }
+            return flagResult;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Calvetix.LabSolutions.IO
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    internal class CFixedWidthData
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace Calvetix.LabSolutions.IO.Generic
+{
+    /// <summary>
+    /// Auto is -1, and the remaining algorithms count up from Pac at 0.
+    /// </summary>
+    public enum PeakPickAlgorithms
+    {
+        Auto = -1,
+        Pac = 0,
+        iPreCFinder,
+        AI_V2,
+        AI_GCMS,
+        AI_GCMS_V2,
+        AI_LC,
+        AI_LC_V2
+    }
+}

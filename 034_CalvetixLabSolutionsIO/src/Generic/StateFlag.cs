@@ -1,0 +1,12 @@
+namespace Calvetix.LabSolutions.IO.Generic
+{
+    /// <summary>
+    /// None is 0 and means unset, Possible is 1 and Impossible is 2.
+    /// </summary>
+    public enum StateFlag
+    {
+        None,
+        Possible = 1,
+        Impossible
+    }
+}

@@ -1,0 +1,13 @@
+namespace Calvetix.LabSolutions.IO.LSSRawData
+{
+    /// <summary>
+    /// Lists the PDA Chromatogram branch types
+    /// </summary>
+    public enum PDAChromatogramBranchType
+    {
+        /// <summary>Normal selectedBranch</summary>
+        Normal,
+        /// <summary>Dual channel selectedBranch</summary>
+        WithZeroDet
+    }
+}

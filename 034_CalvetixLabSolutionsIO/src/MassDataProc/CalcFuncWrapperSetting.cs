@@ -1,0 +1,61 @@
+using System;
+using System.Text;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    /// <summary>
+    /// Points the native library search path at the bitness-specific folder beside the entry
+    /// assembly.
+    /// </summary>
+    internal static class CalcFuncWrapperSetting
+    {
+        private static string _searchPath;
+        private static string _prevPath;
+
+        [DllImport("kernel32", EntryPoint = "GetDllDirectory", SetLastError = true)]
+        private static extern int GetDllDirectory(
+            int nBufferLength,
+            System.Text.StringBuilder lpPathName);
+
+        [DllImport("kernel32", EntryPoint = "SetDllDirectory", SetLastError = true)]
+        private static extern bool SetDllDirectory(string lpPathName);
+
+        internal static void Set()
+        {
+            System.Text.StringBuilder prev = new System.Text.StringBuilder(1024);
+            GetDllDirectory(prev.Capacity, prev);
+
+            // An empty result is stored as null, so Reset restores the default search order.
+            _prevPath = prev.Length == 0 ? null : prev.ToString();
+
+            // The folder is worked out once per process and reused on later calls.
+            if (_searchPath == null)
+            {
+                _searchPath = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+
+                if (8 == IntPtr.Size)
+                {
+                   // x64
+                   _searchPath += @"\x64";
+                }
+                else if (4 == IntPtr.Size)
+                {
+                   // x86
+                   _searchPath += @"\x86";
+                }
+            }
+
+            SetDllDirectory(_searchPath);
+        }
+
+        internal static void Reset()
+        {
+            // Only the path saved by the most recent Set is restored; a second Reset passes null.
+            SetDllDirectory(_prevPath);
+
+            _prevPath = null;
+        }
+    }
+}

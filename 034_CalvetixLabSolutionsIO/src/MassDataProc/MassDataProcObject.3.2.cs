@@ -1,0 +1,8 @@
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    using Calvetix.LabSolutions.IO.Generic;
+
+    public partial class MassDataProcObject
+    {
+    }
+}

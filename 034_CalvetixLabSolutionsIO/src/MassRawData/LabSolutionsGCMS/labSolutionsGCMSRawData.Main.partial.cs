@@ -1,0 +1,30 @@
+using Calvetix.GCMSProtoCS;
+using Calvetix.LabSolutions.IO.Chromato;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.MassRawData;
+using Calvetix.LabSolutions.IO.Spectr;
+using Calvetix.SYLEDOR.RawDataRepository;
+using System;
+using static Calvetix.GCMSProtoCS.Analysis.Types;
+
+namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
+{
+    internal partial class LabSolutionsGCMSRawDataMain : IDisposable
+    {
+
+        /// <summary>
+        /// Moves the chromatogram's start and end retention times later by the instrument delay, so
+        /// that they line up with the real analysis timeline.
+        /// </summary>
+        internal void ShiftChromWithDelayTime(MassChromatogramObject chrom)
+        {
+            // With a zero delay, the chromatogram is left exactly as it is.
+            if (m_delayTime != 0)
+            {
+                chrom.StartRT += m_delayTime;
+                chrom.EndRT += m_delayTime;
+            }
+        }
+
+    }
+}
