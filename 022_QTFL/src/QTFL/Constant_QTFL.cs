@@ -49,25 +49,6 @@ namespace QTFL {
   }
 
   /// <summary>
-  ///コネクタ情報
-  /// </summary>
-  public enum InterfaceType {
-    /// <summary>
-    /// Zero is the protobuf default, so a field that was never set reads back as IfTypeUndef rather
-    /// than as an installed interface.
-    /// </summary>
-    [pbr::OriginalName("IF_TYPE_UNDEF")] IfTypeUndef = 0,
-    [pbr::OriginalName("IF_TYPE_NOT_INSTALLED")] IfTypeNotInstalled = 1,
-    [pbr::OriginalName("IF_TYPE_HEAT_ESI")] IfTypeHeatEsi = 2,
-    [pbr::OriginalName("IF_TYPE_APCI")] IfTypeApci = 3,
-    [pbr::OriginalName("IF_TYPE_DUIS")] IfTypeDuis = 4,
-    [pbr::OriginalName("IF_TYPE_MICROESI")] IfTypeMicroesi = 5,
-    [pbr::OriginalName("IF_TYPE_APPI")] IfTypeAppi = 6,
-    [pbr::OriginalName("IF_TYPE_MALDI")] IfTypeMaldi = 7,
-    [pbr::OriginalName("IF_TYPE_PESI")] IfTypePesi = 8,
-  }
-
-  /// <summary>
   /// ＭＣＰ＿ＴＹＰＥ
   /// </summary>
   public enum MCP_TYPE {
@@ -120,16 +101,6 @@ namespace QTFL {
     ///43ＧＰバージョン
     /// </summary>
     [pbr::OriginalName("PCB_TYPE_FOURTYTHREE")] Fourtythree = 1,
-  }
-
-  public enum Polarity {
-    /// <summary>
-    /// Both is a separate value, not Posi and Nega combined as flags, so comparisons need equality
-    /// and not bit tests.
-    /// </summary>
-    [pbr::OriginalName("POLARITY_POSI")] Posi = 0,
-    [pbr::OriginalName("POLARITY_NEGA")] Nega = 1,
-    [pbr::OriginalName("POLARITY_BOTH")] Both = 2,
   }
 
   /// <summary>

@@ -193,10 +193,10 @@ namespace QTFL {
     /// <summary>Field number for the "acq_mode" field.</summary>
     public const int AcqModeFieldNumber = 30;
     /// <summary>
-    /// Ms is the default and is never written. An event explicitly set to Ms serializes exactly
+    /// AtypeNone is the default and is never written. An event explicitly set to AtypeNone serializes exactly
     /// like one never set.
     /// </summary>
-    private global::QTFL.ACQ_MODE_QTFL acqMode_ = global::QTFL.ACQ_MODE_QTFL.Ms;
+    private global::QTFL.ACQ_MODE_QTFL acqMode_ = global::QTFL.ACQ_MODE_QTFL.AtypeNone;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.ACQ_MODE_QTFL AcqMode {
       get { return acqMode_; }
@@ -346,10 +346,10 @@ namespace QTFL {
     /// <summary>Field number for the "q1_resolution" field.</summary>
     public const int Q1ResolutionFieldNumber = 160;
     /// <summary>
-    /// Q1Resolution is the default value and is not written, so setting it explicitly leaves no
+    /// NoResolution is the default value and is not written, so setting it explicitly leaves no
     /// trace on the wire.
     /// </summary>
-    private global::QTFL.Q1_RESOLUTION q1Resolution_ = global::QTFL.Q1_RESOLUTION.Q1Resolution;
+    private global::QTFL.Q1_RESOLUTION q1Resolution_ = global::QTFL.Q1_RESOLUTION.NoResolution;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.Q1_RESOLUTION Q1Resolution {
       get { return q1Resolution_; }
@@ -933,7 +933,7 @@ namespace QTFL {
       if (KeyID != 0) hash ^= KeyID.GetHashCode();
       if (ChID.Length != 0) hash ^= ChID.GetHashCode();
       if (PolarityPositive != false) hash ^= PolarityPositive.GetHashCode();
-      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.Ms) hash ^= AcqMode.GetHashCode();
+      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.AtypeNone) hash ^= AcqMode.GetHashCode();
       if (AnalysisStartTime != 0) hash ^= AnalysisStartTime.GetHashCode();
       if (AnalysisEndTime != 0) hash ^= AnalysisEndTime.GetHashCode();
       if (PrecursorMz != 0L) hash ^= PrecursorMz.GetHashCode();
@@ -946,7 +946,7 @@ namespace QTFL {
       if (EventTime != 0) hash ^= EventTime.GetHashCode();
       if (PulserInjectionTimes != 0) hash ^= PulserInjectionTimes.GetHashCode();
       if (SaveProfile != false) hash ^= SaveProfile.GetHashCode();
-      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.Q1Resolution) hash ^= Q1Resolution.GetHashCode();
+      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.NoResolution) hash ^= Q1Resolution.GetHashCode();
       if (qTransmissionMzWidthNmzManualOptionalCase_ == QTransmissionMzWidthNmzManualOptionalOneofCase.QTransmissionMzWidthNmzManual) hash ^= QTransmissionMzWidthNmzManual.GetHashCode();
       if (dLVoltageOptionCase_ == DLVoltageOptionOneofCase.DLVoltage) hash ^= DLVoltage.GetHashCode();
       if (qarrayVoltageOptionCase_ == QarrayVoltageOptionOneofCase.QarrayVoltage) hash ^= QarrayVoltage.GetHashCode();
@@ -1007,7 +1007,7 @@ namespace QTFL {
         output.WriteRawTag(160, 1);
         output.WriteBool(PolarityPositive);
       }
-      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.Ms) {
+      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.AtypeNone) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) AcqMode);
       }
@@ -1059,7 +1059,7 @@ namespace QTFL {
         output.WriteRawTag(176, 9);
         output.WriteBool(SaveProfile);
       }
-      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.Q1Resolution) {
+      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.NoResolution) {
         output.WriteRawTag(128, 10);
         output.WriteEnum((int) Q1Resolution);
       }
@@ -1161,7 +1161,7 @@ namespace QTFL {
         // A bool is always one byte on the wire; the 2 is the two-byte tag 160, 1.
         size += 2 + 1;
       }
-      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.Ms) {
+      if (AcqMode != global::QTFL.ACQ_MODE_QTFL.AtypeNone) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) AcqMode);
       }
       if (AnalysisStartTime != 0) {
@@ -1204,7 +1204,7 @@ namespace QTFL {
       if (SaveProfile != false) {
         size += 2 + 1;
       }
-      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.Q1Resolution) {
+      if (Q1Resolution != global::QTFL.Q1_RESOLUTION.NoResolution) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Q1Resolution);
       }
       if (qTransmissionMzWidthNmzManualOptionalCase_ == QTransmissionMzWidthNmzManualOptionalOneofCase.QTransmissionMzWidthNmzManual) {
@@ -1288,7 +1288,7 @@ namespace QTFL {
       if (other.PolarityPositive != false) {
         PolarityPositive = other.PolarityPositive;
       }
-      if (other.AcqMode != global::QTFL.ACQ_MODE_QTFL.Ms) {
+      if (other.AcqMode != global::QTFL.ACQ_MODE_QTFL.AtypeNone) {
         AcqMode = other.AcqMode;
       }
       if (other.AnalysisStartTime != 0) {
@@ -1332,7 +1332,7 @@ namespace QTFL {
       if (other.SaveProfile != false) {
         SaveProfile = other.SaveProfile;
       }
-      if (other.Q1Resolution != global::QTFL.Q1_RESOLUTION.Q1Resolution) {
+      if (other.Q1Resolution != global::QTFL.Q1_RESOLUTION.NoResolution) {
         Q1Resolution = other.Q1Resolution;
       }
       if (other.DDAParentKeyID != 0) {

@@ -51,7 +51,7 @@ namespace QTFL {
 
     /// <summary>Field number for the "MCPType90XX" field.</summary>
     public const int McpType90XXFieldNumber = 10;
-    private global::QTFL.MCP_TYPE mcpType90XX_ = global::QTFL.MCP_TYPE.Na;
+    private global::QTFL.MCP_TYPE mcpType90XX_ = global::QTFL.MCP_TYPE._9030;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.MCP_TYPE McpType90XX {
       get { return mcpType90XX_; }
@@ -62,7 +62,7 @@ namespace QTFL {
 
     /// <summary>Field number for the "FTHVPSType" field.</summary>
     public const int FTHVPSTypeFieldNumber = 20;
-    private global::QTFL.HVPS_TYPE fTHVPSType_ = global::QTFL.HVPS_TYPE.HvpsTypeNa;
+    private global::QTFL.HVPS_TYPE fTHVPSType_ = global::QTFL.HVPS_TYPE.One;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.HVPS_TYPE FTHVPSType {
       get { return fTHVPSType_; }
@@ -73,7 +73,7 @@ namespace QTFL {
 
     /// <summary>Field number for the "R1HVPSType" field.</summary>
     public const int R1HVPSTypeFieldNumber = 30;
-    private global::QTFL.HVPS_TYPE r1HVPSType_ = global::QTFL.HVPS_TYPE.HvpsTypeNa;
+    private global::QTFL.HVPS_TYPE r1HVPSType_ = global::QTFL.HVPS_TYPE.One;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.HVPS_TYPE R1HVPSType {
       get { return r1HVPSType_; }
@@ -84,7 +84,7 @@ namespace QTFL {
 
     /// <summary>Field number for the "ReflectronPCBType" field.</summary>
     public const int ReflectronPCBTypeFieldNumber = 40;
-    private global::QTFL.PCB_TYPE reflectronPCBType_ = global::QTFL.PCB_TYPE.PcbTypeNa;
+    private global::QTFL.PCB_TYPE reflectronPCBType_ = global::QTFL.PCB_TYPE.Fourtytwo;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.PCB_TYPE ReflectronPCBType {
       get { return reflectronPCBType_; }
@@ -119,10 +119,10 @@ namespace QTFL {
       int hash = 1;
       // Only non-default fields are mixed in, by XOR from a start of 1. Equal messages always hash
       // alike, and an all-default message hashes to 1.
-      if (McpType90XX != global::QTFL.MCP_TYPE.Na) hash ^= McpType90XX.GetHashCode();
-      if (FTHVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) hash ^= FTHVPSType.GetHashCode();
-      if (R1HVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) hash ^= R1HVPSType.GetHashCode();
-      if (ReflectronPCBType != global::QTFL.PCB_TYPE.PcbTypeNa) hash ^= ReflectronPCBType.GetHashCode();
+      if (McpType90XX != global::QTFL.MCP_TYPE._9030) hash ^= McpType90XX.GetHashCode();
+      if (FTHVPSType != global::QTFL.HVPS_TYPE.One) hash ^= FTHVPSType.GetHashCode();
+      if (R1HVPSType != global::QTFL.HVPS_TYPE.One) hash ^= R1HVPSType.GetHashCode();
+      if (ReflectronPCBType != global::QTFL.PCB_TYPE.Fourtytwo) hash ^= ReflectronPCBType.GetHashCode();
       return hash;
     }
 
@@ -139,24 +139,24 @@ namespace QTFL {
     public void WriteTo(pb::CodedOutputStream output) {
       // A field equal to its default is not written at all. The reader then keeps its own default.
       // CalculateSize must test exactly the same conditions.
-      if (McpType90XX != global::QTFL.MCP_TYPE.Na) {
+      if (McpType90XX != global::QTFL.MCP_TYPE._9030) {
         // Tag 80 is field number 10 shifted left three bits with wire type 0 (varint): 10 << 3 =
         // 80, which fits in one byte.
         output.WriteRawTag(80);
         output.WriteEnum((int) McpType90XX);
       }
-      if (FTHVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (FTHVPSType != global::QTFL.HVPS_TYPE.One) {
         // Field 20 gives tag 20 << 3 = 160. As a varint that is the bytes 160, 1 (low seven bits
         // 32 with the continuation bit set, then 1), so this tag costs two bytes.
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) FTHVPSType);
       }
-      if (R1HVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (R1HVPSType != global::QTFL.HVPS_TYPE.One) {
         // 30 << 3 = 240, written as the varint bytes 240, 1.
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) R1HVPSType);
       }
-      if (ReflectronPCBType != global::QTFL.PCB_TYPE.PcbTypeNa) {
+      if (ReflectronPCBType != global::QTFL.PCB_TYPE.Fourtytwo) {
         // 40 << 3 = 320, written as 192, 2. The reader sees it as the single value 320.
         output.WriteRawTag(192, 2);
         output.WriteEnum((int) ReflectronPCBType);
@@ -166,18 +166,18 @@ namespace QTFL {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (McpType90XX != global::QTFL.MCP_TYPE.Na) {
+      if (McpType90XX != global::QTFL.MCP_TYPE._9030) {
         // One tag byte plus the varint length of the value.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) McpType90XX);
       }
-      if (FTHVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (FTHVPSType != global::QTFL.HVPS_TYPE.One) {
         // The tag for field 20 takes two bytes (160, 1).
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) FTHVPSType);
       }
-      if (R1HVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (R1HVPSType != global::QTFL.HVPS_TYPE.One) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) R1HVPSType);
       }
-      if (ReflectronPCBType != global::QTFL.PCB_TYPE.PcbTypeNa) {
+      if (ReflectronPCBType != global::QTFL.PCB_TYPE.Fourtytwo) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ReflectronPCBType);
       }
       return size;
@@ -190,16 +190,16 @@ namespace QTFL {
         return;
       }
       // Only non-default values overwrite, so merging can never put a field back to its default.
-      if (other.McpType90XX != global::QTFL.MCP_TYPE.Na) {
+      if (other.McpType90XX != global::QTFL.MCP_TYPE._9030) {
         McpType90XX = other.McpType90XX;
       }
-      if (other.FTHVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (other.FTHVPSType != global::QTFL.HVPS_TYPE.One) {
         FTHVPSType = other.FTHVPSType;
       }
-      if (other.R1HVPSType != global::QTFL.HVPS_TYPE.HvpsTypeNa) {
+      if (other.R1HVPSType != global::QTFL.HVPS_TYPE.One) {
         R1HVPSType = other.R1HVPSType;
       }
-      if (other.ReflectronPCBType != global::QTFL.PCB_TYPE.PcbTypeNa) {
+      if (other.ReflectronPCBType != global::QTFL.PCB_TYPE.Fourtytwo) {
         ReflectronPCBType = other.ReflectronPCBType;
       }
     }
@@ -274,9 +274,9 @@ namespace QTFL {
     /// <summary>Field number for the "DissociationMethod" field.</summary>
     public const int DissociationMethodFieldNumber = 10;
     /// <summary>
-    /// NullDissociation is the default. It is never written, and an empty stream parses to it.
+    /// UseNone is the default. It is never written, and an empty stream parses to it.
     /// </summary>
-    private global::QTFL.DISSOCIATIONMETHOD dissociationMethod_ = global::QTFL.DISSOCIATIONMETHOD.NullDissociation;
+    private global::QTFL.DISSOCIATIONMETHOD dissociationMethod_ = global::QTFL.DISSOCIATIONMETHOD.UseNone;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::QTFL.DISSOCIATIONMETHOD DissociationMethod {
       get { return dissociationMethod_; }
@@ -305,7 +305,7 @@ namespace QTFL {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.NullDissociation) hash ^= DissociationMethod.GetHashCode();
+      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.UseNone) hash ^= DissociationMethod.GetHashCode();
       return hash;
     }
 
@@ -316,7 +316,7 @@ namespace QTFL {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.NullDissociation) {
+      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.UseNone) {
         output.WriteRawTag(80);
         output.WriteEnum((int) DissociationMethod);
       }
@@ -325,7 +325,7 @@ namespace QTFL {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.NullDissociation) {
+      if (DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.UseNone) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DissociationMethod);
       }
       return size;
@@ -336,8 +336,8 @@ namespace QTFL {
       if (other == null) {
         return;
       }
-      if (other.DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.NullDissociation) {
-        // A merge cannot set the method back to NullDissociation.
+      if (other.DissociationMethod != global::QTFL.DISSOCIATIONMETHOD.UseNone) {
+        // A merge cannot set the method back to UseNone.
         DissociationMethod = other.DissociationMethod;
       }
     }

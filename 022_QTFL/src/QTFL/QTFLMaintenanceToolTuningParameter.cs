@@ -9,7 +9,7 @@ namespace QTFL {
 #region Messages
 /// <summary>
 /// Detector tuning settings carried as a protobuf message. Every field uses implicit presence. A
-/// field holding its default (Polarity.Positive, false or 0) is never written, and it reads back
+/// field holding its default (Polarity.Posi, false or 0) is never written, and it reads back
 /// exactly like a field that was never set.
 /// </summary>
 public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMaintenanceToolTuningParameter>
@@ -72,9 +72,9 @@ public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMainte
   /// <summary>Field number for the "NoiseAcquisitionPolarity" field.</summary>
   public const int NoiseAcquisitionPolarityFieldNumber = 10;
   /// <summary>
-  /// Positive is the default, so a message that omits field 10 reads back as Positive.
+  /// Posi is the default, so a message that omits field 10 reads back as Posi.
   /// </summary>
-  private global::QTFL.Polarity noiseAcquisitionPolarity_ = global::QTFL.Polarity.Positive;
+  private global::QTFL.Polarity noiseAcquisitionPolarity_ = global::QTFL.Polarity.Posi;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::QTFL.Polarity NoiseAcquisitionPolarity {
     get { return noiseAcquisitionPolarity_; }
@@ -280,7 +280,7 @@ public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMainte
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public override int GetHashCode() {
     int hash = 1;
-    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Positive) hash ^= NoiseAcquisitionPolarity.GetHashCode();
+    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Posi) hash ^= NoiseAcquisitionPolarity.GetHashCode();
     if (IsReaddingBaseLine != false) hash ^= IsReaddingBaseLine.GetHashCode();
     if (IsOffsetGainofIntensity != false) hash ^= IsOffsetGainofIntensity.GetHashCode();
     if (IsPeakDetectionMask != false) hash ^= IsPeakDetectionMask.GetHashCode();
@@ -311,7 +311,7 @@ public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMainte
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public void WriteTo(pb::CodedOutputStream output) {
-    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Positive) {
+    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Posi) {
       // Field 10 gives tag 80, which fits in one byte.
       output.WriteRawTag(80);
       output.WriteEnum((int) NoiseAcquisitionPolarity);
@@ -385,7 +385,7 @@ public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMainte
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public int CalculateSize() {
     int size = 0;
-    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Positive) {
+    if (NoiseAcquisitionPolarity != global::QTFL.Polarity.Posi) {
       // This counts one tag byte for field 10 plus the varint size of the enum value.
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) NoiseAcquisitionPolarity);
     }
@@ -438,14 +438,14 @@ public sealed class QTFLMaintenanceToolTuningParameter : pb::IMessage<QTFLMainte
 
   /// <summary>
   /// Only fields of other that differ from their default are copied. Merging can set a value but
-  /// can never reset one to Positive, false or 0. A null other is ignored.
+  /// can never reset one to Posi, false or 0. A null other is ignored.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public void MergeFrom(QTFLMaintenanceToolTuningParameter other) {
     if (other == null) {
       return;
     }
-    if (other.NoiseAcquisitionPolarity != global::QTFL.Polarity.Positive) {
+    if (other.NoiseAcquisitionPolarity != global::QTFL.Polarity.Posi) {
       NoiseAcquisitionPolarity = other.NoiseAcquisitionPolarity;
     }
     if (other.IsReaddingBaseLine != false) {

@@ -25,7 +25,7 @@ public static class QTFLStartSettingReflection {
     byte[] descriptorData = global::System.Convert.FromBase64String(
         string.Concat(
           "ChZRVEZMU3RhcnRTZXR0aW5nLnByb3RvEgRRVEZMIioKEFN0YXJ0U2V0dGlu",
-          "Z0PrpFGVGdoNtV0lrAHmaBGshO8fPCdfOkTIQBaeBpPbh9BuQb=="));
+          "Z0RhdGESFgoNdW5zdGFibGVfbW9kZRisAiABKAhiBnByb3RvMw=="));
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
         new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {

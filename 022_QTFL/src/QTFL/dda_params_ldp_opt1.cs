@@ -193,7 +193,7 @@ namespace QTFL {
     /// This is the default enum value. WriteTo, CalculateSize, GetHashCode and MergeFrom all treat
     /// it as unset, so changing it here alone breaks round trips.
     /// </summary>
-    private global::QTFL.DETECTOR_VOLTAGE_MODE detectorVoltageMode_ = global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageModeRelative;
+    private global::QTFL.DETECTOR_VOLTAGE_MODE detectorVoltageMode_ = global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageRelative;
     /// <summary>
     ///定数部:0_dat仕様-取込プログラム(TIME_PROGRAM)1.A, m_intUseDoubleDynode*
     /// </summary>
@@ -233,7 +233,7 @@ namespace QTFL {
     /// This is the default value. The comparisons in WriteTo, CalculateSize, GetHashCode and
     /// MergeFrom must use the same value.
     /// </summary>
-    private global::QTFL.ANALOGOUT_FILTER analogoutFilter_ = global::QTFL.ANALOGOUT_FILTER.AnalogoutFilterOff;
+    private global::QTFL.ANALOGOUT_FILTER analogoutFilter_ = global::QTFL.ANALOGOUT_FILTER.None;
     /// <summary>
     ///定数部:0_dat仕様-取込プログラム(TIME_PROGRAM) m_intAnalogoutFilter
     /// </summary>
@@ -251,7 +251,7 @@ namespace QTFL {
     /// This is the default value. The comparisons in WriteTo, CalculateSize, GetHashCode and
     /// MergeFrom must use the same value.
     /// </summary>
-    private global::QTFL.ANALOGOUT_INT_LEVEL analogoutIntLevel_ = global::QTFL.ANALOGOUT_INT_LEVEL.AnalogoutIntLevelx1;
+    private global::QTFL.ANALOGOUT_INT_LEVEL analogoutIntLevel_ = global::QTFL.ANALOGOUT_INT_LEVEL.One;
     /// <summary>
     ///定数部:0_dat仕様-取込プログラム(TIME_PROGRAM) m_intAnalogoutIntLevel
     /// </summary>
@@ -269,7 +269,7 @@ namespace QTFL {
     /// This is the default value. The comparisons in WriteTo, CalculateSize, GetHashCode and
     /// MergeFrom must use the same value.
     /// </summary>
-    private global::QTFL.DDA_VER ddaVer_ = global::QTFL.DDA_VER.DdaVerLowMz;
+    private global::QTFL.DDA_VER ddaVer_ = global::QTFL.DDA_VER._1;
     /// <summary>
     ///定数部:0_dat仕様-測定条件詳細設定 m_intDdaVer
     /// </summary>
@@ -328,12 +328,12 @@ namespace QTFL {
       if (QTransmissionMzWidthNmz != 0L) hash ^= QTransmissionMzWidthNmz.GetHashCode();
       if (CenterPrecursorMz != false) hash ^= CenterPrecursorMz.GetHashCode();
       if (NoiseThresholdCoef != 0) hash ^= NoiseThresholdCoef.GetHashCode();
-      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageModeRelative) hash ^= DetectorVoltageMode.GetHashCode();
+      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageRelative) hash ^= DetectorVoltageMode.GetHashCode();
       if (DetectorVoltageRelative != 0) hash ^= DetectorVoltageRelative.GetHashCode();
       if (DetectorVoltageAbsolute != 0) hash ^= DetectorVoltageAbsolute.GetHashCode();
-      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.AnalogoutFilterOff) hash ^= AnalogoutFilter.GetHashCode();
-      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.AnalogoutIntLevelx1) hash ^= AnalogoutIntLevel.GetHashCode();
-      if (DdaVer != global::QTFL.DDA_VER.DdaVerLowMz) hash ^= DdaVer.GetHashCode();
+      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.None) hash ^= AnalogoutFilter.GetHashCode();
+      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.One) hash ^= AnalogoutIntLevel.GetHashCode();
+      if (DdaVer != global::QTFL.DDA_VER._1) hash ^= DdaVer.GetHashCode();
       return hash;
     }
 
@@ -394,7 +394,7 @@ namespace QTFL {
         output.WriteRawTag(144, 4);
         output.WriteUInt32(NoiseThresholdCoef);
       }
-      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageModeRelative) {
+      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageRelative) {
         // Field 70 gives tag 560, encoded as 176, 4, because 560 = 48 + 4 * 128.
         output.WriteRawTag(176, 4);
         output.WriteEnum((int) DetectorVoltageMode);
@@ -407,15 +407,15 @@ namespace QTFL {
         output.WriteRawTag(208, 5);
         output.WriteInt32(DetectorVoltageAbsolute);
       }
-      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.AnalogoutFilterOff) {
+      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.None) {
         output.WriteRawTag(160, 6);
         output.WriteEnum((int) AnalogoutFilter);
       }
-      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.AnalogoutIntLevelx1) {
+      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.One) {
         output.WriteRawTag(240, 6);
         output.WriteEnum((int) AnalogoutIntLevel);
       }
-      if (DdaVer != global::QTFL.DDA_VER.DdaVerLowMz) {
+      if (DdaVer != global::QTFL.DDA_VER._1) {
         // Field 120 gives tag 960, encoded as 192, 7, because 960 = 64 + 7 * 128.
         output.WriteRawTag(192, 7);
         output.WriteEnum((int) DdaVer);
@@ -456,7 +456,7 @@ namespace QTFL {
       if (NoiseThresholdCoef != 0) {
         size += 2 + pb::CodedOutputStream.ComputeUInt32Size(NoiseThresholdCoef);
       }
-      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageModeRelative) {
+      if (DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageRelative) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) DetectorVoltageMode);
       }
       if (DetectorVoltageRelative != 0) {
@@ -467,13 +467,13 @@ namespace QTFL {
       if (DetectorVoltageAbsolute != 0) {
         size += 2 + pb::CodedOutputStream.ComputeInt32Size(DetectorVoltageAbsolute);
       }
-      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.AnalogoutFilterOff) {
+      if (AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.None) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) AnalogoutFilter);
       }
-      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.AnalogoutIntLevelx1) {
+      if (AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.One) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) AnalogoutIntLevel);
       }
-      if (DdaVer != global::QTFL.DDA_VER.DdaVerLowMz) {
+      if (DdaVer != global::QTFL.DDA_VER._1) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) DdaVer);
       }
       return size;
@@ -514,7 +514,7 @@ namespace QTFL {
       if (other.NoiseThresholdCoef != 0) {
         NoiseThresholdCoef = other.NoiseThresholdCoef;
       }
-      if (other.DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageModeRelative) {
+      if (other.DetectorVoltageMode != global::QTFL.DETECTOR_VOLTAGE_MODE.DetectorVoltageRelative) {
         DetectorVoltageMode = other.DetectorVoltageMode;
       }
       if (other.DetectorVoltageRelative != 0) {
@@ -523,13 +523,13 @@ namespace QTFL {
       if (other.DetectorVoltageAbsolute != 0) {
         DetectorVoltageAbsolute = other.DetectorVoltageAbsolute;
       }
-      if (other.AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.AnalogoutFilterOff) {
+      if (other.AnalogoutFilter != global::QTFL.ANALOGOUT_FILTER.None) {
         AnalogoutFilter = other.AnalogoutFilter;
       }
-      if (other.AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.AnalogoutIntLevelx1) {
+      if (other.AnalogoutIntLevel != global::QTFL.ANALOGOUT_INT_LEVEL.One) {
         AnalogoutIntLevel = other.AnalogoutIntLevel;
       }
-      if (other.DdaVer != global::QTFL.DDA_VER.DdaVerLowMz) {
+      if (other.DdaVer != global::QTFL.DDA_VER._1) {
         DdaVer = other.DdaVer;
       }
     }

@@ -9,7 +9,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX {
+namespace QTFL {
 
   /// <summary>
   /// 分时定量循环分析反射
@@ -18,7 +18,7 @@ namespace ZALLEBEX {
       , global::System.IEquatable<SegmentArray>
       , pb::IDeepCloneable<SegmentArray>
   {
-    private readonly pbc::RepeatedField<global::ZALLEBEX.SegmentParam> segmentArray_ = new pbc::RepeatedField<global::ZALLEBEX.SegmentParam>();
+    private readonly pbc::RepeatedField<global::QTFL.SegmentParam> segmentArray_ = new pbc::RepeatedField<global::QTFL.SegmentParam>();
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public SegmentArray() {
@@ -39,7 +39,7 @@ namespace ZALLEBEX {
     /// </summary>
     public const int SegmentArray_FieldNumber = 10;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.SegmentParam> SegmentArray_ {
+    public pbc::RepeatedField<global::QTFL.SegmentParam> SegmentArray_ {
       get { return segmentArray_; }
     }
 
@@ -109,15 +109,15 @@ namespace ZALLEBEX {
     }
 
     private static readonly pb::MessageParser<SegmentArray> _parser = new pb::MessageParser<SegmentArray>(() => new SegmentArray());
-    private static readonly pb::FieldCodec<global::ZALLEBEX.SegmentParam> _repeated_segmentArray_codec
-        = pb::FieldCodec.ForMessage(82, global::ZALLEBEX.SegmentParam.Parser);
+    private static readonly pb::FieldCodec<global::QTFL.SegmentParam> _repeated_segmentArray_codec
+        = pb::FieldCodec.ForMessage(82, global::QTFL.SegmentParam.Parser);
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<SegmentArray> Parser { get { return _parser; } }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::ZALLEBEX.ZALLEBEXParametersReflection.Descriptor.MessageTypes[3]; }
+      get { return global::QTFL.QTFLParametersReflection.Descriptor.MessageTypes[3]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -287,7 +287,7 @@ namespace ZALLEBEX {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::ZALLEBEX.ZALLEBEXParametersReflection.Descriptor.MessageTypes[4]; }
+      get { return global::QTFL.QTFLParametersReflection.Descriptor.MessageTypes[4]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -303,7 +303,7 @@ namespace ZALLEBEX {
       , global::System.IEquatable<LoopTimeArray>
       , pb::IDeepCloneable<LoopTimeArray>
   {
-    private readonly pbc::RepeatedField<global::ZALLEBEX.LoopTimeParam> loopTimeArray_ = new pbc::RepeatedField<global::ZALLEBEX.LoopTimeParam>();
+    private readonly pbc::RepeatedField<global::QTFL.LoopTimeParam> loopTimeArray_ = new pbc::RepeatedField<global::QTFL.LoopTimeParam>();
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public LoopTimeArray() {
@@ -330,15 +330,15 @@ namespace ZALLEBEX {
     /// </summary>
     public const int LoopTimeArray_FieldNumber = 10;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.LoopTimeParam> LoopTimeArray_ {
+    public pbc::RepeatedField<global::QTFL.LoopTimeParam> LoopTimeArray_ {
       get { return loopTimeArray_; }
     }
 
     /// <summary>Field number for the "EventArray" field.</summary>
     public const int EventArrayFieldNumber = 20;
-    private global::ZALLEBEX.EventArray eventArray_;
+    private global::QTFL.EventArray eventArray_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.EventArray EventArray {
+    public global::QTFL.EventArray EventArray {
       get { return eventArray_; }
       set {
         eventArray_ = value;
@@ -503,7 +503,7 @@ namespace ZALLEBEX {
       loopTimeArray_.Add(other.loopTimeArray_);
       if (other.eventArray_ != null) {
         if (eventArray_ == null) {
-          EventArray = new global::ZALLEBEX.EventArray();
+          EventArray = new global::QTFL.EventArray();
         }
         EventArray.MergeFrom(other.EventArray);
       }
@@ -538,7 +538,7 @@ namespace ZALLEBEX {
           }
           case 162: {
             if (eventArray_ == null) {
-              EventArray = new global::ZALLEBEX.EventArray();
+              EventArray = new global::QTFL.EventArray();
             }
             input.ReadMessage(EventArray);
             break;
@@ -568,15 +568,15 @@ namespace ZALLEBEX {
     }
 
     private static readonly pb::MessageParser<LoopTimeArray> _parser = new pb::MessageParser<LoopTimeArray>(() => new LoopTimeArray());
-    private static readonly pb::FieldCodec<global::ZALLEBEX.LoopTimeParam> _repeated_loopTimeArray_codec
-        = pb::FieldCodec.ForMessage(82, global::ZALLEBEX.LoopTimeParam.Parser);
+    private static readonly pb::FieldCodec<global::QTFL.LoopTimeParam> _repeated_loopTimeArray_codec
+        = pb::FieldCodec.ForMessage(82, global::QTFL.LoopTimeParam.Parser);
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<LoopTimeArray> Parser { get { return _parser; } }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::ZALLEBEX.ZALLEBEXParametersReflection.Descriptor.MessageTypes[5]; }
+      get { return global::QTFL.QTFLParametersReflection.Descriptor.MessageTypes[5]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -886,7 +886,7 @@ namespace ZALLEBEX {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::ZALLEBEX.ZALLEBEXParametersReflection.Descriptor.MessageTypes[6]; }
+      get { return global::QTFL.QTFLParametersReflection.Descriptor.MessageTypes[6]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbf = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX {
+namespace QTFL {
 
 #region Messages
 /// <summary>
@@ -25,7 +25,7 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
     // Index 1 must match this message's position among the message types of the reflection file
     // descriptor. Reordering the messages there without regenerating this code would hand back
     // another type's descriptor.
-    get { return global::ZALLEBEX.ZALLEBEXTempVacLogReflection.Descriptor.MessageTypes[1]; }
+    get { return global::QTFL.QTFLTempVacLogReflection.Descriptor.MessageTypes[1]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -89,12 +89,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "Tof_UPTemp" field.</summary>
   public const int TofUpTempFieldNumber = 20;
 
-  private global::ZALLEBEX.TempLogItem tofUpTemp_;
+  private global::QTFL.TempLogItem tofUpTemp_;
   /// <summary>
   ///飞行器上边板状态和电压电流(U1  I1  U2  I2  U3  I3) 序列16
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem TofUpTemp {
+  public global::QTFL.TempLogItem TofUpTemp {
     get { return tofUpTemp_; }
     set {
       // The setter stores the given reference as is. The caller and this record then share one
@@ -106,12 +106,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "Tof_DOWNTemp" field.</summary>
   public const int TofDownTempFieldNumber = 30;
 
-  private global::ZALLEBEX.TempLogItem tofDownTemp_;
+  private global::QTFL.TempLogItem tofDownTemp_;
   /// <summary>
   ///飞行器下边板状态和电压电流 (U1  I1  U2  I2  U3  I3)序列 17
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem TofDownTemp {
+  public global::QTFL.TempLogItem TofDownTemp {
     get { return tofDownTemp_; }
     set {
       tofDownTemp_ = value;
@@ -121,12 +121,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "FlightTubeHV_Temp" field.</summary>
   public const int FlightTubeHvTempFieldNumber = 40;
 
-  private global::ZALLEBEX.TempLogItem flightTubeHvTemp_;
+  private global::QTFL.TempLogItem flightTubeHvTemp_;
   /// <summary>
   ///飞行管高压板 状态 36-40  序列 18
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem FlightTubeHvTemp {
+  public global::QTFL.TempLogItem FlightTubeHvTemp {
     get { return flightTubeHvTemp_; }
     set {
       flightTubeHvTemp_ = value;
@@ -136,12 +136,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "PulserSW_Temp" field.</summary>
   public const int PulserSwTempFieldNumber = 50;
 
-  private global::ZALLEBEX.TempLogItem pulserSwTemp_;
+  private global::QTFL.TempLogItem pulserSwTemp_;
   /// <summary>
   ///脉冲板状态 41-50  序列 19
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem PulserSwTemp {
+  public global::QTFL.TempLogItem PulserSwTemp {
     get { return pulserSwTemp_; }
     set {
       pulserSwTemp_ = value;
@@ -151,12 +151,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "Ref1HV_Temp" field.</summary>
   public const int Ref1HvTempFieldNumber = 60;
 
-  private global::ZALLEBEX.TempLogItem ref1HvTemp_;
+  private global::QTFL.TempLogItem ref1HvTemp_;
   /// <summary>
   ///参考1状态板 51-53
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem Ref1HvTemp {
+  public global::QTFL.TempLogItem Ref1HvTemp {
     get { return ref1HvTemp_; }
     set {
       ref1HvTemp_ = value;
@@ -166,12 +166,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "RF_Temp" field.</summary>
   public const int RfTempFieldNumber = 70;
 
-  private global::ZALLEBEX.TempLogItem rfTemp_;
+  private global::QTFL.TempLogItem rfTemp_;
   /// <summary>
   ///RF放大电源 状态 序列20 序列 61 - 68
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem RfTemp {
+  public global::QTFL.TempLogItem RfTemp {
     get { return rfTemp_; }
     set {
       rfTemp_ = value;
@@ -181,12 +181,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "Instrument_Temp" field.</summary>
   public const int InstrumentTempFieldNumber = 80;
 
-  private global::ZALLEBEX.TempLogItem instrumentTemp_;
+  private global::QTFL.TempLogItem instrumentTemp_;
   /// <summary>
   ///主机温度 序列21
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem InstrumentTemp {
+  public global::QTFL.TempLogItem InstrumentTemp {
     get { return instrumentTemp_; }
     set {
       instrumentTemp_ = value;
@@ -196,12 +196,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "FlightTube_Temp" field.</summary>
   public const int FlightTubeTempFieldNumber = 90;
 
-  private global::ZALLEBEX.TempLogItem flightTubeTemp_;
+  private global::QTFL.TempLogItem flightTubeTemp_;
   /// <summary>
   ///RF放大电源 状态TOF飞行管温度 序列22
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem FlightTubeTemp {
+  public global::QTFL.TempLogItem FlightTubeTemp {
     get { return flightTubeTemp_; }
     set {
       flightTubeTemp_ = value;
@@ -211,12 +211,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "AmbientTof_Temp" field.</summary>
   public const int AmbientTofTempFieldNumber = 100;
 
-  private global::ZALLEBEX.TempLogItem ambientTofTemp_;
+  private global::QTFL.TempLogItem ambientTofTemp_;
   /// <summary>
   ///环境温度 序列22
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem AmbientTofTemp {
+  public global::QTFL.TempLogItem AmbientTofTemp {
     get { return ambientTofTemp_; }
     set {
       ambientTofTemp_ = value;
@@ -226,12 +226,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "TofBase_Temp" field.</summary>
   public const int TofBaseTempFieldNumber = 110;
 
-  private global::ZALLEBEX.TempLogItem tofBaseTemp_;
+  private global::QTFL.TempLogItem tofBaseTemp_;
   /// <summary>
   ///涡轮泵底座温度 序列23
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem TofBaseTemp {
+  public global::QTFL.TempLogItem TofBaseTemp {
     get { return tofBaseTemp_; }
     set {
       tofBaseTemp_ = value;
@@ -241,12 +241,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "TofBaseFront_Temp" field.</summary>
   public const int TofBaseFrontTempFieldNumber = 120;
 
-  private global::ZALLEBEX.TempLogItem tofBaseFrontTemp_;
+  private global::QTFL.TempLogItem tofBaseFrontTemp_;
   /// <summary>
   ///进气温度  序列24
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem TofBaseFrontTemp {
+  public global::QTFL.TempLogItem TofBaseFrontTemp {
     get { return tofBaseFrontTemp_; }
     set {
       tofBaseFrontTemp_ = value;
@@ -256,12 +256,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "TofBaseRear_Temp" field.</summary>
   public const int TofBaseRearTempFieldNumber = 130;
 
-  private global::ZALLEBEX.TempLogItem tofBaseRearTemp_;
+  private global::QTFL.TempLogItem tofBaseRearTemp_;
   /// <summary>
   ///排气温度  序列25
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem TofBaseRearTemp {
+  public global::QTFL.TempLogItem TofBaseRearTemp {
     get { return tofBaseRearTemp_; }
     set {
       tofBaseRearTemp_ = value;
@@ -271,12 +271,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "AssistgasTemp" field.</summary>
   public const int AssistgasTempFieldNumber = 140;
 
-  private global::ZALLEBEX.TempLogItem assistgasTemp_;
+  private global::QTFL.TempLogItem assistgasTemp_;
   /// <summary>
   ///反吹气Temp 序列 26
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem AssistgasTemp {
+  public global::QTFL.TempLogItem AssistgasTemp {
     get { return assistgasTemp_; }
     set {
       assistgasTemp_ = value;
@@ -286,12 +286,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "APCI_Temp" field.</summary>
   public const int ApciTempFieldNumber = 150;
 
-  private global::ZALLEBEX.TempLogItem apciTemp_;
+  private global::QTFL.TempLogItem apciTemp_;
   /// <summary>
   ///APCI Temp  序列27
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem ApciTemp {
+  public global::QTFL.TempLogItem ApciTemp {
     get { return apciTemp_; }
     set {
       apciTemp_ = value;
@@ -301,12 +301,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "DL_Temp" field.</summary>
   public const int DlTempFieldNumber = 160;
 
-  private global::ZALLEBEX.TempLogItem dlTemp_;
+  private global::QTFL.TempLogItem dlTemp_;
   /// <summary>
   ///DL Temp 序列28
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem DlTemp {
+  public global::QTFL.TempLogItem DlTemp {
     get { return dlTemp_; }
     set {
       dlTemp_ = value;
@@ -316,12 +316,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "HeatBlock_Temp" field.</summary>
   public const int HeatBlockTempFieldNumber = 170;
 
-  private global::ZALLEBEX.TempLogItem heatBlockTemp_;
+  private global::QTFL.TempLogItem heatBlockTemp_;
   /// <summary>
   ///加热块 Temp序列29
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.TempLogItem HeatBlockTemp {
+  public global::QTFL.TempLogItem HeatBlockTemp {
     get { return heatBlockTemp_; }
     set {
       heatBlockTemp_ = value;
@@ -331,12 +331,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "PGVacuum" field.</summary>
   public const int PgVacuumFieldNumber = 180;
 
-  private global::ZALLEBEX.VacLogItem pgVacuum_;
+  private global::QTFL.VacLogItem pgVacuum_;
   /// <summary>
   ///序列34
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.VacLogItem PgVacuum {
+  public global::QTFL.VacLogItem PgVacuum {
     get { return pgVacuum_; }
     set {
       pgVacuum_ = value;
@@ -346,12 +346,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "IGVacuum" field.</summary>
   public const int IgVacuumFieldNumber = 190;
 
-  private global::ZALLEBEX.VacLogItem igVacuum_;
+  private global::QTFL.VacLogItem igVacuum_;
   /// <summary>
   ///序列35
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.VacLogItem IgVacuum {
+  public global::QTFL.VacLogItem IgVacuum {
     get { return igVacuum_; }
     set {
       igVacuum_ = value;
@@ -361,12 +361,12 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
   /// <summary>Field number for the "BAVacuum" field.</summary>
   public const int BaVacuumFieldNumber = 200;
 
-  private global::ZALLEBEX.VacLogItem baVacuum_;
+  private global::QTFL.VacLogItem baVacuum_;
   /// <summary>
   ///序列36
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::ZALLEBEX.VacLogItem BaVacuum {
+  public global::QTFL.VacLogItem BaVacuum {
     get { return baVacuum_; }
     set {
       baVacuum_ = value;
@@ -634,7 +634,7 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
       // The target is created on demand and then filled by MergeFrom. The source instance is never
       // stored by reference, so later changes to the source do not show up here.
       if (tofUpTemp_ == null) {
-        tofUpTemp_ = new global::ZALLEBEX.TempLogItem();
+        tofUpTemp_ = new global::QTFL.TempLogItem();
       }
       // Nested fields are merged recursively, not replaced. Scalars left at default in the source
       // sub-message keep their current values in this one.
@@ -642,109 +642,109 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
     }
     if (other.tofDownTemp_ != null) {
       if (tofDownTemp_ == null) {
-        tofDownTemp_ = new global::ZALLEBEX.TempLogItem();
+        tofDownTemp_ = new global::QTFL.TempLogItem();
       }
       TofDownTemp.MergeFrom(other.TofDownTemp);
     }
     if (other.flightTubeHvTemp_ != null) {
       if (flightTubeHvTemp_ == null) {
-        flightTubeHvTemp_ = new global::ZALLEBEX.TempLogItem();
+        flightTubeHvTemp_ = new global::QTFL.TempLogItem();
       }
       FlightTubeHvTemp.MergeFrom(other.FlightTubeHvTemp);
     }
     if (other.pulserSwTemp_ != null) {
       if (pulserSwTemp_ == null) {
-        pulserSwTemp_ = new global::ZALLEBEX.TempLogItem();
+        pulserSwTemp_ = new global::QTFL.TempLogItem();
       }
       PulserSwTemp.MergeFrom(other.PulserSwTemp);
     }
     if (other.ref1HvTemp_ != null) {
       if (ref1HvTemp_ == null) {
-        ref1HvTemp_ = new global::ZALLEBEX.TempLogItem();
+        ref1HvTemp_ = new global::QTFL.TempLogItem();
       }
       Ref1HvTemp.MergeFrom(other.Ref1HvTemp);
     }
     if (other.rfTemp_ != null) {
       if (rfTemp_ == null) {
-        rfTemp_ = new global::ZALLEBEX.TempLogItem();
+        rfTemp_ = new global::QTFL.TempLogItem();
       }
       RfTemp.MergeFrom(other.RfTemp);
     }
     if (other.instrumentTemp_ != null) {
       if (instrumentTemp_ == null) {
-        instrumentTemp_ = new global::ZALLEBEX.TempLogItem();
+        instrumentTemp_ = new global::QTFL.TempLogItem();
       }
       InstrumentTemp.MergeFrom(other.InstrumentTemp);
     }
     if (other.flightTubeTemp_ != null) {
       if (flightTubeTemp_ == null) {
-        flightTubeTemp_ = new global::ZALLEBEX.TempLogItem();
+        flightTubeTemp_ = new global::QTFL.TempLogItem();
       }
       FlightTubeTemp.MergeFrom(other.FlightTubeTemp);
     }
     if (other.ambientTofTemp_ != null) {
       if (ambientTofTemp_ == null) {
-        ambientTofTemp_ = new global::ZALLEBEX.TempLogItem();
+        ambientTofTemp_ = new global::QTFL.TempLogItem();
       }
       AmbientTofTemp.MergeFrom(other.AmbientTofTemp);
     }
     if (other.tofBaseTemp_ != null) {
       if (tofBaseTemp_ == null) {
-        tofBaseTemp_ = new global::ZALLEBEX.TempLogItem();
+        tofBaseTemp_ = new global::QTFL.TempLogItem();
       }
       TofBaseTemp.MergeFrom(other.TofBaseTemp);
     }
     if (other.tofBaseFrontTemp_ != null) {
       if (tofBaseFrontTemp_ == null) {
-        tofBaseFrontTemp_ = new global::ZALLEBEX.TempLogItem();
+        tofBaseFrontTemp_ = new global::QTFL.TempLogItem();
       }
       TofBaseFrontTemp.MergeFrom(other.TofBaseFrontTemp);
     }
     if (other.tofBaseRearTemp_ != null) {
       if (tofBaseRearTemp_ == null) {
-        tofBaseRearTemp_ = new global::ZALLEBEX.TempLogItem();
+        tofBaseRearTemp_ = new global::QTFL.TempLogItem();
       }
       TofBaseRearTemp.MergeFrom(other.TofBaseRearTemp);
     }
     if (other.assistgasTemp_ != null) {
       if (assistgasTemp_ == null) {
-        assistgasTemp_ = new global::ZALLEBEX.TempLogItem();
+        assistgasTemp_ = new global::QTFL.TempLogItem();
       }
       AssistgasTemp.MergeFrom(other.AssistgasTemp);
     }
     if (other.apciTemp_ != null) {
       if (apciTemp_ == null) {
-        apciTemp_ = new global::ZALLEBEX.TempLogItem();
+        apciTemp_ = new global::QTFL.TempLogItem();
       }
       ApciTemp.MergeFrom(other.ApciTemp);
     }
     if (other.dlTemp_ != null) {
       if (dlTemp_ == null) {
-        dlTemp_ = new global::ZALLEBEX.TempLogItem();
+        dlTemp_ = new global::QTFL.TempLogItem();
       }
       DlTemp.MergeFrom(other.DlTemp);
     }
     if (other.heatBlockTemp_ != null) {
       if (heatBlockTemp_ == null) {
-        heatBlockTemp_ = new global::ZALLEBEX.TempLogItem();
+        heatBlockTemp_ = new global::QTFL.TempLogItem();
       }
       HeatBlockTemp.MergeFrom(other.HeatBlockTemp);
     }
     if (other.pgVacuum_ != null) {
       if (pgVacuum_ == null) {
-        pgVacuum_ = new global::ZALLEBEX.VacLogItem();
+        pgVacuum_ = new global::QTFL.VacLogItem();
       }
       PgVacuum.MergeFrom(other.PgVacuum);
     }
     if (other.igVacuum_ != null) {
       if (igVacuum_ == null) {
-        igVacuum_ = new global::ZALLEBEX.VacLogItem();
+        igVacuum_ = new global::QTFL.VacLogItem();
       }
       IgVacuum.MergeFrom(other.IgVacuum);
     }
     if (other.baVacuum_ != null) {
       if (baVacuum_ == null) {
-        baVacuum_ = new global::ZALLEBEX.VacLogItem();
+        baVacuum_ = new global::QTFL.VacLogItem();
       }
       BaVacuum.MergeFrom(other.BaVacuum);
     }
@@ -771,7 +771,7 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
         }
         case 162: {
           if (tofUpTemp_ == null) {
-            tofUpTemp_ = new global::ZALLEBEX.TempLogItem();
+            tofUpTemp_ = new global::QTFL.TempLogItem();
           }
           // A message field that appears more than once is merged into the existing instance
           // rather than replacing it. Later occurrences overwrite only the scalars they carry.
@@ -780,126 +780,126 @@ public sealed class TempVacLogUnit : pb::IMessage<TempVacLogUnit>
         }
         case 242: {
           if (tofDownTemp_ == null) {
-            tofDownTemp_ = new global::ZALLEBEX.TempLogItem();
+            tofDownTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(tofDownTemp_);
           break;
         }
         case 322: {
           if (flightTubeHvTemp_ == null) {
-            flightTubeHvTemp_ = new global::ZALLEBEX.TempLogItem();
+            flightTubeHvTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(flightTubeHvTemp_);
           break;
         }
         case 402: {
           if (pulserSwTemp_ == null) {
-            pulserSwTemp_ = new global::ZALLEBEX.TempLogItem();
+            pulserSwTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(pulserSwTemp_);
           break;
         }
         case 482: {
           if (ref1HvTemp_ == null) {
-            ref1HvTemp_ = new global::ZALLEBEX.TempLogItem();
+            ref1HvTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(ref1HvTemp_);
           break;
         }
         case 562: {
           if (rfTemp_ == null) {
-            rfTemp_ = new global::ZALLEBEX.TempLogItem();
+            rfTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(rfTemp_);
           break;
         }
         case 642: {
           if (instrumentTemp_ == null) {
-            instrumentTemp_ = new global::ZALLEBEX.TempLogItem();
+            instrumentTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(instrumentTemp_);
           break;
         }
         case 722: {
           if (flightTubeTemp_ == null) {
-            flightTubeTemp_ = new global::ZALLEBEX.TempLogItem();
+            flightTubeTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(flightTubeTemp_);
           break;
         }
         case 802: {
           if (ambientTofTemp_ == null) {
-            ambientTofTemp_ = new global::ZALLEBEX.TempLogItem();
+            ambientTofTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(ambientTofTemp_);
           break;
         }
         case 882: {
           if (tofBaseTemp_ == null) {
-            tofBaseTemp_ = new global::ZALLEBEX.TempLogItem();
+            tofBaseTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(tofBaseTemp_);
           break;
         }
         case 962: {
           if (tofBaseFrontTemp_ == null) {
-            tofBaseFrontTemp_ = new global::ZALLEBEX.TempLogItem();
+            tofBaseFrontTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(tofBaseFrontTemp_);
           break;
         }
         case 1042: {
           if (tofBaseRearTemp_ == null) {
-            tofBaseRearTemp_ = new global::ZALLEBEX.TempLogItem();
+            tofBaseRearTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(tofBaseRearTemp_);
           break;
         }
         case 1122: {
           if (assistgasTemp_ == null) {
-            assistgasTemp_ = new global::ZALLEBEX.TempLogItem();
+            assistgasTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(assistgasTemp_);
           break;
         }
         case 1202: {
           if (apciTemp_ == null) {
-            apciTemp_ = new global::ZALLEBEX.TempLogItem();
+            apciTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(apciTemp_);
           break;
         }
         case 1282: {
           if (dlTemp_ == null) {
-            dlTemp_ = new global::ZALLEBEX.TempLogItem();
+            dlTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(dlTemp_);
           break;
         }
         case 1362: {
           if (heatBlockTemp_ == null) {
-            heatBlockTemp_ = new global::ZALLEBEX.TempLogItem();
+            heatBlockTemp_ = new global::QTFL.TempLogItem();
           }
           input.ReadMessage(heatBlockTemp_);
           break;
         }
         case 1442: {
           if (pgVacuum_ == null) {
-            pgVacuum_ = new global::ZALLEBEX.VacLogItem();
+            pgVacuum_ = new global::QTFL.VacLogItem();
           }
           input.ReadMessage(pgVacuum_);
           break;
         }
         case 1522: {
           if (igVacuum_ == null) {
-            igVacuum_ = new global::ZALLEBEX.VacLogItem();
+            igVacuum_ = new global::QTFL.VacLogItem();
           }
           input.ReadMessage(igVacuum_);
           break;
         }
         case 1602: {
           if (baVacuum_ == null) {
-            baVacuum_ = new global::ZALLEBEX.VacLogItem();
+            baVacuum_ = new global::QTFL.VacLogItem();
           }
           input.ReadMessage(baVacuum_);
           break;

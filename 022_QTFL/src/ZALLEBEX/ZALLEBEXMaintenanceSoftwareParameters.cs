@@ -6,16 +6,16 @@ using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 
-namespace ZALLEBEX {
+namespace QTFL {
 
-	public sealed class ZALLEBEXMaintenanceSoftwareParameters : pb::
-		IMessage<ZALLEBEXMaintenanceSoftwareParameters> {
-		private static readonly pb::MessageParser<ZALLEBEXMaintenanceSoftwareParameters
-		> _parser = new pb::MessageParser<ZALLEBEXMaintenanceSoftwareParameters
-		>(() => new ZALLEBEXMaintenanceSoftwareParameters());
+	public sealed class QTFLMaintenanceSoftwareParameters : pb::
+		IMessage<QTFLMaintenanceSoftwareParameters> {
+		private static readonly pb::MessageParser<QTFLMaintenanceSoftwareParameters
+		> _parser = new pb::MessageParser<QTFLMaintenanceSoftwareParameters
+		>(() => new QTFLMaintenanceSoftwareParameters());
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public static pb::MessageParser<ZALLEBEXMaintenanceSoftwareParameters
+		public static pb::MessageParser<QTFLMaintenanceSoftwareParameters
 		> Parser { get { return _parser; } }
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -23,7 +23,7 @@ namespace ZALLEBEX {
 			get {
 				// Index 11 is this message's position among the messages of the schema file.
 				// Reordering the messages there changes it.
-				return global::ZALLEBEX.ZALLEBEXMaintenanceToolDataReflection.Descriptor.MessageTypes[11
+				return global::QTFL.QTFLMaintenanceToolDataReflection.Descriptor.MessageTypes[11
 				];
 			}
 		}
@@ -34,11 +34,11 @@ namespace ZALLEBEX {
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXMaintenanceSoftwareParameters() {
+		public QTFLMaintenanceSoftwareParameters() {
 			;
 		}
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXMaintenanceSoftwareParameters(ZALLEBEXMaintenanceSoftwareParameters other
+		public QTFLMaintenanceSoftwareParameters(QTFLMaintenanceSoftwareParameters other
 		) : this() {
 			// The clock is cloned, so changing the copy does not reach other. A null clock stays
 			// null.
@@ -47,18 +47,18 @@ namespace ZALLEBEX {
 			showsExpandedParameter_ = other.showsExpandedParameter_;
 		}
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXMaintenanceSoftwareParameters Clone() {
-			return new ZALLEBEXMaintenanceSoftwareParameters(this);
+		public QTFLMaintenanceSoftwareParameters Clone() {
+			return new QTFLMaintenanceSoftwareParameters(this);
 		}
 
 		/// <summary>Field number for the "ExpandedParameterShowingDateTime" field.</summary>
 		public const int ExpandedParameterShowingDateTimeFieldNumber = 10;
-		private global::ZALLEBEX.RealTimeClock expandedParameterShowingDateTime_;
+		private global::QTFL.RealTimeClock expandedParameterShowingDateTime_;
 		/// <summary>
 		/// раскрытый параметр, показывающий дату время
 		/// </summary>
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public global::ZALLEBEX.RealTimeClock ExpandedParameterShowingDateTime {
+		public global::QTFL.RealTimeClock ExpandedParameterShowingDateTime {
 			get { return expandedParameterShowingDateTime_; }
 			set {
 				expandedParameterShowingDateTime_ = value;
@@ -81,11 +81,11 @@ namespace ZALLEBEX {
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		public override bool Equals(object other) {
-			return Equals(other as ZALLEBEXMaintenanceSoftwareParameters);
+			return Equals(other as QTFLMaintenanceSoftwareParameters);
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public bool Equals(ZALLEBEXMaintenanceSoftwareParameters other) {
+		public bool Equals(QTFLMaintenanceSoftwareParameters other) {
 			if (other == null) {
 				return false;
 			}
@@ -145,7 +145,7 @@ namespace ZALLEBEX {
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public void MergeFrom(ZALLEBEXMaintenanceSoftwareParameters other) {
+		public void MergeFrom(QTFLMaintenanceSoftwareParameters other) {
 			if (other == null) {
 				return;
 			}
@@ -153,7 +153,7 @@ namespace ZALLEBEX {
 			// A new one is made only when this side has none.
 			if (other.expandedParameterShowingDateTime_ != null) {
 				if (expandedParameterShowingDateTime_ == null) {
-					expandedParameterShowingDateTime_ = new global::ZALLEBEX.RealTimeClock();
+					expandedParameterShowingDateTime_ = new global::QTFL.RealTimeClock();
 				}
 				ExpandedParameterShowingDateTime.MergeFrom(other.ExpandedParameterShowingDateTime);
 			}
@@ -178,7 +178,7 @@ namespace ZALLEBEX {
 						// Repeated occurrences of field 10 merge into the same instance instead of
 						// replacing it.
 						if (expandedParameterShowingDateTime_ == null) {
-							expandedParameterShowingDateTime_ = new global::ZALLEBEX.RealTimeClock();
+							expandedParameterShowingDateTime_ = new global::QTFL.RealTimeClock();
 						}
 						input.ReadMessage(expandedParameterShowingDateTime_);
 						break;

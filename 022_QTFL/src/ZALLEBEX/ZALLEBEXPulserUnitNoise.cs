@@ -6,19 +6,19 @@ using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 
-namespace ZALLEBEX {
+namespace QTFL {
 
-	public sealed class ZALLEBEXPulserUnitNoise : pb::IMessage<ZALLEBEXPulserUnitNoise> {
-		private static readonly pb::MessageParser<ZALLEBEXPulserUnitNoise> _parser = new pb::MessageParser<ZALLEBEXPulserUnitNoise>(() => new ZALLEBEXPulserUnitNoise());
+	public sealed class QTFLPulserUnitNoise : pb::IMessage<QTFLPulserUnitNoise> {
+		private static readonly pb::MessageParser<QTFLPulserUnitNoise> _parser = new pb::MessageParser<QTFLPulserUnitNoise>(() => new QTFLPulserUnitNoise());
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public static pb::MessageParser<ZALLEBEXPulserUnitNoise> Parser { get { return _parser; } }
+		public static pb::MessageParser<QTFLPulserUnitNoise> Parser { get { return _parser; } }
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		public static pbr::MessageDescriptor Descriptor {
 			// Index 12 is this message's position among the messages of the schema file.
 			// Reordering the messages there changes it.
-			get { return global::ZALLEBEX.ZALLEBEXMaintenanceToolDataReflection.Descriptor.MessageTypes[12]; }
+			get { return global::QTFL.QTFLMaintenanceToolDataReflection.Descriptor.MessageTypes[12]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -27,12 +27,12 @@ namespace ZALLEBEX {
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXPulserUnitNoise() {
+		public QTFLPulserUnitNoise() {
 			;
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXPulserUnitNoise(ZALLEBEXPulserUnitNoise other) : this() {
+		public QTFLPulserUnitNoise(QTFLPulserUnitNoise other) : this() {
 			// Each side is cloned separately. A null side stays null, and the copy shares no
 			// NoiseData with other.
 			NoiseDataPositive = other.noiseDataPositive_ != null ? other.NoiseDataPositive.Clone() : null;
@@ -40,18 +40,18 @@ namespace ZALLEBEX {
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public ZALLEBEXPulserUnitNoise Clone() {
-			return new ZALLEBEXPulserUnitNoise(this);
+		public QTFLPulserUnitNoise Clone() {
+			return new QTFLPulserUnitNoise(this);
 		}
 
 		/// <summary>Field number for the "NoiseDataPositive" field.</summary>
 		public const int NoiseDataPositiveFieldNumber = 10;
-		private global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData noiseDataPositive_;
+		private global::QTFL.QTFLPulserUnitNoise.Types.NoiseData noiseDataPositive_;
 		/// <summary>
 		/// данные о шумах положительного уровня чувствительности (если это не отрицательный ИПИ)
 		/// </summary>
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData NoiseDataPositive {
+		public global::QTFL.QTFLPulserUnitNoise.Types.NoiseData NoiseDataPositive {
 			get { return noiseDataPositive_; }
 			set {
 				noiseDataPositive_ = value;
@@ -60,12 +60,12 @@ namespace ZALLEBEX {
 
 		/// <summary>Field number for the "NoiseDataNegative" field.</summary>
 		public const int NoiseDataNegativeFieldNumber = 20;
-		private global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData noiseDataNegative_;
+		private global::QTFL.QTFLPulserUnitNoise.Types.NoiseData noiseDataNegative_;
 		/// <summary>
 		/// данные о шумах отрицательного уровня чувствительности (если это отрицательный ИПИ)
 		/// </summary>
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData NoiseDataNegative {
+		public global::QTFL.QTFLPulserUnitNoise.Types.NoiseData NoiseDataNegative {
 			get { return noiseDataNegative_; }
 			set {
 				noiseDataNegative_ = value;
@@ -74,11 +74,11 @@ namespace ZALLEBEX {
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		public override bool Equals(object other) {
-			return Equals(other as ZALLEBEXPulserUnitNoise);
+			return Equals(other as QTFLPulserUnitNoise);
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public bool Equals(ZALLEBEXPulserUnitNoise other) {
+		public bool Equals(QTFLPulserUnitNoise other) {
 			if (other == null) {
 				return false;
 			}
@@ -131,20 +131,20 @@ namespace ZALLEBEX {
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-		public void MergeFrom(ZALLEBEXPulserUnitNoise other) {
+		public void MergeFrom(QTFLPulserUnitNoise other) {
 			if (other == null) {
 				return;
 			}
 			if (other.noiseDataPositive_ != null) {
 				if (noiseDataPositive_ == null) {
-					noiseDataPositive_ = new global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData();
+					noiseDataPositive_ = new global::QTFL.QTFLPulserUnitNoise.Types.NoiseData();
 				}
 				// Merging appends other's lists to this side's lists rather than replacing them.
 				NoiseDataPositive.MergeFrom(other.NoiseDataPositive);
 			}
 			if (other.noiseDataNegative_ != null) {
 				if (noiseDataNegative_ == null) {
-					noiseDataNegative_ = new global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData();
+					noiseDataNegative_ = new global::QTFL.QTFLPulserUnitNoise.Types.NoiseData();
 				}
 				NoiseDataNegative.MergeFrom(other.NoiseDataNegative);
 			}
@@ -164,7 +164,7 @@ namespace ZALLEBEX {
 						// Repeated occurrences of field 10 merge into the same NoiseData, so their
 						// lists are concatenated.
 						if (noiseDataPositive_ == null) {
-							noiseDataPositive_ = new global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData();
+							noiseDataPositive_ = new global::QTFL.QTFLPulserUnitNoise.Types.NoiseData();
 						}
 						input.ReadMessage(noiseDataPositive_);
 						break;
@@ -173,7 +173,7 @@ namespace ZALLEBEX {
 						// Same as field 10: a later occurrence of field 20 appends to the existing
 						// lists.
 						if (noiseDataNegative_ == null) {
-							noiseDataNegative_ = new global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Types.NoiseData();
+							noiseDataNegative_ = new global::QTFL.QTFLPulserUnitNoise.Types.NoiseData();
 						}
 						input.ReadMessage(noiseDataNegative_);
 						break;
@@ -198,7 +198,7 @@ namespace ZALLEBEX {
 				public static pbr::MessageDescriptor Descriptor {
 					// NoiseData must stay the first message nested in this one in the schema, or
 					// index 0 points elsewhere.
-					get { return global::ZALLEBEX.ZALLEBEXPulserUnitNoise.Descriptor.NestedTypes[0]; }
+					get { return global::QTFL.QTFLPulserUnitNoise.Descriptor.NestedTypes[0]; }
 				}
 
 				[global::System.Diagnostics.DebuggerNonUserCodeAttribute]

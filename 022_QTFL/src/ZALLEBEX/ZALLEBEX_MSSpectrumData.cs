@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX {
+namespace QTFL {
 
   /// <summary>Holder for reflection information generated from QTFLMSSpectrumData.proto</summary>
   public static partial class QTFLMSSpectrumDataReflection {
@@ -40,7 +40,7 @@ namespace ZALLEBEX {
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
-            new pbr::GeneratedClrTypeInfo(typeof(global::ZALLEBEX.MSSpectrumDataSet), global::ZALLEBEX.MSSpectrumDataSet.Parser, new[]{ "MsSpcData" }, null, new[]{ typeof(global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate), typeof(global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity), typeof(global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency) }, new pbr::GeneratedClrTypeInfo[] { new pbr::GeneratedClrTypeInfo(typeof(global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData), global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData.Parser, new[]{ "Polarity", "IonAccumulate", "PulserFrequency", "MsRawData" }, null, null, null)})
+            new pbr::GeneratedClrTypeInfo(typeof(global::QTFL.MSSpectrumDataSet), global::QTFL.MSSpectrumDataSet.Parser, new[]{ "MsSpcData" }, null, new[]{ typeof(global::QTFL.MSSpectrumDataSet.Types.IonAccumulate), typeof(global::QTFL.MSSpectrumDataSet.Types.Polarity), typeof(global::QTFL.MSSpectrumDataSet.Types.PulserFrequency) }, new pbr::GeneratedClrTypeInfo[] { new pbr::GeneratedClrTypeInfo(typeof(global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData), global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData.Parser, new[]{ "Polarity", "IonAccumulate", "PulserFrequency", "MsRawData" }, null, null, null)})
           }));
     }
     #endregion
@@ -55,16 +55,16 @@ namespace ZALLEBEX {
     /// The tag 482 in this codec must equal the case label in MergeFrom, or entries written here
     /// would be skipped when read.
     /// </summary>
-    private static readonly pb::FieldCodec<global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData> _repeated_msSpcData_codec
-        = pb::FieldCodec.ForMessage(482, global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData.Parser);
-    private readonly pbc::RepeatedField<global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData> msSpcData_ = new pbc::RepeatedField<global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData>();
+    private static readonly pb::FieldCodec<global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData> _repeated_msSpcData_codec
+        = pb::FieldCodec.ForMessage(482, global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData.Parser);
+    private readonly pbc::RepeatedField<global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData> msSpcData_ = new pbc::RepeatedField<global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<MSSpectrumDataSet> Parser { get { return _parser; } }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
       // Index 0 relies on this being the first message type in the file descriptor.
-      get { return global::ZALLEBEX.QTFLMSSpectrumDataReflection.Descriptor.MessageTypes[0]; }
+      get { return global::QTFL.QTFLMSSpectrumDataReflection.Descriptor.MessageTypes[0]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -94,7 +94,7 @@ namespace ZALLEBEX {
     /// <summary>Field number for the "ms_spc_data" field.</summary>
     public const int MsSpcDataFieldNumber = 60;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.MSSpectrumDataSet.Types.MSSpectrumData> MsSpcData {
+    public pbc::RepeatedField<global::QTFL.MSSpectrumDataSet.Types.MSSpectrumData> MsSpcData {
       get { return msSpcData_; }
     }
 
@@ -205,7 +205,7 @@ namespace ZALLEBEX {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public static pbr::MessageDescriptor Descriptor {
           // Index 0 relies on this being the first nested message of MSSpectrumDataSet.
-          get { return global::ZALLEBEX.MSSpectrumDataSet.Descriptor.NestedTypes[0]; }
+          get { return global::QTFL.MSSpectrumDataSet.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -237,9 +237,9 @@ namespace ZALLEBEX {
 
         /// <summary>Field number for the "polarity" field.</summary>
         public const int PolarityFieldNumber = 10;
-        private global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity polarity_ = global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity.Positive;
+        private global::QTFL.MSSpectrumDataSet.Types.Polarity polarity_ = global::QTFL.MSSpectrumDataSet.Types.Polarity.Positive;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity Polarity {
+        public global::QTFL.MSSpectrumDataSet.Types.Polarity Polarity {
           get { return polarity_; }
           set {
             polarity_ = value;
@@ -248,9 +248,9 @@ namespace ZALLEBEX {
 
         /// <summary>Field number for the "ionAccumulate" field.</summary>
         public const int IonAccumulateFieldNumber = 30;
-        private global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate ionAccumulate_ = global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate.Off;
+        private global::QTFL.MSSpectrumDataSet.Types.IonAccumulate ionAccumulate_ = global::QTFL.MSSpectrumDataSet.Types.IonAccumulate.Off;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate IonAccumulate {
+        public global::QTFL.MSSpectrumDataSet.Types.IonAccumulate IonAccumulate {
           get { return ionAccumulate_; }
           set {
             ionAccumulate_ = value;
@@ -259,9 +259,9 @@ namespace ZALLEBEX {
 
         /// <summary>Field number for the "pulserFrequency" field.</summary>
         public const int PulserFrequencyFieldNumber = 40;
-        private global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency pulserFrequency_ = global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency.Invalid;
+        private global::QTFL.MSSpectrumDataSet.Types.PulserFrequency pulserFrequency_ = global::QTFL.MSSpectrumDataSet.Types.PulserFrequency.Invalid;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency PulserFrequency {
+        public global::QTFL.MSSpectrumDataSet.Types.PulserFrequency PulserFrequency {
           get { return pulserFrequency_; }
           set {
             pulserFrequency_ = value;
@@ -307,9 +307,9 @@ namespace ZALLEBEX {
           int hash = 1;
           // Default-valued fields add nothing to the hash, just as WriteTo omits them. Equal
           // messages therefore hash equally.
-          if (Polarity != global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity.Positive) hash ^= Polarity.GetHashCode();
-          if (IonAccumulate != global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate.Off) hash ^= IonAccumulate.GetHashCode();
-          if (PulserFrequency != global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency.Invalid) hash ^= PulserFrequency.GetHashCode();
+          if (Polarity != global::QTFL.MSSpectrumDataSet.Types.Polarity.Positive) hash ^= Polarity.GetHashCode();
+          if (IonAccumulate != global::QTFL.MSSpectrumDataSet.Types.IonAccumulate.Off) hash ^= IonAccumulate.GetHashCode();
+          if (PulserFrequency != global::QTFL.MSSpectrumDataSet.Types.PulserFrequency.Invalid) hash ^= PulserFrequency.GetHashCode();
           if (MsRawData.Length != 0) hash ^= MsRawData.GetHashCode();
           return hash;
         }
@@ -323,15 +323,15 @@ namespace ZALLEBEX {
         public void WriteTo(pb::CodedOutputStream output) {
           // A field equal to its default (Positive, Off, Invalid or empty bytes) is not written. A
           // reader therefore cannot tell an unset field from one set to the default.
-          if (Polarity != global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity.Positive) {
+          if (Polarity != global::QTFL.MSSpectrumDataSet.Types.Polarity.Positive) {
             output.WriteRawTag(80);
             output.WriteEnum((int) Polarity);
           }
-          if (IonAccumulate != global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate.Off) {
+          if (IonAccumulate != global::QTFL.MSSpectrumDataSet.Types.IonAccumulate.Off) {
             output.WriteRawTag(240, 1);
             output.WriteEnum((int) IonAccumulate);
           }
-          if (PulserFrequency != global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
+          if (PulserFrequency != global::QTFL.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
             output.WriteRawTag(192, 2);
             output.WriteEnum((int) PulserFrequency);
           }
@@ -344,16 +344,16 @@ namespace ZALLEBEX {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public int CalculateSize() {
           int size = 0;
-          if (Polarity != global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity.Positive) {
+          if (Polarity != global::QTFL.MSSpectrumDataSet.Types.Polarity.Positive) {
             // The tag for field 10 takes one byte, while fields 30, 40 and 50 take two each, which
             // is why the later branches add 2. These counts must stay in step with the raw tags
             // written in WriteTo.
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Polarity);
           }
-          if (IonAccumulate != global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate.Off) {
+          if (IonAccumulate != global::QTFL.MSSpectrumDataSet.Types.IonAccumulate.Off) {
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) IonAccumulate);
           }
-          if (PulserFrequency != global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
+          if (PulserFrequency != global::QTFL.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) PulserFrequency);
           }
           if (MsRawData.Length != 0) {
@@ -369,13 +369,13 @@ namespace ZALLEBEX {
           }
           // Only non-default values overwrite. Merging can never reset a field back to Positive,
           // Off, Invalid or empty.
-          if (other.Polarity != global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity.Positive) {
+          if (other.Polarity != global::QTFL.MSSpectrumDataSet.Types.Polarity.Positive) {
             Polarity = other.Polarity;
           }
-          if (other.IonAccumulate != global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate.Off) {
+          if (other.IonAccumulate != global::QTFL.MSSpectrumDataSet.Types.IonAccumulate.Off) {
             IonAccumulate = other.IonAccumulate;
           }
-          if (other.PulserFrequency != global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
+          if (other.PulserFrequency != global::QTFL.MSSpectrumDataSet.Types.PulserFrequency.Invalid) {
             PulserFrequency = other.PulserFrequency;
           }
           if (other.MsRawData.Length != 0) {
@@ -399,19 +399,19 @@ namespace ZALLEBEX {
               case 80: {
                 // The cast keeps any number as it is, so Polarity can end up holding a value that
                 // no enum member names. The same holds for the other two enums.
-                polarity_ = (global::ZALLEBEX.MSSpectrumDataSet.Types.Polarity) input.ReadEnum();
+                polarity_ = (global::QTFL.MSSpectrumDataSet.Types.Polarity) input.ReadEnum();
                 break;
               }
               // Tag 240 is field 30 times 8 plus wire type 0. As a varint it takes the two bytes
               // 240, 1.
               case 240: {
-                ionAccumulate_ = (global::ZALLEBEX.MSSpectrumDataSet.Types.IonAccumulate) input.ReadEnum();
+                ionAccumulate_ = (global::QTFL.MSSpectrumDataSet.Types.IonAccumulate) input.ReadEnum();
                 break;
               }
               // Tag 320 is field 40 times 8 plus wire type 0 (varint). Since 320 exceeds 127 it is
               // written as the two bytes 192, 2, which matches WriteRawTag(192, 2) in WriteTo.
               case 320: {
-                pulserFrequency_ = (global::ZALLEBEX.MSSpectrumDataSet.Types.PulserFrequency) input.ReadEnum();
+                pulserFrequency_ = (global::QTFL.MSSpectrumDataSet.Types.PulserFrequency) input.ReadEnum();
                 break;
               }
               // Tag 402 is field 50 times 8 plus wire type 2 (length-delimited): 50 × 8 + 2 = 402,

@@ -318,9 +318,9 @@ namespace QTFL.Tuning {
 
     /// <summary>Field number for the "tempVacLog" field.</summary>
     public const int TempVacLogFieldNumber = 50;
-    private global::QTFL.Tuning.TempVacLogData tempVacLog_;
+    private global::QTFL.TempVacLogData tempVacLog_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::QTFL.Tuning.TempVacLogData TempVacLog {
+    public global::QTFL.TempVacLogData TempVacLog {
       get { return tempVacLog_; }
       set {
         tempVacLog_ = value;
@@ -449,7 +449,7 @@ namespace QTFL.Tuning {
       }
       if (other.tempVacLog_ != null) {
         if (tempVacLog_ == null) {
-          tempVacLog_ = new global::QTFL.Tuning.TempVacLogData();
+          tempVacLog_ = new global::QTFL.TempVacLogData();
         }
         TempVacLog.MergeFrom(other.TempVacLog);
       }
@@ -495,7 +495,7 @@ namespace QTFL.Tuning {
           // 402 is the varint value of the bytes 146 and 3 written for field 50.
           case 402: {
             if (tempVacLog_ == null) {
-              tempVacLog_ = new global::QTFL.Tuning.TempVacLogData();
+              tempVacLog_ = new global::QTFL.TempVacLogData();
             }
             input.ReadMessage(tempVacLog_);
             break;

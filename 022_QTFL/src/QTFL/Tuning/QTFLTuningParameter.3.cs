@@ -151,9 +151,9 @@ namespace QTFL.Tuning {
         }
 
         public const int PolarityFieldNumber = 10;
-        private global::QTFL.Tuning.Polarity polarity_ = 0;
+        private global::QTFL.Polarity polarity_ = 0;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::QTFL.Tuning.Polarity Polarity {
+        public global::QTFL.Polarity Polarity {
           get { return polarity_; }
           set {
             polarity_ = value;
@@ -269,7 +269,7 @@ namespace QTFL.Tuning {
                 input.SkipLastField();
                 break;
               case 80: {
-                polarity_ = (global::QTFL.Tuning.Polarity) input.ReadEnum();
+                polarity_ = (global::QTFL.Polarity) input.ReadEnum();
                 break;
               }
               case 240: {

@@ -185,7 +185,7 @@ namespace QTFL.Tuning {
     /// This default member counts as absent. It is never written and is what a message without
     /// field 90 reads as.
     /// </summary>
-    private global::QTFL.Tuning.CDSSampleValvePosition cdsSampleValvePosition_ = global::QTFL.Tuning.CDSSampleValvePosition.LSampleValueClose;
+    private global::QTFL.Tuning.CDSSampleValvePosition cdsSampleValvePosition_ = global::QTFL.Tuning.CDSSampleValvePosition.CdsSampleValvePosInvalid;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::QTFL.Tuning.CDSSampleValvePosition CdsSampleValvePosition {
       get { return cdsSampleValvePosition_; }
@@ -197,10 +197,10 @@ namespace QTFL.Tuning {
     /// <summary>Field number for the "temperatureMode" field.</summary>
     public const int TemperatureModeFieldNumber = 100;
     /// <summary>
-    /// LowTemperature is the default and is never written. Setting it explicitly cannot be told
+    /// Recommended is the default and is never written. Setting it explicitly cannot be told
     /// apart from leaving it unset.
     /// </summary>
-    private global::QTFL.Tuning.TuningTemperatureMode temperatureMode_ = global::QTFL.Tuning.TuningTemperatureMode.LowTemperature;
+    private global::QTFL.Tuning.TuningTemperatureMode temperatureMode_ = global::QTFL.Tuning.TuningTemperatureMode.Recommended;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::QTFL.Tuning.TuningTemperatureMode TemperatureMode {
       get { return temperatureMode_; }
@@ -252,8 +252,8 @@ namespace QTFL.Tuning {
       if (UseDryingGas != false) hash ^= UseDryingGas.GetHashCode();
       if (HalfWidthOfSpectralPeak != 0D) hash ^= HalfWidthOfSpectralPeak.GetHashCode();
       if (CollisionGas1KPa != 0) hash ^= CollisionGas1KPa.GetHashCode();
-      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.LSampleValueClose) hash ^= CdsSampleValvePosition.GetHashCode();
-      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.LowTemperature) hash ^= TemperatureMode.GetHashCode();
+      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.CdsSampleValvePosInvalid) hash ^= CdsSampleValvePosition.GetHashCode();
+      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.Recommended) hash ^= TemperatureMode.GetHashCode();
       return hash;
     }
 
@@ -308,11 +308,11 @@ namespace QTFL.Tuning {
         output.WriteRawTag(128, 5);
         output.WriteUInt32(CollisionGas1KPa);
       }
-      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.LSampleValueClose) {
+      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.CdsSampleValvePosInvalid) {
         output.WriteRawTag(208, 5);
         output.WriteEnum((int) CdsSampleValvePosition);
       }
-      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.LowTemperature) {
+      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.Recommended) {
         output.WriteRawTag(160, 6);
         output.WriteEnum((int) TemperatureMode);
       }
@@ -350,11 +350,11 @@ namespace QTFL.Tuning {
         // CollisionGas1KPa = 300 costs 2 + 2 = 4 bytes.
         size += 2 + pb::CodedOutputStream.ComputeUInt32Size(CollisionGas1KPa);
       }
-      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.LSampleValueClose) {
+      if (CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.CdsSampleValvePosInvalid) {
         // Enums are sized as int32 varints, so a negative enum value would take ten bytes.
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CdsSampleValvePosition);
       }
-      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.LowTemperature) {
+      if (TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.Recommended) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) TemperatureMode);
       }
       return size;
@@ -392,10 +392,10 @@ namespace QTFL.Tuning {
       if (other.CollisionGas1KPa != 0) {
         CollisionGas1KPa = other.CollisionGas1KPa;
       }
-      if (other.CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.LSampleValueClose) {
+      if (other.CdsSampleValvePosition != global::QTFL.Tuning.CDSSampleValvePosition.CdsSampleValvePosInvalid) {
         CdsSampleValvePosition = other.CdsSampleValvePosition;
       }
-      if (other.TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.LowTemperature) {
+      if (other.TemperatureMode != global::QTFL.Tuning.TuningTemperatureMode.Recommended) {
         TemperatureMode = other.TemperatureMode;
       }
     }
@@ -725,10 +725,10 @@ namespace QTFL.Tuning {
     /// <summary>Field number for the "scanMode" field.</summary>
     public const int ScanModeFieldNumber = 10;
     /// <summary>
-    /// FullScanMode is the default member. It is never written, and a message without field 10
+    /// Q1Scan is the default member. It is never written, and a message without field 10
     /// reads back as this mode.
     /// </summary>
-    private global::QTFL.Tuning.ScanMode scanMode_ = global::QTFL.Tuning.ScanMode.FullScanMode;
+    private global::QTFL.Tuning.ScanMode scanMode_ = global::QTFL.Tuning.ScanMode.Q1Scan;
     /// <summary>
     /// ScanMode
     /// </summary>
@@ -742,7 +742,7 @@ namespace QTFL.Tuning {
 
     /// <summary>Field number for the "dispMode" field.</summary>
     public const int DispModeFieldNumber = 20;
-    private global::QTFL.Tuning.DisplayMode dispMode_ = global::QTFL.Tuning.DisplayMode.SpectrumMode;
+    private global::QTFL.Tuning.DisplayMode dispMode_ = global::QTFL.Tuning.DisplayMode.Peakmonitor;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::QTFL.Tuning.DisplayMode DispMode {
       get { return dispMode_; }
@@ -753,9 +753,9 @@ namespace QTFL.Tuning {
 
     /// <summary>Field number for the "polarity" field.</summary>
     public const int PolarityFieldNumber = 40;
-    private global::QTFL.Tuning.Polarity polarity_ = global::QTFL.Tuning.Polarity.Positive;
+    private global::QTFL.Polarity polarity_ = global::QTFL.Polarity.Posi;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::QTFL.Tuning.Polarity Polarity {
+    public global::QTFL.Polarity Polarity {
       get { return polarity_; }
       set {
         polarity_ = value;
@@ -775,7 +775,7 @@ namespace QTFL.Tuning {
 
     /// <summary>Field number for the "pulseFreq" field.</summary>
     public const int PulseFreqFieldNumber = 60;
-    private global::QTFL.Tuning.TofPulseFrequency pulseFreq_ = global::QTFL.Tuning.TofPulseFrequency.FrequencyLow;
+    private global::QTFL.Tuning.TofPulseFrequency pulseFreq_ = global::QTFL.Tuning.TofPulseFrequency._8Khz;
     /// <summary>
     ///   extraction pulse frequency
     /// </summary>
@@ -826,11 +826,11 @@ namespace QTFL.Tuning {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public override int GetHashCode() {
       int hash = 1;
-      if (ScanMode != global::QTFL.Tuning.ScanMode.FullScanMode) hash ^= ScanMode.GetHashCode();
-      if (DispMode != global::QTFL.Tuning.DisplayMode.SpectrumMode) hash ^= DispMode.GetHashCode();
-      if (Polarity != global::QTFL.Tuning.Polarity.Positive) hash ^= Polarity.GetHashCode();
+      if (ScanMode != global::QTFL.Tuning.ScanMode.Q1Scan) hash ^= ScanMode.GetHashCode();
+      if (DispMode != global::QTFL.Tuning.DisplayMode.Peakmonitor) hash ^= DispMode.GetHashCode();
+      if (Polarity != global::QTFL.Polarity.Posi) hash ^= Polarity.GetHashCode();
       if (IsIonAccumOn != false) hash ^= IsIonAccumOn.GetHashCode();
-      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency.FrequencyLow) hash ^= PulseFreq.GetHashCode();
+      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency._8Khz) hash ^= PulseFreq.GetHashCode();
       if (ProfileMag != 0) hash ^= ProfileMag.GetHashCode();
       return hash;
     }
@@ -842,15 +842,15 @@ namespace QTFL.Tuning {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (ScanMode != global::QTFL.Tuning.ScanMode.FullScanMode) {
+      if (ScanMode != global::QTFL.Tuning.ScanMode.Q1Scan) {
         output.WriteRawTag(80);
         output.WriteEnum((int) ScanMode);
       }
-      if (DispMode != global::QTFL.Tuning.DisplayMode.SpectrumMode) {
+      if (DispMode != global::QTFL.Tuning.DisplayMode.Peakmonitor) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) DispMode);
       }
-      if (Polarity != global::QTFL.Tuning.Polarity.Positive) {
+      if (Polarity != global::QTFL.Polarity.Posi) {
         // Field numbers skip 30, so Polarity is field 40. Its tag is 320, written as 192, 2.
         output.WriteRawTag(192, 2);
         output.WriteEnum((int) Polarity);
@@ -860,7 +860,7 @@ namespace QTFL.Tuning {
         output.WriteRawTag(144, 3);
         output.WriteBool(IsIonAccumOn);
       }
-      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency.FrequencyLow) {
+      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency._8Khz) {
         // Field 60 gives tag 480, written as 224, 3.
         output.WriteRawTag(224, 3);
         output.WriteEnum((int) PulseFreq);
@@ -876,20 +876,20 @@ namespace QTFL.Tuning {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public int CalculateSize() {
       int size = 0;
-      if (ScanMode != global::QTFL.Tuning.ScanMode.FullScanMode) {
+      if (ScanMode != global::QTFL.Tuning.ScanMode.Q1Scan) {
         // ScanMode is field 10, so its tag takes one byte. Every other field here needs two.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ScanMode);
       }
-      if (DispMode != global::QTFL.Tuning.DisplayMode.SpectrumMode) {
+      if (DispMode != global::QTFL.Tuning.DisplayMode.Peakmonitor) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) DispMode);
       }
-      if (Polarity != global::QTFL.Tuning.Polarity.Positive) {
+      if (Polarity != global::QTFL.Polarity.Posi) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Polarity);
       }
       if (IsIonAccumOn != false) {
         size += 2 + 1;
       }
-      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency.FrequencyLow) {
+      if (PulseFreq != global::QTFL.Tuning.TofPulseFrequency._8Khz) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) PulseFreq);
       }
       if (ProfileMag != 0) {
@@ -905,20 +905,20 @@ namespace QTFL.Tuning {
         return;
       }
       // As in TargetCondition, default values are never copied. A merge cannot switch a set field
-      // back to FullScanMode, SpectrumMode, Positive, false, FrequencyLow or 0.
-      if (other.ScanMode != global::QTFL.Tuning.ScanMode.FullScanMode) {
+      // back to Q1Scan, Peakmonitor, Posi, false, _8Khz or 0.
+      if (other.ScanMode != global::QTFL.Tuning.ScanMode.Q1Scan) {
         ScanMode = other.ScanMode;
       }
-      if (other.DispMode != global::QTFL.Tuning.DisplayMode.SpectrumMode) {
+      if (other.DispMode != global::QTFL.Tuning.DisplayMode.Peakmonitor) {
         DispMode = other.DispMode;
       }
-      if (other.Polarity != global::QTFL.Tuning.Polarity.Positive) {
+      if (other.Polarity != global::QTFL.Polarity.Posi) {
         Polarity = other.Polarity;
       }
       if (other.IsIonAccumOn != false) {
         IsIonAccumOn = other.IsIonAccumOn;
       }
-      if (other.PulseFreq != global::QTFL.Tuning.TofPulseFrequency.FrequencyLow) {
+      if (other.PulseFreq != global::QTFL.Tuning.TofPulseFrequency._8Khz) {
         PulseFreq = other.PulseFreq;
       }
       if (other.ProfileMag != 0) {
@@ -945,7 +945,7 @@ namespace QTFL.Tuning {
             break;
           }
           case 320: {
-            polarity_ = (global::QTFL.Tuning.Polarity) input.ReadEnum();
+            polarity_ = (global::QTFL.Polarity) input.ReadEnum();
             break;
           }
           case 400: {

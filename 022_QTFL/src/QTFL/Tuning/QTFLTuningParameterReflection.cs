@@ -316,7 +316,7 @@ namespace QTFL.Tuning {
             "RVhJVF9MRU5TX1NUT1JBR0UQABIYChRDQ19FWElUX0xFTlNfUkVMRUFTRRAB",
             "EhYKElNUQVJUX1RJTUVfUkVMRUFTRRACYgZwcm90bzM="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::QTFL.Definition.QTFLDefsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::QTFL.QTFLDefsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::QTFL.Tuning.ResultState), typeof(global::QTFL.Tuning.MzTableFlag), typeof(global::QTFL.Tuning.Q1RFMode), typeof(global::QTFL.Tuning.WhichUsed), typeof(global::QTFL.Tuning.TofPulseFrequency), typeof(global::QTFL.Tuning.Q1Resolution), typeof(global::QTFL.Tuning.DisplayMode), typeof(global::QTFL.Tuning.ScanMode), typeof(global::QTFL.Tuning.StorageVersionNo), typeof(global::QTFL.Tuning.CDSSampleValvePosition), typeof(global::QTFL.Tuning.TuningTemperatureMode), typeof(global::QTFL.Tuning.IonIntroTableIndex), typeof(global::QTFL.Tuning.Q1PreRodBiasTableIndex), typeof(global::QTFL.Tuning.Q1MainTableIndex), typeof(global::QTFL.Tuning.CcTableIndex), typeof(global::QTFL.Tuning.IonAccumulateTableIndex), }, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::QTFL.Tuning.StorageVersion), global::QTFL.Tuning.StorageVersion.Parser, new[]{ "Version" }, null, new[]{ typeof(global::QTFL.Tuning.StorageVersion.Types.No) }, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::QTFL.Tuning.FileTime), global::QTFL.Tuning.FileTime.Parser, new[]{ "LowDateTime", "HighDataTime" }, null, null, null),

@@ -89,9 +89,9 @@ namespace QTFL.Tuning {
     /// Enum value 0 is the default and is never written, so a reader cannot tell whether it was set
     /// to 0 or left unset.
     /// </summary>
-    private global::QTFL.Tuning.InterfaceType interfaceType_ = 0;
+    private global::QTFL.InterfaceType interfaceType_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::QTFL.Tuning.InterfaceType InterfaceType {
+    public global::QTFL.InterfaceType InterfaceType {
       get { return interfaceType_; }
       set {
         interfaceType_ = value;
@@ -493,7 +493,7 @@ namespace QTFL.Tuning {
           case 80: {
             // The number read is cast as it stands, so a value with no named enum member is kept
             // as that number.
-            interfaceType_ = (global::QTFL.Tuning.InterfaceType) input.ReadEnum();
+            interfaceType_ = (global::QTFL.InterfaceType) input.ReadEnum();
             break;
           }
           // Case labels hold the full decoded tag value, not the raw bytes. 160 here corresponds

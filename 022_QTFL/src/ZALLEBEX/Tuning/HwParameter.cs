@@ -6,7 +6,7 @@ using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 #region Messages
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public sealed partial class HwParameter : pb::IMessage<HwParameter> {
@@ -29,7 +29,7 @@ namespace ZALLEBEX.Tuning {
       // Index 4 is this message's position among the top-level message types of the file
       // descriptor. It must follow the declaration order there, or reflection and JSON formatting
       // would use another message's layout.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[4]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[4]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -61,9 +61,9 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "PolarityIndepend" field.</summary>
     public const int PolarityIndependFieldNumber = 10;
-    private global::ZALLEBEX.Tuning.HwParameter.Types.PolarityIndependent polarityIndepend_;
+    private global::QTFL.Tuning.HwParameter.Types.PolarityIndependent polarityIndepend_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.HwParameter.Types.PolarityIndependent PolarityIndepend {
+    public global::QTFL.Tuning.HwParameter.Types.PolarityIndependent PolarityIndepend {
       get { return polarityIndepend_; }
       // No null check. Assigning null removes the block. Assigning an instance shares it, so later
       // changes through either reference show in both.
@@ -74,9 +74,9 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "Positive" field.</summary>
     public const int PositiveFieldNumber = 20;
-    private global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent positive_;
+    private global::QTFL.Tuning.HwParameter.Types.PolarityDependent positive_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent Positive {
+    public global::QTFL.Tuning.HwParameter.Types.PolarityDependent Positive {
       get { return positive_; }
       set {
         positive_ = value;
@@ -85,9 +85,9 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "Negative" field.</summary>
     public const int NegativeFieldNumber = 30;
-    private global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent negative_;
+    private global::QTFL.Tuning.HwParameter.Types.PolarityDependent negative_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent Negative {
+    public global::QTFL.Tuning.HwParameter.Types.PolarityDependent Negative {
       get { return negative_; }
       set {
         negative_ = value;
@@ -185,19 +185,19 @@ namespace ZALLEBEX.Tuning {
       // with other.
       if (other.polarityIndepend_ != null) {
         if (polarityIndepend_ == null) {
-          polarityIndepend_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityIndependent();
+          polarityIndepend_ = new global::QTFL.Tuning.HwParameter.Types.PolarityIndependent();
         }
         PolarityIndepend.MergeFrom(other.PolarityIndepend);
       }
       if (other.positive_ != null) {
         if (positive_ == null) {
-          positive_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent();
+          positive_ = new global::QTFL.Tuning.HwParameter.Types.PolarityDependent();
         }
         Positive.MergeFrom(other.Positive);
       }
       if (other.negative_ != null) {
         if (negative_ == null) {
-          negative_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent();
+          negative_ = new global::QTFL.Tuning.HwParameter.Types.PolarityDependent();
         }
         Negative.MergeFrom(other.Negative);
       }
@@ -220,7 +220,7 @@ namespace ZALLEBEX.Tuning {
           // tag, falls to the default branch and is skipped.
           case 82: {
             if (polarityIndepend_ == null) {
-              polarityIndepend_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityIndependent();
+              polarityIndepend_ = new global::QTFL.Tuning.HwParameter.Types.PolarityIndependent();
             }
             // A second occurrence of this field merges into the instance already held instead of
             // replacing it. So a later partial block only overwrites the non-zero values it
@@ -230,14 +230,14 @@ namespace ZALLEBEX.Tuning {
           }
           case 162: {
             if (positive_ == null) {
-              positive_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent();
+              positive_ = new global::QTFL.Tuning.HwParameter.Types.PolarityDependent();
             }
             input.ReadMessage(positive_);
             break;
           }
           case 242: {
             if (negative_ == null) {
-              negative_ = new global::ZALLEBEX.Tuning.HwParameter.Types.PolarityDependent();
+              negative_ = new global::QTFL.Tuning.HwParameter.Types.PolarityDependent();
             }
             input.ReadMessage(negative_);
             break;
@@ -268,7 +268,7 @@ namespace ZALLEBEX.Tuning {
         public static pbr::MessageDescriptor Descriptor {
           // NestedTypes[0] relies on PolarityIndependent being the first type nested in
           // HwParameter.
-          get { return global::ZALLEBEX.Tuning.HwParameter.Descriptor.NestedTypes[0]; }
+          get { return global::QTFL.Tuning.HwParameter.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -1063,7 +1063,7 @@ namespace ZALLEBEX.Tuning {
         public static pbr::MessageDescriptor Descriptor {
           // NestedTypes[1] relies on PolarityDependent being the second type nested in
           // HwParameter.
-          get { return global::ZALLEBEX.Tuning.HwParameter.Descriptor.NestedTypes[1]; }
+          get { return global::QTFL.Tuning.HwParameter.Descriptor.NestedTypes[1]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

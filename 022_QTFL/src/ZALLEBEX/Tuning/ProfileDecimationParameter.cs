@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   /// <summary>
   /// プロファイルデータを, 『時間を間引いて』保持するのに使うパラメータセットです
@@ -20,7 +20,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // Index 33 is this message's position in the file descriptor's message list. It must follow
       // the schema order.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[33]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[33]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

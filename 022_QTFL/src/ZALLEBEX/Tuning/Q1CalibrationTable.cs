@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   #region Messages
   /// <summary>
@@ -17,7 +17,7 @@ namespace ZALLEBEX.Tuning {
     /// Readonly and never null; callers change the list in place through Entries, which has no
     /// setter. Entry order is kept on both write and read.
     /// </summary>
-    private readonly pbc::RepeatedField<global::ZALLEBEX.Tuning.Q1CalibrationTable.Types.Entry> entries_ = new pbc::RepeatedField<global::ZALLEBEX.Tuning.Q1CalibrationTable.Types.Entry>();
+    private readonly pbc::RepeatedField<global::QTFL.Tuning.Q1CalibrationTable.Types.Entry> entries_ = new pbc::RepeatedField<global::QTFL.Tuning.Q1CalibrationTable.Types.Entry>();
 
     /// <summary>Field number for the "entries" field.</summary>
     public const int EntriesFieldNumber = 10;
@@ -25,8 +25,8 @@ namespace ZALLEBEX.Tuning {
     /// 82 = field 10, length-delimited. Each entry is written as its own tagged, length-prefixed
     /// record.
     /// </summary>
-    private static readonly pb::FieldCodec<global::ZALLEBEX.Tuning.Q1CalibrationTable.Types.Entry> _repeated_entries_codec
-        = pb::FieldCodec.ForMessage(82, global::ZALLEBEX.Tuning.Q1CalibrationTable.Types.Entry.Parser);
+    private static readonly pb::FieldCodec<global::QTFL.Tuning.Q1CalibrationTable.Types.Entry> _repeated_entries_codec
+        = pb::FieldCodec.ForMessage(82, global::QTFL.Tuning.Q1CalibrationTable.Types.Entry.Parser);
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<Q1CalibrationTable> Parser { get { return _parser; } }
@@ -34,7 +34,7 @@ namespace ZALLEBEX.Tuning {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
       // Index 13 must match this message's position among the schema's top-level messages.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[13]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[13]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -58,7 +58,7 @@ namespace ZALLEBEX.Tuning {
       return new Q1CalibrationTable(this);
     }
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.Tuning.Q1CalibrationTable.Types.Entry> Entries {
+    public pbc::RepeatedField<global::QTFL.Tuning.Q1CalibrationTable.Types.Entry> Entries {
       get { return entries_; }
     }
 
@@ -167,7 +167,7 @@ namespace ZALLEBEX.Tuning {
         /// <summary>
         /// Enum value 0 is the default and is never written.
         /// </summary>
-        private global::ZALLEBEX.Tuning.MzTableFlag flag_ = 0;
+        private global::QTFL.Tuning.MzTableFlag flag_ = 0;
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public static pb::MessageParser<Entry> Parser { get { return _parser; } }
@@ -175,7 +175,7 @@ namespace ZALLEBEX.Tuning {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public static pbr::MessageDescriptor Descriptor {
           // This must remain the first nested type of Q1CalibrationTable.
-          get { return global::ZALLEBEX.Tuning.Q1CalibrationTable.Descriptor.NestedTypes[0]; }
+          get { return global::QTFL.Tuning.Q1CalibrationTable.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -224,7 +224,7 @@ namespace ZALLEBEX.Tuning {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.Tuning.MzTableFlag Flag {
+        public global::QTFL.Tuning.MzTableFlag Flag {
           get { return flag_; }
           set {
             flag_ = value;
@@ -353,7 +353,7 @@ namespace ZALLEBEX.Tuning {
               case 320: {
                 // The cast accepts any integer, so a number not defined in MzTableFlag is kept as
                 // its raw value rather than rejected.
-                flag_ = (global::ZALLEBEX.Tuning.MzTableFlag) input.ReadEnum();
+                flag_ = (global::QTFL.Tuning.MzTableFlag) input.ReadEnum();
                 break;
               }
             }

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   #region Messages
   /// <summary>
@@ -24,7 +24,7 @@ namespace ZALLEBEX.Tuning {
     /// Null means the table is absent. It is then neither written nor counted in the size, and it
     /// compares unequal to an empty table.
     /// </summary>
-    private global::ZALLEBEX.Tuning.Q1ResolutionTable q1ResolutionTable_;
+    private global::QTFL.Tuning.Q1ResolutionTable q1ResolutionTable_;
 
     /// <summary>Field number for the "resolution_offset_unit" field.</summary>
     public const int ResolutionOffsetUnitFieldNumber = 30;
@@ -44,7 +44,7 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "offset_calibration_table" field.</summary>
     public const int OffsetCalibrationTableFieldNumber = 70;
-    private global::ZALLEBEX.Tuning.Q1ResolutionOffsetTable offsetCalibrationTable_;
+    private global::QTFL.Tuning.Q1ResolutionOffsetTable offsetCalibrationTable_;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<Q1ResolutionParameter> Parser { get { return _parser; } }
@@ -53,7 +53,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // Index 11 is this message's position among the top-level messages of the schema. It must
       // follow any reordering there, or the wrong descriptor is returned.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[11]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[11]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -227,7 +227,7 @@ namespace ZALLEBEX.Tuning {
       // empty one is created first when absent.
       if (other.q1ResolutionTable_ != null) {
         if (q1ResolutionTable_ == null) {
-          q1ResolutionTable_ = new global::ZALLEBEX.Tuning.Q1ResolutionTable();
+          q1ResolutionTable_ = new global::QTFL.Tuning.Q1ResolutionTable();
         }
         Q1ResolutionTable.MergeFrom(other.Q1ResolutionTable);
       }
@@ -244,7 +244,7 @@ namespace ZALLEBEX.Tuning {
       }
       if (other.offsetCalibrationTable_ != null) {
         if (offsetCalibrationTable_ == null) {
-          offsetCalibrationTable_ = new global::ZALLEBEX.Tuning.Q1ResolutionOffsetTable();
+          offsetCalibrationTable_ = new global::QTFL.Tuning.Q1ResolutionOffsetTable();
         }
         OffsetCalibrationTable.MergeFrom(other.OffsetCalibrationTable);
       }
@@ -265,7 +265,7 @@ namespace ZALLEBEX.Tuning {
           // a repeated scalar keeps the last value read.
           case 82: {
             if (q1ResolutionTable_ == null) {
-              q1ResolutionTable_ = new global::ZALLEBEX.Tuning.Q1ResolutionTable();
+              q1ResolutionTable_ = new global::QTFL.Tuning.Q1ResolutionTable();
             }
             input.ReadMessage(q1ResolutionTable_);
             break;
@@ -286,7 +286,7 @@ namespace ZALLEBEX.Tuning {
           }
           case 562: {
             if (offsetCalibrationTable_ == null) {
-              offsetCalibrationTable_ = new global::ZALLEBEX.Tuning.Q1ResolutionOffsetTable();
+              offsetCalibrationTable_ = new global::QTFL.Tuning.Q1ResolutionOffsetTable();
             }
             input.ReadMessage(offsetCalibrationTable_);
             break;
@@ -305,11 +305,11 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "positive" field.</summary>
     public const int PositiveFieldNumber = 10;
-    private global::ZALLEBEX.Tuning.Q1ResolutionParameter positive_;
+    private global::QTFL.Tuning.Q1ResolutionParameter positive_;
 
     /// <summary>Field number for the "negative" field.</summary>
     public const int NegativeFieldNumber = 20;
-    private global::ZALLEBEX.Tuning.Q1ResolutionParameter negative_;
+    private global::QTFL.Tuning.Q1ResolutionParameter negative_;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<Q1ResolutionParameterSet> Parser { get { return _parser; } }
@@ -317,7 +317,7 @@ namespace ZALLEBEX.Tuning {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
       // Index 12 must match this message's position among the schema's top-level messages.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[12]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[12]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -426,13 +426,13 @@ namespace ZALLEBEX.Tuning {
       // leaves Positive untouched.
       if (other.positive_ != null) {
         if (positive_ == null) {
-          positive_ = new global::ZALLEBEX.Tuning.Q1ResolutionParameter();
+          positive_ = new global::QTFL.Tuning.Q1ResolutionParameter();
         }
         Positive.MergeFrom(other.Positive);
       }
       if (other.negative_ != null) {
         if (negative_ == null) {
-          negative_ = new global::ZALLEBEX.Tuning.Q1ResolutionParameter();
+          negative_ = new global::QTFL.Tuning.Q1ResolutionParameter();
         }
         Negative.MergeFrom(other.Negative);
       }
@@ -448,7 +448,7 @@ namespace ZALLEBEX.Tuning {
             break;
           case 82: {
             if (positive_ == null) {
-              positive_ = new global::ZALLEBEX.Tuning.Q1ResolutionParameter();
+              positive_ = new global::QTFL.Tuning.Q1ResolutionParameter();
             }
             input.ReadMessage(positive_);
             break;
@@ -456,7 +456,7 @@ namespace ZALLEBEX.Tuning {
           // Matches the decoded tag 162, not the two bytes written.
           case 162: {
             if (negative_ == null) {
-              negative_ = new global::ZALLEBEX.Tuning.Q1ResolutionParameter();
+              negative_ = new global::QTFL.Tuning.Q1ResolutionParameter();
             }
             input.ReadMessage(negative_);
             break;

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   /// <summary>
   /// Holds the ringing-reduction settings for each saturation direction. Either side may be null,
@@ -21,7 +21,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // Index 32 is this message's position in the file descriptor's message list, so reordering
       // messages in the schema changes it.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[32]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[32]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -48,12 +48,12 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "positive" field.</summary>
     public const int PositiveFieldNumber = 10;
-    private global::ZALLEBEX.Tuning.RingingReductionParameter positive_;
+    private global::QTFL.Tuning.RingingReductionParameter positive_;
     /// <summary>
     /// プラス方向飽和時
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.RingingReductionParameter Positive {
+    public global::QTFL.Tuning.RingingReductionParameter Positive {
       get { return positive_; }
       set {
         positive_ = value;
@@ -62,12 +62,12 @@ namespace ZALLEBEX.Tuning {
 
     /// <summary>Field number for the "negative" field.</summary>
     public const int NegativeFieldNumber = 20;
-    private global::ZALLEBEX.Tuning.RingingReductionParameter negative_;
+    private global::QTFL.Tuning.RingingReductionParameter negative_;
     /// <summary>
     /// マイナス方向飽和時
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.RingingReductionParameter Negative {
+    public global::QTFL.Tuning.RingingReductionParameter Negative {
       get { return negative_; }
       set {
         negative_ = value;
@@ -146,13 +146,13 @@ namespace ZALLEBEX.Tuning {
         // An existing submessage is merged into, not replaced, so fields unset in other keep their
         // current values.
         if (positive_ == null) {
-          Positive = new global::ZALLEBEX.Tuning.RingingReductionParameter();
+          Positive = new global::QTFL.Tuning.RingingReductionParameter();
         }
         Positive.MergeFrom(other.Positive);
       }
       if (other.negative_ != null) {
         if (negative_ == null) {
-          Negative = new global::ZALLEBEX.Tuning.RingingReductionParameter();
+          Negative = new global::QTFL.Tuning.RingingReductionParameter();
         }
         Negative.MergeFrom(other.Negative);
       }
@@ -171,7 +171,7 @@ namespace ZALLEBEX.Tuning {
           case 82: {
             // If the field appears twice in the stream, both parts merge into the same submessage.
             if (positive_ == null) {
-              Positive = new global::ZALLEBEX.Tuning.RingingReductionParameter();
+              Positive = new global::QTFL.Tuning.RingingReductionParameter();
             }
             input.ReadMessage(Positive);
             break;
@@ -179,7 +179,7 @@ namespace ZALLEBEX.Tuning {
           // ReadTag returns the decoded tag, so this is 162, not the two raw bytes written.
           case 162: {
             if (negative_ == null) {
-              Negative = new global::ZALLEBEX.Tuning.RingingReductionParameter();
+              Negative = new global::QTFL.Tuning.RingingReductionParameter();
             }
             input.ReadMessage(Negative);
             break;

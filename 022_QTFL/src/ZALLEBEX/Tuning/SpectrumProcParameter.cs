@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   /// <summary>
   /// Sharpening-filter settings: a step count and five signed coefficients. Each value is written
@@ -21,7 +21,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // Index 34 is this message's position in the file descriptor's message list. It must follow
       // the schema order.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[34]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[34]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   /// <summary>
   /// TofAreaParameter
@@ -27,7 +27,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // Index 18 is this message's position among the message types of the generated file
       // descriptor. Reordering messages there changes which descriptor this returns.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[18]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[18]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -5,7 +5,7 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace ZALLEBEX.Tuning {
+namespace QTFL.Tuning {
 
   /// <summary>
   /// Parameter tables defines parameters for given M/z
@@ -25,7 +25,7 @@ namespace ZALLEBEX.Tuning {
     public static pbr::MessageDescriptor Descriptor {
       // The index is this message's position among the top-level messages of the descriptor file.
       // It must follow any change to that order.
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[5]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[5]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -36,17 +36,17 @@ namespace ZALLEBEX.Tuning {
     /// <summary>
     /// use the above fields as are entries in proto format
     /// </summary>
-    private static readonly pb::FieldCodec<global::ZALLEBEX.Tuning.ParamTable.Types.MzEntry> _repeated_mzEntries_codec
-        = pb::FieldCodec.ForMessage(82, global::ZALLEBEX.Tuning.ParamTable.Types.MzEntry.Parser);
-    private readonly pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.MzEntry> mzEntries_ = new pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.MzEntry>();
+    private static readonly pb::FieldCodec<global::QTFL.Tuning.ParamTable.Types.MzEntry> _repeated_mzEntries_codec
+        = pb::FieldCodec.ForMessage(82, global::QTFL.Tuning.ParamTable.Types.MzEntry.Parser);
+    private readonly pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.MzEntry> mzEntries_ = new pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.MzEntry>();
     /// <summary>
     /// Field numbers are the identifiers on the wire. Changing one makes data already written
     /// unreadable as this field.
     /// </summary>
     public const int MzEntriesFieldNumber = 10;
-    private static readonly pb::FieldCodec<global::ZALLEBEX.Tuning.ParamTable.Types.ParamEntry> _repeated_paramEntries_codec
-        = pb::FieldCodec.ForMessage(162, global::ZALLEBEX.Tuning.ParamTable.Types.ParamEntry.Parser);
-    private readonly pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.ParamEntry> paramEntries_ = new pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.ParamEntry>();
+    private static readonly pb::FieldCodec<global::QTFL.Tuning.ParamTable.Types.ParamEntry> _repeated_paramEntries_codec
+        = pb::FieldCodec.ForMessage(162, global::QTFL.Tuning.ParamTable.Types.ParamEntry.Parser);
+    private readonly pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.ParamEntry> paramEntries_ = new pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.ParamEntry>();
     public const int ParamEntriesFieldNumber = 20;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public ParamTable() {
@@ -66,12 +66,12 @@ namespace ZALLEBEX.Tuning {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.MzEntry> MzEntries {
+    public pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.MzEntry> MzEntries {
       get { return mzEntries_; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::ZALLEBEX.Tuning.ParamTable.Types.ParamEntry> ParamEntries {
+    public pbc::RepeatedField<global::QTFL.Tuning.ParamTable.Types.ParamEntry> ParamEntries {
       get { return paramEntries_; }
     }
 
@@ -172,7 +172,7 @@ namespace ZALLEBEX.Tuning {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public static pbr::MessageDescriptor Descriptor {
-          get { return global::ZALLEBEX.Tuning.ParamTable.Descriptor.NestedTypes[0]; }
+          get { return global::QTFL.Tuning.ParamTable.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -185,7 +185,7 @@ namespace ZALLEBEX.Tuning {
         /// <summary>
         /// Zero is the default flag and is treated as unset when writing, hashing and merging.
         /// </summary>
-        private global::ZALLEBEX.Tuning.MzTableFlag flag_ = 0;
+        private global::QTFL.Tuning.MzTableFlag flag_ = 0;
         public const int FlagFieldNumber = 20;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public MzEntry() {
@@ -211,7 +211,7 @@ namespace ZALLEBEX.Tuning {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.Tuning.MzTableFlag Flag {
+        public global::QTFL.Tuning.MzTableFlag Flag {
           get { return flag_; }
           set {
             flag_ = value;
@@ -309,7 +309,7 @@ namespace ZALLEBEX.Tuning {
               case 160: {
                 // The enum is cast without a range check, so numbers the enum does not name are
                 // kept and written back unchanged.
-                flag_ = (global::ZALLEBEX.Tuning.MzTableFlag) input.ReadEnum();
+                flag_ = (global::QTFL.Tuning.MzTableFlag) input.ReadEnum();
                 break;
               }
             }
@@ -329,7 +329,7 @@ namespace ZALLEBEX.Tuning {
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public static pbr::MessageDescriptor Descriptor {
-          get { return global::ZALLEBEX.Tuning.ParamTable.Descriptor.NestedTypes[1]; }
+          get { return global::QTFL.Tuning.ParamTable.Descriptor.NestedTypes[1]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -337,7 +337,7 @@ namespace ZALLEBEX.Tuning {
           get { return Descriptor; }
         }
 
-        private global::ZALLEBEX.Tuning.WhichUsed used_ = 0;
+        private global::QTFL.Tuning.WhichUsed used_ = 0;
         public const int UsedFieldNumber = 10;
         private static readonly pb::FieldCodec<int> _repeated_table_codec
             = pb::FieldCodec.ForInt32(162);
@@ -366,7 +366,7 @@ namespace ZALLEBEX.Tuning {
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::ZALLEBEX.Tuning.WhichUsed Used {
+        public global::QTFL.Tuning.WhichUsed Used {
           get { return used_; }
           set {
             used_ = value;
@@ -473,7 +473,7 @@ namespace ZALLEBEX.Tuning {
               case 80: {
                 // Same unchecked cast as MzEntry.Flag: numbers the enum does not name survive a
                 // round trip.
-                used_ = (global::ZALLEBEX.Tuning.WhichUsed) input.ReadEnum();
+                used_ = (global::QTFL.Tuning.WhichUsed) input.ReadEnum();
                 break;
               }
               case 162:
@@ -511,7 +511,7 @@ namespace ZALLEBEX.Tuning {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::ZALLEBEX.Tuning.ZALLEBEXTuningParameterReflection.Descriptor.MessageTypes[6]; }
+      get { return global::QTFL.Tuning.QTFLTuningParameterReflection.Descriptor.MessageTypes[6]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -519,15 +519,15 @@ namespace ZALLEBEX.Tuning {
       get { return Descriptor; }
     }
 
-    private global::ZALLEBEX.Tuning.ParamTable ionIntroTable_;
+    private global::QTFL.Tuning.ParamTable ionIntroTable_;
     public const int IonIntroTableFieldNumber = 10;
-    private global::ZALLEBEX.Tuning.ParamTable q1PreRodBiasTable_;
+    private global::QTFL.Tuning.ParamTable q1PreRodBiasTable_;
     public const int Q1PreRodBiasTableFieldNumber = 20;
-    private global::ZALLEBEX.Tuning.ParamTable q1MainTable_;
+    private global::QTFL.Tuning.ParamTable q1MainTable_;
     public const int Q1MainTableFieldNumber = 30;
     private int offsetBiasForMs01V_;
     public const int OffsetBiasForMs01VFieldNumber = 40;
-    private global::ZALLEBEX.Tuning.ParamTable ccTable_;
+    private global::QTFL.Tuning.ParamTable ccTable_;
     public const int CcTableFieldNumber = 50;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public LensVoltageParameter() {
@@ -550,7 +550,7 @@ namespace ZALLEBEX.Tuning {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.ParamTable IonIntroTable {
+    public global::QTFL.Tuning.ParamTable IonIntroTable {
       get { return ionIntroTable_; }
       set {
         ionIntroTable_ = value;
@@ -558,7 +558,7 @@ namespace ZALLEBEX.Tuning {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.ParamTable Q1PreRodBiasTable {
+    public global::QTFL.Tuning.ParamTable Q1PreRodBiasTable {
       get { return q1PreRodBiasTable_; }
       set {
         q1PreRodBiasTable_ = value;
@@ -566,7 +566,7 @@ namespace ZALLEBEX.Tuning {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.ParamTable Q1MainTable {
+    public global::QTFL.Tuning.ParamTable Q1MainTable {
       get { return q1MainTable_; }
       set {
         q1MainTable_ = value;
@@ -582,7 +582,7 @@ namespace ZALLEBEX.Tuning {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::ZALLEBEX.Tuning.ParamTable CcTable {
+    public global::QTFL.Tuning.ParamTable CcTable {
       get { return ccTable_; }
       set {
         ccTable_ = value;
@@ -689,19 +689,19 @@ namespace ZALLEBEX.Tuning {
         // A missing table is created empty before merging. Merging an empty table into a null one
         // therefore leaves an empty table, which Equals no longer treats as equal to a null one.
         if (ionIntroTable_ == null) {
-          ionIntroTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+          ionIntroTable_ = new global::QTFL.Tuning.ParamTable();
         }
         IonIntroTable.MergeFrom(other.IonIntroTable);
       }
       if (other.q1PreRodBiasTable_ != null) {
         if (q1PreRodBiasTable_ == null) {
-          q1PreRodBiasTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+          q1PreRodBiasTable_ = new global::QTFL.Tuning.ParamTable();
         }
         Q1PreRodBiasTable.MergeFrom(other.Q1PreRodBiasTable);
       }
       if (other.q1MainTable_ != null) {
         if (q1MainTable_ == null) {
-          q1MainTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+          q1MainTable_ = new global::QTFL.Tuning.ParamTable();
         }
         Q1MainTable.MergeFrom(other.Q1MainTable);
       }
@@ -712,7 +712,7 @@ namespace ZALLEBEX.Tuning {
       }
       if (other.ccTable_ != null) {
         if (ccTable_ == null) {
-          ccTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+          ccTable_ = new global::QTFL.Tuning.ParamTable();
         }
         CcTable.MergeFrom(other.CcTable);
       }
@@ -730,21 +730,21 @@ namespace ZALLEBEX.Tuning {
             // If the same field occurs again, it merges into the existing table instead of
             // replacing it, so the entries add up.
             if (ionIntroTable_ == null) {
-              ionIntroTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+              ionIntroTable_ = new global::QTFL.Tuning.ParamTable();
             }
             input.ReadMessage(ionIntroTable_);
             break;
           }
           case 162: {
             if (q1PreRodBiasTable_ == null) {
-              q1PreRodBiasTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+              q1PreRodBiasTable_ = new global::QTFL.Tuning.ParamTable();
             }
             input.ReadMessage(q1PreRodBiasTable_);
             break;
           }
           case 242: {
             if (q1MainTable_ == null) {
-              q1MainTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+              q1MainTable_ = new global::QTFL.Tuning.ParamTable();
             }
             input.ReadMessage(q1MainTable_);
             break;
@@ -755,7 +755,7 @@ namespace ZALLEBEX.Tuning {
           }
           case 402: {
             if (ccTable_ == null) {
-              ccTable_ = new global::ZALLEBEX.Tuning.ParamTable();
+              ccTable_ = new global::QTFL.Tuning.ParamTable();
             }
             input.ReadMessage(ccTable_);
             break;
