@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace BellaVia.CxT.Lc
+namespace BellaVia.CxT.Lc.Factory
 {
     public class CXtLCFactory
     {

@@ -25,9 +25,9 @@ namespace Calvetix.AIPeakIntegration
         /// <summary>
         /// Copies only the base address into the client settings.
         /// </summary>
-        public ApiConfiguration CreateApiConfiguration_LC()
+        public LC.ApiConfiguration CreateApiConfiguration_LC()
         {
-            var apiConfig = new ApiConfiguration();
+            var apiConfig = new LC.ApiConfiguration();
             apiConfig.BaseUrl = this.BaseUrl;
             return apiConfig;
         }

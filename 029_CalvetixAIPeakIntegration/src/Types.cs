@@ -61,7 +61,7 @@ namespace Calvetix.AIPeakIntegration
 
         public double EndIntensity => end[1];
 
-        public List<double> peak { get; set; } = new List<double> { 0, 0 };
+        public List<double> peak { private get; set; } = new List<double> { 0, 0 };
 
         public double PeakRT => peak[0];
         public double PeakIntensity => peak[1];

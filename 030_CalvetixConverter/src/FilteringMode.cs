@@ -19,5 +19,7 @@ namespace Calvetix.Converter
         SMA,
         /// <summary>TMA</summary>
         TMA,
+        /// <summary>ローパス（矩形窓）</summary>
+        LowPass,
     }
 }

@@ -12,7 +12,8 @@ namespace Calvetix.Converter
         /// <param name="mode">平滑化モード</param>
         public static bool IsWindowFunction(FilteringMode mode)
         {
-            return mode == FilteringMode.Hamming || mode == FilteringMode.Hanning || mode == FilteringMode.Blackman;
+            return mode == FilteringMode.Hamming || mode == FilteringMode.Hanning || mode == FilteringMode.Blackman
+                || mode == FilteringMode.LowPass;
         }
 
         /// <summary>

@@ -279,6 +279,14 @@ namespace Calvetix.Converter
                         i++;
                     }
                     break;
+
+                //LowPass (rectangular window: the sinc response alone)
+                case FilteringMode.LowPass:
+                    for (i = 0; i < FilteringPoint; i++)
+                    {
+                        weightList[i] = 1d;
+                    }
+                    break;
                 default:
                     throw new InvalidOperationException();
             }
