@@ -30,13 +30,17 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
     /// <summary>
     /// Scan navigation direction; Current stays on the given scan, Forward and Reverse step to the
-    /// following or preceding one.
+    /// following or preceding one. Next, Previous and Prev are the same two steps under the names
+    /// the repository code uses.
     /// </summary>
     public enum Direction
     {
         Current,
         Forward,
         Reverse,
+        Next = Forward,
+        Previous = Reverse,
+        Prev = Reverse,
     }
 
 }

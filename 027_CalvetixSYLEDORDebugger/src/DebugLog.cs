@@ -1,7 +1,6 @@
 // System.Diagnostics.Traceで利用するために必要
 #define TRACE
 
-using Calvetix.LabSolutions.Log;
 using Calvetix.SYLEDOR.Debugger;
 using System;
 using System.Runtime.CompilerServices;

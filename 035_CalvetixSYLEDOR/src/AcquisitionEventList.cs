@@ -312,7 +312,7 @@ namespace Calvetix.SYLEDOR
 		/// segmentNo 0 means the whole list, from the earliest start to the latest end; 1 and up
 		/// pick a segment. Any other value, or 0 on an empty list, gives 0 and 0.
 		/// </summary>
-		public void GetAnalysisTime(ref uint startTime, ref uint endTime, int segmentNo)
+		public void GetAnalysisTime(ref uint startTime, ref uint endTime, int segmentNo = 0)
 		{
 			if (segmentNo == 0 && this.Events.Any())
 			{

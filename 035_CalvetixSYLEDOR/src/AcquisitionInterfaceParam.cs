@@ -1,6 +1,5 @@
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
-using RTNet.MS.Numerics.Validation;
 using Calvetix.SYLEDOR.Parameter;
 using System;
 using System.Collections.Generic;

@@ -1056,7 +1056,7 @@ namespace Calvetix.SYLEDOR
         /// <returns>The target sampling rate.</returns>
         private double GetTargetSamplingRate()
         {
-            if (this.InstParam.SamplingType == SamplingType.Cycle)
+            if (this.InstParam.SamplingType == SamplingRateType.Cycle)
             {
                 // A non-positive cycle falls back to 2 Hz instead of being divided by.
                 if (0.0 >= this.InstParam.SamplingrateCycle)

@@ -1,4 +1,3 @@
-using static Calvetix.SYLEDOR.LCMSSetting;
 
 namespace Calvetix.SYLEDOR
 {

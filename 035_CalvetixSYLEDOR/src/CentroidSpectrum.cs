@@ -359,8 +359,8 @@ namespace Calvetix.SYLEDOR
             EncodeIntensityList();
             // The saturation and Decchiage running counts are turned into bit-flag lists for
             // transfer, filling SaturatedList and PeakIndexList respectively.
-            MessageConverter.ConvertAccumulatedList2BitFlagsList(AccumulatedSaturatedList, SaturatedList, isUsePeakIndex: false);
-            MessageConverter.ConvertAccumulatedList2BitFlagsList(AccumulatedDecchiageList, PeakIndexList, isUsePeakIndex: true);
+            MessageConverter.ConvertAccumulatedList2BitFlagsList(AccumulatedSaturatedList, SaturatedList, isLogicalInversion: false);
+            MessageConverter.ConvertAccumulatedList2BitFlagsList(AccumulatedDecchiageList, PeakIndexList, isLogicalInversion: true);
         }
 
         /// <summary>
@@ -371,8 +371,8 @@ namespace Calvetix.SYLEDOR
             // This must run first. Both flag conversions below take AccumulatedIntensityList.Count
             // as the point count, and that count is zero until the intensities are rebuilt.
             DecodeIntensityList();
-            MessageConverter.ConvertBitFlagsList2AccumulatedList(SaturatedList, AccumulatedSaturatedList, AccumulatedIntensityList.Count, isUsePeakIndex: false);
-            MessageConverter.ConvertBitFlagsList2AccumulatedList(PeakIndexList, AccumulatedDecchiageList, AccumulatedIntensityList.Count, isUsePeakIndex: true);
+            MessageConverter.ConvertBitFlagsList2AccumulatedList(SaturatedList, AccumulatedSaturatedList, AccumulatedIntensityList.Count, isLogicalInversion: false);
+            MessageConverter.ConvertBitFlagsList2AccumulatedList(PeakIndexList, AccumulatedDecchiageList, AccumulatedIntensityList.Count, isLogicalInversion: true);
         }
 
         /// <summary>

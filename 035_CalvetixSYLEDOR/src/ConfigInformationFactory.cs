@@ -1,4 +1,3 @@
-using Calvetix.SYLEDOR.Asari;
 using Calvetix.SYLEDOR.Device;
 using Calvetix.SYLEDOR.Parameter;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calvetix.SYLEDOR.Device;
+using Google.Protobuf;
 
 namespace Calvetix.SYLEDOR
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Calvetix.SYLEDOR.DataConverter;
 
 namespace Calvetix.SYLEDOR
 {

@@ -177,6 +177,7 @@ namespace Calvetix.SYLEDOR {
     /// Zero is Invalid, so a default or unset field never reads as a real chromatogram type.
     /// </summary>
     [pbr::OriginalName("CHROMATOGRAMTYPE_invalid")] Invalid = 0,
+    [pbr::OriginalName("CHROMATOGRAMTYPE_invalid", PreferredAlias = false)] Undefined = 0,
     [pbr::OriginalName("CHROMATOGRAMTYPE_tic")] Tic = 1,
     [pbr::OriginalName("CHROMATOGRAMTYPE_mic")] Mic = 2,
     [pbr::OriginalName("CHROMATOGRAMTYPE_mc")] Mc = 3,
@@ -204,6 +205,8 @@ namespace Calvetix.SYLEDOR {
     /// MsNt is 11, so values 1 to 10 are not members of this enum.
     /// </summary>
     [pbr::OriginalName("DEVICECONFIGID_lc_coms")] LcComs = 0,
+    [pbr::OriginalName("DEVICECONFIGID_lc_coms", PreferredAlias = false)] Dev00000403C0 = 0,
+    [pbr::OriginalName("DEVICECONFIGID_lc_coms", PreferredAlias = false)] None = 0,
     [pbr::OriginalName("DEVICECONFIGID_ms_nt")] MsNt = 11,
   }
 
@@ -257,6 +260,8 @@ namespace Calvetix.SYLEDOR {
     /// Invalid is zero, so an unset voltage field maps to Invalid, which the range lookup rejects.
     /// </summary>
     [pbr::OriginalName("COMSVOLTAGEID_Invalid")] Invalid = 0,
+    [pbr::OriginalName("COMSVOLTAGEID_Invalid", PreferredAlias = false)] ComsvMcp = 0,
+    [pbr::OriginalName("COMSVOLTAGEID_Invalid", PreferredAlias = false)] DetectorGain = 0,
     [pbr::OriginalName("COMSVOLTAGEID_RF")] Rf = 1,
     [pbr::OriginalName("COMSVOLTAGEID_Resolution")] Resolution = 2,
     [pbr::OriginalName("COMSVOLTAGEID_PrerodBias")] PrerodBias = 3,
@@ -303,6 +308,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum EventAcqMode {
     [pbr::OriginalName("EVENTACQMODE_q1_scan")] Q1Scan = 0,
+    [pbr::OriginalName("EVENTACQMODE_q1_scan", PreferredAlias = false)] Unknown = 0,
     [pbr::OriginalName("EVENTACQMODE_q1_sim")] Q1Sim = 1,
   }
 

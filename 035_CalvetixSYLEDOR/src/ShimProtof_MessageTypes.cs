@@ -463,6 +463,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum Polarity {
     [pbr::OriginalName("POLARITY_positive")] Positive = 0,
+    [pbr::OriginalName("POLARITY_positive", PreferredAlias = false)] Unknown = 0,
     [pbr::OriginalName("POLARITY_negative")] Negative = 1,
   }
 
@@ -495,6 +496,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum InstrumentConfigID {
     [pbr::OriginalName("INSTRUMENTCONFIGID_all")] All = 0,
+    [pbr::OriginalName("INSTRUMENTCONFIGID_all", PreferredAlias = false)] None = 0,
     [pbr::OriginalName("INSTRUMENTCONFIGID_system")] System = 1,
     [pbr::OriginalName("INSTRUMENTCONFIGID_acq")] Acq = 2,
     [pbr::OriginalName("INSTRUMENTCONFIGID_boot")] Boot = 3,
@@ -543,6 +545,7 @@ namespace Calvetix.SYLEDOR {
     [pbr::OriginalName("INTERFACETYPE_esi")] Esi = 1,
     [pbr::OriginalName("INTERFACETYPE_apci")] Apci = 2,
     [pbr::OriginalName("INTERFACETYPE_duis")] Duis = 3,
+    [pbr::OriginalName("INTERFACETYPE_duis", PreferredAlias = false)] SmartFlow = 3,
     [pbr::OriginalName("INTERFACETYPE_appi")] Appi = 4,
     [pbr::OriginalName("INTERFACETYPE_dart")] Dart = 5,
   }
@@ -608,6 +611,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum PeakMonitorMode {
     [pbr::OriginalName("PeakMonitorMode_Narrow")] Narrow = 0,
+    [pbr::OriginalName("PeakMonitorMode_Narrow", PreferredAlias = false)] InvalidValue = 0,
     [pbr::OriginalName("PeakMonitorMode_Wide")] Wide = 1,
   }
 
@@ -617,6 +621,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum PortInstrumentStatus {
     [pbr::OriginalName("PORTINSTRUMENTSTATUS_InvalidValue")] InvalidValue = 0,
+    [pbr::OriginalName("PORTINSTRUMENTSTATUS_InvalidValue", PreferredAlias = false)] PortinstrumentstatusInvalidValue = 0,
     [pbr::OriginalName("PORTINSTRUMENTSTATUS_Ready")] Ready = 401,
     [pbr::OriginalName("PORTINSTRUMENTSTATUS_Run")] Run = 402,
     [pbr::OriginalName("PORTINSTRUMENTSTATUS_NotReady")] NotReady = 403,
@@ -658,6 +663,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum PortLoginStatus {
     [pbr::OriginalName("PORTLOGINSTATUS_InvalidValue")] InvalidValue = 0,
+    [pbr::OriginalName("PORTLOGINSTATUS_InvalidValue", PreferredAlias = false)] PortloginstatusInvalidValue = 0,
     /// <summary>
     /// LoginBase is the start of the 600 range. It is listed as a value of its own, so a reply can
     /// carry it.
@@ -689,6 +695,7 @@ namespace Calvetix.SYLEDOR {
   /// </summary>
   public enum RodPolarity {
     [pbr::OriginalName("RODPOLARITY_a_mode")] AMode = 0,
+    [pbr::OriginalName("RODPOLARITY_a_mode", PreferredAlias = false)] Positive = 0,
     [pbr::OriginalName("RODPOLARITY_b_mode")] BMode = 1,
   }
 

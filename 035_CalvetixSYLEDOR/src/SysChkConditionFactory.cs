@@ -1,5 +1,4 @@
 using Calvetix.SYLEDOR.Device;
-using Calvetix.SYLEDOR.ParameterValidation;
 
 namespace Calvetix.SYLEDOR
 {

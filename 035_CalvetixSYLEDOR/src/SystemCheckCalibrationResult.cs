@@ -22,7 +22,7 @@ namespace Calvetix.SYLEDOR
                     .Distinct()
                     .OrderBy(x => x);
 
-                return temp ?? new List<uint>();
+                return (IEnumerable<uint>)temp ?? new List<uint>();
             }
         }
 
@@ -41,7 +41,7 @@ namespace Calvetix.SYLEDOR
                     .Select(x => x)
                     .OrderBy(x => x);
 
-                return temp ?? new List<uint>();
+                return (IEnumerable<uint>)temp ?? new List<uint>();
             }
         }
 

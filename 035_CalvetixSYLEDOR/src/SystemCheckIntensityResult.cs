@@ -65,7 +65,7 @@ namespace Calvetix.SYLEDOR
                     .Select(x => x)
                     .OrderBy(x => x);
 
-                return temp ?? new List<uint>();
+                return (IEnumerable<uint>)temp ?? new List<uint>();
             }
         }
 

@@ -19,7 +19,7 @@ namespace Calvetix.SYLEDOR
                     .Distinct()
                     .OrderBy(x => x);
 
-                return temp ?? new List<uint>();
+                return (IEnumerable<uint>)temp ?? new List<uint>();
             }
         }
 
@@ -40,7 +40,7 @@ namespace Calvetix.SYLEDOR
                     .Select(x => x)
                     .OrderBy(x => x);
 
-                return temp ?? new List<uint>();
+                return (IEnumerable<uint>)temp ?? new List<uint>();
             }
         }
 

@@ -149,6 +149,24 @@ namespace Calvetix.SYLEDOR
             }
         }
 
+        /// <summary>
+        /// A decimal range; with allowZero the bound nearest to zero is moved to 0, so that 0 (the
+        /// setting switched off) also passes.
+        /// </summary>
+        public ParameterRange(ParameterKey key,
+            Calvetix.SYLEDOR.Parameter.ParameterRangeImpl<double> range, bool allowZero = false)
+            : this(key, range, isInteger: false)
+        {
+            if (allowZero && range.MinValue > 0)
+            {
+                this.Min = 0.0.ToString(range.SettingValueResolutionFormat);
+            }
+            else if (allowZero && range.MaxValue < 0)
+            {
+                this.Max = 0.0.ToString(range.SettingValueResolutionFormat);
+            }
+        }
+
         /// <include file='help/ParameterRange.xml' path='help/construct[@name="Constructor"]/doc'/>
         public ParameterRange(ParameterKey key,
             Calvetix.SYLEDOR.Parameter.ParameterRangeImpl<UInt32> range, string step = null)

@@ -243,7 +243,7 @@ namespace Calvetix.SYLEDOR {
       {
         var filename = GetDumpFileName(serialNo, generation);
 
-        string joined = $@"{folder}\{filename}";
+        string joined = Path.Combine(folder, filename);
 
         if (!File.Exists(joined))
         {
@@ -253,7 +253,7 @@ namespace Calvetix.SYLEDOR {
 
       var lastFilename = GetDumpFileName(serialNo, generation);
 
-      string last = $@"{folder}\{lastFilename}";
+      string last = Path.Combine(folder, lastFilename);
 
       return last;
     }
@@ -266,7 +266,7 @@ namespace Calvetix.SYLEDOR {
 
       var path = pathValue?.ToString() ?? @"C:\LabSolutions\Log";
 
-      return $@"{path}\Debug\SYLEDOR";
+      return Path.Combine(path, "Debug", "SYLEDOR");
     }
 
     private string GetDumpFileName(string serialNo, int generation)

@@ -1,5 +1,4 @@
 using Google.Protobuf;
-using Calvetix.SYLEDOR.ComStreamWrapper.Interfaces;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -516,8 +515,9 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         public IAcquisitionStatusList GetAcquistionStatusList()
         {
             // The list is built once from the stream and the pre-acquisition log, then reused.
+            // Duis is the interface for which every curve is kept.
             return this._acquisitionStatusCache ??
-                (this._acquisitionStatusCache = new AcquisitionStatusList(this._acquisitionStatusListStream, this._preaquitisionLogStream.Read(), InterfaceType.SmartBRepository));
+                (this._acquisitionStatusCache = new AcquisitionStatusList(this._acquisitionStatusListStream, this._preaquitisionLogStream.Read(), InterfaceType.Duis));
         }
 
         public int GetEventCountInSegment(int segmentNo)
@@ -601,7 +601,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
             var acqEvent = GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
             var chPolarity = acqEvent == null ? Polarity.Positive : acqEvent.Polarity;
-            return new ChromatogramSYLEDOR(ChromatogramType.EventTIC, chSegmentNo, eventNo, GetAcqMode(acqEvent), chPolarity, chStartScanNo, chEndScanNo, ticList);
+            return new ChromatogramSYLEDOR(ChromatogramType.Tic, chSegmentNo, eventNo, GetAcqMode(acqEvent), chPolarity, chStartScanNo, chEndScanNo, ticList);
         }
 
         public IChromatogram GetBPC(uint eventNo, uint startRTMsec, uint endRTMsec, bool isSpecifiedMassRange, uint startMz10mu, uint endMz10mu)
@@ -620,8 +620,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 if (isSpecifiedMassRange)
                 {
                     var basePeak = this._centroidSpectrumListStream.Get(index).GetBPC(startMz10mu, endMz10mu);
-                    cp.Intensity = basePeak.Value;
-                    cp.IsSaturate = basePeak.IsSaturate;
+                    cp.Intensity = basePeak.maxIntensity;
+                    cp.IsSaturate = basePeak.isSaturated;
                 }
                 else
                 {
@@ -664,12 +664,12 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             if (ticCounts < this._currentSegmentNo)
             {
                 isNextDataExist = false;
-                return new ChromatogramSYLEDOR(ChromatogramType.EventSumTIC, new SumTICInformation());
+                return new ChromatogramSYLEDOR(ChromatogramType.SumTic, new SumTICInformation());
             }
 
             isNextDataExist = ticCounts == this._currentSegmentNo ? false : true;
             var ticList = this._sumTICStream.Get(this._currentSegmentNo - 1);
-            return new ChromatogramSYLEDOR(ChromatogramType.EventSumTIC, ticList);
+            return new ChromatogramSYLEDOR(ChromatogramType.SumTic, ticList);
         }
 
         public IChromatogram GetMIC(uint eventNo, uint startRTMsec, uint endRTMsec, IEnumerable<MzRange> mzRangeList)
@@ -679,7 +679,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             var indices = GetIndicesForChromatogram(eventNo, startRTMsec, endRTMsec);
             var aqEvent = GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
             var acqMode = GetAcqMode(aqEvent);
-            bool isSIM = (acqMode == EventAcqMode.SIM);
+            bool isSIM = (acqMode == EventAcqMode.Q1Sim);
 
             // イベントデータを走査
             foreach (var index in indices)
@@ -687,8 +687,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 var centroid = this._centroidSpectrumListStream.Get(index);
                 var integIntArray = mzRangeList.Select(x => centroid.CalculateIntegratedIntensity(x.StartMz10mu, x.EndMz10mu, isSIM));
                 // The integrated values of all ranges are summed, then cast to uint.
-                var micIntensity = (uint)integIntArray.Sum(x => x.Value);
-                var isSaturate = integIntArray.Any(x => x.IsSaturate);
+                var micIntensity = (uint)integIntArray.Sum(x => x.integratedIntensity);
+                var isSaturate = integIntArray.Any(x => x.isSaturated);
                 var rt = this._spectrumHeaderListStream.Get(index).RetentionTimeMsec;
                 micList.Add(new ChromatogramPoint() { Intensity = micIntensity, IsSaturate = isSaturate, RetentionTimeMsec = (int)rt });
             }
@@ -698,7 +698,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             var chStartScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
             var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
             var polarity = aqEvent == null ? Polarity.Positive : aqEvent.Polarity;
-            return new ChromatogramSYLEDOR(ChromatogramType.EventMIC, chSegmentNo, eventNo, acqMode, polarity, chStartScanNo, chEndScanNo, micList);
+            return new ChromatogramSYLEDOR(ChromatogramType.Mic, chSegmentNo, eventNo, acqMode, polarity, chStartScanNo, chEndScanNo, micList);
         }
 
         public IChromatogram GetMC(uint eventNo, int channelNo, uint startRTMsec, uint endRTMsec, uint startMz10mu, uint endMz10mu)
@@ -764,6 +764,13 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
             var polarity = acqEvent == null ? Polarity.Positive : acqEvent.Polarity;
             return new ChromatogramSYLEDOR(chSegmentNo, eventNo, channelNo, GetAcqMode(acqEvent), polarity, chStartScanNo, chEndScanNo, mzRange.StartMz10mu, mzRange.EndMz10mu, roiList);
+        }
+
+        public ICollection<IChromatogram> GetMultiMC(uint eventNo, IEnumerable<MzRange> mzRangeList)
+        {
+            // One mass chromatogram per range over the whole acquisition, channels numbered from 1
+            // in list order.
+            return mzRangeList.Select((mzRange, index) => GetMC(eventNo, index + 1, 0, 0, mzRange.StartMz10mu, mzRange.EndMz10mu)).ToList();
         }
 
         public int GetSpectrumCount()
@@ -835,14 +842,14 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 if (spectrum.BackgroundSettings.Count() > 1)
                 {
                     // 複数BG
-                    if (spectrum.SpecType == SpectrumType.Average || spectrum.SpecType == SpectrumType.AverageSubBack ||
-                        spectrum.SpecType == SpectrumType.BackgroundAverage)
+                    if (spectrum.SpecType == SpectrumType.Average || spectrum.SpecType == SpectrumType.AveSub ||
+                        spectrum.SpecType == SpectrumType.AveAveSub)
                     {
-                        spectrum.SpecType = SpectrumType.AverageMultiBackground;
+                        spectrum.SpecType = SpectrumType.AveComplex;
                     }
                     else
                     {
-                        spectrum.SpecType = SpectrumType.SingleMultiBackground;
+                        spectrum.SpecType = SpectrumType.Complex;
                     }
                 }
                 else // BGが1つの場合
@@ -853,15 +860,15 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                     {
                         spectrum.SpecType =
                             spectrum.BackgroundSettings.First().Blocks.First().Type != SpectrumType.Average
-                                ? SpectrumType.SingleBackground
+                                ? SpectrumType.Subtract
                                 : SpectrumType.Average;
                     }
                     else if (spectrum.SpecType == SpectrumType.Average) // Averageの場合
                     {
                         spectrum.SpecType =
                             spectrum.BackgroundSettings.First().Blocks.First().Type != SpectrumType.Average
-                                ? SpectrumType.AverageSubBack
-                                : SpectrumType.BackgroundAverage;
+                                ? SpectrumType.AveSub
+                                : SpectrumType.AveAveSub;
                     }
                 }
             }
@@ -1502,11 +1509,11 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             if (acqEvent != null && !acqEvent.IsScan())
             {
                 // SIM/MRMイベントの場合
-                return EventAcqMode.SIM;
+                return EventAcqMode.Q1Sim;
             }
             else
             {
-                return EventAcqMode.Scan;
+                return EventAcqMode.Q1Scan;
             }
         }
     }

@@ -76,7 +76,7 @@ namespace Calvetix.SYLEDOR.Device {
       // AcquisitionEventHeader and 2 for AcquisitionInformation. Each name list must follow the
       // field order of its message, and EventParameter also declares the oneof "Parameter".
       descriptor = Google.Protobuf.Reflection.FileDescriptor.FromGeneratedCode(descriptorData,
-          new Google.Protobuf.Reflection.FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new Google.Protobuf.Reflection.FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new Google.Protobuf.Reflection.GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.Device.LoopControlMode), typeof(global::Calvetix.SYLEDOR.Device.AnalogMode), }, new Google.Protobuf.Reflection.GeneratedClrTypeInfo[] {
             new Google.Protobuf.Reflection.GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.AcquisitionParameter), global::Calvetix.SYLEDOR.Device.AcquisitionParameter.Parser, new[]{ "Header", "Information", "EventParameterList" }, null, null, null),
             new Google.Protobuf.Reflection.GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.AcquisitionEventHeader), global::Calvetix.SYLEDOR.Device.AcquisitionEventHeader.Parser, new[]{ "HeaderVersion", "AllEventNumber", "StartEventNo" }, null, null, null),
@@ -138,9 +138,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// Zero is the default and is never written, so a header version of 0 cannot be told apart from
     /// a missing one.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.Version headerVersion_ = 0;
+    private global::Calvetix.SYLEDOR.Version headerVersion_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version HeaderVersion {
+    public global::Calvetix.SYLEDOR.Version HeaderVersion {
       get { return headerVersion_; }
       set {
         headerVersion_ = value;
@@ -270,7 +270,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The cast keeps whatever number was read, even one with no named member in Version,
             // so that value is written back unchanged.
-            headerVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            headerVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
@@ -353,9 +353,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "data_mode" field.</summary>
     public const int DataModeFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.DataMode dataMode_ = 0;
+    private global::Calvetix.SYLEDOR.DataMode dataMode_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DataMode DataMode {
+    public global::Calvetix.SYLEDOR.DataMode DataMode {
       get { return dataMode_; }
       set {
         dataMode_ = value;
@@ -493,7 +493,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 240: {
-            dataMode_ = (global::Calvetix.SYLEDOR.Device.DataMode) input.ReadEnum();
+            dataMode_ = (global::Calvetix.SYLEDOR.DataMode) input.ReadEnum();
             break;
           }
           // 400 is field 50 (50 << 3). WriteTo writes it as the bytes 144, 3.

@@ -16,7 +16,7 @@ namespace Calvetix.SYLEDOR.Device {
   public sealed class AcquisitionStatusHeader : pb::IMessage<AcquisitionStatusHeader> {
     /// <summary>Field number for the "header_version" field.</summary>
     public const int HeaderVersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version headerVersion_ = 0;
+    private global::Calvetix.SYLEDOR.Version headerVersion_ = 0;
 
     /// <summary>Field number for the "data_id" field.</summary>
     public const int DataIdFieldNumber = 20;
@@ -56,7 +56,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version HeaderVersion {
+    public global::Calvetix.SYLEDOR.Version HeaderVersion {
       get { return headerVersion_; }
       set {
         headerVersion_ = value;
@@ -250,7 +250,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           case 80: {
             // The cast keeps any integer, including values not declared in Version.
-            headerVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            headerVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {

@@ -65,11 +65,11 @@ namespace Calvetix.SYLEDOR.Device {
     /// | wire type, so field 10 as a varint gives tag 80.
     /// </summary>
     public const int VersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version version_ = 0;
+    private global::Calvetix.SYLEDOR.Version version_ = 0;
     /// <summary>
     /// SQCLソフトとFWのバージョン
     /// </summary>
-    public global::Calvetix.SYLEDOR.Device.Version Version {
+    public global::Calvetix.SYLEDOR.Version Version {
       get { return version_; }
       set {
         version_ = value;
@@ -521,7 +521,7 @@ namespace Calvetix.SYLEDOR.Device {
             input.SkipLastField();
             break;
           case 80: {
-            version_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            version_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {

@@ -4,7 +4,6 @@ using System;
 
 using System.ComponentModel;             // INotifyPropertyChanged
 using Reactive.Bindings;                 // ReactiveProperty
-using Calvetix.SYLEDOR.ParameterValidation; // ParameterValidation, ParameterValidationResult
 
 using Google.Protobuf;
 using pb = global::Google.Protobuf;
@@ -133,7 +132,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 交換日
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.DateTimeFW ReplacementDate
+        public global::Calvetix.SYLEDOR.DateTimeFW ReplacementDate
         {
             get { return replacementDate_; }
             set
@@ -146,7 +145,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 交換しきい値
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.UnionType_32bit ReplacementThreshold
+        public global::Calvetix.SYLEDOR.UnionType_32bit ReplacementThreshold
         {
             get { return replacementThreshold_; }
             set
@@ -159,7 +158,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 積算値(交換してから)
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.UnionType_32bit Count
+        public global::Calvetix.SYLEDOR.UnionType_32bit Count
         {
             get { return count_; }
             set
@@ -343,7 +342,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (replacementDate_ == null)
                 {
-                    replacementDate_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+                    replacementDate_ = new global::Calvetix.SYLEDOR.DateTimeFW();
                 }
                 ReplacementDate.MergeFrom(other.ReplacementDate);
             }
@@ -351,7 +350,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (replacementThreshold_ == null)
                 {
-                    replacementThreshold_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                    replacementThreshold_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                 }
                 ReplacementThreshold.MergeFrom(other.ReplacementThreshold);
             }
@@ -359,7 +358,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (count_ == null)
                 {
-                    count_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                    count_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                 }
                 Count.MergeFrom(other.Count);
             }
@@ -395,7 +394,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 162: {
                     if (replacementDate_ == null)
                     {
-                        replacementDate_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+                        replacementDate_ = new global::Calvetix.SYLEDOR.DateTimeFW();
                     }
                     input.ReadMessage(replacementDate_);
                     break;
@@ -403,7 +402,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 242: {
                     if (replacementThreshold_ == null)
                     {
-                        replacementThreshold_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                        replacementThreshold_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                     }
                     input.ReadMessage(replacementThreshold_);
                     break;
@@ -413,7 +412,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 322: {
                     if (count_ == null)
                     {
-                        count_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                        count_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                     }
                     input.ReadMessage(count_);
                     break;

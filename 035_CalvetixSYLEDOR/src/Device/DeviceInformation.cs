@@ -110,9 +110,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "ManifacturingDate" field.</summary>
     public const int ManifacturingDateFieldNumber = 60;
-    private global::Calvetix.SYLEDOR.Device.DateFW manifacturingDate_;
+    private global::Calvetix.SYLEDOR.DateFW manifacturingDate_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DateFW ManifacturingDate {
+    public global::Calvetix.SYLEDOR.DateFW ManifacturingDate {
       get { return manifacturingDate_; }
       set {
         // Null is accepted and means the date is absent, so it is neither written nor hashed.
@@ -266,7 +266,7 @@ namespace Calvetix.SYLEDOR.Device {
         // The incoming date is merged field by field into the existing one rather than replacing
         // it.
         if (manifacturingDate_ == null) {
-          manifacturingDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+          manifacturingDate_ = new global::Calvetix.SYLEDOR.DateFW();
         }
         ManifacturingDate.MergeFrom(other.ManifacturingDate);
       }
@@ -287,11 +287,11 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           case 80: {
             // The raw number is cast, so values not named in the enum are kept as numbers.
-            infoVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            infoVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
-            deviceType_ = (global::Calvetix.SYLEDOR.Device.DeviceType) input.ReadEnum();
+            deviceType_ = (global::Calvetix.SYLEDOR.DeviceType) input.ReadEnum();
             break;
           }
           case 242: {
@@ -309,7 +309,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 482: {
             // Repeated occurrences of the date merge into the same instance.
             if (manifacturingDate_ == null) {
-              manifacturingDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+              manifacturingDate_ = new global::Calvetix.SYLEDOR.DateFW();
             }
             input.ReadMessage(manifacturingDate_);
             break;

@@ -744,9 +744,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// The field starts at the enum's zero value, which is also the value that is omitted from
     /// output.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.Version version_;
+    private global::Calvetix.SYLEDOR.Version version_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version Version {
+    public global::Calvetix.SYLEDOR.Version Version {
       get { return version_; }
       set {
         version_ = value;
@@ -754,9 +754,9 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     public const int DataIdFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.DeviceConfigID dataId_ = 0;
+    private global::Calvetix.SYLEDOR.DeviceConfigID dataId_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DeviceConfigID DataId {
+    public global::Calvetix.SYLEDOR.DeviceConfigID DataId {
       get { return dataId_; }
       set {
         dataId_ = value;
@@ -873,13 +873,13 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The value is cast straight into the backing field. A number with no matching enum
             // member is kept as read and written back unchanged.
-            version_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            version_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
             // The same cast applies here, so an unrecognised data kind survives a read and write
             // round trip.
-            dataId_ = (global::Calvetix.SYLEDOR.Device.DeviceConfigID) input.ReadEnum();
+            dataId_ = (global::Calvetix.SYLEDOR.DeviceConfigID) input.ReadEnum();
             break;
           }
           case 240: {

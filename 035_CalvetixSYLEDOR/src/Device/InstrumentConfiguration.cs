@@ -883,7 +883,7 @@ namespace Calvetix.SYLEDOR.Device {
           // the last value wins. Any integer is accepted and cast, including numbers that match no
           // named Version member.
           case 80: {
-            version_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            version_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           // Tag 162 is field 20 with wire type 2 (20 × 8 + 2). ReadMessage merges into the

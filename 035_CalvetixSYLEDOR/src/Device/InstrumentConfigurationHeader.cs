@@ -48,9 +48,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "DeviceConfigID" field.</summary>
     public const int DeviceConfigIDFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.DeviceConfigID deviceConfigID_ = global::Calvetix.SYLEDOR.Device.DeviceConfigID.None;
+    private global::Calvetix.SYLEDOR.DeviceConfigID deviceConfigID_ = global::Calvetix.SYLEDOR.DeviceConfigID.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DeviceConfigID DeviceConfigID {
+    public global::Calvetix.SYLEDOR.DeviceConfigID DeviceConfigID {
       get { return deviceConfigID_; }
       set {
         deviceConfigID_ = value;
@@ -59,9 +59,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "InstrumentConfigID" field.</summary>
     public const int InstrumentConfigIDFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.InstrumentConfigID instrumentConfigID_ = global::Calvetix.SYLEDOR.Device.InstrumentConfigID.None;
+    private global::Calvetix.SYLEDOR.InstrumentConfigID instrumentConfigID_ = global::Calvetix.SYLEDOR.InstrumentConfigID.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.InstrumentConfigID InstrumentConfigID {
+    public global::Calvetix.SYLEDOR.InstrumentConfigID InstrumentConfigID {
       get { return instrumentConfigID_; }
       set {
         instrumentConfigID_ = value;
@@ -102,8 +102,8 @@ namespace Calvetix.SYLEDOR.Device {
     public override int GetHashCode() {
       // The hash leaves out defaults, just as WriteTo does. Equal messages always hash the same.
       int hash = 1;
-      if (DeviceConfigID != global::Calvetix.SYLEDOR.Device.DeviceConfigID.None) hash ^= DeviceConfigID.GetHashCode();
-      if (InstrumentConfigID != global::Calvetix.SYLEDOR.Device.InstrumentConfigID.None) hash ^= InstrumentConfigID.GetHashCode();
+      if (DeviceConfigID != global::Calvetix.SYLEDOR.DeviceConfigID.None) hash ^= DeviceConfigID.GetHashCode();
+      if (InstrumentConfigID != global::Calvetix.SYLEDOR.InstrumentConfigID.None) hash ^= InstrumentConfigID.GetHashCode();
       if (DataSize != 0) hash ^= DataSize.GetHashCode();
       return hash;
     }
@@ -117,13 +117,13 @@ namespace Calvetix.SYLEDOR.Device {
     public void WriteTo(pb::CodedOutputStream output) {
       // Zero and None are never written. A reader cannot tell an unset field from one set to its
       // default, and fields missing on the wire keep their defaults.
-      if (DeviceConfigID != global::Calvetix.SYLEDOR.Device.DeviceConfigID.None) {
+      if (DeviceConfigID != global::Calvetix.SYLEDOR.DeviceConfigID.None) {
         // Tag 80 is field 10 with wire type 0 (varint), 10 << 3 = 80, in a single byte.
         // CalculateSize counts it as 1.
         output.WriteRawTag(80);
         output.WriteEnum((int) DeviceConfigID);
       }
-      if (InstrumentConfigID != global::Calvetix.SYLEDOR.Device.InstrumentConfigID.None) {
+      if (InstrumentConfigID != global::Calvetix.SYLEDOR.InstrumentConfigID.None) {
         // Field 20 gives 160, which needs two varint bytes: 160 and 1. The reader switches on the
         // decoded value 160, not on the raw bytes.
         output.WriteRawTag(160, 1);
@@ -140,10 +140,10 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (DeviceConfigID != global::Calvetix.SYLEDOR.Device.DeviceConfigID.None) {
+      if (DeviceConfigID != global::Calvetix.SYLEDOR.DeviceConfigID.None) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DeviceConfigID);
       }
-      if (InstrumentConfigID != global::Calvetix.SYLEDOR.Device.InstrumentConfigID.None) {
+      if (InstrumentConfigID != global::Calvetix.SYLEDOR.InstrumentConfigID.None) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) InstrumentConfigID);
       }
       if (DataSize != 0) {
@@ -159,10 +159,10 @@ namespace Calvetix.SYLEDOR.Device {
       }
       // Default values in other never overwrite this message, so this overload cannot reset a
       // field to None or zero.
-      if (other.DeviceConfigID != global::Calvetix.SYLEDOR.Device.DeviceConfigID.None) {
+      if (other.DeviceConfigID != global::Calvetix.SYLEDOR.DeviceConfigID.None) {
         DeviceConfigID = other.DeviceConfigID;
       }
-      if (other.InstrumentConfigID != global::Calvetix.SYLEDOR.Device.InstrumentConfigID.None) {
+      if (other.InstrumentConfigID != global::Calvetix.SYLEDOR.InstrumentConfigID.None) {
         InstrumentConfigID = other.InstrumentConfigID;
       }
       if (other.DataSize != 0) {
@@ -184,11 +184,11 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The int is cast without a range check, so a number not defined in the enum is kept
             // as it is.
-            deviceConfigID_ = (global::Calvetix.SYLEDOR.Device.DeviceConfigID) input.ReadEnum();
+            deviceConfigID_ = (global::Calvetix.SYLEDOR.DeviceConfigID) input.ReadEnum();
             break;
           }
           case 160: {
-            instrumentConfigID_ = (global::Calvetix.SYLEDOR.Device.InstrumentConfigID) input.ReadEnum();
+            instrumentConfigID_ = (global::Calvetix.SYLEDOR.InstrumentConfigID) input.ReadEnum();
             break;
           }
           case 240: {
@@ -401,9 +401,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "DateTime" field.</summary>
     public const int DateTimeFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.DateTimeFW dateTime_;
+    private global::Calvetix.SYLEDOR.DateTimeFW dateTime_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DateTimeFW DateTime {
+    public global::Calvetix.SYLEDOR.DateTimeFW DateTime {
       get { return dateTime_; }
       set {
         dateTime_ = value;
@@ -554,7 +554,7 @@ namespace Calvetix.SYLEDOR.Device {
       // unchanged.
       if (other.dateTime_ != null) {
         if (dateTime_ == null) {
-          dateTime_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+          dateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
         }
         DateTime.MergeFrom(other.DateTime);
       }
@@ -590,7 +590,7 @@ namespace Calvetix.SYLEDOR.Device {
             // A repeated DateTime entry merges into the existing instance rather than replacing
             // it.
             if (dateTime_ == null) {
-              dateTime_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+              dateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
             }
             input.ReadMessage(dateTime_);
             break;

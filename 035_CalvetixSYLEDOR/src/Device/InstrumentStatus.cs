@@ -21,7 +21,7 @@ namespace Calvetix.SYLEDOR.Device {
     /// one means changing all three, and data written with the former number is then skipped on
     /// read.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.Version statusVersion_;
+    private global::Calvetix.SYLEDOR.Version statusVersion_;
 
     /// <summary>Field number for the "System" field.</summary>
     public const int SystemFieldNumber = 30;
@@ -219,7 +219,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Calvetix.SYLEDOR.Device.Version StatusVersion {
+    public global::Calvetix.SYLEDOR.Version StatusVersion {
       get { return statusVersion_; }
       set {
         // Any Version value is accepted, including numbers with no named member. Setting Ver0
@@ -480,7 +480,7 @@ namespace Calvetix.SYLEDOR.Device {
       // follows the mutable contents. A message changed after being used as a dictionary key or
       // set member will no longer be found there.
       int hash = 1;
-      if (StatusVersion != global::Calvetix.SYLEDOR.Device.Version.Ver0) hash ^= StatusVersion.GetHashCode();
+      if (StatusVersion != global::Calvetix.SYLEDOR.Version.Ver0) hash ^= StatusVersion.GetHashCode();
       if (system_ != null) hash ^= System.GetHashCode();
       if (acquisition_ != null) hash ^= Acquisition.GetHashCode();
       if (boot_ != null) hash ^= Boot.GetHashCode();
@@ -518,7 +518,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public void WriteTo(pb::CodedOutputStream output) {
       // Ver0 is not written, so on the wire it only shows up as an absent field 10.
-      if (StatusVersion != global::Calvetix.SYLEDOR.Device.Version.Ver0) {
+      if (StatusVersion != global::Calvetix.SYLEDOR.Version.Ver0) {
         // A tag is the field number shifted left by 3 with the wire type in the low 3 bits. Here
         // that is 10 * 8 + 0 (varint) = 80, which fits in one byte.
         output.WriteRawTag(80);
@@ -631,7 +631,7 @@ namespace Calvetix.SYLEDOR.Device {
       // and the length prefix of this message when it is nested, so a field counted here but not
       // written, or the reverse, gives a wrong length and corrupt bytes.
       int size = 0;
-      if (StatusVersion != global::Calvetix.SYLEDOR.Device.Version.Ver0) {
+      if (StatusVersion != global::Calvetix.SYLEDOR.Version.Ver0) {
         // The 1 is the byte length of tag 80. It would have to change if this field number moved
         // to 16 or above, where the tag no longer fits in one varint byte.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) StatusVersion);
@@ -722,7 +722,7 @@ namespace Calvetix.SYLEDOR.Device {
       }
       // Ver0 in the source is treated as unset. Merging can change StatusVersion but can never set
       // it back to Ver0.
-      if (other.StatusVersion != global::Calvetix.SYLEDOR.Device.Version.Ver0) {
+      if (other.StatusVersion != global::Calvetix.SYLEDOR.Version.Ver0) {
         StatusVersion = other.StatusVersion;
       }
       // Parts are merged field by field into the existing instance, not replaced. A null part in
@@ -892,7 +892,7 @@ namespace Calvetix.SYLEDOR.Device {
           // members is kept as it is. If tag 80 appears more than once, each read overwrites the
           // last, so the final occurrence wins.
           case 80: {
-            statusVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            statusVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           // When an instance already exists, as it does after the constructor, the input is merged

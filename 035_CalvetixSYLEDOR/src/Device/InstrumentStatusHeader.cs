@@ -47,12 +47,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "HeaderVersion" field.</summary>
     public const int HeaderVersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version headerVersion_ = global::Calvetix.SYLEDOR.Device.Version.A;
+    private global::Calvetix.SYLEDOR.Version headerVersion_ = global::Calvetix.SYLEDOR.Version.A;
     /// <summary>
     /// yymmdd
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version HeaderVersion {
+    public global::Calvetix.SYLEDOR.Version HeaderVersion {
       get { return headerVersion_; }
       set {
         headerVersion_ = value;
@@ -61,12 +61,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "Device" field.</summary>
     public const int DeviceFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.DeviceConfigID device_ = global::Calvetix.SYLEDOR.Device.DeviceConfigID.Dev00000403C0;
+    private global::Calvetix.SYLEDOR.DeviceConfigID device_ = global::Calvetix.SYLEDOR.DeviceConfigID.Dev00000403C0;
     /// <summary>
     /// Device name. e.g. Dev0000FFC1
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DeviceConfigID Device {
+    public global::Calvetix.SYLEDOR.DeviceConfigID Device {
       get { return device_; }
       set {
         device_ = value;
@@ -111,8 +111,8 @@ namespace Calvetix.SYLEDOR.Device {
       // Fields at their defaults add nothing to the hash, matching what WriteTo leaves out. Equal
       // headers therefore hash alike.
       int hash = 1;
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.A) hash ^= HeaderVersion.GetHashCode();
-      if (Device != global::Calvetix.SYLEDOR.Device.DeviceConfigID.Dev00000403C0) hash ^= Device.GetHashCode();
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.A) hash ^= HeaderVersion.GetHashCode();
+      if (Device != global::Calvetix.SYLEDOR.DeviceConfigID.Dev00000403C0) hash ^= Device.GetHashCode();
       if (DataSize != 0) hash ^= DataSize.GetHashCode();
       return hash;
     }
@@ -126,11 +126,11 @@ namespace Calvetix.SYLEDOR.Device {
     public void WriteTo(pb::CodedOutputStream output) {
       // A field at its default is not written, and a reader gets the same default back. Field 10
       // with wire type 0 gives tag 10*8 = 80, which fits in one byte.
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.A) {
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.A) {
         output.WriteRawTag(80);
         output.WriteEnum((int) HeaderVersion);
       }
-      if (Device != global::Calvetix.SYLEDOR.Device.DeviceConfigID.Dev00000403C0) {
+      if (Device != global::Calvetix.SYLEDOR.DeviceConfigID.Dev00000403C0) {
         // For field 20 the tag is 20*8 = 160. That does not fit in seven bits, so it goes out as
         // the two-byte varint 160, 1.
         output.WriteRawTag(160, 1);
@@ -147,10 +147,10 @@ namespace Calvetix.SYLEDOR.Device {
       int size = 0;
       // This must apply exactly the same conditions as WriteTo. The tag costs 1 byte for field 10
       // and 2 bytes for fields 20 and 30, so DataSize = 300 costs 2 + 2 = 4 bytes.
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.A) {
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.A) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) HeaderVersion);
       }
-      if (Device != global::Calvetix.SYLEDOR.Device.DeviceConfigID.Dev00000403C0) {
+      if (Device != global::Calvetix.SYLEDOR.DeviceConfigID.Dev00000403C0) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Device);
       }
       if (DataSize != 0) {
@@ -165,10 +165,10 @@ namespace Calvetix.SYLEDOR.Device {
         return;
       }
       // Only non-default values overwrite, so a merge can never set a field back to its default.
-      if (other.HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.A) {
+      if (other.HeaderVersion != global::Calvetix.SYLEDOR.Version.A) {
         HeaderVersion = other.HeaderVersion;
       }
-      if (other.Device != global::Calvetix.SYLEDOR.Device.DeviceConfigID.Dev00000403C0) {
+      if (other.Device != global::Calvetix.SYLEDOR.DeviceConfigID.Dev00000403C0) {
         Device = other.Device;
       }
       if (other.DataSize != 0) {
@@ -190,11 +190,11 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The int from ReadEnum is cast without a range check, so a number outside the known
             // members is kept as it is.
-            headerVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            headerVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
-            device_ = (global::Calvetix.SYLEDOR.Device.DeviceConfigID) input.ReadEnum();
+            device_ = (global::Calvetix.SYLEDOR.DeviceConfigID) input.ReadEnum();
             break;
           }
           case 240: {

@@ -42,8 +42,8 @@ namespace Calvetix.SYLEDOR.Device {
     /// the wire.
     /// </summary>
     partial void OnConstruction() {
-      StartVoltage = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
-      ScanVoltageInterval = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+      StartVoltage = new global::Calvetix.SYLEDOR.UnionType_32bit();
+      ScanVoltageInterval = new global::Calvetix.SYLEDOR.UnionType_32bit();
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -84,9 +84,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// Field 20 uses tag 160 (20 &lt;&lt; 3 | 0, varint), which takes two bytes on the wire.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -95,9 +95,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "VoltageId" field.</summary>
     public const int VoltageIdFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.CoMSVoltageID voltageId_ = global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain;
+    private global::Calvetix.SYLEDOR.CoMSVoltageID voltageId_ = global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CoMSVoltageID VoltageId {
+    public global::Calvetix.SYLEDOR.CoMSVoltageID VoltageId {
       get { return voltageId_; }
       set {
         voltageId_ = value;
@@ -106,9 +106,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "StartVoltage" field.</summary>
     public const int StartVoltageFieldNumber = 40;
-    private global::Calvetix.SYLEDOR.Device.UnionType_32bit startVoltage_;
+    private global::Calvetix.SYLEDOR.UnionType_32bit startVoltage_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.UnionType_32bit StartVoltage {
+    public global::Calvetix.SYLEDOR.UnionType_32bit StartVoltage {
       get { return startVoltage_; }
       set {
         startVoltage_ = value;
@@ -117,9 +117,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "ScanVoltageInterval" field.</summary>
     public const int ScanVoltageIntervalFieldNumber = 50;
-    private global::Calvetix.SYLEDOR.Device.UnionType_32bit scanVoltageInterval_;
+    private global::Calvetix.SYLEDOR.UnionType_32bit scanVoltageInterval_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.UnionType_32bit ScanVoltageInterval {
+    public global::Calvetix.SYLEDOR.UnionType_32bit ScanVoltageInterval {
       get { return scanVoltageInterval_; }
       set {
         scanVoltageInterval_ = value;
@@ -176,14 +176,14 @@ namespace Calvetix.SYLEDOR.Device {
     /// Codec tag 802 is 100 &lt;&lt; 3 | 2. The list is written packed, as one length-delimited
     /// block holding every enum varint. An empty list writes nothing.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> _repeated_scanVoltageIdList_codec
-        = pb::FieldCodec.ForEnum(802, x => (int) x, x => (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) x);
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.CoMSVoltageID> _repeated_scanVoltageIdList_codec
+        = pb::FieldCodec.ForEnum(802, x => (int) x, x => (global::Calvetix.SYLEDOR.CoMSVoltageID) x);
     /// <summary>
     /// The list has no setter and is never null. Callers change its contents in place.
     /// </summary>
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> scanVoltageIdList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID>();
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> scanVoltageIdList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> ScanVoltageIdList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> ScanVoltageIdList {
       get { return scanVoltageIdList_; }
     }
 
@@ -238,8 +238,8 @@ namespace Calvetix.SYLEDOR.Device {
       // equal values cancel: AdditionRepeat = ScanRepeat = 5 contributes 5 ^ 5 = 0.
       int hash = 1;
       if (EventNumber != 0) hash ^= EventNumber.GetHashCode();
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) hash ^= VoltageTableNumber.GetHashCode();
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) hash ^= VoltageId.GetHashCode();
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) hash ^= VoltageTableNumber.GetHashCode();
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) hash ^= VoltageId.GetHashCode();
       if (startVoltage_ != null) hash ^= StartVoltage.GetHashCode();
       if (scanVoltageInterval_ != null) hash ^= ScanVoltageInterval.GetHashCode();
       if (DataCount != 0) hash ^= DataCount.GetHashCode();
@@ -266,11 +266,11 @@ namespace Calvetix.SYLEDOR.Device {
         output.WriteRawTag(80);
         output.WriteUInt32(EventNumber);
       }
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) VoltageTableNumber);
       }
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) VoltageId);
       }
@@ -315,10 +315,10 @@ namespace Calvetix.SYLEDOR.Device {
       if (EventNumber != 0) {
         size += 1 + pb::CodedOutputStream.ComputeUInt32Size(EventNumber);
       }
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) VoltageTableNumber);
       }
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) VoltageId);
       }
       if (startVoltage_ != null) {
@@ -355,23 +355,23 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.EventNumber != 0) {
         EventNumber = other.EventNumber;
       }
-      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         VoltageTableNumber = other.VoltageTableNumber;
       }
-      if (other.VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (other.VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         VoltageId = other.VoltageId;
       }
       // Submessages are merged field by field, not replaced. If the target's submessage was set to
       // null, a fresh one is created first.
       if (other.startVoltage_ != null) {
         if (startVoltage_ == null) {
-          StartVoltage = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+          StartVoltage = new global::Calvetix.SYLEDOR.UnionType_32bit();
         }
         StartVoltage.MergeFrom(other.StartVoltage);
       }
       if (other.scanVoltageInterval_ != null) {
         if (scanVoltageInterval_ == null) {
-          ScanVoltageInterval = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+          ScanVoltageInterval = new global::Calvetix.SYLEDOR.UnionType_32bit();
         }
         ScanVoltageInterval.MergeFrom(other.ScanVoltageInterval);
       }
@@ -411,25 +411,25 @@ namespace Calvetix.SYLEDOR.Device {
           case 160: {
             // The enum cast has no range check. A number with no named member is stored as is and
             // written back unchanged.
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 240: {
-            voltageId_ = (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) input.ReadEnum();
+            voltageId_ = (global::Calvetix.SYLEDOR.CoMSVoltageID) input.ReadEnum();
             break;
           }
           case 322: {
             // A repeated occurrence of field 40 merges into the existing submessage instead of
             // replacing it.
             if (startVoltage_ == null) {
-              StartVoltage = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+              StartVoltage = new global::Calvetix.SYLEDOR.UnionType_32bit();
             }
             input.ReadMessage(StartVoltage);
             break;
           }
           case 402: {
             if (scanVoltageInterval_ == null) {
-              ScanVoltageInterval = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+              ScanVoltageInterval = new global::Calvetix.SYLEDOR.UnionType_32bit();
             }
             input.ReadMessage(ScanVoltageInterval);
             break;
@@ -502,8 +502,8 @@ namespace Calvetix.SYLEDOR.Device {
     /// to null.
     /// </summary>
     partial void OnConstruction() {
-      BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
-      AfterStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+      BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
+      AfterStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
     }
 
     /// <summary>
@@ -533,9 +533,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// This is field 10 here, not 20 as in MeasureScanParameter, so its tag is the single byte 80.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -544,9 +544,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "VoltageId" field.</summary>
     public const int VoltageIdFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.CoMSVoltageID voltageId_ = global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain;
+    private global::Calvetix.SYLEDOR.CoMSVoltageID voltageId_ = global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CoMSVoltageID VoltageId {
+    public global::Calvetix.SYLEDOR.CoMSVoltageID VoltageId {
       get { return voltageId_; }
       set {
         voltageId_ = value;
@@ -555,9 +555,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "BeforeStepVoltageValue" field.</summary>
     public const int BeforeStepVoltageValueFieldNumber = 40;
-    private global::Calvetix.SYLEDOR.Device.UnionType_32bit beforeStepVoltageValue_;
+    private global::Calvetix.SYLEDOR.UnionType_32bit beforeStepVoltageValue_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.UnionType_32bit BeforeStepVoltageValue {
+    public global::Calvetix.SYLEDOR.UnionType_32bit BeforeStepVoltageValue {
       get { return beforeStepVoltageValue_; }
       set {
         beforeStepVoltageValue_ = value;
@@ -577,9 +577,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "AfterStepVoltageValue" field.</summary>
     public const int AfterStepVoltageValueFieldNumber = 60;
-    private global::Calvetix.SYLEDOR.Device.UnionType_32bit afterStepVoltageValue_;
+    private global::Calvetix.SYLEDOR.UnionType_32bit afterStepVoltageValue_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.UnionType_32bit AfterStepVoltageValue {
+    public global::Calvetix.SYLEDOR.UnionType_32bit AfterStepVoltageValue {
       get { return afterStepVoltageValue_; }
       set {
         afterStepVoltageValue_ = value;
@@ -660,8 +660,8 @@ namespace Calvetix.SYLEDOR.Device {
       // Defaults are skipped here for the same reason as in WriteTo. Equal values in two fields
       // cancel under XOR.
       int hash = 1;
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) hash ^= VoltageTableNumber.GetHashCode();
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) hash ^= VoltageId.GetHashCode();
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) hash ^= VoltageTableNumber.GetHashCode();
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) hash ^= VoltageId.GetHashCode();
       if (beforeStepVoltageValue_ != null) hash ^= BeforeStepVoltageValue.GetHashCode();
       if (BeforeStepDataCount != 0) hash ^= BeforeStepDataCount.GetHashCode();
       if (afterStepVoltageValue_ != null) hash ^= AfterStepVoltageValue.GetHashCode();
@@ -680,11 +680,11 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
       // The fields go out in ascending field order. CalculateSize must count the same tags.
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         output.WriteRawTag(80);
         output.WriteEnum((int) VoltageTableNumber);
       }
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) VoltageId);
       }
@@ -723,10 +723,10 @@ namespace Calvetix.SYLEDOR.Device {
     public int CalculateSize() {
       int size = 0;
       // Only tag 80 fits in one byte. Every other tag in this message is 2 bytes.
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) VoltageTableNumber);
       }
-      if (VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) VoltageId);
       }
       if (beforeStepVoltageValue_ != null) {
@@ -758,15 +758,15 @@ namespace Calvetix.SYLEDOR.Device {
       if (other == null) {
         return;
       }
-      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.NoUse) {
+      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.NoUse) {
         VoltageTableNumber = other.VoltageTableNumber;
       }
-      if (other.VoltageId != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.DetectorGain) {
+      if (other.VoltageId != global::Calvetix.SYLEDOR.CoMSVoltageID.DetectorGain) {
         VoltageId = other.VoltageId;
       }
       if (other.beforeStepVoltageValue_ != null) {
         if (beforeStepVoltageValue_ == null) {
-          BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+          BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
         }
         BeforeStepVoltageValue.MergeFrom(other.BeforeStepVoltageValue);
       }
@@ -775,7 +775,7 @@ namespace Calvetix.SYLEDOR.Device {
       }
       if (other.afterStepVoltageValue_ != null) {
         if (afterStepVoltageValue_ == null) {
-          AfterStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+          AfterStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
         }
         AfterStepVoltageValue.MergeFrom(other.AfterStepVoltageValue);
       }
@@ -803,16 +803,16 @@ namespace Calvetix.SYLEDOR.Device {
             input.SkipLastField();
             break;
           case 80: {
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 240: {
-            voltageId_ = (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) input.ReadEnum();
+            voltageId_ = (global::Calvetix.SYLEDOR.CoMSVoltageID) input.ReadEnum();
             break;
           }
           case 322: {
             if (beforeStepVoltageValue_ == null) {
-              BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+              BeforeStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
             }
             input.ReadMessage(BeforeStepVoltageValue);
             break;
@@ -825,7 +825,7 @@ namespace Calvetix.SYLEDOR.Device {
           }
           case 482: {
             if (afterStepVoltageValue_ == null) {
-              AfterStepVoltageValue = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+              AfterStepVoltageValue = new global::Calvetix.SYLEDOR.UnionType_32bit();
             }
             input.ReadMessage(AfterStepVoltageValue);
             break;

@@ -5,6 +5,7 @@ namespace Calvetix.SYLEDOR.Device
     /// </summary>
     public enum MzMode {
         [Google.Protobuf.Reflection.OriginalName("MZMODE_mz_mode")] MzMode = 0,
+        [Google.Protobuf.Reflection.OriginalName("MZMODE_mz_mode", PreferredAlias = false)] MzmodeMzMode = 0,
         [Google.Protobuf.Reflection.OriginalName("MZMODE_DemoMode")] DemoMode = 2,
         [Google.Protobuf.Reflection.OriginalName("MZMODE_SequentialBaselevelMeasureMode")] SequentialBaselevelMeasureMode = 3,
     }

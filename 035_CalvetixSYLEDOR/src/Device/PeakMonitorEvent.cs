@@ -22,7 +22,7 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltage_table_number" field.</summary>
     public const int VoltageTableNumberFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = 0;
 
     /// <summary>Field number for the "measurement_point_per_mass" field.</summary>
     public const int MeasurementPointPerMassFieldNumber = 40;
@@ -50,7 +50,7 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "q1_resolution" field.</summary>
     public const int Q1ResolutionFieldNumber = 100;
-    private global::Calvetix.SYLEDOR.Device.Resolution q1Resolution_ = 0;
+    private global::Calvetix.SYLEDOR.Resolution q1Resolution_ = 0;
 
     /// <summary>Field number for the "is_peak_check_enabled" field.</summary>
     public const int IsPeakCheckEnabledFieldNumber = 120;
@@ -70,9 +70,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "peak_voltage_id_list" field.</summary>
     public const int PeakVoltageIDListFieldNumber = 160;
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> _repeated_peakVoltageIDList_codec
-        = pb::FieldCodec.ForEnum(1282, x => (int) x, x => (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) x);
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> peakVoltageIDList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID>();
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.CoMSVoltageID> _repeated_peakVoltageIDList_codec
+        = pb::FieldCodec.ForEnum(1282, x => (int) x, x => (global::Calvetix.SYLEDOR.CoMSVoltageID) x);
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> peakVoltageIDList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID>();
 
     /// <summary>Field number for the "event_voltage_number" field.</summary>
     public const int EventVoltageNumberFieldNumber = 170;
@@ -80,9 +80,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "event_voltage_list" field.</summary>
     public const int EventVoltageListFieldNumber = 180;
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.EventVoltage> _repeated_eventVoltageList_codec
-        = pb::FieldCodec.ForMessage(1442, global::Calvetix.SYLEDOR.Device.EventVoltage.Parser);
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> eventVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage>();
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.EventVoltage> _repeated_eventVoltageList_codec
+        = pb::FieldCodec.ForMessage(1442, global::Calvetix.SYLEDOR.EventVoltage.Parser);
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> eventVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage>();
 
     /// <summary>
     /// StartMz10Mu and EndMz10Mu hold the scan range with the margins already applied. Adding the
@@ -289,7 +289,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -337,7 +337,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Resolution Q1Resolution {
+    public global::Calvetix.SYLEDOR.Resolution Q1Resolution {
       get { return q1Resolution_; }
       set {
         q1Resolution_ = value;
@@ -377,7 +377,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> PeakVoltageIDList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> PeakVoltageIDList {
       get { return peakVoltageIDList_; }
     }
 
@@ -390,7 +390,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> EventVoltageList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> EventVoltageList {
       get { return eventVoltageList_; }
     }
 
@@ -657,7 +657,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 240: {
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 320: {
@@ -681,7 +681,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 800: {
-            q1Resolution_ = (global::Calvetix.SYLEDOR.Device.Resolution) input.ReadEnum();
+            q1Resolution_ = (global::Calvetix.SYLEDOR.Resolution) input.ReadEnum();
             break;
           }
           case 960: {

@@ -53,9 +53,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "Version" field.</summary>
     public const int VersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version version_ = 0;
+    private global::Calvetix.SYLEDOR.Version version_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version Version {
+    public global::Calvetix.SYLEDOR.Version Version {
       get { return version_; }
       set {
         version_ = value;
@@ -193,7 +193,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // Assigned directly. The cast keeps any integer, even one that names no Version
             // member.
-            version_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            version_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           // ReadTag returns the whole tag value, so the two-byte sequence 160, 1 arrives here as

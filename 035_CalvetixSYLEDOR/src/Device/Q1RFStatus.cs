@@ -110,12 +110,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "rodPolarity" field.</summary>
     public const int RodPolarityFieldNumber = 50;
-    private global::Calvetix.SYLEDOR.Device.RodPolarity rodPolarity_ = global::Calvetix.SYLEDOR.Device.RodPolarity.Positive;
+    private global::Calvetix.SYLEDOR.RodPolarity rodPolarity_ = global::Calvetix.SYLEDOR.RodPolarity.Positive;
     /// <summary>
     /// ロッドの極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.RodPolarity RodPolarity {
+    public global::Calvetix.SYLEDOR.RodPolarity RodPolarity {
       get { return rodPolarity_; }
       set {
         rodPolarity_ = value;
@@ -320,7 +320,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (Status != global::Calvetix.SYLEDOR.Device.ControlStatus.Undefined) hash ^= Status.GetHashCode();
       if (TargetPreRodBiasV != 0F) hash ^= TargetPreRodBiasV.GetHashCode();
       if (TargetMainRodBiasV != 0F) hash ^= TargetMainRodBiasV.GetHashCode();
-      if (RodPolarity != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) hash ^= RodPolarity.GetHashCode();
+      if (RodPolarity != global::Calvetix.SYLEDOR.RodPolarity.Positive) hash ^= RodPolarity.GetHashCode();
       if (FanStatus != global::Calvetix.SYLEDOR.Device.eFanStatus.Control) hash ^= FanStatus.GetHashCode();
       if (TargetRFFrequencyMHz != 0F) hash ^= TargetRFFrequencyMHz.GetHashCode();
       if (TargetResistanceGainDigit != 0) hash ^= TargetResistanceGainDigit.GetHashCode();
@@ -362,7 +362,7 @@ namespace Calvetix.SYLEDOR.Device {
         output.WriteRawTag(245, 1);
         output.WriteFloat(TargetMainRodBiasV);
       }
-      if (RodPolarity != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodPolarity != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         // Field 50 as a varint gives 400, encoded as (400 & 0x7F) | 0x80 = 144 and 400 >> 7 = 3.
         // The reader matches the decoded value 400.
         output.WriteRawTag(144, 3);
@@ -433,7 +433,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (TargetMainRodBiasV != 0F) {
         size += 2 + 4;
       }
-      if (RodPolarity != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodPolarity != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) RodPolarity);
       }
       if (FanStatus != global::Calvetix.SYLEDOR.Device.eFanStatus.Control) {
@@ -492,7 +492,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.TargetMainRodBiasV != 0F) {
         TargetMainRodBiasV = other.TargetMainRodBiasV;
       }
-      if (other.RodPolarity != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (other.RodPolarity != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         RodPolarity = other.RodPolarity;
       }
       if (other.FanStatus != global::Calvetix.SYLEDOR.Device.eFanStatus.Control) {
@@ -559,7 +559,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 400: {
-            rodPolarity_ = (global::Calvetix.SYLEDOR.Device.RodPolarity) input.ReadEnum();
+            rodPolarity_ = (global::Calvetix.SYLEDOR.RodPolarity) input.ReadEnum();
             break;
           }
           case 480: {

@@ -57,12 +57,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "q1_RodPolarity_Positive" field.</summary>
     public const int Q1RodPolarityPositiveFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.RodPolarity q1RodPolarityPositive_ = 0;
+    private global::Calvetix.SYLEDOR.RodPolarity q1RodPolarityPositive_ = 0;
     /// <summary>
     /// Q1のロッド電圧の極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.RodPolarity Q1RodPolarityPositive {
+    public global::Calvetix.SYLEDOR.RodPolarity Q1RodPolarityPositive {
       get { return q1RodPolarityPositive_; }
       set {
         q1RodPolarityPositive_ = value;
@@ -71,12 +71,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "q1_RodPolarity_Negative" field.</summary>
     public const int Q1RodPolarityNegativeFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.RodPolarity q1RodPolarityNegative_ = 0;
+    private global::Calvetix.SYLEDOR.RodPolarity q1RodPolarityNegative_ = 0;
     /// <summary>
     /// Q1のロッド電圧の極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.RodPolarity Q1RodPolarityNegative {
+    public global::Calvetix.SYLEDOR.RodPolarity Q1RodPolarityNegative {
       get { return q1RodPolarityNegative_; }
       set {
         q1RodPolarityNegative_ = value;
@@ -324,11 +324,11 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The int is cast without a range check, so a number not defined in RodPolarity is
             // stored as it is.
-            q1RodPolarityPositive_ = (global::Calvetix.SYLEDOR.Device.RodPolarity) input.ReadEnum();
+            q1RodPolarityPositive_ = (global::Calvetix.SYLEDOR.RodPolarity) input.ReadEnum();
             break;
           }
           case 160: {
-            q1RodPolarityNegative_ = (global::Calvetix.SYLEDOR.Device.RodPolarity) input.ReadEnum();
+            q1RodPolarityNegative_ = (global::Calvetix.SYLEDOR.RodPolarity) input.ReadEnum();
             break;
           }
           case 320: {

@@ -128,11 +128,11 @@ namespace Calvetix.SYLEDOR.Device {
     /// Tag 802 is field 100 with wire type 2 (100 * 8 + 2). Each voltage entry is written as its
     /// own length-prefixed submessage under this tag.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.EventVoltage> _repeated_chVoltageList_codec
-        = pb::FieldCodec.ForMessage(802, global::Calvetix.SYLEDOR.Device.EventVoltage.Parser);
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> chVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage>();
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.EventVoltage> _repeated_chVoltageList_codec
+        = pb::FieldCodec.ForMessage(802, global::Calvetix.SYLEDOR.EventVoltage.Parser);
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> chVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> ChVoltageList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> ChVoltageList {
       get { return chVoltageList_; }
     }
 

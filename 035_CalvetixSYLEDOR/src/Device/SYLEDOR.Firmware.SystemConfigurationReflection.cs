@@ -17,14 +17,14 @@ namespace Calvetix.SYLEDOR.Device {
     public static pb::MessageParser<IoTConfiguration> Parser { get { return _parser; } }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public static pb::MessageDescriptor Descriptor {
+    public static pbr::MessageDescriptor Descriptor {
       // The index must match this message's position in the descriptor built by
       // SYLEDORFirmwareConfigurationReflection.
       get { return global::Calvetix.SYLEDOR.Device.SYLEDORFirmwareConfigurationReflection.Descriptor.MessageTypes[33]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    pb::MessageDescriptor pb::IMessage.Descriptor {
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
       get { return Descriptor; }
     }
 
@@ -383,13 +383,13 @@ namespace Calvetix.SYLEDOR.Device {
         public static pb::MessageParser<IoTTopicConfiguration> Parser { get { return _parser; } }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public static pb::MessageDescriptor Descriptor {
+        public static pbr::MessageDescriptor Descriptor {
           // Index 0 ties this type to the first nested type of IoTConfiguration in the descriptor.
           get { return global::Calvetix.SYLEDOR.Device.IoTConfiguration.Descriptor.NestedTypes[0]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        pb::MessageDescriptor pb::IMessage.Descriptor {
+        pbr::MessageDescriptor pb::IMessage.Descriptor {
           get { return Descriptor; }
         }
 

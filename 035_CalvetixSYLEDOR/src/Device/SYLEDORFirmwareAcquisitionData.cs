@@ -72,9 +72,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// they are, because the tag bytes in WriteTo and the case labels in MergeFrom are derived from
     /// them.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.Version headerVersion_ = global::Calvetix.SYLEDOR.Device.Version.Unknown;
+    private global::Calvetix.SYLEDOR.Version headerVersion_ = global::Calvetix.SYLEDOR.Version.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public global::Calvetix.SYLEDOR.Device.Version HeaderVersion {
+    public global::Calvetix.SYLEDOR.Version HeaderVersion {
       get { return headerVersion_; }
       set {
         headerVersion_ = value;
@@ -193,9 +193,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "AcqMode" field.</summary>
     public const int AcqModeFieldNumber = 120;
-    private global::Calvetix.SYLEDOR.Device.EventAcqMode acqMode_ = global::Calvetix.SYLEDOR.Device.EventAcqMode.Unknown;
+    private global::Calvetix.SYLEDOR.EventAcqMode acqMode_ = global::Calvetix.SYLEDOR.EventAcqMode.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public global::Calvetix.SYLEDOR.Device.EventAcqMode AcqMode {
+    public global::Calvetix.SYLEDOR.EventAcqMode AcqMode {
       get { return acqMode_; }
       set {
         acqMode_ = value;
@@ -204,9 +204,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "VoltageTableNumber" field.</summary>
     public const int VoltageTableNumberFieldNumber = 160;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.Device.VoltageTableNumber.None;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = global::Calvetix.SYLEDOR.VoltageTableNumber.None;
     [global::System.Diagnostics.DebuggerNonUserCode]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -285,7 +285,7 @@ namespace Calvetix.SYLEDOR.Device {
       // Starts at 1 and XORs in the hash of each non-default field, so a message with every field
       // at its default hashes to 1.
       int hash = 1;
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.Unknown) hash ^= HeaderVersion.GetHashCode();
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.Unknown) hash ^= HeaderVersion.GetHashCode();
       if (EventDataSize != 0) hash ^= EventDataSize.GetHashCode();
       if (LoopNumber != 0) hash ^= LoopNumber.GetHashCode();
       if (LoopRetentionTimeMsec != 0) hash ^= LoopRetentionTimeMsec.GetHashCode();
@@ -296,8 +296,8 @@ namespace Calvetix.SYLEDOR.Device {
       if (ExecutedNumber != 0) hash ^= ExecutedNumber.GetHashCode();
       if (ScanNumber != 0) hash ^= ScanNumber.GetHashCode();
       if (RetentionTimeMsec != 0) hash ^= RetentionTimeMsec.GetHashCode();
-      if (AcqMode != global::Calvetix.SYLEDOR.Device.EventAcqMode.Unknown) hash ^= AcqMode.GetHashCode();
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.None) hash ^= VoltageTableNumber.GetHashCode();
+      if (AcqMode != global::Calvetix.SYLEDOR.EventAcqMode.Unknown) hash ^= AcqMode.GetHashCode();
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.None) hash ^= VoltageTableNumber.GetHashCode();
       if (ControlStatus != 0) hash ^= ControlStatus.GetHashCode();
       if (TotalIntensity != 0) hash ^= TotalIntensity.GetHashCode();
       if (BasePeakIntensity != 0) hash ^= BasePeakIntensity.GetHashCode();
@@ -313,7 +313,7 @@ namespace Calvetix.SYLEDOR.Device {
     public void WriteTo(pb::CodedOutputStream output) {
       // Each tag is the varint of (field number << 3 | wire type 0). Field 10 gives 10 << 3 = 80,
       // which is below 128 and so fits in one byte.
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.Unknown) {
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.Unknown) {
         output.WriteRawTag(80);
         output.WriteEnum((int) HeaderVersion);
       }
@@ -360,11 +360,11 @@ namespace Calvetix.SYLEDOR.Device {
         output.WriteRawTag(240, 6);
         output.WriteUInt32(RetentionTimeMsec);
       }
-      if (AcqMode != global::Calvetix.SYLEDOR.Device.EventAcqMode.Unknown) {
+      if (AcqMode != global::Calvetix.SYLEDOR.EventAcqMode.Unknown) {
         output.WriteRawTag(192, 7);
         output.WriteEnum((int) AcqMode);
       }
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.None) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.None) {
         // Field 160 gives 1280: (1280 & 0x7F) | 0x80 = 128, then 1280 >> 7 = 10.
         output.WriteRawTag(128, 10);
         output.WriteEnum((int) VoltageTableNumber);
@@ -388,7 +388,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCode]
     public int CalculateSize() {
       int size = 0;
-      if (HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.Unknown) {
+      if (HeaderVersion != global::Calvetix.SYLEDOR.Version.Unknown) {
         // Must match WriteTo byte for byte. The tag takes one byte for field 10 and two bytes for
         // every other field, because all the other tags lie between 128 and 16383.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) HeaderVersion);
@@ -424,10 +424,10 @@ namespace Calvetix.SYLEDOR.Device {
       if (RetentionTimeMsec != 0) {
         size += 2 + pb::CodedOutputStream.ComputeUInt32Size(RetentionTimeMsec);
       }
-      if (AcqMode != global::Calvetix.SYLEDOR.Device.EventAcqMode.Unknown) {
+      if (AcqMode != global::Calvetix.SYLEDOR.EventAcqMode.Unknown) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) AcqMode);
       }
-      if (VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.None) {
+      if (VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.None) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) VoltageTableNumber);
       }
       if (ControlStatus != 0) {
@@ -450,7 +450,7 @@ namespace Calvetix.SYLEDOR.Device {
       }
       // Only non-default values overwrite. A merge can therefore never reset a field to zero,
       // false, Unknown or None. To clear a field, assign it directly.
-      if (other.HeaderVersion != global::Calvetix.SYLEDOR.Device.Version.Unknown) {
+      if (other.HeaderVersion != global::Calvetix.SYLEDOR.Version.Unknown) {
         HeaderVersion = other.HeaderVersion;
       }
       if (other.EventDataSize != 0) {
@@ -483,10 +483,10 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.RetentionTimeMsec != 0) {
         RetentionTimeMsec = other.RetentionTimeMsec;
       }
-      if (other.AcqMode != global::Calvetix.SYLEDOR.Device.EventAcqMode.Unknown) {
+      if (other.AcqMode != global::Calvetix.SYLEDOR.EventAcqMode.Unknown) {
         AcqMode = other.AcqMode;
       }
-      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.Device.VoltageTableNumber.None) {
+      if (other.VoltageTableNumber != global::Calvetix.SYLEDOR.VoltageTableNumber.None) {
         VoltageTableNumber = other.VoltageTableNumber;
       }
       if (other.ControlStatus != 0) {
@@ -515,7 +515,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The raw int is cast without a range check, so a number the enum does not define is
             // kept as-is rather than rejected.
-            headerVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            headerVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
@@ -560,11 +560,11 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 960: {
-            acqMode_ = (global::Calvetix.SYLEDOR.Device.EventAcqMode) input.ReadEnum();
+            acqMode_ = (global::Calvetix.SYLEDOR.EventAcqMode) input.ReadEnum();
             break;
           }
           case 1280: {
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 1680: {

@@ -18,13 +18,13 @@ namespace Calvetix.SYLEDOR.Device {
     private uint eventNo_;
     public const int EventNoFieldNumber = 10;
 
-    private global::Calvetix.SYLEDOR.Device.EventAcqMode acqMode_;
+    private global::Calvetix.SYLEDOR.EventAcqMode acqMode_;
     public const int AcqModeFieldNumber = 20;
 
-    private global::Calvetix.SYLEDOR.Device.EventType eventType_;
+    private global::Calvetix.SYLEDOR.EventType eventType_;
     public const int EventTypeFieldNumber = 30;
 
-    private global::Calvetix.SYLEDOR.Device.SurveyType surveyType_;
+    private global::Calvetix.SYLEDOR.SurveyType surveyType_;
     public const int SurveyTypeFieldNumber = 40;
 
     private uint eventTimeMsec_;
@@ -36,7 +36,7 @@ namespace Calvetix.SYLEDOR.Device {
     private uint eventEndTimeMsec_;
     public const int EventEndTimeMsecFieldNumber = 80;
 
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_;
     public const int VoltageTableNumberFieldNumber = 90;
 
     public const int ScanParameterFieldNumber = 110;
@@ -115,7 +115,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.EventAcqMode AcqMode {
+    public global::Calvetix.SYLEDOR.EventAcqMode AcqMode {
       get { return acqMode_; }
       set {
         acqMode_ = value;
@@ -123,7 +123,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.EventType EventType {
+    public global::Calvetix.SYLEDOR.EventType EventType {
       get { return eventType_; }
       set {
         eventType_ = value;
@@ -131,7 +131,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.SurveyType SurveyType {
+    public global::Calvetix.SYLEDOR.SurveyType SurveyType {
       get { return surveyType_; }
       set {
         surveyType_ = value;
@@ -163,7 +163,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -409,15 +409,15 @@ namespace Calvetix.SYLEDOR.Device {
           case 160: {
             // The value is cast without a range check, so an enum number this build does not
             // define is kept and written back unchanged.
-            acqMode_ = (global::Calvetix.SYLEDOR.Device.EventAcqMode) input.ReadEnum();
+            acqMode_ = (global::Calvetix.SYLEDOR.EventAcqMode) input.ReadEnum();
             break;
           }
           case 240: {
-            eventType_ = (global::Calvetix.SYLEDOR.Device.EventType) input.ReadEnum();
+            eventType_ = (global::Calvetix.SYLEDOR.EventType) input.ReadEnum();
             break;
           }
           case 320: {
-            surveyType_ = (global::Calvetix.SYLEDOR.Device.SurveyType) input.ReadEnum();
+            surveyType_ = (global::Calvetix.SYLEDOR.SurveyType) input.ReadEnum();
             break;
           }
           case 480: {
@@ -433,7 +433,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 720: {
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 882: {

@@ -174,15 +174,15 @@ namespace Calvetix.SYLEDOR.Device {
     /// MergeFrom(CodedInputStream), or written entries are skipped on read. Each element is written
     /// with its own tag.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.EventVoltage> _repeated_scanVoltageList_codec
-        = pb::FieldCodec.ForMessage(802, global::Calvetix.SYLEDOR.Device.EventVoltage.Parser);
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.EventVoltage> _repeated_scanVoltageList_codec
+        = pb::FieldCodec.ForMessage(802, global::Calvetix.SYLEDOR.EventVoltage.Parser);
     /// <summary>
     /// The list is readonly and has no setter, so callers change its contents but never the
     /// instance. Clone, Equals and MergeFrom rely on it being non-null.
     /// </summary>
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> scanVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage>();
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> scanVoltageList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.EventVoltage> ScanVoltageList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.EventVoltage> ScanVoltageList {
       get { return scanVoltageList_; }
     }
 
@@ -492,9 +492,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// Enum value 0 counts as unset. It is not written, and it is not merged over another value.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.Resolution q1Resolution_;
+    private global::Calvetix.SYLEDOR.Resolution q1Resolution_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Resolution Q1Resolution {
+    public global::Calvetix.SYLEDOR.Resolution Q1Resolution {
       get { return q1Resolution_; }
       set {
         q1Resolution_ = value;
@@ -616,7 +616,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // Any integer is cast to Resolution without a check, so values outside the declared
             // members are kept as plain numbers.
-            Q1Resolution = (global::Calvetix.SYLEDOR.Device.Resolution) input.ReadEnum();
+            Q1Resolution = (global::Calvetix.SYLEDOR.Resolution) input.ReadEnum();
             break;
           }
           case 402: {

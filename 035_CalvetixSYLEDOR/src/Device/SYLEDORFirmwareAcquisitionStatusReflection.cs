@@ -53,7 +53,7 @@ namespace Calvetix.SYLEDOR.Device {
       // Each property-name array must follow that message's field order, or reflection maps fields
       // to the wrong properties.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORFirmwareInstrumentStatusReflection.Descriptor, global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORFirmwareInstrumentStatusReflection.Descriptor, global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.Device.AcqStatusData), }, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.AcquisitionStatusHeader), global::Calvetix.SYLEDOR.Device.AcquisitionStatusHeader.Parser, new[]{ "HeaderVersion", "DataId", "DataSize", "RetentionTimeMsec", "IsBufferFull" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.CoMSAcquisitionStatus), global::Calvetix.SYLEDOR.Device.CoMSAcquisitionStatus.Parser, new[]{ "Version", "RetentionTimeMsec", "ControlStatus", "IsPolaritySwitched", "PgPressurePa", "IgPressurePa", "TurboMolecularPumpSpeedRpm", "TurboMolecularMotorCurrentA", "TurboMolecularMotorTemperatureC", "DlMonitorTemperatureC", "HeatingGasHeaterMonitorTemperatureC", "Q1RfMonitorTemperatureC", "NebulisingGasMonitorFlowLmin", "DryingGasMonitorFlowLmin", "HeatingGasMonitorFlowLmin", "ProbeCurrentMicroA", "ProbeVoltageKV", "ConversionDynodeMonitorVoltageKV" }, null, null, null)

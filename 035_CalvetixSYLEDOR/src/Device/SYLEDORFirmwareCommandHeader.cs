@@ -37,7 +37,7 @@ namespace Calvetix.SYLEDOR.Device {
       // Type order here, SendCommandHeader then ReceiveCommandHeader, fixes the MessageTypes
       // indices used below. Each name list must follow the field order of its message.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.SendCommandHeader), global::Calvetix.SYLEDOR.Device.SendCommandHeader.Parser, new[]{ "DeviceId", "CommandCode", "DataSize" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.ReceiveCommandHeader), global::Calvetix.SYLEDOR.Device.ReceiveCommandHeader.Parser, new[]{ "DeviceId", "AnswerCode", "DataSize" }, null, null, null)
@@ -57,7 +57,7 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "command_code" field.</summary>
     public const int CommandCodeFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.CommandCode commandCode_ = 0;
+    private global::Calvetix.SYLEDOR.CommandCode commandCode_ = 0;
 
     /// <summary>Field number for the "data_size" field.</summary>
     public const int DataSizeFieldNumber = 30;
@@ -91,7 +91,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CommandCode CommandCode {
+    public global::Calvetix.SYLEDOR.CommandCode CommandCode {
       get { return commandCode_; }
       set {
         commandCode_ = value;
@@ -236,7 +236,7 @@ namespace Calvetix.SYLEDOR.Device {
           }
           case 160: {
             // The cast accepts any integer, even one not declared in CommandCode.
-            commandCode_ = (global::Calvetix.SYLEDOR.Device.CommandCode) input.ReadEnum();
+            commandCode_ = (global::Calvetix.SYLEDOR.CommandCode) input.ReadEnum();
             break;
           }
           case 240: {
@@ -261,7 +261,7 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "answer_code" field.</summary>
     public const int AnswerCodeFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.AnswerCode answerCode_ = 0;
+    private global::Calvetix.SYLEDOR.AnswerCode answerCode_ = 0;
 
     /// <summary>Field number for the "data_size" field.</summary>
     public const int DataSizeFieldNumber = 30;
@@ -292,7 +292,7 @@ namespace Calvetix.SYLEDOR.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.AnswerCode AnswerCode {
+    public global::Calvetix.SYLEDOR.AnswerCode AnswerCode {
       get { return answerCode_; }
       set {
         answerCode_ = value;
@@ -433,7 +433,7 @@ namespace Calvetix.SYLEDOR.Device {
           }
           case 160: {
             // Any integer is kept, whether or not it is declared in AnswerCode.
-            answerCode_ = (global::Calvetix.SYLEDOR.Device.AnswerCode) input.ReadEnum();
+            answerCode_ = (global::Calvetix.SYLEDOR.AnswerCode) input.ReadEnum();
             break;
           }
           case 240: {

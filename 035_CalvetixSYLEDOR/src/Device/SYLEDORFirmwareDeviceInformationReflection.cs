@@ -31,7 +31,7 @@ namespace Calvetix.SYLEDOR.Device {
       // exist before this one is built. null means the file declares no enums. The seven property
       // names must keep the message's field order.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.DeviceInformation), global::Calvetix.SYLEDOR.Device.DeviceInformation.Parser, new[]{ "InfoVersion", "DeviceType", "SerialNo", "DeviceName", "FWVersion", "ManifacturingDate", "MACAddress" }, null, null, null)
           }));

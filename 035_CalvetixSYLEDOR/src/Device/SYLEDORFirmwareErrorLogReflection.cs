@@ -33,7 +33,7 @@ namespace Calvetix.SYLEDOR.Device {
       // property-name list must follow the field order of the serialized descriptor, so renaming
       // or reordering a field means changing both.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.ErrorLog), global::Calvetix.SYLEDOR.Device.ErrorLog.Parser, new[]{ "LogList" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.ErrorLogData), global::Calvetix.SYLEDOR.Device.ErrorLogData.Parser, new[]{ "Date", "ElapseTimeSec", "ErrorCode", "ErrorValue" }, null, null, null)

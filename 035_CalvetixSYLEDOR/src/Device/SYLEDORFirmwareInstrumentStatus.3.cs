@@ -676,12 +676,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "polarity" field.</summary>
     public const int PolarityFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.Polarity polarity_ = global::Calvetix.SYLEDOR.Device.Polarity.Unknown;
+    private global::Calvetix.SYLEDOR.Polarity polarity_ = global::Calvetix.SYLEDOR.Polarity.Unknown;
     /// <summary>
     /// 極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Calvetix.SYLEDOR.Device.Polarity Polarity {
+    public global::Calvetix.SYLEDOR.Polarity Polarity {
       get { return polarity_; }
       set {
         polarity_ = value;
@@ -802,12 +802,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "cdhv_fixed_polarity" field.</summary>
     public const int CDHVFixedPolarityFieldNumber = 120;
-    private global::Calvetix.SYLEDOR.Device.Polarity cDHVFixedPolarity_ = global::Calvetix.SYLEDOR.Device.Polarity.Unknown;
+    private global::Calvetix.SYLEDOR.Polarity cDHVFixedPolarity_ = global::Calvetix.SYLEDOR.Polarity.Unknown;
     /// <summary>
     /// Polarity Fixed時の極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Calvetix.SYLEDOR.Device.Polarity CDHVFixedPolarity {
+    public global::Calvetix.SYLEDOR.Polarity CDHVFixedPolarity {
       get { return cDHVFixedPolarity_; }
       set {
         cDHVFixedPolarity_ = value;
@@ -848,7 +848,7 @@ namespace Calvetix.SYLEDOR.Device {
       int hash = 1;
       // Defaults contribute nothing to the hash, consistent with WriteTo omitting them.
       if (Status != global::Calvetix.SYLEDOR.Device.ControlStatus.Unknown) hash ^= Status.GetHashCode();
-      if (Polarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) hash ^= Polarity.GetHashCode();
+      if (Polarity != global::Calvetix.SYLEDOR.Polarity.Unknown) hash ^= Polarity.GetHashCode();
       if (TargetVoltageKV != 0F) hash ^= TargetVoltageKV.GetHashCode();
       if (ConversionDynodeKV != 0F) hash ^= ConversionDynodeKV.GetHashCode();
       if (ConversionDynodeKVMon != 0F) hash ^= ConversionDynodeKVMon.GetHashCode();
@@ -857,7 +857,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (IsCDHVON != false) hash ^= IsCDHVON.GetHashCode();
       if (IsEMHVON != false) hash ^= IsEMHVON.GetHashCode();
       if (IsCDHVPolarityFixed != false) hash ^= IsCDHVPolarityFixed.GetHashCode();
-      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) hash ^= CDHVFixedPolarity.GetHashCode();
+      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Polarity.Unknown) hash ^= CDHVFixedPolarity.GetHashCode();
       return hash;
     }
 
@@ -872,7 +872,7 @@ namespace Calvetix.SYLEDOR.Device {
         output.WriteRawTag(80);
         output.WriteEnum((int) Status);
       }
-      if (Polarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (Polarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) Polarity);
       }
@@ -913,7 +913,7 @@ namespace Calvetix.SYLEDOR.Device {
       }
       // CDHVFixedPolarity is written whether or not IsCDHVPolarityFixed is set. Nothing in this
       // class ties the two together.
-      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         output.WriteRawTag(192, 7);
         output.WriteEnum((int) CDHVFixedPolarity);
       }
@@ -925,7 +925,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (Status != global::Calvetix.SYLEDOR.Device.ControlStatus.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
       }
-      if (Polarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (Polarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Polarity);
       }
       if (TargetVoltageKV != 0F) {
@@ -952,7 +952,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (IsCDHVPolarityFixed != false) {
         size += 2 + 1;
       }
-      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (CDHVFixedPolarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         // Same cost as Polarity: two tag bytes plus the enum varint.
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CDHVFixedPolarity);
       }
@@ -967,7 +967,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.Status != global::Calvetix.SYLEDOR.Device.ControlStatus.Unknown) {
         Status = other.Status;
       }
-      if (other.Polarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (other.Polarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         Polarity = other.Polarity;
       }
       if (other.TargetVoltageKV != 0F) {
@@ -997,7 +997,7 @@ namespace Calvetix.SYLEDOR.Device {
         IsCDHVPolarityFixed = other.IsCDHVPolarityFixed;
       }
       // A fixed polarity of Unknown in other leaves this instance's value unchanged.
-      if (other.CDHVFixedPolarity != global::Calvetix.SYLEDOR.Device.Polarity.Unknown) {
+      if (other.CDHVFixedPolarity != global::Calvetix.SYLEDOR.Polarity.Unknown) {
         CDHVFixedPolarity = other.CDHVFixedPolarity;
       }
     }
@@ -1017,7 +1017,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 160: {
             // Polarity values the enum does not define are kept as raw ints, for both polarity
             // fields.
-            polarity_ = (global::Calvetix.SYLEDOR.Device.Polarity) input.ReadEnum();
+            polarity_ = (global::Calvetix.SYLEDOR.Polarity) input.ReadEnum();
             break;
           }
           case 245: {
@@ -1054,7 +1054,7 @@ namespace Calvetix.SYLEDOR.Device {
           }
           case 960: {
             // The last tag 960 seen in the input wins, like every other field here.
-            cDHVFixedPolarity_ = (global::Calvetix.SYLEDOR.Device.Polarity) input.ReadEnum();
+            cDHVFixedPolarity_ = (global::Calvetix.SYLEDOR.Polarity) input.ReadEnum();
             break;
           }
         }

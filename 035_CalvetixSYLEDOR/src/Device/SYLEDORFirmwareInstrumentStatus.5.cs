@@ -246,12 +246,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "ProbeFixedPolarity" field.</summary>
     public const int ProbeFixedPolarityFieldNumber = 250;
-    private global::Calvetix.SYLEDOR.Device.Polarity probeFixedPolarity_ = 0;
+    private global::Calvetix.SYLEDOR.Polarity probeFixedPolarity_ = 0;
     /// <summary>
     /// Probeに設定された極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Polarity ProbeFixedPolarity {
+    public global::Calvetix.SYLEDOR.Polarity ProbeFixedPolarity {
       get { return probeFixedPolarity_; }
       set {
         probeFixedPolarity_ = value;
@@ -260,12 +260,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "NeedleFixedPolarity" field.</summary>
     public const int NeedleFixedPolarityFieldNumber = 260;
-    private global::Calvetix.SYLEDOR.Device.Polarity needleFixedPolarity_ = 0;
+    private global::Calvetix.SYLEDOR.Polarity needleFixedPolarity_ = 0;
     /// <summary>
     /// Needleに設定された極性
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Polarity NeedleFixedPolarity {
+    public global::Calvetix.SYLEDOR.Polarity NeedleFixedPolarity {
       get { return needleFixedPolarity_; }
       set {
         needleFixedPolarity_ = value;
@@ -521,7 +521,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The integer is cast without a range check, so a number the enum does not define is
             // kept as it is.
-            mainInterfaceType_ = (global::Calvetix.SYLEDOR.Device.InterfaceType) input.ReadEnum();
+            mainInterfaceType_ = (global::Calvetix.SYLEDOR.InterfaceType) input.ReadEnum();
             break;
           }
           case 160: {
@@ -573,11 +573,11 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 2000: {
-            probeFixedPolarity_ = (global::Calvetix.SYLEDOR.Device.Polarity) input.ReadEnum();
+            probeFixedPolarity_ = (global::Calvetix.SYLEDOR.Polarity) input.ReadEnum();
             break;
           }
           case 2080: {
-            needleFixedPolarity_ = (global::Calvetix.SYLEDOR.Device.Polarity) input.ReadEnum();
+            needleFixedPolarity_ = (global::Calvetix.SYLEDOR.Polarity) input.ReadEnum();
             break;
           }
         }

@@ -70,9 +70,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// Zero is both the default and the value that WriteTo never emits, so "unset" and "set to 0"
     /// cannot be told apart after a round trip.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -214,7 +214,7 @@ namespace Calvetix.SYLEDOR.Device {
           }
           case 160: {
             // The cast does no range check, so numbers outside the enum survive as raw values.
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 240: {
@@ -300,9 +300,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltageTableNumber" field.</summary>
     public const int VoltageTableNumberFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -314,9 +314,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// Zero is the default and is never written.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.EventAcqMode mode_ = 0;
+    private global::Calvetix.SYLEDOR.EventAcqMode mode_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.EventAcqMode Mode {
+    public global::Calvetix.SYLEDOR.EventAcqMode Mode {
       get { return mode_; }
       set {
         mode_ = value;
@@ -410,11 +410,11 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// 882 = (110 &lt;&lt; 3) | 2. Enum values are packed like plain integers.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.Resolution> _repeated_q1ResolutionList_codec
-        = pb::FieldCodec.ForEnum(882, x => (int) x, x => (global::Calvetix.SYLEDOR.Device.Resolution) x);
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.Resolution> q1ResolutionList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.Resolution>();
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Resolution> _repeated_q1ResolutionList_codec
+        = pb::FieldCodec.ForEnum(882, x => (int) x, x => (global::Calvetix.SYLEDOR.Resolution) x);
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Resolution> q1ResolutionList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Resolution>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.Resolution> Q1ResolutionList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Resolution> Q1ResolutionList {
       get { return q1ResolutionList_; }
     }
 
@@ -589,12 +589,12 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 160: {
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 240: {
             // The cast does no range check, so unknown mode numbers are kept as raw values.
-            mode_ = (global::Calvetix.SYLEDOR.Device.EventAcqMode) input.ReadEnum();
+            mode_ = (global::Calvetix.SYLEDOR.EventAcqMode) input.ReadEnum();
             break;
           }
           case 320: {

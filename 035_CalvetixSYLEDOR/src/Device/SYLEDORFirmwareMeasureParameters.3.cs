@@ -51,12 +51,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltage_table_number" field.</summary>
     public const int VoltageTableNumberFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = 0;
     /// <summary>
     ///ダミー
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -65,13 +65,13 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltage_id" field.</summary>
     public const int VoltageIdFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.CoMSVoltageID voltageId_ = 0;
+    private global::Calvetix.SYLEDOR.CoMSVoltageID voltageId_ = 0;
     /// <summary>
     ///機種依存した電圧パラメータID
     ///CoMSのみ対応（CoMSダミー対応）
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CoMSVoltageID VoltageId {
+    public global::Calvetix.SYLEDOR.CoMSVoltageID VoltageId {
       get { return voltageId_; }
       set {
         voltageId_ = value;
@@ -312,11 +312,11 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // The cast from int does no range check, so enum numbers with no named member are kept
             // as raw values.
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 240: {
-            voltageId_ = (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) input.ReadEnum();
+            voltageId_ = (global::Calvetix.SYLEDOR.CoMSVoltageID) input.ReadEnum();
             break;
           }
           // 325 is field 40 as fixed32, the same value WriteTo emits as 197, 2.
@@ -388,9 +388,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltage_table_number" field.</summary>
     public const int VoltageTableNumberFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber voltageTableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber voltageTableNumber_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber VoltageTableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber VoltageTableNumber {
       get { return voltageTableNumber_; }
       set {
         voltageTableNumber_ = value;
@@ -613,7 +613,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           case 80: {
             // The cast from int keeps enum numbers with no named member as raw values.
-            voltageTableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            voltageTableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           case 160: {

@@ -94,7 +94,7 @@ namespace Calvetix.SYLEDOR.Device {
       // list sets the MessageTypes index that each class reads for its Descriptor. Reordering
       // either one breaks reflection lookups.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.MeasureParameter), global::Calvetix.SYLEDOR.Device.MeasureParameter.Parser, new[]{ "Version", "MeasureMode", "BaseParameter", "PeakParameter", "ScanParameter", "StepParameter", "DetectorParameter", "DiscriminativeParameter" }, new[]{ "Parameter" }, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.MeasureBaseParameter), global::Calvetix.SYLEDOR.Device.MeasureBaseParameter.Parser, new[]{ "EventNumber", "VoltageTableNumber", "AdditionRepeat", "DataCount", "Q1MzList" }, null, null, null),

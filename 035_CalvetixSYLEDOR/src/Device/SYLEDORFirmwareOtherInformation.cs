@@ -8,7 +8,6 @@ using scg = global::System.Collections.Generic;
 
 using System.ComponentModel;             // INotifyPropertyChanged
 using Reactive.Bindings;                 // ReactiveProperty
-using Calvetix.SYLEDOR.ParameterValidation; // ParameterValidation, ParameterValidationResult
 
 namespace Calvetix.SYLEDOR.Device
 {
@@ -62,7 +61,7 @@ namespace Calvetix.SYLEDOR.Device
           // The message entries follow declaration order, which MessageTypes[0] and [1] rely on.
           // Each name array lists C# property names in field order.
           descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-              new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+              new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
               new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.Device.TimeID), }, new pbr::GeneratedClrTypeInfo[] {
                 new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.SafetyCheckParameters), global::Calvetix.SYLEDOR.Device.SafetyCheckParameters.Parser, new[]{ "InstallationDate", "SafetyCheckDate", "IsSafetyChecked", "CheckPeriod1", "CheckPeriod2" }, null, null, null),
                 new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.RunningTime), global::Calvetix.SYLEDOR.Device.RunningTime.Parser, new[]{ "TimeID", "Time" }, null, null, null)
@@ -84,13 +83,13 @@ namespace Calvetix.SYLEDOR.Device
         /// <summary>
         /// Null means the date is absent. It is then neither written nor hashed.
         /// </summary>
-        private global::Calvetix.SYLEDOR.Device.DateFW installationDate_;
+        private global::Calvetix.SYLEDOR.DateFW installationDate_;
 
         /// <summary>
         /// 安全確認日
         /// </summary>
         public const int SafetyCheckDateFieldNumber = 20;
-        private global::Calvetix.SYLEDOR.Device.DateFW safetyCheckDate_;
+        private global::Calvetix.SYLEDOR.DateFW safetyCheckDate_;
 
         /// <summary>
         /// 安全確認完了フラグ
@@ -166,7 +165,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 据付日
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.DateFW InstallationDate
+        public global::Calvetix.SYLEDOR.DateFW InstallationDate
         {
             get { return installationDate_; }
             set
@@ -179,7 +178,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 安全確認日
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.DateFW SafetyCheckDate
+        public global::Calvetix.SYLEDOR.DateFW SafetyCheckDate
         {
             get { return safetyCheckDate_; }
             set
@@ -350,7 +349,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (installationDate_ == null)
                 {
-                    installationDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+                    installationDate_ = new global::Calvetix.SYLEDOR.DateFW();
                 }
                 InstallationDate.MergeFrom(other.InstallationDate);
             }
@@ -358,7 +357,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (safetyCheckDate_ == null)
                 {
-                    safetyCheckDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+                    safetyCheckDate_ = new global::Calvetix.SYLEDOR.DateFW();
                 }
                 SafetyCheckDate.MergeFrom(other.SafetyCheckDate);
             }
@@ -392,7 +391,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 82: {
                     if (installationDate_ == null)
                     {
-                        installationDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+                        installationDate_ = new global::Calvetix.SYLEDOR.DateFW();
                     }
                     input.ReadMessage(installationDate_);
                     break;
@@ -400,7 +399,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 162: {
                     if (safetyCheckDate_ == null)
                     {
-                        safetyCheckDate_ = new global::Calvetix.SYLEDOR.Device.DateFW();
+                        safetyCheckDate_ = new global::Calvetix.SYLEDOR.DateFW();
                     }
                     input.ReadMessage(safetyCheckDate_);
                     break;
@@ -447,7 +446,7 @@ namespace Calvetix.SYLEDOR.Device
         /// <summary>
         /// The counter value is a sub-message. Null means absent.
         /// </summary>
-        private global::Calvetix.SYLEDOR.Device.UnionType_32bit time_;
+        private global::Calvetix.SYLEDOR.UnionType_32bit time_;
 
         private static readonly pb::MessageParser<RunningTime> _parser = new pb::MessageParser<RunningTime>(() => new RunningTime());
 
@@ -508,7 +507,7 @@ namespace Calvetix.SYLEDOR.Device
         /// 稼働時間[s]
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        public global::Calvetix.SYLEDOR.Device.UnionType_32bit Time
+        public global::Calvetix.SYLEDOR.UnionType_32bit Time
         {
             get { return time_; }
             set
@@ -605,7 +604,7 @@ namespace Calvetix.SYLEDOR.Device
             {
                 if (time_ == null)
                 {
-                    time_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                    time_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                 }
                 Time.MergeFrom(other.Time);
             }
@@ -630,7 +629,7 @@ namespace Calvetix.SYLEDOR.Device
                 case 162: {
                     if (time_ == null)
                     {
-                        time_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+                        time_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
                     }
                     input.ReadMessage(time_);
                     break;

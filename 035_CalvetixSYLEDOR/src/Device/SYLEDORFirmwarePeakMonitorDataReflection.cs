@@ -64,7 +64,7 @@ namespace Calvetix.SYLEDOR.Device {
       // field order and use the C# property names, since reflection binds accessors by those
       // names.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, global::Calvetix.SYLEDOR.Device.SYLEDORFirmwarePeakMonitorParametersReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, global::Calvetix.SYLEDOR.Device.SYLEDORFirmwarePeakMonitorParametersReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.PeakMonitorDataSet), global::Calvetix.SYLEDOR.Device.PeakMonitorDataSet.Parser, new[]{ "Header", "EventList" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.PeakMonitorDataHeader), global::Calvetix.SYLEDOR.Device.PeakMonitorDataHeader.Parser, new[]{ "EventNo", "RetentionTimeMsec", "CycleNo", "CycleTimeMsec", "DataSize" }, null, null, null),

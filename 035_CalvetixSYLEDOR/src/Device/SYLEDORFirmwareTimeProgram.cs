@@ -33,7 +33,7 @@ namespace Calvetix.SYLEDOR.Device {
       // The common definitions descriptor is the one declared dependency and is resolved first.
       // Each property-name array must follow the field order of its message in the descriptor.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.TimeProgram), global::Calvetix.SYLEDOR.Device.TimeProgram.Parser, new[]{ "ItemList" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.TimeProgramItem), global::Calvetix.SYLEDOR.Device.TimeProgramItem.Parser, new[]{ "TimeMsec", "CommandCode", "Data" }, null, null, null)

@@ -81,7 +81,7 @@ namespace Calvetix.SYLEDOR.Device {
       // order, and within each array the field order, of the descriptor; changing either breaks
       // the mapping.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.Device.SampleType), }, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.TuningParameterHeader), global::Calvetix.SYLEDOR.Device.TuningParameterHeader.Parser, new[]{ "Version", "Id", "DataSize" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.TuningParameter_CoMS), global::Calvetix.SYLEDOR.Device.TuningParameter_CoMS.Parser, new[]{ "InitialSetting", "Monitor" }, null, null, null),
@@ -132,9 +132,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "version" field.</summary>
     public const int VersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version version_ = 0;
+    private global::Calvetix.SYLEDOR.Version version_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version Version {
+    public global::Calvetix.SYLEDOR.Version Version {
       get { return version_; }
       set {
         version_ = value;
@@ -146,9 +146,9 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// 0 is the proto3 default and is never written, so an Id of 0 cannot be sent explicitly.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.DeviceConfigID id_ = 0;
+    private global::Calvetix.SYLEDOR.DeviceConfigID id_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DeviceConfigID Id {
+    public global::Calvetix.SYLEDOR.DeviceConfigID Id {
       get { return id_; }
       set {
         id_ = value;
@@ -266,12 +266,12 @@ namespace Calvetix.SYLEDOR.Device {
             input.SkipLastField();
             break;
           case 80: {
-            version_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            version_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 160: {
             // The cast keeps any integer, including values DeviceConfigID does not define.
-            id_ = (global::Calvetix.SYLEDOR.Device.DeviceConfigID) input.ReadEnum();
+            id_ = (global::Calvetix.SYLEDOR.DeviceConfigID) input.ReadEnum();
             break;
           }
           // Only the varint form of field 30 is accepted here.

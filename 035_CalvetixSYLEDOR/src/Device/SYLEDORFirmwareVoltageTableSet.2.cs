@@ -279,7 +279,7 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// 定数電圧を取りだす
     /// </summary>
-    public float GetConstVoltage(Calvetix.SYLEDOR.Device.CoMSVoltageID voltageId)
+    public float GetConstVoltage(Calvetix.SYLEDOR.CoMSVoltageID voltageId)
     {
         // The first entry with a matching Id wins. Later entries with the same Id are never read
         // or changed.
@@ -297,7 +297,7 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// 定数電圧を書き換え
     /// </summary>
-    public void SetConstVoltage(Calvetix.SYLEDOR.Device.CoMSVoltageID voltageId, float voltage)
+    public void SetConstVoltage(Calvetix.SYLEDOR.CoMSVoltageID voltageId, float voltage)
     {
         var target = VoltageMzScanOrConstList.FirstOrDefault(x => x.Id == voltageId);
         if (target == null)

@@ -240,9 +240,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "Id" field.</summary>
     public const int IdFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.CoMSVoltageID id_ = global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp;
+    private global::Calvetix.SYLEDOR.CoMSVoltageID id_ = global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CoMSVoltageID Id {
+    public global::Calvetix.SYLEDOR.CoMSVoltageID Id {
       get { return id_; }
       set {
         id_ = value;
@@ -307,7 +307,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (Id != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) hash ^= Id.GetHashCode();
+      if (Id != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) hash ^= Id.GetHashCode();
       if (ScanOrConstUse != global::Calvetix.SYLEDOR.Device.MzScanOrConst.MscUseScan) hash ^= ScanOrConstUse.GetHashCode();
       if (ConstVoltageV != 0F) hash ^= ConstVoltageV.GetHashCode();
       if (voltageDependedMz_ != null) hash ^= VoltageDependedMz.GetHashCode();
@@ -323,7 +323,7 @@ namespace Calvetix.SYLEDOR.Device {
     public void WriteTo(pb::CodedOutputStream output) {
       // ComsvMcp is the default and is never written. A receiver that finds the field absent reads
       // it as ComsvMcp again.
-      if (Id != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (Id != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         output.WriteRawTag(80);
         output.WriteEnum((int) Id);
       }
@@ -353,7 +353,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (Id != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (Id != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Id);
       }
       if (ScanOrConstUse != global::Calvetix.SYLEDOR.Device.MzScanOrConst.MscUseScan) {
@@ -381,7 +381,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (ReferenceEquals(other, null)) {
         return;
       }
-      if (other.Id != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (other.Id != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         Id = other.Id;
       }
       if (other.ScanOrConstUse != global::Calvetix.SYLEDOR.Device.MzScanOrConst.MscUseScan) {
@@ -411,7 +411,7 @@ namespace Calvetix.SYLEDOR.Device {
           case 80: {
             // An int cast to an enum keeps numbers that have no named member, and WriteTo sends
             // them back unchanged.
-            Id = (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) input.ReadEnum();
+            Id = (global::Calvetix.SYLEDOR.CoMSVoltageID) input.ReadEnum();
             break;
           }
           // Only the unpacked varint tag is needed, since this is a single enum and not a list.
@@ -478,9 +478,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "CoMSVoltageID" field.</summary>
     public const int CoMSVoltageIDFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.CoMSVoltageID coMSVoltageID_ = global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp;
+    private global::Calvetix.SYLEDOR.CoMSVoltageID coMSVoltageID_ = global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.CoMSVoltageID CoMSVoltageID {
+    public global::Calvetix.SYLEDOR.CoMSVoltageID CoMSVoltageID {
       get { return coMSVoltageID_; }
       set {
         coMSVoltageID_ = value;
@@ -545,7 +545,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (CoMSVoltageID != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) hash ^= CoMSVoltageID.GetHashCode();
+      if (CoMSVoltageID != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) hash ^= CoMSVoltageID.GetHashCode();
       if (ArraySize != 0) hash ^= ArraySize.GetHashCode();
       hash ^= scanSpeedupersList_.GetHashCode();
       hash ^= voltageTableDependedMzList_.GetHashCode();
@@ -559,7 +559,7 @@ namespace Calvetix.SYLEDOR.Device {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (CoMSVoltageID != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (CoMSVoltageID != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         output.WriteRawTag(80);
         output.WriteEnum((int) CoMSVoltageID);
       }
@@ -574,7 +574,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (CoMSVoltageID != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (CoMSVoltageID != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) CoMSVoltageID);
       }
       if (ArraySize != 0) {
@@ -591,7 +591,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (ReferenceEquals(other, null)) {
         return;
       }
-      if (other.CoMSVoltageID != global::Calvetix.SYLEDOR.Device.CoMSVoltageID.ComsvMcp) {
+      if (other.CoMSVoltageID != global::Calvetix.SYLEDOR.CoMSVoltageID.ComsvMcp) {
         CoMSVoltageID = other.CoMSVoltageID;
       }
       if (other.ArraySize != 0) {
@@ -610,7 +610,7 @@ namespace Calvetix.SYLEDOR.Device {
             input.SkipLastField();
             break;
           case 80: {
-            CoMSVoltageID = (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) input.ReadEnum();
+            CoMSVoltageID = (global::Calvetix.SYLEDOR.CoMSVoltageID) input.ReadEnum();
             break;
           }
           case 160: {
@@ -693,11 +693,11 @@ namespace Calvetix.SYLEDOR.Device {
     /// Each voltage is a nested UnionType_32bit message, so the list uses the message codec with
     /// tag 322 and is never packed.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.UnionType_32bit> _repeated_voltageVList_codec
-        = pb::FieldCodec.ForMessage(322, global::Calvetix.SYLEDOR.Device.UnionType_32bit.Parser);
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.UnionType_32bit> voltageVList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.UnionType_32bit>();
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.UnionType_32bit> _repeated_voltageVList_codec
+        = pb::FieldCodec.ForMessage(322, global::Calvetix.SYLEDOR.UnionType_32bit.Parser);
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.UnionType_32bit> voltageVList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.UnionType_32bit>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.UnionType_32bit> VoltageVList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.UnionType_32bit> VoltageVList {
       get { return voltageVList_; }
     }
 

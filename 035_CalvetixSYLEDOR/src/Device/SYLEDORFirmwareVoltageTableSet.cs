@@ -447,7 +447,7 @@ namespace Calvetix.SYLEDOR.Device {
       // Each name array must list properties in field order. MSMode_VoltageTable also names its
       // oneof, MSorMSMSVoltageTable.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.Device.SYLEDORCommonDefinitionsReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.Device.MzScanOrConst), }, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.VoltageTableSetList), global::Calvetix.SYLEDOR.Device.VoltageTableSetList.Parser, new[]{ "TablePositive", "TableNegative" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.Device.VoltageTableWithID), global::Calvetix.SYLEDOR.Device.VoltageTableWithID.Parser, new[]{ "TableNumber", "VoltageTable" }, null, null, null),

@@ -61,9 +61,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "table_number" field.</summary>
     public const int TableNumberFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.VoltageTableNumber tableNumber_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageTableNumber tableNumber_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageTableNumber TableNumber {
+    public global::Calvetix.SYLEDOR.VoltageTableNumber TableNumber {
       get { return tableNumber_; }
       set {
         tableNumber_ = value;
@@ -178,7 +178,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           case 80: {
             // The cast keeps any integer, including values that have no named member in the enum.
-            tableNumber_ = (global::Calvetix.SYLEDOR.Device.VoltageTableNumber) input.ReadEnum();
+            tableNumber_ = (global::Calvetix.SYLEDOR.VoltageTableNumber) input.ReadEnum();
             break;
           }
           // A repeated occurrence of field 20 merges into the existing nested table instead of
@@ -243,9 +243,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "table_version" field.</summary>
     public const int TableVersionFieldNumber = 10;
-    private global::Calvetix.SYLEDOR.Device.Version tableVersion_ = 0;
+    private global::Calvetix.SYLEDOR.Version tableVersion_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Version TableVersion {
+    public global::Calvetix.SYLEDOR.Version TableVersion {
       get { return tableVersion_; }
       set {
         tableVersion_ = value;
@@ -254,9 +254,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "date_time_fw" field.</summary>
     public const int DateTimeFwFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.DateTimeFW dateTimeFw_;
+    private global::Calvetix.SYLEDOR.DateTimeFW dateTimeFw_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.DateTimeFW DateTimeFw {
+    public global::Calvetix.SYLEDOR.DateTimeFW DateTimeFw {
       get { return dateTimeFw_; }
       set {
         dateTimeFw_ = value;
@@ -265,9 +265,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "polarity" field.</summary>
     public const int PolarityFieldNumber = 40;
-    private global::Calvetix.SYLEDOR.Device.Polarity polarity_ = 0;
+    private global::Calvetix.SYLEDOR.Polarity polarity_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.Polarity Polarity {
+    public global::Calvetix.SYLEDOR.Polarity Polarity {
       get { return polarity_; }
       set {
         polarity_ = value;
@@ -276,9 +276,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "voltage_control_mode" field.</summary>
     public const int VoltageControlModeFieldNumber = 50;
-    private global::Calvetix.SYLEDOR.Device.VoltageControlMode voltageControlMode_ = 0;
+    private global::Calvetix.SYLEDOR.VoltageControlMode voltageControlMode_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.VoltageControlMode VoltageControlMode {
+    public global::Calvetix.SYLEDOR.VoltageControlMode VoltageControlMode {
       get { return voltageControlMode_; }
       set {
         voltageControlMode_ = value;
@@ -298,9 +298,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "tuning_state" field.</summary>
     public const int TuningStateFieldNumber = 80;
-    private global::Calvetix.SYLEDOR.Device.TuningState tuningState_ = 0;
+    private global::Calvetix.SYLEDOR.TuningState tuningState_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.TuningState TuningState {
+    public global::Calvetix.SYLEDOR.TuningState TuningState {
       get { return tuningState_; }
       set {
         tuningState_ = value;
@@ -416,7 +416,7 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.dateTimeFw_ != null) {
         // Created on demand, since DateTimeFw is not preset by the constructor.
         if (dateTimeFw_ == null) {
-          dateTimeFw_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+          dateTimeFw_ = new global::Calvetix.SYLEDOR.DateTimeFW();
         }
         DateTimeFw.MergeFrom(other.DateTimeFw);
       }
@@ -446,22 +446,22 @@ namespace Calvetix.SYLEDOR.Device {
             input.SkipLastField();
             break;
           case 80: {
-            tableVersion_ = (global::Calvetix.SYLEDOR.Device.Version) input.ReadEnum();
+            tableVersion_ = (global::Calvetix.SYLEDOR.Version) input.ReadEnum();
             break;
           }
           case 242: {
             if (dateTimeFw_ == null) {
-              dateTimeFw_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+              dateTimeFw_ = new global::Calvetix.SYLEDOR.DateTimeFW();
             }
             input.ReadMessage(dateTimeFw_);
             break;
           }
           case 320: {
-            polarity_ = (global::Calvetix.SYLEDOR.Device.Polarity) input.ReadEnum();
+            polarity_ = (global::Calvetix.SYLEDOR.Polarity) input.ReadEnum();
             break;
           }
           case 400: {
-            voltageControlMode_ = (global::Calvetix.SYLEDOR.Device.VoltageControlMode) input.ReadEnum();
+            voltageControlMode_ = (global::Calvetix.SYLEDOR.VoltageControlMode) input.ReadEnum();
             break;
           }
           case 482: {
@@ -472,7 +472,7 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 640: {
-            tuningState_ = (global::Calvetix.SYLEDOR.Device.TuningState) input.ReadEnum();
+            tuningState_ = (global::Calvetix.SYLEDOR.TuningState) input.ReadEnum();
             break;
           }
         }

@@ -17,7 +17,7 @@ namespace Calvetix.SYLEDOR.Device {
     /// The factory gives each parse a fresh, empty instance, so parsed lists start empty.
     /// </summary>
     private static readonly pb::MessageParser<SweeperInformation> _parser = new pb::MessageParser<SweeperInformation>(() => new SweeperInformation());
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> voltageIdList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID>();
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> voltageIdList_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID>();
     private readonly pbc::RepeatedField<float> voltagePositiveList_ = new pbc::RepeatedField<float>();
     private readonly pbc::RepeatedField<float> voltageNegativeList_ = new pbc::RepeatedField<float>();
 
@@ -89,10 +89,10 @@ namespace Calvetix.SYLEDOR.Device {
     /// Enum values travel as varints. A number with no CoMSVoltageID member is cast through
     /// unchanged rather than rejected.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> _repeated_voltageIdList_codec
-        = pb::FieldCodec.ForEnum(242, x => (int) x, x => (global::Calvetix.SYLEDOR.Device.CoMSVoltageID) x);
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.CoMSVoltageID> _repeated_voltageIdList_codec
+        = pb::FieldCodec.ForEnum(242, x => (int) x, x => (global::Calvetix.SYLEDOR.CoMSVoltageID) x);
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.Device.CoMSVoltageID> VoltageIdList {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.CoMSVoltageID> VoltageIdList {
       get { return voltageIdList_; }
     }
 

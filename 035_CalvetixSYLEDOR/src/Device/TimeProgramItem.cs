@@ -38,7 +38,7 @@ namespace Calvetix.SYLEDOR.Device {
     private void OnConstruction() {
       // Data starts non-null, so even an empty item writes 3 bytes: the tag bytes 242, 1 and a
       // zero length.
-      Data = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+      Data = new global::Calvetix.SYLEDOR.UnionType_32bit();
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -68,9 +68,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "command_code" field.</summary>
     public const int CommandCodeFieldNumber = 20;
-    private global::Calvetix.SYLEDOR.Device.ManualCommand commandCode_;
+    private global::Calvetix.SYLEDOR.ManualCommand commandCode_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.ManualCommand CommandCode {
+    public global::Calvetix.SYLEDOR.ManualCommand CommandCode {
       get { return commandCode_; }
       set {
         commandCode_ = value;
@@ -79,9 +79,9 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "data" field.</summary>
     public const int DataFieldNumber = 30;
-    private global::Calvetix.SYLEDOR.Device.UnionType_32bit data_;
+    private global::Calvetix.SYLEDOR.UnionType_32bit data_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.UnionType_32bit Data {
+    public global::Calvetix.SYLEDOR.UnionType_32bit Data {
       get { return data_; }
       set {
         data_ = value;
@@ -167,7 +167,7 @@ namespace Calvetix.SYLEDOR.Device {
       }
       if (other.data_ != null) {
         if (data_ == null) {
-          data_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+          data_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
         }
         Data.MergeFrom(other.Data);
       }
@@ -188,13 +188,13 @@ namespace Calvetix.SYLEDOR.Device {
           case 160: {
             // Assigns the field directly, so any integer is kept as a ManualCommand without a
             // range check.
-            commandCode_ = (global::Calvetix.SYLEDOR.Device.ManualCommand) input.ReadEnum();
+            commandCode_ = (global::Calvetix.SYLEDOR.ManualCommand) input.ReadEnum();
             break;
           }
           // Here 242 is the whole tag value; WriteTo emits it as the two bytes 242, 1.
           case 242: {
             if (data_ == null) {
-              data_ = new global::Calvetix.SYLEDOR.Device.UnionType_32bit();
+              data_ = new global::Calvetix.SYLEDOR.UnionType_32bit();
             }
             input.ReadMessage(data_);
             break;

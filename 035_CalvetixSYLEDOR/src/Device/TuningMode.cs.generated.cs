@@ -9,6 +9,8 @@ namespace Calvetix.SYLEDOR.Device {
 
     [Google.Protobuf.Reflection.OriginalNameAttribute("TUNINGMODE_Q1_SCAN")]
     Q1Scan = 0,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("TUNINGMODE_Q1_SCAN", PreferredAlias = false)]
+    Unknown = 0,
   }
 
 }

@@ -41,7 +41,7 @@ public sealed class TuningMonitorParameter_CoMS : pb::IMessage<TuningMonitorPara
   /// even when nothing else is set.
   /// </summary>
   private void OnConstruction() {
-    TimeStampUtc = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+    TimeStampUtc = new global::Calvetix.SYLEDOR.DateTimeFW();
     RunningTime = new global::Calvetix.SYLEDOR.Device.RunningTimeCoMS();
   }
 
@@ -82,9 +82,9 @@ public sealed class TuningMonitorParameter_CoMS : pb::IMessage<TuningMonitorPara
   /// 0 is the default: a TuningState of 0 is never written to the wire and reads back as 0 when
   /// absent.
   /// </summary>
-  private global::Calvetix.SYLEDOR.Device.TuningState tuningState_ = 0;
+  private global::Calvetix.SYLEDOR.TuningState tuningState_ = 0;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Calvetix.SYLEDOR.Device.TuningState TuningState {
+  public global::Calvetix.SYLEDOR.TuningState TuningState {
     get { return tuningState_; }
     set {
       tuningState_ = value;
@@ -93,9 +93,9 @@ public sealed class TuningMonitorParameter_CoMS : pb::IMessage<TuningMonitorPara
 
   /// <summary>Field number for the "TimeStampUtc" field.</summary>
   public const int TimeStampUtcFieldNumber = 20;
-  private global::Calvetix.SYLEDOR.Device.DateTimeFW timeStampUtc_;
+  private global::Calvetix.SYLEDOR.DateTimeFW timeStampUtc_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Calvetix.SYLEDOR.Device.DateTimeFW TimeStampUtc {
+  public global::Calvetix.SYLEDOR.DateTimeFW TimeStampUtc {
     get { return timeStampUtc_; }
     set {
       timeStampUtc_ = value;
@@ -556,7 +556,7 @@ public sealed class TuningMonitorParameter_CoMS : pb::IMessage<TuningMonitorPara
     if (other.timeStampUtc_ != null) {
       // A nested message cleared to null on this side is recreated before merging.
       if (timeStampUtc_ == null) {
-        timeStampUtc_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+        timeStampUtc_ = new global::Calvetix.SYLEDOR.DateTimeFW();
       }
       TimeStampUtc.MergeFrom(other.TimeStampUtc);
     }
@@ -632,14 +632,14 @@ public sealed class TuningMonitorParameter_CoMS : pb::IMessage<TuningMonitorPara
         case 80: {
           // The raw integer is cast without a range check, so values not defined in TuningState
           // are kept as they are.
-          tuningState_ = (global::Calvetix.SYLEDOR.Device.TuningState) input.ReadEnum();
+          tuningState_ = (global::Calvetix.SYLEDOR.TuningState) input.ReadEnum();
           break;
         }
         case 162: {
           // If the field appears more than once, later occurrences merge into the existing
           // instance instead of replacing it.
           if (timeStampUtc_ == null) {
-            timeStampUtc_ = new global::Calvetix.SYLEDOR.Device.DateTimeFW();
+            timeStampUtc_ = new global::Calvetix.SYLEDOR.DateTimeFW();
           }
           input.ReadMessage(timeStampUtc_);
           break;

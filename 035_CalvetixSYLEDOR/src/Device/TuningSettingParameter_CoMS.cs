@@ -188,12 +188,12 @@ namespace Calvetix.SYLEDOR.Device {
     /// <summary>
     /// Both rod modes default to Positive, including the one for negative mode.
     /// </summary>
-    private global::Calvetix.SYLEDOR.Device.RodPolarity rodModePositive_ = global::Calvetix.SYLEDOR.Device.RodPolarity.Positive;
+    private global::Calvetix.SYLEDOR.RodPolarity rodModePositive_ = global::Calvetix.SYLEDOR.RodPolarity.Positive;
     /// <summary>
     /// 正極性モードを設定したロッドの極性。（ロッド極性です。測定データの極性ではありません。）
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.RodPolarity RodModePositive {
+    public global::Calvetix.SYLEDOR.RodPolarity RodModePositive {
       get { return rodModePositive_; }
       set {
         rodModePositive_ = value;
@@ -202,12 +202,12 @@ namespace Calvetix.SYLEDOR.Device {
 
     /// <summary>Field number for the "rodModeNegative" field.</summary>
     public const int RodModeNegativeFieldNumber = 130;
-    private global::Calvetix.SYLEDOR.Device.RodPolarity rodModeNegative_ = global::Calvetix.SYLEDOR.Device.RodPolarity.Positive;
+    private global::Calvetix.SYLEDOR.RodPolarity rodModeNegative_ = global::Calvetix.SYLEDOR.RodPolarity.Positive;
     /// <summary>
     /// 負極性モードを設定したロッドの極性。（ロッド極性です。測定データの極性ではありません。）
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.Device.RodPolarity RodModeNegative {
+    public global::Calvetix.SYLEDOR.RodPolarity RodModeNegative {
       get { return rodModeNegative_; }
       set {
         rodModeNegative_ = value;
@@ -256,8 +256,8 @@ namespace Calvetix.SYLEDOR.Device {
       if (HeatingGasFlowLpermin != 0F) hash ^= HeatingGasFlowLpermin.GetHashCode();
       if (DetectorHVkV != 0F) hash ^= DetectorHVkV.GetHashCode();
       if (DetectorHVkVForAT != 0F) hash ^= DetectorHVkVForAT.GetHashCode();
-      if (RodModePositive != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) hash ^= RodModePositive.GetHashCode();
-      if (RodModeNegative != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) hash ^= RodModeNegative.GetHashCode();
+      if (RodModePositive != global::Calvetix.SYLEDOR.RodPolarity.Positive) hash ^= RodModePositive.GetHashCode();
+      if (RodModeNegative != global::Calvetix.SYLEDOR.RodPolarity.Positive) hash ^= RodModeNegative.GetHashCode();
       return hash;
     }
 
@@ -310,13 +310,13 @@ namespace Calvetix.SYLEDOR.Device {
         output.WriteRawTag(165, 6);
         output.WriteFloat(DetectorHVkVForAT);
       }
-      if (RodModePositive != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodModePositive != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         // Field 120 with wire type 0 gives 960. Its low 7 bits are 64, and 64 | 0x80 = 192; then
         // 960 >> 7 = 7.
         output.WriteRawTag(192, 7);
         output.WriteEnum((int) RodModePositive);
       }
-      if (RodModeNegative != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodModeNegative != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         // Field 130 gives 1040. Its low 7 bits are 16, and 16 | 0x80 = 144; then 1040 >> 7 = 8.
         output.WriteRawTag(144, 8);
         output.WriteEnum((int) RodModeNegative);
@@ -357,10 +357,10 @@ namespace Calvetix.SYLEDOR.Device {
       if (DetectorHVkVForAT != 0F) {
         size += 2 + 4;
       }
-      if (RodModePositive != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodModePositive != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) RodModePositive);
       }
-      if (RodModeNegative != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (RodModeNegative != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) RodModeNegative);
       }
       return size;
@@ -400,10 +400,10 @@ namespace Calvetix.SYLEDOR.Device {
       if (other.DetectorHVkVForAT != 0F) {
         DetectorHVkVForAT = other.DetectorHVkVForAT;
       }
-      if (other.RodModePositive != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (other.RodModePositive != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         RodModePositive = other.RodModePositive;
       }
-      if (other.RodModeNegative != global::Calvetix.SYLEDOR.Device.RodPolarity.Positive) {
+      if (other.RodModeNegative != global::Calvetix.SYLEDOR.RodPolarity.Positive) {
         RodModeNegative = other.RodModeNegative;
       }
     }
@@ -458,11 +458,11 @@ namespace Calvetix.SYLEDOR.Device {
             break;
           }
           case 960: {
-            rodModePositive_ = (global::Calvetix.SYLEDOR.Device.RodPolarity) input.ReadEnum();
+            rodModePositive_ = (global::Calvetix.SYLEDOR.RodPolarity) input.ReadEnum();
             break;
           }
           case 1040: {
-            rodModeNegative_ = (global::Calvetix.SYLEDOR.Device.RodPolarity) input.ReadEnum();
+            rodModeNegative_ = (global::Calvetix.SYLEDOR.RodPolarity) input.ReadEnum();
             break;
           }
         }

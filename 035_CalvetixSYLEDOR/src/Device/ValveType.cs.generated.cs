@@ -9,6 +9,8 @@ namespace Calvetix.SYLEDOR.Device {
 
     [Google.Protobuf.Reflection.OriginalNameAttribute("VALVETYPE_NotUsed")]
     NotUsed = 0,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("VALVETYPE_NotUsed", PreferredAlias = false)]
+    VltMicroPeek = 0,
     [Google.Protobuf.Reflection.OriginalNameAttribute("VALVETYPE_Position2")]
     Position2 = 1,
     [Google.Protobuf.Reflection.OriginalNameAttribute("VALVETYPE_Position6")]

@@ -9,6 +9,8 @@ namespace Calvetix.SYLEDOR.Device {
 
     [Google.Protobuf.Reflection.OriginalNameAttribute("EFANSTATUS_Off")]
     Off = 0,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("EFANSTATUS_Off", PreferredAlias = false)]
+    Control = 0,
     [Google.Protobuf.Reflection.OriginalNameAttribute("EFANSTATUS_MonitoringNormal")]
     MonitoringNormal = 1,
     [Google.Protobuf.Reflection.OriginalNameAttribute("EFANSTATUS_MonitoringErro")]

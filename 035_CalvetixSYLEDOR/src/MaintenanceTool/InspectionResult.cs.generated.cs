@@ -11,6 +11,8 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
     Unattached = 0,
     [Google.Protobuf.Reflection.OriginalNameAttribute("not_inspected")]
     NotInspected = 1,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("not_inspected", PreferredAlias = false)]
+    Abandonment = 1,
     [Google.Protobuf.Reflection.OriginalNameAttribute("queue")]
     Queue = 2,
     [Google.Protobuf.Reflection.OriginalNameAttribute("inspecting")]
@@ -19,8 +21,12 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
     Recording = 4,
     [Google.Protobuf.Reflection.OriginalNameAttribute("success")]
     Success = 5,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("success", PreferredAlias = false)]
+    Accept = 5,
     [Google.Protobuf.Reflection.OriginalNameAttribute("failed_status_error")]
     FailedStatusError = 6,
+    [Google.Protobuf.Reflection.OriginalNameAttribute("failed_status_error", PreferredAlias = false)]
+    Failed = 6,
     [Google.Protobuf.Reflection.OriginalNameAttribute("failed_stable_timeout")]
     FailedStableTimeout = 7,
     [Google.Protobuf.Reflection.OriginalNameAttribute("failed_un_stable")]

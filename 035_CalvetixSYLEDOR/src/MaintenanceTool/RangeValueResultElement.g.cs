@@ -15,7 +15,7 @@ public sealed partial class RangeValueResultElement : pb::IMessage<RangeValueRes
 
   /// <summary>Field number for the "UpdateDateTime" field.</summary>
   public const int UpdateDateTimeFieldNumber = 2;
-  private global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW updateDateTime_;
+  private global::Calvetix.SYLEDOR.DateTimeFW updateDateTime_;
 
   /// <summary>Field number for the "MinValue" field.</summary>
   public const int MinValueFieldNumber = 10;
@@ -53,7 +53,7 @@ public sealed partial class RangeValueResultElement : pb::IMessage<RangeValueRes
   partial void OnConstruction();
 
   partial void OnConstruction() {
-    UpdateDateTime = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+    UpdateDateTime = new global::Calvetix.SYLEDOR.DateTimeFW();
     Result = global::Calvetix.SYLEDOR.MaintenanceTool.InspectionResult.NotInspected;
   }
 
@@ -79,7 +79,7 @@ public sealed partial class RangeValueResultElement : pb::IMessage<RangeValueRes
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW UpdateDateTime {
+  public global::Calvetix.SYLEDOR.DateTimeFW UpdateDateTime {
     get { return updateDateTime_; }
     set {
       updateDateTime_ = value;
@@ -185,7 +185,7 @@ public sealed partial class RangeValueResultElement : pb::IMessage<RangeValueRes
     }
     if (other.updateDateTime_ != null) {
       if (updateDateTime_ == null) {
-        updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+        updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
       }
       UpdateDateTime.MergeFrom(other.UpdateDateTime);
     }
@@ -211,7 +211,7 @@ public sealed partial class RangeValueResultElement : pb::IMessage<RangeValueRes
         }
         case 18: {
           if (updateDateTime_ == null) {
-            updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+            updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
           }
           input.ReadMessage(updateDateTime_);
           break;

@@ -15,7 +15,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
 
   /// <summary>Field number for the "Date" field.</summary>
   public const int DateFieldNumber = 2;
-  private global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW date_;
+  private global::Calvetix.SYLEDOR.DateTimeFW date_;
 
   /// <summary>Field number for the "Item" field.</summary>
   public const int ItemFieldNumber = 10;
@@ -91,7 +91,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
 
   partial void OnConstruction() {
     Result = global::Calvetix.SYLEDOR.MaintenanceTool.InspectionResult.NotInspected;
-    Date = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+    Date = new global::Calvetix.SYLEDOR.DateTimeFW();
     Item = global::Calvetix.SYLEDOR.MaintenanceTool.InspectionItem.None;
   }
 
@@ -116,7 +116,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW Date {
+  public global::Calvetix.SYLEDOR.DateTimeFW Date {
     get { return date_; }
     set {
       date_ = value;
@@ -205,7 +205,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
     }
     if (other.date_ != null) {
       if (date_ == null) {
-        date_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+        date_ = new global::Calvetix.SYLEDOR.DateTimeFW();
       }
       Date.MergeFrom(other.Date);
     }
@@ -228,7 +228,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
         }
         case 18: {
           if (date_ == null) {
-            date_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+            date_ = new global::Calvetix.SYLEDOR.DateTimeFW();
           }
           input.ReadMessage(date_);
           break;

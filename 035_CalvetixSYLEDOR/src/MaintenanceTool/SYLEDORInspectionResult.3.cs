@@ -398,7 +398,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
     private void OnConstruction() {
       ModuleAttribute = InspectionModule.HeaterModule;
       Result = InspectionResult.NotInspected;
-      UpdateDateTime = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+      UpdateDateTime = new global::Calvetix.SYLEDOR.DateTimeFW();
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -437,9 +437,9 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
 
     /// <summary>Field number for the "UpdateDateTime" field.</summary>
     public const int UpdateDateTimeFieldNumber = 2;
-    private global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW updateDateTime_;
+    private global::Calvetix.SYLEDOR.DateTimeFW updateDateTime_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW UpdateDateTime {
+    public global::Calvetix.SYLEDOR.DateTimeFW UpdateDateTime {
       get { return updateDateTime_; }
       set {
         updateDateTime_ = value;
@@ -457,13 +457,13 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       }
     }
 
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> dateTimeMonitor_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW>();
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW> dateTimeMonitor_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW>();
     /// <summary>Field number for the "DateTimeMonitor" field.</summary>
     public const int DateTimeMonitorFieldNumber = 50;
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> _repeated_dateTimeMonitor_codec
-        = pb::FieldCodec.ForMessage(402, global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW.Parser);
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.DateTimeFW> _repeated_dateTimeMonitor_codec
+        = pb::FieldCodec.ForMessage(402, global::Calvetix.SYLEDOR.DateTimeFW.Parser);
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> DateTimeMonitor {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW> DateTimeMonitor {
       get { return dateTimeMonitor_; }
     }
 
@@ -699,7 +699,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       }
       if (other.updateDateTime_ != null) {
         if (updateDateTime_ == null) {
-          updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+          updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
         }
         UpdateDateTime.MergeFrom(other.UpdateDateTime);
       }
@@ -743,7 +743,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
           }
           case 18: {
             if (updateDateTime_ == null) {
-              updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+              updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
             }
             input.ReadMessage(updateDateTime_);
             break;

@@ -51,7 +51,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       get { return Descriptor; }
     }
 
-    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> dateTimeMonitor_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW>();
+    private readonly pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW> dateTimeMonitor_ = new pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW>();
     private readonly pbc::RepeatedField<int> outputDigit_ = new pbc::RepeatedField<int>();
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -66,7 +66,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
     private void OnConstruction() {
       ModuleAttribute = Calvetix.SYLEDOR.MaintenanceTool.InspectionModule.RfModule;
       Result = Calvetix.SYLEDOR.MaintenanceTool.InspectionResult.NotInspected;
-      UpdateDateTime = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+      UpdateDateTime = new global::Calvetix.SYLEDOR.DateTimeFW();
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -100,12 +100,12 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
 
     /// <summary>Field number for the "updateDateTime" field.</summary>
     public const int UpdateDateTimeFieldNumber = 2;
-    private global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW updateDateTime_;
+    private global::Calvetix.SYLEDOR.DateTimeFW updateDateTime_;
     /// <summary>
     /// 検査完了日時
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW UpdateDateTime {
+    public global::Calvetix.SYLEDOR.DateTimeFW UpdateDateTime {
       get { return updateDateTime_; }
       set {
         updateDateTime_ = value;
@@ -131,13 +131,13 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
     /// <summary>
     /// 402 is the tag for field 50 with the length-delimited wire type: 50 × 8 + 2.
     /// </summary>
-    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> _repeated_dateTimeMonitor_codec
-        = pb::FieldCodec.ForMessage(402, global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW.Parser);
+    private static readonly pb::FieldCodec<global::Calvetix.SYLEDOR.DateTimeFW> _repeated_dateTimeMonitor_codec
+        = pb::FieldCodec.ForMessage(402, global::Calvetix.SYLEDOR.DateTimeFW.Parser);
     /// <summary>
     /// モニタ実行日時
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW> DateTimeMonitor {
+    public pbc::RepeatedField<global::Calvetix.SYLEDOR.DateTimeFW> DateTimeMonitor {
       get { return dateTimeMonitor_; }
     }
 
@@ -276,7 +276,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       }
       if (other.updateDateTime_ != null) {
         if (updateDateTime_ == null) {
-          updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+          updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
         }
         UpdateDateTime.MergeFrom(other.UpdateDateTime);
       }
@@ -304,7 +304,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
           }
           case 18: {
             if (updateDateTime_ == null) {
-              updateDateTime_ = new global::Calvetix.SYLEDOR.MaintenanceTool.DateTimeFW();
+              updateDateTime_ = new global::Calvetix.SYLEDOR.DateTimeFW();
             }
             input.ReadMessage(updateDateTime_);
             break;

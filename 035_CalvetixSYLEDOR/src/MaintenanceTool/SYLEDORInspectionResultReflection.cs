@@ -241,7 +241,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
 						"d3MQUxIfChthcHBlYXJhbmNlX2NvdmVyX29wZW5fY2xvc2UQVBIiCh5hcHBl",
 						"YXJhbmNlX2NvcnJlY3RfbGFiZWxfcHJpbnQQVWIGcHJvdG8z"));
 			descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-				new pbr::FileDescriptor[] { Calvetix.SYLEDOR.MaintenanceTool.SYLEDORCommonDefinitionsReflection.Descriptor, },
+				new pbr::FileDescriptor[] { Calvetix.SYLEDOR.SYLEDORCommonDefinitionsReflection.Descriptor, },
 				new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Calvetix.SYLEDOR.MaintenanceTool.InspectionResult), typeof(global::Calvetix.SYLEDOR.MaintenanceTool.InspectionModule), typeof(global::Calvetix.SYLEDOR.MaintenanceTool.InspectionItem), }, new pbr::GeneratedClrTypeInfo[] {
 					new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.MaintenanceTool.InspectionResultSummary), global::Calvetix.SYLEDOR.MaintenanceTool.InspectionResultSummary.Parser, new[]{ "Profile", "History", "HeaterResistance", "SafetyTest", "MainPowerSwitch", "Led", "GasLeak", "Rf", "Gas", "Temperature", "Preamp", "AutoTuning", "Vacuum", "Acquisition", "Background", "ProtectFunc", "Interface", "AccessoriesWashing", "FrontPowerSwitch", "SnOthers" }, null, null, null),
 					new pbr::GeneratedClrTypeInfo(typeof(global::Calvetix.SYLEDOR.MaintenanceTool.InspectionProfile), global::Calvetix.SYLEDOR.MaintenanceTool.InspectionProfile.Parser, new[]{ "UserId", "UserName", "PartsNumber", "SerialNumber", "OrderNumber", "FactoryId" }, null, null, null),
