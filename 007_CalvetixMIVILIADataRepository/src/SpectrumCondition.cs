@@ -39,7 +39,7 @@ namespace Calvetix.MIVILIA.DataRepository
         /// <summary>
         /// 質量スペクトル取得条件クラスの新しいインスタンスを初期化します。
         /// </summary>
-        public SpectrumCondition() : this(SpectrumType.Profile, null)
+        public SpectrumCondition() : this(SpectrumType.Single, null)
         {
         }
 
@@ -53,7 +53,7 @@ namespace Calvetix.MIVILIA.DataRepository
         /// </param>
         public SpectrumCondition(SpectrumType spectrumType, IEnumerable<uint> scanNoList)
         {
-            // The default constructor passes Profile here with an empty scan list.
+            // The default constructor passes Single here with an empty scan list.
             this.SpecType = spectrumType;
             // The list is copied, so later changes to the caller's sequence do not affect this
             // condition; null gives an empty list rather than a null property.

@@ -196,7 +196,7 @@ namespace Calvetix.MIVILIA.Debugger
                     {
                     }
                 }
-                _logger?.Log(Level.Info, CreateLogMessage(message, filePath, methodName, lineNumber));
+                _logger?.Log(Level.Infomation, CreateLogMessage(message, filePath, methodName, lineNumber));
             }
 
         }

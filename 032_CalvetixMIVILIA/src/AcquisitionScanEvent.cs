@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Google.Protobuf.Reflection;
-using Calvetix.MIVILIA.DebugLog;
+using Calvetix.MIVILIA.Debugger;
 using Calvetix.MIVILIA.Device;
 using Calvetix.MIVILIA.Parameter;
 

@@ -7,6 +7,7 @@ using scg = global::System.Collections.Generic;
 namespace Calvetix.MIVILIA {
 
     #region Messages
+#if MIVILIA_REPEAT // repeat of MIVILIACentroidSpectrum.cs
     /// <summary>
     /// 重心特性データ
     /// </summary>
@@ -207,6 +208,7 @@ namespace Calvetix.MIVILIA {
             }
         }
     }
+#endif
 
     /// <summary>
     /// GMNTレプリケーションデータ

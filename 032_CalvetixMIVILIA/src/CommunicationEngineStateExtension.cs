@@ -12,9 +12,9 @@ namespace Calvetix.MIVILIA
         /// <returns>Result</returns>
         public static bool IsPortOpened(this CommunicationEngineState state)
         {
-            // Every state other than PortClosed counts as opened, including the firmware update
+            // Every state other than NotConnected counts as opened, including the firmware update
             // states.
-            return state != CommunicationEngineState.PortClosed;
+            return state != CommunicationEngineState.NotConnected;
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Calvetix.MIVILIA
         public static bool IsInitialized(this CommunicationEngineState state)
         {
             // Initialized means past the port stages, so any later state returns true.
-            return state != CommunicationEngineState.PortClosed &&
+            return state != CommunicationEngineState.NotConnected &&
                    state != CommunicationEngineState.PortOpened;
         }
 

@@ -162,7 +162,7 @@ namespace Calvetix.MIVILIA {
       int hash = 1;
       if (instStatus_ != null) hash ^= InstStatus.GetHashCode();
       if (CeState != CommunicationEngineState.NotConnected) hash ^= CeState.GetHashCode();
-      if (SystemCheckStatus != SystemCheckStatus.Stop) hash ^= SystemCheckStatus.GetHashCode();
+      if (SystemCheckStatus != SystemCheckStatus.NotRun) hash ^= SystemCheckStatus.GetHashCode();
       if (AcquisitionEndTimeMs != 0) hash ^= AcquisitionEndTimeMs.GetHashCode();
       if (instrumentErrors_ != null) hash ^= InstrumentErrors.GetHashCode();
       if (autoTuningProgress_ != null) hash ^= AutoTuningProgress.GetHashCode();
@@ -185,7 +185,7 @@ namespace Calvetix.MIVILIA {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) CeState);
       }
-      if (SystemCheckStatus != SystemCheckStatus.Stop) {
+      if (SystemCheckStatus != SystemCheckStatus.NotRun) {
         output.WriteRawTag(192, 2);
         output.WriteEnum((int) SystemCheckStatus);
       }
@@ -216,7 +216,7 @@ namespace Calvetix.MIVILIA {
       if (CeState != CommunicationEngineState.NotConnected) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CeState);
       }
-      if (SystemCheckStatus != SystemCheckStatus.Stop) {
+      if (SystemCheckStatus != SystemCheckStatus.NotRun) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) SystemCheckStatus);
       }
       if (AcquisitionEndTimeMs != 0) {
@@ -248,7 +248,7 @@ namespace Calvetix.MIVILIA {
       if (other.CeState != CommunicationEngineState.NotConnected) {
         CeState = other.CeState;
       }
-      if (other.SystemCheckStatus != SystemCheckStatus.Stop) {
+      if (other.SystemCheckStatus != SystemCheckStatus.NotRun) {
         SystemCheckStatus = other.SystemCheckStatus;
       }
       if (other.AcquisitionEndTimeMs != 0) {

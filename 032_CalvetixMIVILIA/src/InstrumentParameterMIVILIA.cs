@@ -1,6 +1,6 @@
 namespace Calvetix.MIVILIA {
     using System.Collections.Generic;
-    using static Calvetix.MIVILIA.Parameter;
+    using Calvetix.MIVILIA.Parameter;
     using pb = global::Google.Protobuf;
     using pbr = global::Google.Protobuf.Reflection;
 

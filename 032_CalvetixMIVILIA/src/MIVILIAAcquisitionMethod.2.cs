@@ -126,6 +126,7 @@ namespace Calvetix.MIVILIA {
     }
     #endregion
   }
+#if MIVILIA_REPEAT // repeat of CommonEnum.cs
   #region Enums
   ///<summary>
   /// MS検出器の検出電圧設定モード
@@ -155,6 +156,7 @@ namespace Calvetix.MIVILIA {
   }
 
   #endregion
+#endif
 }
 
 #endregion Designer generated code

@@ -9,7 +9,7 @@ namespace Calvetix.MIVILIA {
 
   /// <summary>
   /// Holds one auto tuning condition as a protobuf message. A scalar equal to its default (false, 0
-  /// or CiGasType.Unknown) is not serialized, not hashed and not taken over by a message merge.
+  /// or CiGasType.None) is not serialized, not hashed and not taken over by a message merge.
   /// After a round trip, a field set to its default cannot be told apart from one never set.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -444,7 +444,7 @@ namespace Calvetix.MIVILIA {
     /// Unknown is the starting value and is treated as the default throughout: it is not written,
     /// hashed or merged.
     /// </summary>
-    private global::Calvetix.MIVILIA.Device.CiGasType ciGasType_ = global::Calvetix.MIVILIA.Device.CiGasType.Unknown;
+    private global::Calvetix.MIVILIA.Device.CiGasType ciGasType_ = global::Calvetix.MIVILIA.Device.CiGasType.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.Device.CiGasType CiGasType {
       get { return ciGasType_; }
@@ -729,7 +729,7 @@ namespace Calvetix.MIVILIA {
       if (SpectraReportAcc != 0) hash ^= SpectraReportAcc.GetHashCode();
       if (FilamentNo != 0) hash ^= FilamentNo.GetHashCode();
       if (CiGasPort != 0) hash ^= CiGasPort.GetHashCode();
-      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.Unknown) hash ^= CiGasType.GetHashCode();
+      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) hash ^= CiGasType.GetHashCode();
       if (CiGasFlow != 0) hash ^= CiGasFlow.GetHashCode();
       if (CdHv != 0) hash ^= CdHv.GetHashCode();
       if (IonVoltage != 0) hash ^= IonVoltage.GetHashCode();
@@ -758,7 +758,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>
     /// Fields are written in ascending field-number order. Scalars equal to false, 0 or
-    /// CiGasType.Unknown are skipped, and empty collections write nothing. The bytes produced here
+    /// CiGasType.None are skipped, and empty collections write nothing. The bytes produced here
     /// must match CalculateSize exactly, because that size is used to prefix this message when it
     /// is nested. Any field added here needs the same change in CalculateSize and in both MergeFrom
     /// methods.
@@ -861,7 +861,7 @@ namespace Calvetix.MIVILIA {
         output.WriteRawTag(176, 19);
         output.WriteUInt32(CiGasPort);
       }
-      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.Unknown) {
+      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
         output.WriteRawTag(128, 20);
         // The enum is written as its integer value in varint form, under tag 128, 20 = 2560 = 320
         // * 8.
@@ -1020,7 +1020,7 @@ namespace Calvetix.MIVILIA {
       if (CiGasPort != 0) {
         size += 2 + pb::CodedOutputStream.ComputeUInt32Size(CiGasPort);
       }
-      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.Unknown) {
+      if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CiGasType);
       }
       if (CiGasFlow != 0) {
@@ -1162,7 +1162,7 @@ namespace Calvetix.MIVILIA {
       if (other.CiGasPort != 0) {
         CiGasPort = other.CiGasPort;
       }
-      if (other.CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.Unknown) {
+      if (other.CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
         CiGasType = other.CiGasType;
       }
       if (other.CiGasFlow != 0) {

@@ -38,6 +38,7 @@ namespace Calvetix.MIVILIA {
   }
 
   #region Messages
+#if MIVILIA_REPEAT // repeat of BaseLevelData.cs
   /// <summary>
   /// ベースレベル 情報
   /// </summary>
@@ -198,6 +199,7 @@ namespace Calvetix.MIVILIA {
     }
 
   }
+#endif
 
   #endregion
 

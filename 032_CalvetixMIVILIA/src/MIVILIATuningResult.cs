@@ -82,7 +82,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "tuning_flg" field.</summary>
     public const int TuningFlgFieldNumber = 10;
-    private global::Calvetix.MIVILIA.TuningFlg tuningFlg_ = global::Calvetix.MIVILIA.TuningFlg.Append;
+    private global::Calvetix.MIVILIA.TuningFlg tuningFlg_ = global::Calvetix.MIVILIA.TuningFlg.Default;
     /// <summary>
     /// 自動チューニング実行証明フラグ
     /// </summary>
@@ -184,7 +184,7 @@ namespace Calvetix.MIVILIA {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Append) hash ^= TuningFlg.GetHashCode();
+      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Default) hash ^= TuningFlg.GetHashCode();
       if (TuningDateTime != 0L) hash ^= TuningDateTime.GetHashCode();
       if (atJudge_ != null) hash ^= AtJudge.GetHashCode();
       if (gcStatusInfo_ != null) hash ^= GcStatusInfo.GetHashCode();
@@ -200,7 +200,7 @@ namespace Calvetix.MIVILIA {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Append) {
+      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Default) {
         output.WriteRawTag(80);
         output.WriteEnum((int) TuningFlg);
       }
@@ -226,7 +226,7 @@ namespace Calvetix.MIVILIA {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Append) {
+      if (TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Default) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TuningFlg);
       }
       if (TuningDateTime != 0L) {
@@ -250,7 +250,7 @@ namespace Calvetix.MIVILIA {
       if (other == null) {
         return;
       }
-      if (other.TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Append) {
+      if (other.TuningFlg != global::Calvetix.MIVILIA.TuningFlg.Default) {
         TuningFlg = other.TuningFlg;
       }
       if (other.TuningDateTime != 0L) {

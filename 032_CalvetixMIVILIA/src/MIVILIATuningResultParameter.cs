@@ -356,7 +356,7 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
   /// Starting at Dflt keeps a new message and one read without this field in agreement. Dflt itself
   /// is never written.
   /// </summary>
-  private global::Calvetix.MIVILIA.FilamentType filamentType_ = global::Calvetix.MIVILIA.FilamentType.Dflt;
+  private global::Calvetix.MIVILIA.FilamentType filamentType_ = global::Calvetix.MIVILIA.FilamentType.Standard;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::Calvetix.MIVILIA.FilamentType FilamentType {
     get { return filamentType_; }
@@ -382,7 +382,7 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
   /// Starting at NotInsled keeps a new message and one read without this field in agreement.
   /// NotInsled is never written.
   /// </summary>
-  private global::Calvetix.MIVILIA.Device.CiGasType ciGasType_ = global::Calvetix.MIVILIA.Device.CiGasType.NotInsled;
+  private global::Calvetix.MIVILIA.Device.CiGasType ciGasType_ = global::Calvetix.MIVILIA.Device.CiGasType.None;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::Calvetix.MIVILIA.Device.CiGasType CiGasType {
     get { return ciGasType_; }
@@ -623,9 +623,9 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
     if (q3Ms_ != null) hash ^= Q3Ms.GetHashCode();
     if (msMs_ != null) hash ^= MsMs.GetHashCode();
     if (FilamentNo != 0) hash ^= FilamentNo.GetHashCode();
-    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Dflt) hash ^= FilamentType.GetHashCode();
+    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Standard) hash ^= FilamentType.GetHashCode();
     if (CiGasPort != 0) hash ^= CiGasPort.GetHashCode();
-    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.NotInsled) hash ^= CiGasType.GetHashCode();
+    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) hash ^= CiGasType.GetHashCode();
     if (CiGasFlow != 0) hash ^= CiGasFlow.GetHashCode();
     if (CidGasMon != 0) hash ^= CidGasMon.GetHashCode();
     if (CidGasSet != 0) hash ^= CidGasSet.GetHashCode();
@@ -753,7 +753,7 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
       output.WriteRawTag(160, 16);
       output.WriteUInt32(FilamentNo);
     }
-    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Dflt) {
+    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Standard) {
       output.WriteRawTag(240, 16);
       output.WriteEnum((int) FilamentType);
     }
@@ -761,7 +761,7 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
       output.WriteRawTag(192, 17);
       output.WriteUInt32(CiGasPort);
     }
-    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.NotInsled) {
+    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
       output.WriteRawTag(144, 18);
       output.WriteEnum((int) CiGasType);
     }
@@ -893,13 +893,13 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
     if (FilamentNo != 0) {
       size += 2 + pb::CodedOutputStream.ComputeUInt32Size(FilamentNo);
     }
-    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Dflt) {
+    if (FilamentType != global::Calvetix.MIVILIA.FilamentType.Standard) {
       size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) FilamentType);
     }
     if (CiGasPort != 0) {
       size += 2 + pb::CodedOutputStream.ComputeUInt32Size(CiGasPort);
     }
-    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.NotInsled) {
+    if (CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
       size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CiGasType);
     }
     if (CiGasFlow != 0) {
@@ -1036,13 +1036,13 @@ public sealed partial class MIVILIATuningResultParameter : pb::IMessage<MIVILIAT
     if (other.FilamentNo != 0) {
       FilamentNo = other.FilamentNo;
     }
-    if (other.FilamentType != global::Calvetix.MIVILIA.FilamentType.Dflt) {
+    if (other.FilamentType != global::Calvetix.MIVILIA.FilamentType.Standard) {
       FilamentType = other.FilamentType;
     }
     if (other.CiGasPort != 0) {
       CiGasPort = other.CiGasPort;
     }
-    if (other.CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.NotInsled) {
+    if (other.CiGasType != global::Calvetix.MIVILIA.Device.CiGasType.None) {
       CiGasType = other.CiGasType;
     }
     if (other.CiGasFlow != 0) {

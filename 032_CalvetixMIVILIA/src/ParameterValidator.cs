@@ -183,7 +183,7 @@ namespace Calvetix.MIVILIA
     /// <summary>１パラメータ限定用コンストラクタ</summary>
     public ParameterRange(
       ParameterKey key, Calvetix.MIVILIA.Parameter.ParameterRangeImpl<Double> range,
-      Boolean isInteger, String step = null )
+      Boolean isInteger = false, String step = null )
     {
       Key = key;
       if ( !isInteger )

@@ -1,5 +1,4 @@
-using Calvetix.MIVILIA.Converter;
-using Calvetix.MIVILIA.DebugLog;
+using Calvetix.MIVILIA.Debugger;
 using System;
 
 namespace Calvetix.MIVILIA

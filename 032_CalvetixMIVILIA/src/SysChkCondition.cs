@@ -248,7 +248,7 @@ namespace Calvetix.MIVILIA {
     /// Stop is the default. Like false and 0 on the other fields, it is left out of WriteTo,
     /// GetHashCode and MergeFrom(SysChkCondition).
     /// </summary>
-    private global::Calvetix.MIVILIA.AutoTuningExecution autoTuningExec_ = global::Calvetix.MIVILIA.AutoTuningExecution.Stop;
+    private global::Calvetix.MIVILIA.AutoTuningExecution autoTuningExec_ = global::Calvetix.MIVILIA.AutoTuningExecution.Necessary;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Calvetix.MIVILIA.AutoTuningExecution AutoTuningExec {
       get { return autoTuningExec_; }
@@ -373,7 +373,7 @@ namespace Calvetix.MIVILIA {
       if (IsMassAxisMisalignment != false) hash ^= IsMassAxisMisalignment.GetHashCode();
       if (IsResolution != false) hash ^= IsResolution.GetHashCode();
       if (IsRFPowerSupply != false) hash ^= IsRFPowerSupply.GetHashCode();
-      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Stop) hash ^= AutoTuningExec.GetHashCode();
+      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Necessary) hash ^= AutoTuningExec.GetHashCode();
       if (TuningFilePath.Length != 0) hash ^= TuningFilePath.GetHashCode();
       if (TuningDateTime != 0L) hash ^= TuningDateTime.GetHashCode();
       if (TargetFWHM != 0) hash ^= TargetFWHM.GetHashCode();
@@ -460,7 +460,7 @@ namespace Calvetix.MIVILIA {
         output.WriteRawTag(128, 10);
         output.WriteBool(IsRFPowerSupply);
       }
-      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Stop) {
+      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Necessary) {
         output.WriteRawTag(208, 10);
         output.WriteEnum((int) AutoTuningExec);
       }
@@ -541,7 +541,7 @@ namespace Calvetix.MIVILIA {
       if (IsRFPowerSupply != false) {
         size += 2 + 1;
       }
-      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Stop) {
+      if (AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Necessary) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) AutoTuningExec);
       }
       if (TuningFilePath.Length != 0) {
@@ -622,7 +622,7 @@ namespace Calvetix.MIVILIA {
       if (other.IsRFPowerSupply != false) {
         IsRFPowerSupply = other.IsRFPowerSupply;
       }
-      if (other.AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Stop) {
+      if (other.AutoTuningExec != global::Calvetix.MIVILIA.AutoTuningExecution.Necessary) {
         AutoTuningExec = other.AutoTuningExec;
       }
       if (other.TuningFilePath.Length != 0) {

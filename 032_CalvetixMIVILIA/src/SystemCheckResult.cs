@@ -49,12 +49,12 @@ namespace Calvetix.MIVILIA
                 {
                     // Pump 1 takes precedence. Pump 2 is judged only when pump 1 is not provided,
                     // so with both connected only pump 1 counts.
-                    if (Conditions.Config.ForelinePump != FpConnection.Connectionnotprovided)
+                    if (Conditions.Config.ForelinePump != Device.FPTypeMSNT.None)
                     {
                         if (Conditions.Settings.IsForelinePump1) pumpOkList = IsForelinePump1OperationTimeOk;
                         if (Conditions.Settings.IsForelinePumpOil1) oilOkList = IsForelinePump1OilOperationTimeOk;
                     }
-                    else if (Conditions.Config.ForelinePump2 != FpConnection.Connectionnotprovided)
+                    else if (Conditions.Config.ForelinePump2 != Device.FPTypeMSNT.None)
                     {
                         if (Conditions.Settings.IsForelinePump2) pumpOkList = IsForelinePump2OperationTimeOk;
                         if (Conditions.Settings.IsForelinePumpOil2) oilOkList = IsForelinePump2OilOperationTimeOk;

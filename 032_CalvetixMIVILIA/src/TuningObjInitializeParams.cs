@@ -83,7 +83,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "device_type" field.</summary>
     public const int DeviceTypeFieldNumber = 10;
-    private global::Calvetix.MIVILIA.Device.DeviceTypeMSNT deviceType_ = global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None;
+    private global::Calvetix.MIVILIA.Device.DeviceTypeMSNT deviceType_ = global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.Device.DeviceTypeMSNT DeviceType {
       get { return deviceType_; }
@@ -105,7 +105,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "operating_device_type" field.</summary>
     public const int OperatingDeviceTypeFieldNumber = 25;
-    private global::Calvetix.MIVILIA.Device.DeviceTypeMSNT operatingDeviceType_ = global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None;
+    private global::Calvetix.MIVILIA.Device.DeviceTypeMSNT operatingDeviceType_ = global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.Device.DeviceTypeMSNT OperatingDeviceType {
       get { return operatingDeviceType_; }
@@ -127,7 +127,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "operating_mode" field.</summary>
     public const int OperatingModeFieldNumber = 27;
-    private global::Calvetix.MIVILIA.Device.OperatingModeMSNT operatingMode_ = global::Calvetix.MIVILIA.Device.OperatingModeMSNT.None;
+    private global::Calvetix.MIVILIA.Device.OperatingModeMSNT operatingMode_ = global::Calvetix.MIVILIA.Device.OperatingModeMSNT.Original;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.Device.OperatingModeMSNT OperatingMode {
       get { return operatingMode_; }
@@ -138,7 +138,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "tune_mode" field.</summary>
     public const int TuneModeFieldNumber = 30;
-    private global::Calvetix.MIVILIA.TuneMode tuneMode_ = global::Calvetix.MIVILIA.TuneMode.FloatingMode;
+    private global::Calvetix.MIVILIA.TuneMode tuneMode_ = global::Calvetix.MIVILIA.TuneMode.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.TuneMode TuneMode {
       get { return tuneMode_; }
@@ -149,7 +149,7 @@ namespace Calvetix.MIVILIA {
 
     /// <summary>Field number for the "ion_source" field.</summary>
     public const int IonSourceFieldNumber = 40;
-    private global::Calvetix.MIVILIA.IonSource ionSource_ = global::Calvetix.MIVILIA.IonSource.Getic;
+    private global::Calvetix.MIVILIA.IonSource ionSource_ = global::Calvetix.MIVILIA.IonSource.Ei;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.IonSource IonSource {
       get { return ionSource_; }
@@ -184,13 +184,13 @@ namespace Calvetix.MIVILIA {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) hash ^= DeviceType.GetHashCode();
+      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) hash ^= DeviceType.GetHashCode();
       if (DeviceName.Length != 0) hash ^= DeviceName.GetHashCode();
-      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) hash ^= OperatingDeviceType.GetHashCode();
+      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) hash ^= OperatingDeviceType.GetHashCode();
       if (OperatingName.Length != 0) hash ^= OperatingName.GetHashCode();
-      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.None) hash ^= OperatingMode.GetHashCode();
-      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.FloatingMode) hash ^= TuneMode.GetHashCode();
-      if (IonSource != global::Calvetix.MIVILIA.IonSource.Getic) hash ^= IonSource.GetHashCode();
+      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.Original) hash ^= OperatingMode.GetHashCode();
+      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.None) hash ^= TuneMode.GetHashCode();
+      if (IonSource != global::Calvetix.MIVILIA.IonSource.Ei) hash ^= IonSource.GetHashCode();
       return hash;
     }
 
@@ -201,7 +201,7 @@ namespace Calvetix.MIVILIA {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         output.WriteRawTag(80);
         output.WriteEnum((int) DeviceType);
       }
@@ -209,7 +209,7 @@ namespace Calvetix.MIVILIA {
         output.WriteRawTag(162, 1);
         output.WriteString(DeviceName);
       }
-      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         output.WriteRawTag(200, 1);
         output.WriteEnum((int) OperatingDeviceType);
       }
@@ -217,15 +217,15 @@ namespace Calvetix.MIVILIA {
         output.WriteRawTag(210, 1);
         output.WriteString(OperatingName);
       }
-      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.None) {
+      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.Original) {
         output.WriteRawTag(216, 1);
         output.WriteEnum((int) OperatingMode);
       }
-      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.FloatingMode) {
+      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.None) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) TuneMode);
       }
-      if (IonSource != global::Calvetix.MIVILIA.IonSource.Getic) {
+      if (IonSource != global::Calvetix.MIVILIA.IonSource.Ei) {
         output.WriteRawTag(192, 2);
         output.WriteEnum((int) IonSource);
       }
@@ -234,25 +234,25 @@ namespace Calvetix.MIVILIA {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DeviceType);
       }
       if (DeviceName.Length != 0) {
         size += 2 + pb::CodedOutputStream.ComputeStringSize(DeviceName);
       }
-      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) OperatingDeviceType);
       }
       if (OperatingName.Length != 0) {
         size += 2 + pb::CodedOutputStream.ComputeStringSize(OperatingName);
       }
-      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.None) {
+      if (OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.Original) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) OperatingMode);
       }
-      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.FloatingMode) {
+      if (TuneMode != global::Calvetix.MIVILIA.TuneMode.None) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) TuneMode);
       }
-      if (IonSource != global::Calvetix.MIVILIA.IonSource.Getic) {
+      if (IonSource != global::Calvetix.MIVILIA.IonSource.Ei) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) IonSource);
       }
       return size;
@@ -263,25 +263,25 @@ namespace Calvetix.MIVILIA {
       if (other == null) {
         return;
       }
-      if (other.DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (other.DeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         DeviceType = other.DeviceType;
       }
       if (other.DeviceName.Length != 0) {
         DeviceName = other.DeviceName;
       }
-      if (other.OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.None) {
+      if (other.OperatingDeviceType != global::Calvetix.MIVILIA.Device.DeviceTypeMSNT.Entry) {
         OperatingDeviceType = other.OperatingDeviceType;
       }
       if (other.OperatingName.Length != 0) {
         OperatingName = other.OperatingName;
       }
-      if (other.OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.None) {
+      if (other.OperatingMode != global::Calvetix.MIVILIA.Device.OperatingModeMSNT.Original) {
         OperatingMode = other.OperatingMode;
       }
-      if (other.TuneMode != global::Calvetix.MIVILIA.TuneMode.FloatingMode) {
+      if (other.TuneMode != global::Calvetix.MIVILIA.TuneMode.None) {
         TuneMode = other.TuneMode;
       }
-      if (other.IonSource != global::Calvetix.MIVILIA.IonSource.Getic) {
+      if (other.IonSource != global::Calvetix.MIVILIA.IonSource.Ei) {
         IonSource = other.IonSource;
       }
     }

@@ -16,7 +16,7 @@ namespace Calvetix.MIVILIA
         public static uint ToPGVacuum(PGStatusMSNT fwPGVacuum)
         {
             // 接続されてないかCutならNOVALUE
-            if (fwPGVacuum.ConnectionStatus == ConnectionStatusMSNT.NotConnected || fwPGVacuum.SensorStatus == SensorStatusMSNT.Cut)
+            if (fwPGVacuum.ConnectionStatus == ConnectionStatusMSNT.Disconnected || fwPGVacuum.SensorStatus == SensorStatusMSNT.Cut)
             {
                 return PG_NOVALUE;
             }
@@ -41,7 +41,7 @@ namespace Calvetix.MIVILIA
         public static uint ToIGVacuum(IGStatusMSNT fwIGStatus)
         {
             // 接続されてないか、電源OFFになってたらNOVALUE
-            if (fwIGStatus.ConnectionStatus == ConnectionStatusMSNT.NotConnected ||
+            if (fwIGStatus.ConnectionStatus == ConnectionStatusMSNT.Disconnected ||
                 fwIGStatus.Status == ControlStatusMSNT.Off ||
                 fwIGStatus.Status == ControlStatusMSNT.OffCannotOn)
             {

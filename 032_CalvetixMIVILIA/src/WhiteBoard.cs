@@ -100,7 +100,7 @@ namespace Calvetix.MIVILIA
             for (; i < max_generation_number; i++)
             {
                 var file_name = GetDumpFileName(serialNo, i);
-                var file_path = log_directory + "\\" + file_name;
+                var file_path = Path.Combine(log_directory, file_name);
 
                 if (File.Exists(file_path) == false)
                 {
@@ -110,7 +110,7 @@ namespace Calvetix.MIVILIA
 
             // 200世代未満には、新規作成できるファイルは存在しない
             var outofrange_file_name = GetDumpFileName(serialNo, i);
-            var outofrange_file_path = log_directory + "\\" + outofrange_file_name;
+            var outofrange_file_path = Path.Combine(log_directory, outofrange_file_name);
             return outofrange_file_path;
         }
 
@@ -121,7 +121,7 @@ namespace Calvetix.MIVILIA
                 .OpenSubKey(@"SOFTWARE\\CALVETIX\\LabSolutions\\LabSolutions2\\CurrentVersion\\Path")
                 ?.GetValue("Log Path")?.ToString() ?? @"C:\LabSolutions\Log";
 
-            return log_directory_path + @"\Debug\MIVILIA";
+            return Path.Combine(log_directory_path, "Debug", "MIVILIA");
         }
 
         private string GetDumpFileName(string serialNo, int generation)

@@ -55,7 +55,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 int loopTopHeaderIndex = 0;
                 _spectrumHeaderListStream
                     .CollectMatches(
-                        (index, item) => item.LoopNumber == headerAtEventStart.Item2.LoopNumber, MassSpectrumMIVILIA.IgnoreScan, headerAtEventStart.Item1, Direction.lower)
+                        (index, item) => item.LoopNumber == headerAtEventStart.Item2.LoopNumber, MassSpectrumMIVILIA.IgnoreScan, headerAtEventStart.Item1, Direction.Reverse)
                     .Select(x => loopTopHeaderIndex = x.Item1);
                 uint lastFindScanLoopNumber = 0;
                 // Walks forward from loopTopHeaderIndex collecting scans of this event until a
@@ -69,7 +69,7 @@ namespace Calvetix.MIVILIA.DataRepository
                     }
                     return  false;
                 },
-                    MassSpectrumMIVILIA.IgnoreScan, (index, item) =>item.LoopRetentionTimeMsec > eventMethod.EndTimeMsec && item.LoopEventNumber > lastFindScanLoopNumber, loopTopHeaderIndex, Direction.upper)
+                    MassSpectrumMIVILIA.IgnoreScan, (index, item) =>item.LoopRetentionTimeMsec > eventMethod.EndTimeMsec && item.LoopEventNumber > lastFindScanLoopNumber, loopTopHeaderIndex, Direction.Forward)
                     .Select(x => x.Item1).ToList();
             }
             // Results, including empty ones, are cached per event number.

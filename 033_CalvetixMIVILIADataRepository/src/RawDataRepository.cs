@@ -31,7 +31,7 @@ namespace Calvetix.MIVILIA.DataRepository
 
         private readonly Indexer _indexer;
 
-        private readonly uint _loopTopEvent = MassSpectrumMIVILIA.IgnoreScan;
+        private readonly uint _loopTopEvent = 0;
 
         private readonly StreamSet _streamSet;
 
@@ -486,7 +486,7 @@ namespace Calvetix.MIVILIA.DataRepository
             var loopNumber = _spectrumHeaderListStream.Get(startIndex).LoopNumber;
 
             return _spectrumHeaderListStream.CollectMatches((index, item) => item.LoopNumber == loopNumber
-                , MassSpectrumMIVILIA.IgnoreScan, startIndex, Direction.Next).Count();
+                , MassSpectrumMIVILIA.IgnoreScan, startIndex, Direction.Forward).Count();
         }
 
         public int GetSegmentCount()
@@ -553,7 +553,7 @@ namespace Calvetix.MIVILIA.DataRepository
             var eventItem = this.GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
 
 
-            return new ChromatogramMIVILIA(ChromatogramType.TIC, segmentNo, eventNo, GetAcqMode(eventItem), startIndex,
+            return new ChromatogramMIVILIA(ChromatogramType.Tic, segmentNo, eventNo, GetAcqMode(eventItem), startIndex,
                 endIndex, points);
         }
         
@@ -578,8 +578,8 @@ namespace Calvetix.MIVILIA.DataRepository
                 if (isSpecifiedMassRange)
                 {
                     var res = _centroidSpectrumListStream.Get(i).GetBPC(startMz10mu, endMz10mu);
-                    point.Intensity = res.intensity;
-                    point.IsSaturate = res.isSaturate;
+                    point.Intensity = res.Item1;
+                    point.IsSaturate = res.Item2;
                 }
                 else
                 {
@@ -625,7 +625,7 @@ namespace Calvetix.MIVILIA.DataRepository
             if (count < _currentSegmentNo)
             {
                 isNextDataExist = false;
-                return new ChromatogramMIVILIA(ChromatogramType.SumTIC, new SumTICInformation());
+                return new ChromatogramMIVILIA(ChromatogramType.SumTic, new SumTICInformation());
             }
 
             if (count == _currentSegmentNo)
@@ -638,7 +638,7 @@ namespace Calvetix.MIVILIA.DataRepository
             }
 
             var sumTICInformation = _sumTICStream.Get(_currentSegmentNo - 1);
-            return new ChromatogramMIVILIA(ChromatogramType.SumTIC, sumTICInformation);
+            return new ChromatogramMIVILIA(ChromatogramType.SumTic, sumTICInformation);
         }
 
         public IChromatogram GetMIC(uint eventNo, uint startRTMsec, uint endRTMsec, IEnumerable<MzRange> mzRangeList)
@@ -651,7 +651,7 @@ namespace Calvetix.MIVILIA.DataRepository
             var acqMode = GetAcqMode(eventItem);
             
 
-            bool isSIM = acqMode == EventAcqMode.SIM;
+            bool isSIM = acqMode == EventAcqMode.Q1Sim;
 
             foreach (int i in indices)
             {
@@ -663,8 +663,8 @@ namespace Calvetix.MIVILIA.DataRepository
 
                 points.Add(new ChromatogramPoint()
                 {
-                    Intensity = (uint)sumList.Sum(x => x.intensity),
-                    IsSaturate = sumList.Any(x => x.isSaturate),
+                    Intensity = (uint)sumList.Sum(x => x.Item1),
+                    IsSaturate = sumList.Any(x => x.Item2),
                     RetentionTimeMsec = (int)_spectrumHeaderListStream.Get(i).RetentionTimeMsec
                 });
             }
@@ -675,7 +675,7 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var endIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
 
-            return new ChromatogramMIVILIA(ChromatogramType.MIC, segmentNo, eventNo, acqMode, startIndex, endIndex,
+            return new ChromatogramMIVILIA(ChromatogramType.Mic, segmentNo, eventNo, acqMode, startIndex, endIndex,
                 points);
         }
 
@@ -736,6 +736,14 @@ namespace Calvetix.MIVILIA.DataRepository
             _rawDataCache.Add(key, data, MemoryCacheHelper.CreateSlidingCacheItemPolicy(9));
 
             return data;
+        }
+
+        /// <summary>
+        /// One mass chromatogram over the whole run per range; channels are numbered from 1 in list order.
+        /// </summary>
+        public ICollection<IChromatogram> GetMultiMC(uint eventNo, IEnumerable<MzRange> mzRangeList)
+        {
+            return mzRangeList.Select((x, i) => GetMC(eventNo, i + 1, 0, 0, x.StartMz10mu, x.EndMz10mu)).ToList();
         }
 
 
@@ -862,7 +870,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 foreach (var block in background.Blocks)
                 {
                     var centroidArray = GetCentroidSpectrum(block.ScanNos,
-                        block.ScanNos.Count == 1 ? SpectrumType.Raw : SpectrumType.Average, false, false);
+                        block.ScanNos.Count == 1 ? SpectrumType.Single : SpectrumType.Average, false, false);
                     foreach (var col in centroidArray)
                     {
                         col.Intensity = (uint)(col.Intensity * block.Weight * baseAvgCount);
@@ -872,7 +880,7 @@ namespace Calvetix.MIVILIA.DataRepository
 
 
                     var profile = GetProfileSpectrum(block.ScanNos,
-                        block.ScanNos.Count == 1 ? SpectrumType.Raw : SpectrumType.Average, false);
+                        block.ScanNos.Count == 1 ? SpectrumType.Single : SpectrumType.Average, false);
                     foreach (var massSpectrumDataPoint in profile)
                     {
                         massSpectrumDataPoint.Intensity = (uint)(massSpectrumDataPoint.Intensity * block.Weight);
@@ -894,30 +902,30 @@ namespace Calvetix.MIVILIA.DataRepository
                 if (massSpectrum.BackgroundSettings.Count > 1)
                 {
                     if (massSpectrum.SpecType == SpectrumType.Average ||
-                        massSpectrum.SpecType == SpectrumType.BackgroundSumRaw ||
-                        massSpectrum.SpecType == SpectrumType.BackgroundSumAverage)
+                        massSpectrum.SpecType == SpectrumType.AveSub ||
+                        massSpectrum.SpecType == SpectrumType.AveAveSub)
                     {
-                        massSpectrum.SpecType = SpectrumType.MultiBackgroundAverage;
+                        massSpectrum.SpecType = SpectrumType.AveComplex;
                     }
                     else
                     {
-                        massSpectrum.SpecType = SpectrumType.MultiBackgroundRaw;
+                        massSpectrum.SpecType = SpectrumType.Complex;
                     }
                 }
                 else
                 {
                     switch (massSpectrum.SpecType)
                     {
-                        case SpectrumType.Raw:
+                        case SpectrumType.Single:
                             massSpectrum.SpecType = massSpectrum.BackgroundSettings[0].Blocks[0].Type == SpectrumType.Average
                                 ? SpectrumType.Average
-                                : SpectrumType.BackgroundRaw;
+                                : SpectrumType.Subtract;
                             break;
                         
                         case SpectrumType.Average:
                             massSpectrum.SpecType = massSpectrum.BackgroundSettings[0].Blocks[0].Type == SpectrumType.Average
-                                ? SpectrumType.BackgroundSumAverage
-                                : SpectrumType.BackgroundSumRaw;
+                                ? SpectrumType.AveAveSub
+                                : SpectrumType.AveSub;
                             break;
                     }
                 }
@@ -1012,10 +1020,10 @@ namespace Calvetix.MIVILIA.DataRepository
                     var vt2 = Math.Abs((int)(value2.RetentionTimeMsec - retentionTime_ms));
                     if (vt1 > vt2)
                     {
-                        return ListStreamExtension.NearResult.UpperIsMoreNear;
+                        return ListStreamExtension.NearResult.Second;
                     }
 
-                    return ListStreamExtension.NearResult.LowerIsMoreNear;
+                    return ListStreamExtension.NearResult.First;
                 });
 
             return result.ScanNumber;
@@ -1100,7 +1108,7 @@ namespace Calvetix.MIVILIA.DataRepository
             }
 
 
-            var loopTopScanNo = this.GetNextScanNo(preHeader.ScanNumber, Direction.Next, _loopTopEvent);
+            var loopTopScanNo = this.GetNextScanNo(preHeader.ScanNumber, Direction.Forward, _loopTopEvent);
             // 0 means no following loop exists.
             if (loopTopScanNo == 0)
             {
@@ -1176,14 +1184,14 @@ namespace Calvetix.MIVILIA.DataRepository
             }
             if (_loopTopEvent == eventNo)
             {
-                if (direction != Direction.None)
+                if (direction != Direction.Current)
                 {
-                    if (Direction.Next == direction || Direction.Previous == direction)
+                    if (Direction.Forward == direction || Direction.Reverse == direction)
                     {
                         var loopNumber = _spectrumHeaderListStream.Get(index).LoopNumber;
                         var (headerIndex, header) = _spectrumHeaderListStream.FindFirst(
                             (_, item) => !(item.LoopNumber == loopNumber), MassSpectrumMIVILIA.IgnoreScan,
-                            index + (Direction.Previous == direction ? -1 : 1), direction);
+                            index + (Direction.Reverse == direction ? -1 : 1), direction);
 
                         scanNo = headerIndex < 0
                             ? scanNo
@@ -1199,12 +1207,12 @@ namespace Calvetix.MIVILIA.DataRepository
             }
 
 
-            if (direction == Direction.None)
+            if (direction == Direction.Current)
             {
                 return ScanNoToSameLoopScanNo(scanNo, eventNo);
             }
 
-            if (Direction.Next == direction || Direction.Previous == direction)
+            if (Direction.Forward == direction || Direction.Reverse == direction)
             {
                 return GetPreNextScanNoInSameEvent(scanNo, direction);
             }
@@ -1235,7 +1243,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 return 0;
             }
 
-            var dif = direction == Direction.Previous ? -1 : 1;
+            var dif = direction == Direction.Reverse ? -1 : 1;
 
             headerIndex += dif;
             if (headerIndex < 0 || headerIndex >= eventNoIndices.Count)
@@ -1259,7 +1267,7 @@ namespace Calvetix.MIVILIA.DataRepository
             }
             var loopNumber = this._spectrumHeaderListStream.Get(index).LoopNumber;
             var indices = this._indexer.EventNoToIndices(dstEventNo);
-            var (resultIndex, _) = indices.BinarySearch((_, headerIndex) =>
+            var (resultIndex, _) = indices.BinarySearch((int _, int headerIndex) =>
                 this._spectrumHeaderListStream.Get(headerIndex).LoopNumber.CompareTo(loopNumber));
             if (resultIndex < 0)
             {
@@ -1339,9 +1347,9 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var res = _spectrumHeaderListStream
                 .CollectMatches((index, item) => loopNumber == item.LoopNumber, MassSpectrumMIVILIA.IgnoreScan, indices,
-                    Direction.Previous);
+                    Direction.Reverse);
 
-            return res.Last().item.ScanNumber;
+            return res.Last().value.ScanNumber;
         }
 
         #region Private Methods
@@ -1528,7 +1536,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 return new MassSpectrumDataPoint[] { };
             }
 
-            if (spectrumType == SpectrumType.Raw)
+            if (spectrumType == SpectrumType.Single)
             {
                 return _centroidSpectrumListStream.Get(_indexer.ScanNoToIndex(scanNoList.First())).ToSpectrum(isSortByMz)
                     .ToArray();
@@ -1549,7 +1557,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 return new MassSpectrumDataPoint[] { };
             }
 
-            if (spectrumType == SpectrumType.Raw)
+            if (spectrumType == SpectrumType.Single)
             {
                 return _profileSpectrumListStream.Get(_indexer.ScanNoToIndex(scanNoList.First())).ToSpectrum()
                     .ToArray();
@@ -1572,7 +1580,7 @@ namespace Calvetix.MIVILIA.DataRepository
         private EventAcqMode GetAcqMode(AcquisitionEventMIVILIA acqEvent)
         {
             // Unknown events are treated as Scan.
-            return acqEvent == null || acqEvent.IsScan() ? EventAcqMode.Scan : EventAcqMode.SIM;
+            return acqEvent == null || acqEvent.IsScan() ? EventAcqMode.Q1Scan : EventAcqMode.Q1Sim;
         }
 
         #endregion

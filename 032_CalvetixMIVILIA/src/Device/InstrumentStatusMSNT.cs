@@ -26,7 +26,7 @@ namespace Calvetix.MIVILIA.Device {
     /// FwRespVerDefault doubles as the "not set" marker for WriteTo, CalculateSize, GetHashCode and
     /// MergeFrom.
     /// </summary>
-    private global::Calvetix.MIVILIA.Version statusVersion_ = global::Calvetix.MIVILIA.Version.FwRespVerDefault;
+    private global::Calvetix.MIVILIA.Device.Version statusVersion_ = global::Calvetix.MIVILIA.Device.Version.Invalid;
 
     /// <summary>Field number for the "system" field.</summary>
     public const int SystemFieldNumber = 30;
@@ -177,7 +177,7 @@ namespace Calvetix.MIVILIA.Device {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Calvetix.MIVILIA.Version StatusVersion {
+    public global::Calvetix.MIVILIA.Device.Version StatusVersion {
       get { return statusVersion_; }
       set {
         statusVersion_ = value;
@@ -370,7 +370,7 @@ namespace Calvetix.MIVILIA.Device {
       // The hash skips exactly what serialization skips, a default version and null sections, so
       // reports that Equals treats as equal produce the same hash. XOR makes the result
       // independent of section order.
-      if (StatusVersion != global::Calvetix.MIVILIA.Version.FwRespVerDefault) hash ^= StatusVersion.GetHashCode();
+      if (StatusVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) hash ^= StatusVersion.GetHashCode();
       if (system_ != null) hash ^= System.GetHashCode();
       if (acquisition_ != null) hash ^= Acquisition.GetHashCode();
       if (vacuum_ != null) hash ^= Vacuum.GetHashCode();
@@ -402,7 +402,7 @@ namespace Calvetix.MIVILIA.Device {
     public void WriteTo(pb::CodedOutputStream output) {
       // Sections are written in ascending field number. A version equal to FwRespVerDefault is
       // left off the wire entirely, so a reader sees the default again.
-      if (StatusVersion != global::Calvetix.MIVILIA.Version.FwRespVerDefault) {
+      if (StatusVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         // Tag 80 is field 10 shifted left three bits with wire type 0 (varint): 10 * 8 + 0 = 80.
         // It fits in one byte because field numbers below 16 give a one-byte tag.
         output.WriteRawTag(80);
@@ -487,7 +487,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (StatusVersion != global::Calvetix.MIVILIA.Version.FwRespVerDefault) {
+      if (StatusVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         // The 1 is the one-byte tag written for field 10. ComputeEnumSize covers the varint value,
         // and a negative enum value costs 10 bytes. This must agree byte-for-byte with WriteTo, or
         // a length-prefixed copy of this message is framed wrongly.
@@ -558,7 +558,7 @@ namespace Calvetix.MIVILIA.Device {
       }
       // A default version in the source is treated as unset, so a merge can change the version but
       // never reset it to FwRespVerDefault.
-      if (other.StatusVersion != global::Calvetix.MIVILIA.Version.FwRespVerDefault) {
+      if (other.StatusVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         StatusVersion = other.StatusVersion;
       }
       // A null section in the source leaves this one untouched. A non-null one is merged into the
@@ -684,7 +684,7 @@ namespace Calvetix.MIVILIA.Device {
           // An unrecognized numeric version is stored as the cast enum value rather than rejected.
           // A later occurrence of field 10 overwrites an earlier one.
           case 80: {
-            StatusVersion = (global::Calvetix.MIVILIA.Version) input.ReadEnum();
+            StatusVersion = (global::Calvetix.MIVILIA.Device.Version) input.ReadEnum();
             break;
           }
           // Case values are the full tags, not field numbers: 30 * 8 + 2 = 242. A changed field

@@ -175,7 +175,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Empty) hash ^= HeaderVersion.GetHashCode();
+      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) hash ^= HeaderVersion.GetHashCode();
       if (IsNextDataExist != false) hash ^= IsNextDataExist.GetHashCode();
       return hash;
     }
@@ -191,7 +191,7 @@ namespace Calvetix.MIVILIA.Device {
     /// <param name="output">The CodedOutputStream to write to.</param>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Empty) {
+      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         output.WriteRawTag(80);
         output.WriteEnum((int) HeaderVersion);
       }
@@ -206,7 +206,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Empty) {
+      if (HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) HeaderVersion);
       }
       if (IsNextDataExist != false) {
@@ -222,7 +222,7 @@ namespace Calvetix.MIVILIA.Device {
       if (other == null) {
         return;
       }
-      if (other.HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Empty) {
+      if (other.HeaderVersion != global::Calvetix.MIVILIA.Device.Version.Invalid) {
         HeaderVersion = other.HeaderVersion;
       }
       if (other.IsNextDataExist != false) {

@@ -52,7 +52,7 @@ namespace Calvetix.MIVILIA.Device {
     ///</summary>
     public CentroidSpectrum GetCentroidSpectrum( BaseLevelData baseLevel, AcquisitionEventMIVILIA acqEvent, EventHeader eventHeader, uint threshold )
     {
-      return Converter.ProtobufProfileToCentroidConverter.CalculateScanCentroidSpectrum(
+      return Calvetix.MIVILIA.ProtobufProfileToCentroidConverter.CalculateScanCentroidSpectrum(
           scanData:     this,
           acqEvent:     acqEvent,
           eventHeader : eventHeader,
@@ -77,7 +77,7 @@ namespace Calvetix.MIVILIA.Device {
       {
         var dataPoint = new MassSpectrumDataPoint
         {
-            Mz_0_0001u   = calvetix.Util.MzConverter.From10muTo100uu(mz10mu),
+            Mz_0_0001u   = Calvetix.MIVILIA.MzConverter.From10muTo100uu(mz10mu),
             Intensity    = this.Intensities[idx],
             IsSaturate   = this.IsSaturatedList[idx],
         };
@@ -343,7 +343,7 @@ namespace Calvetix.MIVILIA.Device {
 
     public CentroidSpectrum GetCentroidSpectrum(float baseLevelIntensity, EventHeader eventHeader)
     {
-      return Converter.ProtobufProfileToCentroidConverter.CalculateSIMCentroidSpectrum(this, baseLevelIntensity, eventHeader);
+      return Calvetix.MIVILIA.ProtobufProfileToCentroidConverter.CalculateSIMCentroidSpectrum(this, baseLevelIntensity, eventHeader);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

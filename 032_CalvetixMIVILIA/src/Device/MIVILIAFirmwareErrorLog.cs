@@ -51,6 +51,8 @@ public static class MIVILIAFirmwareErrorLogReflection {
 ///   ƒGƒ‰[æ“¾—pƒƒbƒZ[ƒW
 /// </summary>
 public sealed partial class ErrorLog : pb::IMessage<ErrorLog> {
+  private static readonly pb::MessageParser<ErrorLog> _parser = new pb::MessageParser<ErrorLog>(() => new ErrorLog());
+  partial void OnConstruction();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public static pb::MessageParser<ErrorLog> Parser { get { return _parser; } }
 
@@ -178,6 +180,8 @@ public sealed partial class ErrorLog : pb::IMessage<ErrorLog> {
 ///   ƒGƒ‰[ƒƒO
 /// </summary>
 public sealed partial class ErrorLogData : pb::IMessage<ErrorLogData> {
+  private static readonly pb::MessageParser<ErrorLogData> _parser = new pb::MessageParser<ErrorLogData>(() => new ErrorLogData());
+  partial void OnConstruction();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public static pb::MessageParser<ErrorLogData> Parser { get { return _parser; } }
 

@@ -65,7 +65,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "SensorStatus" field.</summary>
     public const int SensorStatusFieldNumber = 20;
-    private global::Calvetix.MIVILIA.Device.SensorStatusMSNT sensorStatus_ = global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown;
+    private global::Calvetix.MIVILIA.Device.SensorStatusMSNT sensorStatus_ = global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal;
     /// <summary>
     /// センサ接続ステータス
     /// </summary>
@@ -103,7 +103,7 @@ namespace Calvetix.MIVILIA.Device {
       // The hash starts at 1 and skips fields at their default. A default field adds nothing,
       // which matches WriteTo leaving it off the wire.
       if (TemperatureC != 0F) hash ^= TemperatureC.GetHashCode();
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) hash ^= SensorStatus.GetHashCode();
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) hash ^= SensorStatus.GetHashCode();
       return hash;
     }
 
@@ -121,7 +121,7 @@ namespace Calvetix.MIVILIA.Device {
         output.WriteRawTag(85);
         output.WriteFloat(TemperatureC);
       }
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         // Field 20 as a varint gives tag 160. It needs two varint bytes: 0xA0, then 0x01.
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) SensorStatus);
@@ -136,7 +136,7 @@ namespace Calvetix.MIVILIA.Device {
         // or the buffer sized here will not fit what is written.
         size += 1 + 4;
       }
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         // Two tag bytes plus the varint of the enum value. A negative enum value takes ten bytes.
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) SensorStatus);
       }
@@ -153,7 +153,7 @@ namespace Calvetix.MIVILIA.Device {
       if (other.TemperatureC != 0F) {
         TemperatureC = other.TemperatureC;
       }
-      if (other.SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (other.SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         SensorStatus = other.SensorStatus;
       }
     }
@@ -222,7 +222,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "Fan1Status" field.</summary>
     public const int Fan1StatusFieldNumber = 10;
-    private global::Calvetix.MIVILIA.Device.ControlStatusMSNT fan1Status_ = global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Unknown;
+    private global::Calvetix.MIVILIA.Device.ControlStatusMSNT fan1Status_ = global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Off;
     /// <summary>
     /// ファン1ステータス
     /// </summary>
@@ -254,7 +254,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Unknown) hash ^= Fan1Status.GetHashCode();
+      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Off) hash ^= Fan1Status.GetHashCode();
       return hash;
     }
 
@@ -265,7 +265,7 @@ namespace Calvetix.MIVILIA.Device {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Unknown) {
+      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Off) {
         // 80 is (field 10 << 3) | 0, the varint wire type. It fits in one byte.
         output.WriteRawTag(80);
         output.WriteEnum((int) Fan1Status);
@@ -275,7 +275,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Unknown) {
+      if (Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Off) {
         // A one-byte tag plus the enum varint. Values 0 to 127 take one byte, so a typical set
         // status costs 2 bytes.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Fan1Status);
@@ -288,7 +288,7 @@ namespace Calvetix.MIVILIA.Device {
       if (other == null) {
         return;
       }
-      if (other.Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Unknown) {
+      if (other.Fan1Status != global::Calvetix.MIVILIA.Device.ControlStatusMSNT.Off) {
         // An Unknown status in other never overwrites a known status here.
         Fan1Status = other.Fan1Status;
       }
@@ -366,7 +366,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "CommunicaitonCpuStatus" field.</summary>
     public const int CommunicaitonCpuStatusFieldNumber = 20;
-    private global::Calvetix.MIVILIA.Device.CommunicationStatus communicaitonCpuStatus_ = global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown;
+    private global::Calvetix.MIVILIA.Device.CommunicationStatus communicaitonCpuStatus_ = global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect;
     /// <summary>
     /// CPUとの通信ステータス
     /// </summary>
@@ -380,7 +380,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "CommunicationCpuAndPldStatus" field.</summary>
     public const int CommunicationCpuAndPldStatusFieldNumber = 30;
-    private global::Calvetix.MIVILIA.Device.CommunicationStatus communicationCpuAndPldStatus_ = global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown;
+    private global::Calvetix.MIVILIA.Device.CommunicationStatus communicationCpuAndPldStatus_ = global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect;
     /// <summary>
     /// Pldとの間のCPUとの通信ステータス
     /// </summary>
@@ -394,7 +394,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "ErrorCpuStatus" field.</summary>
     public const int ErrorCpuStatusFieldNumber = 40;
-    private global::Calvetix.MIVILIA.Device.CPUCommunicationStatus errorCpuStatus_ = global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown;
+    private global::Calvetix.MIVILIA.Device.CPUCommunicationStatus errorCpuStatus_ = global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal;
     /// <summary>
     /// CPUとの通信エラーステータス
     /// </summary>
@@ -408,7 +408,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "ErrorCpuAndPldStatus" field.</summary>
     public const int ErrorCpuAndPldStatusFieldNumber = 50;
-    private global::Calvetix.MIVILIA.Device.CPUCommunicationStatus errorCpuAndPldStatus_ = global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown;
+    private global::Calvetix.MIVILIA.Device.CPUCommunicationStatus errorCpuAndPldStatus_ = global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal;
     /// <summary>
     /// Pldとの間のCPUとの通信エラーステータス
     /// </summary>
@@ -422,7 +422,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "PldTimeoutStatus" field.</summary>
     public const int PldTimeoutStatusFieldNumber = 60;
-    private global::Calvetix.MIVILIA.Device.PLDCommunicationStatus pldTimeoutStatus_ = global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.Unknown;
+    private global::Calvetix.MIVILIA.Device.PLDCommunicationStatus pldTimeoutStatus_ = global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.PldcommunicatonstatusNormal;
     /// <summary>
     /// PLD間通信のタイムアウトステータス
     /// </summary>
@@ -506,11 +506,11 @@ namespace Calvetix.MIVILIA.Device {
       int hash = 1;
       // A false flag adds nothing to the hash, matching WriteTo, which omits false.
       if (IsBoardExist != false) hash ^= IsBoardExist.GetHashCode();
-      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) hash ^= CommunicaitonCpuStatus.GetHashCode();
-      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) hash ^= CommunicationCpuAndPldStatus.GetHashCode();
-      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) hash ^= ErrorCpuStatus.GetHashCode();
-      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) hash ^= ErrorCpuAndPldStatus.GetHashCode();
-      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.Unknown) hash ^= PldTimeoutStatus.GetHashCode();
+      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) hash ^= CommunicaitonCpuStatus.GetHashCode();
+      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) hash ^= CommunicationCpuAndPldStatus.GetHashCode();
+      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) hash ^= ErrorCpuStatus.GetHashCode();
+      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) hash ^= ErrorCpuAndPldStatus.GetHashCode();
+      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.PldcommunicatonstatusNormal) hash ^= PldTimeoutStatus.GetHashCode();
       if (CpuDisconnectCount != 0) hash ^= CpuDisconnectCount.GetHashCode();
       if (CpuAndPldDisconnectCount != 0) hash ^= CpuAndPldDisconnectCount.GetHashCode();
       if (PldCheckSumErrorCount != 0) hash ^= PldCheckSumErrorCount.GetHashCode();
@@ -529,26 +529,26 @@ namespace Calvetix.MIVILIA.Device {
         output.WriteRawTag(80);
         output.WriteBool(IsBoardExist);
       }
-      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) CommunicaitonCpuStatus);
       }
-      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) CommunicationCpuAndPldStatus);
       }
-      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         // Field 40 gives tag 320. As a varint that is 320 & 0x7F = 64, or'ed with 0x80 = 192, then
         // 320 >> 7 = 2.
         output.WriteRawTag(192, 2);
         output.WriteEnum((int) ErrorCpuStatus);
       }
-      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         // Field 50 gives tag 400, which becomes the bytes 144 (16 | 0x80) and 3.
         output.WriteRawTag(144, 3);
         output.WriteEnum((int) ErrorCpuAndPldStatus);
       }
-      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.Unknown) {
+      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.PldcommunicatonstatusNormal) {
         // Field 60 gives tag 480, which becomes the bytes 224 (96 | 0x80) and 3.
         output.WriteRawTag(224, 3);
         output.WriteEnum((int) PldTimeoutStatus);
@@ -578,19 +578,19 @@ namespace Calvetix.MIVILIA.Device {
         // One tag byte plus one byte for the bool.
         size += 1 + 1;
       }
-      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CommunicaitonCpuStatus);
       }
-      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CommunicationCpuAndPldStatus);
       }
-      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ErrorCpuStatus);
       }
-      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ErrorCpuAndPldStatus);
       }
-      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.Unknown) {
+      if (PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.PldcommunicatonstatusNormal) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) PldTimeoutStatus);
       }
       if (CpuDisconnectCount != 0) {
@@ -617,19 +617,19 @@ namespace Calvetix.MIVILIA.Device {
       if (other.IsBoardExist != false) {
         IsBoardExist = other.IsBoardExist;
       }
-      if (other.CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (other.CommunicaitonCpuStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         CommunicaitonCpuStatus = other.CommunicaitonCpuStatus;
       }
-      if (other.CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.Unknown) {
+      if (other.CommunicationCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CommunicationStatus.CommunicationstatsusDisconnect) {
         CommunicationCpuAndPldStatus = other.CommunicationCpuAndPldStatus;
       }
-      if (other.ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (other.ErrorCpuStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         ErrorCpuStatus = other.ErrorCpuStatus;
       }
-      if (other.ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Unknown) {
+      if (other.ErrorCpuAndPldStatus != global::Calvetix.MIVILIA.Device.CPUCommunicationStatus.Normal) {
         ErrorCpuAndPldStatus = other.ErrorCpuAndPldStatus;
       }
-      if (other.PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.Unknown) {
+      if (other.PldTimeoutStatus != global::Calvetix.MIVILIA.Device.PLDCommunicationStatus.PldcommunicatonstatusNormal) {
         PldTimeoutStatus = other.PldTimeoutStatus;
       }
       // A zero count in other is treated as "not set" and leaves the existing count in place.
@@ -747,7 +747,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "SensorStatus" field.</summary>
     public const int SensorStatusFieldNumber = 20;
-    private global::Calvetix.MIVILIA.Device.SensorStatusMSNT sensorStatus_ = global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown;
+    private global::Calvetix.MIVILIA.Device.SensorStatusMSNT sensorStatus_ = global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal;
     /// <summary>
     /// センサ接続ステータス
     /// </summary>
@@ -799,7 +799,7 @@ namespace Calvetix.MIVILIA.Device {
       // Only non-default fields feed the hash, so a message fresh from the constructor hashes to
       // 1.
       if (TemperatureC != 0F) hash ^= TemperatureC.GetHashCode();
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) hash ^= SensorStatus.GetHashCode();
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) hash ^= SensorStatus.GetHashCode();
       if (IsOverHeat != false) hash ^= IsOverHeat.GetHashCode();
       return hash;
     }
@@ -815,7 +815,7 @@ namespace Calvetix.MIVILIA.Device {
         output.WriteRawTag(85);
         output.WriteFloat(TemperatureC);
       }
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) SensorStatus);
       }
@@ -832,7 +832,7 @@ namespace Calvetix.MIVILIA.Device {
       if (TemperatureC != 0F) {
         size += 1 + 4;
       }
-      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) SensorStatus);
       }
       if (IsOverHeat != false) {
@@ -850,7 +850,7 @@ namespace Calvetix.MIVILIA.Device {
       if (other.TemperatureC != 0F) {
         TemperatureC = other.TemperatureC;
       }
-      if (other.SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Unknown) {
+      if (other.SensorStatus != global::Calvetix.MIVILIA.Device.SensorStatusMSNT.Normal) {
         SensorStatus = other.SensorStatus;
       }
       // A false IsOverHeat in other does not clear an overheat already recorded here.

@@ -652,7 +652,7 @@ namespace Calvetix.MIVILIA.Device {
     /// <summary>
     /// A result message without this field reads as Success.
     /// </summary>
-    private global::Calvetix.MIVILIA.Device.LeakCheckResultType result_ = global::Calvetix.MIVILIA.Device.LeakCheckResultType.Success;
+    private global::Calvetix.MIVILIA.Device.LeakCheckResultType result_ = global::Calvetix.MIVILIA.Device.LeakCheckResultType.Init;
     /// <summary>
     ///Leak Check Result
     /// </summary>
@@ -666,7 +666,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "fail_reason" field.</summary>
     public const int FailReasonFieldNumber = 30;
-    private global::Calvetix.MIVILIA.Device.LeakCheckFailReason failReason_ = global::Calvetix.MIVILIA.Device.LeakCheckFailReason.NotFailed;
+    private global::Calvetix.MIVILIA.Device.LeakCheckFailReason failReason_ = global::Calvetix.MIVILIA.Device.LeakCheckFailReason.Nothing;
     /// <summary>
     ///Leak Check 실패 이유
     /// </summary>
@@ -694,7 +694,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "used_table_number" field.</summary>
     public const int UsedTableNumberFieldNumber = 50;
-    private global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT usedTableNumber_ = global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.Normal;
+    private global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT usedTableNumber_ = global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.VacuumReady;
     /// <summary>
     ///Leak Check Result에서 사용된 Parameter Table Number
     /// </summary>
@@ -732,10 +732,10 @@ namespace Calvetix.MIVILIA.Device {
     public override int GetHashCode() {
       int hash = 1;
       if (LeakCheckResultVersion != 0) hash ^= LeakCheckResultVersion.GetHashCode();
-      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Success) hash ^= Result.GetHashCode();
-      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.NotFailed) hash ^= FailReason.GetHashCode();
+      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Init) hash ^= Result.GetHashCode();
+      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.Nothing) hash ^= FailReason.GetHashCode();
       if (IntensityRation != 0F) hash ^= IntensityRation.GetHashCode();
-      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.Normal) hash ^= UsedTableNumber.GetHashCode();
+      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.VacuumReady) hash ^= UsedTableNumber.GetHashCode();
       return hash;
     }
 
@@ -750,11 +750,11 @@ namespace Calvetix.MIVILIA.Device {
         output.WriteRawTag(80);
         output.WriteUInt32(LeakCheckResultVersion);
       }
-      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Success) {
+      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Init) {
         output.WriteRawTag(160, 1);
         output.WriteEnum((int) Result);
       }
-      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.NotFailed) {
+      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.Nothing) {
         output.WriteRawTag(240, 1);
         output.WriteEnum((int) FailReason);
       }
@@ -762,7 +762,7 @@ namespace Calvetix.MIVILIA.Device {
         output.WriteRawTag(197, 2);
         output.WriteFloat(IntensityRation);
       }
-      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.Normal) {
+      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.VacuumReady) {
         output.WriteRawTag(144, 3);
         output.WriteEnum((int) UsedTableNumber);
       }
@@ -774,16 +774,16 @@ namespace Calvetix.MIVILIA.Device {
       if (LeakCheckResultVersion != 0) {
         size += 1 + pb::CodedOutputStream.ComputeUInt32Size(LeakCheckResultVersion);
       }
-      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Success) {
+      if (Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Init) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Result);
       }
-      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.NotFailed) {
+      if (FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.Nothing) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) FailReason);
       }
       if (IntensityRation != 0F) {
         size += 2 + 4;
       }
-      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.Normal) {
+      if (UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.VacuumReady) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) UsedTableNumber);
       }
       return size;
@@ -797,16 +797,16 @@ namespace Calvetix.MIVILIA.Device {
       if (other.LeakCheckResultVersion != 0) {
         LeakCheckResultVersion = other.LeakCheckResultVersion;
       }
-      if (other.Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Success) {
+      if (other.Result != global::Calvetix.MIVILIA.Device.LeakCheckResultType.Init) {
         Result = other.Result;
       }
-      if (other.FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.NotFailed) {
+      if (other.FailReason != global::Calvetix.MIVILIA.Device.LeakCheckFailReason.Nothing) {
         FailReason = other.FailReason;
       }
       if (other.IntensityRation != 0F) {
         IntensityRation = other.IntensityRation;
       }
-      if (other.UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.Normal) {
+      if (other.UsedTableNumber != global::Calvetix.MIVILIA.Device.LeakCheckParameterTableNumberMSNT.VacuumReady) {
         UsedTableNumber = other.UsedTableNumber;
       }
     }

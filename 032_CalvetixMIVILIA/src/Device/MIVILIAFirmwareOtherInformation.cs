@@ -382,7 +382,7 @@ namespace Calvetix.MIVILIA.Device {
 
     /// <summary>Field number for the "time_ID" field.</summary>
     public const int TimeIDFieldNumber = 10;
-    private global::Calvetix.MIVILIA.Device.TimeIDMSNT timeID_ = global::Calvetix.MIVILIA.Device.TimeIDMSNT.TimeidmsntInvalid;
+    private global::Calvetix.MIVILIA.Device.TimeIDMSNT timeID_ = global::Calvetix.MIVILIA.Device.TimeIDMSNT.Invalid;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Calvetix.MIVILIA.Device.TimeIDMSNT TimeID {
       get { return timeID_; }
@@ -426,7 +426,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.TimeidmsntInvalid) hash ^= TimeID.GetHashCode();
+      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.Invalid) hash ^= TimeID.GetHashCode();
       if (time_ != null) hash ^= Time.GetHashCode();
       return hash;
     }
@@ -438,7 +438,7 @@ namespace Calvetix.MIVILIA.Device {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.TimeidmsntInvalid) {
+      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.Invalid) {
         output.WriteRawTag(80);
         output.WriteEnum((int) TimeID);
       }
@@ -451,7 +451,7 @@ namespace Calvetix.MIVILIA.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.TimeidmsntInvalid) {
+      if (TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.Invalid) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TimeID);
       }
       if (time_ != null) {
@@ -465,7 +465,7 @@ namespace Calvetix.MIVILIA.Device {
       if (other == null) {
         return;
       }
-      if (other.TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.TimeidmsntInvalid) {
+      if (other.TimeID != global::Calvetix.MIVILIA.Device.TimeIDMSNT.Invalid) {
         TimeID = other.TimeID;
       }
       if (other.time_ != null) {

@@ -35,7 +35,7 @@ namespace Calvetix.MIVILIA.Device {
     private readonly pbc::RepeatedField<global::Calvetix.MIVILIA.Device.StatusLogItemMSNT> logItemList_ = new pbc::RepeatedField<global::Calvetix.MIVILIA.Device.StatusLogItemMSNT>();
     public const int LogItemListFieldNumber = 40;
 
-    public byte[] SerializeToByteArray(){ return calvetix.Util.MessageSerializer.Serialize(this); }
+    public byte[] SerializeToByteArray(){ return Calvetix.MIVILIA.MessageSerializer.Serialize(this); }
     /// <summary>
     /// Parser.ParseFrom throws InvalidProtocolBufferException on malformed bytes.
     /// </summary>

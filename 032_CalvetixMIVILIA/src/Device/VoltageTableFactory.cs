@@ -1,8 +1,7 @@
 using Google.Protobuf.Collections;
 using Calvetix.MIVILIA.Device;
 using Calvetix.MIVILIA.Parameter;
-using Calvetix.ProductionFactorySystem;
-using Version = Calvetix.ProductionFactorySystem.Version;
+using Version = Calvetix.MIVILIA.Device.Version;
 
 namespace Calvetix.MIVILIA.Device
 {

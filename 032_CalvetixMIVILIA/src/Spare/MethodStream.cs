@@ -2,8 +2,7 @@ using Google.Protobuf;
 using Google.Protobuf.Reflection;
 using Calvetix.Converter.MassSpectrumConverters;
 using Calvetix.Converter.MassSpectrumConvertersByMSPPP;
-using Calvetix.MIVILIA.DebugLog;
-using Calvetix.MIVILIA.ParameterValidation;
+using Calvetix.MIVILIA.Debugger;
 
 namespace Calvetix.MIVILIA.Spare
 {

@@ -16,7 +16,7 @@ namespace Calvetix.MIVILIA.Data.Extensions
         /// alone would accept any integer, so the assertion is the only check that val is declared
         /// in T.
         /// </summary>
-        static public T GetEnum<T>(int val)
+        static public T GetEnum<T>(this int val)
         {
             System.Diagnostics.Trace.Assert(Enum.IsDefined(typeof(T), val));
             return (T)Enum.ToObject(typeof(T), val);
