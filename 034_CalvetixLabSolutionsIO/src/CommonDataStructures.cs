@@ -142,6 +142,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         Config      = 5,
         ReportFormat= 6,
         ProcMethod  = 7,
+        // Names the callers use for existing values:
+        None = Unknown,
     }
 
     public enum FileKindDetails

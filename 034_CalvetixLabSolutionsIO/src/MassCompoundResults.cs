@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// 化合物定量結果クラス

@@ -1,6 +1,6 @@
 using Calvetix.LabSolutions.IO;
 
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// データ+クロマトグラム情報構造体(IO)

@@ -1,6 +1,6 @@
 using Calvetix.LabSolutions.IO;
 
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// グループ情報構造体(IO)

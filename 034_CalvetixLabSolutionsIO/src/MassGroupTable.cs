@@ -2,7 +2,7 @@ using Calvetix.LabSolutions.IO;
 using System;
 using System.Collections.Generic;
 
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// グループ情報構造体(IO)

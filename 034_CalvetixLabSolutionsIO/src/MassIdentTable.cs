@@ -1,4 +1,4 @@
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// 同定パラメータ構造体(IO）

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Collections.Generic;
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// Library compound details are exposed through get-only properties, so they cannot be changed

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace Calvetix.LabSolutions.IO
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// MS library search result list info  

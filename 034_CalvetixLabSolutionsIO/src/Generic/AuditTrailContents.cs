@@ -38,6 +38,10 @@ namespace Calvetix.LabSolutions.IO.Generic
             /// count of real categories.
             /// </summary>
             MAX_VALUE,
+            // Names the callers use for existing values: the file-property entries
+            RAW = Property,
+            SAMPLE = Property,
+            CONSTRUCT = Property,
         }
         internal Categoy CategoryID { get; set; }
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using static Calvetix.LabSolutions.IO.Generic.Ole32Stand;
 
 namespace Calvetix.LabSolutions.IO.Generic
 {
@@ -12,10 +13,6 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         private const int STATFLAG_NONAME = 1;
 
-        [DllImport("ole32.dll")] static extern int StgIsStorageFile([MarshalAs(UnmanagedType.LPWStr)] string pwcsName);
-        [DllImport("ole32.dll")] static extern int StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, IStorage pstgPriority, STGM grfMode, IntPtr snbExclude, uint reserved, out IStorage ppstgOpen);
-        [DllImport("ole32.dll")] static extern uint StgCreateStorageEx([MarshalAs(UnmanagedType.LPWStr), In] string pwcsName, uint grfMode, int stgfmt, uint grfAttrs, [In] ref STGOPTIONS pStgOptions, [In] IntPtr reserved2, [In] ref Guid riid, out IStorage ppstg);
-        [DllImport("ole32.dll")] static extern int StgCreateDocfile([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, uint grfMode, uint reserved, out IStorage ppstg);
 
         /// <summary>
         /// ファイルが複合ファイルかチェックします。

@@ -1,4 +1,3 @@
-using Calvetix.CompoundFiles;
 using System;
 using System.Collections.Generic;
 

@@ -201,7 +201,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         LC40BX3 = 0x1080,
         LC40BXS = 0x1090,
         LC40DXSi = 0x10a0,
-        LC40i = 0x10b0
+        LC40i = 0x10b0,
+        // Names the callers use for existing values:
+        NONE = NoDevice
     }
     public enum LC_DeviceID_SystemController : uint
     {
@@ -329,7 +331,20 @@ namespace Calvetix.LabSolutions.IO.Generic
         ClearInsertPeakEnd = 0x715,
         RejectAllPeaks = 0x716,
         RejectPeakFixed = 0x717,
-        RejectPeaksFixed = 0x718
+        RejectPeaksFixed = 0x718,
+        // Names the callers use for existing values:
+        MoveBLAutoCorrect = MoveBL_AutoCorrect,
+        MoveBLVertical = MoveBL_Vertical,
+        InsertPeakAutoCorrect = InsertPeak_AutoCorrect,
+        RejectPeakNoCorrection = RejectPeakFixed,
+        RejectPeaksNoCorrection = RejectPeaksFixed,
+        RejectPeakAutoCorrect = RejectPeak,
+        RejectPeaksAutoCorrect = RejectPeaks,
+        ForceBPeaks = ForceB_Peaks,
+        ForceVPeaks = ForceV_Peaks,
+        ForceTPeaks = ForceT_Peaks,
+        ForceLPeaks = ForceL_Peaks,
+        ForceNPeaks = ForceN_Peaks
     }
     /// <summary>
     /// Pac manual edit commands run contiguously from 0x520 to 0x542.
@@ -370,7 +385,43 @@ namespace Calvetix.LabSolutions.IO.Generic
         REJECT_AT = 0x53f,
         REJECT_PKS_AT = 0x540,
         REJECT_FIX = 0x541,
-        REJECT_PKS_FIX = 0x542
+        REJECT_PKS_FIX = 0x542,
+        // Names the callers use for existing values: (codes as ItgProgCode lists them)
+        MoveBL = MOVE_BL_FIX,
+        MoveBLAutoCorrect = MOVE_BL,
+        MoveBLVertical = MOVE_BLV,
+        InsertPeak = INSERT_FIX,
+        InsertPeakAutoCorrect = INSERT,
+        InsertPeakStart = INSERT_PK_S,
+        InsertPeakEnd = INSERT_PK_E,
+        SplitPeak = SPLIT,
+        UnifyPeaks = UNIFY,
+        RejectPeakNoCorrection = REJECT_FIX,
+        RejectPeaksNoCorrection = REJECT_PKS_FIX,
+        RejectPeakAutoCorrect = REJECT_AT,
+        RejectPeaksAutoCorrect = REJECT_PKS_AT,
+        ForceBV = FORCE_BV,
+        ForceBPeaks = FORCE_B_PKS_AT,
+        ForceVPeaks = FORCE_V_PKS_AT,
+        ForceTLNNB = FORCE_TL,
+        ForceBVNRPeak = FORCE_BV_AT,
+        ForceBNRPeaks = FORCE_B_PKS,
+        ForceVNRPeaks = FORCE_V_PKS,
+        ForceBVTLPeak = FORCE_BV_TLPK,
+        ForceBTLpeaks = FORCE_B_TLPKS,
+        ForceVTLPeaks = FORCE_V_TLPKS,
+        RejectNRPeak = REJECT,
+        RejectNRPeaks = REJECT_PKS,
+        RejectTLPeak = REJECT_TLPK,
+        RejectTLPeaks = REJECT_TLPKS,
+        ClearInsertPeak = CLRINS,
+        ClearInsertPeakStart = CLRINS_PK_S,
+        ClearInsertPeakEnd = CLRINS_PK_E,
+        ForceTPeaks = FORCE_T_PKS,
+        ForceLPeaks = FORCE_L_PKS,
+        ForceNPeaks = FORCE_N_PKS,
+        SplitPeakN = SPLIT_N,
+        RejectAllPeaks = REJECTALL_PKS
     }
     public enum MassType
     {

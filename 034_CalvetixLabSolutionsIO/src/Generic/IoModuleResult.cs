@@ -108,6 +108,11 @@ namespace Calvetix.LabSolutions.IO.Generic
         SPCPROCLC_E_CALCSIM_WAVERANGEERROR = -99934,
         COMMON_E_NOTUSELIBLIBRARY = -99933,
         COMMON_E_NOTEXISTSLIBFILE = -99932,
-        COMMON_E_NOASSIGNLIBFILE = -99931
+        COMMON_E_NOASSIGNLIBFILE = -99931,
+        // Codes the callers use that the list above lacks (appended: the values above stay)
+        E_USER_OLD_ACQ_SOFT = -99930,
+        S_OUTPUTISOLATEDCOMPONENT = 21,
+        S_NOTRAWDATA = 22,
+        S_OUTPUTINSTPEAKCOMPONENT = 23
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using System.Runtime.InteropServices.ComTypes;
-using Calvetix.CompoundFiles;
 
 namespace Calvetix.LabSolutions.IO.Generic
 {

@@ -1,4 +1,3 @@
-using Calvetix.GCMSSolutionsCS.DataObject;
 
 namespace Calvetix.LabSolutions.IO.Generic
 {

@@ -7,6 +7,9 @@ namespace Calvetix.LabSolutions.IO.Generic
     {
         None,
         Possible = 1,
-        Impossible
+        Impossible,
+        // Names the callers use for existing values: the state not yet checked
+        Init = None,
+        Unchecked = None
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using static Calvetix.LabSolutions.IO.Generic.CabinetStand;
 
 namespace Calvetix.LabSolutions.IO.Generic
 {
@@ -51,17 +52,6 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// fields must stay alive while the handle from FDICreate exists; a collected delegate
         /// would leave the library with a dangling pointer.
         /// </summary>
-        [DllImport("CABINET.DLL", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        private static extern IntPtr FDICreate(IntPtr pfnalloc, IntPtr pfnfree, IntPtr pfnopen, IntPtr pfnread,
-                                                IntPtr pfnwriter, IntPtr pfnclose, IntPtr pfnseek, int cpuType,
-                                                [MarshalAs(UnmanagedType.LPStruct)] ERF erf);
-
-        [DllImport("CABINET.DLL", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        private static extern bool FDIDestroy(IntPtr hdfi);
-
-        [DllImport("CABINET.DLL", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl)]
-        private static extern bool FDICopy(IntPtr hdfi, string pszCabinet, string pszCabPath, int flags, IntPtr fnNotify,
-                                            IntPtr fnDecrypt, IntPtr userData);
 
 
         #region Constructors
@@ -153,7 +143,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             uuid = Guid.NewGuid();
             // The trailing separator matters: file names from the cabinet are appended directly to
             // this path, and IsInsideDecompDir compares against it as a prefix.
-            _decompDir = new StringBuilder(_tempPath).Append(uuid.ToString("B")).Append("\\").ToString();
+            _decompDir = new StringBuilder(_tempPath).Append(uuid.ToString("B")).Append(Path.DirectorySeparatorChar).ToString();
             DirectoryInfo di = Directory.CreateDirectory(_decompDir);
 
             // 解凍する

@@ -38,6 +38,25 @@ namespace Calvetix.LabSolutions.IO.Generic
         BaseToBaseOn = 0x623,
         BaseToBaseOff = 0x624,
         MinShoulderRatio = 0x625,
-        MaxBaselineLength = 0x626
+        MaxBaselineLength = 0x626,
+        // Names the callers use for existing values:
+        HorizontalBaselineOn = HORIZBaselineOn,
+        HorizontalBaselineOff = HORIZBaselineOff,
+        NoiseEstiationOff = NoiseEstimationOff,
+        MinimumArea = MinArea,
+        MinimumHeight = MinHeight,
+        NoiseRejectionLevelAuto = NRLevelAuto,
+        NoiseRejectionLevel = NRLevel,
+        PeakWidthMinimum = WidthMin,
+        // the command table pairs "Width Max=" with PeakWidthMaximumAuto and "Width Auto" with PeakWidthMaximum
+        PeakWidthMaximumAuto = WitdhMax,
+        PeakWidthMaximum = WidthAuto,
+        NoiseRejectionLevelShoulder = NRLevelShoulder,
+        NoiseRejectionLevelShoulderAuto = NRLevelShoulderAuto,
+        MinimumGaussianFittingAspectRatio = MinAspectRatio,
+        MinimumDepthRatioOfSameRisePeak = MinDepthRatio,
+        MinimumValleyPeakRatioForSameRisePeakDetection = MinVBRatio,
+        MinimumShoulderRatio = MinShoulderRatio,
+        MaximumBaselineLength = MaxBaselineLength
     }
 }

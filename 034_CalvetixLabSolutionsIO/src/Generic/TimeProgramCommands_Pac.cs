@@ -33,7 +33,15 @@ namespace Calvetix.LabSolutions.IO.Generic
         PeakDetectFixed = 0x518,
         BSlope = 0x519,
         TSlope = 0x51A,
-        LSlope = 0x51B
+        LSlope = 0x51B,
+        // Names the callers use for existing values:
+        NegativePeakRejectOn = NEGPeakRejectOn,
+        NegativePeakRejectOff = NEGPeakRejectOff,
+        NegativePeakInvertOn = NEGPeakInvertOn,
+        NegativePeakInvertOff = NEGPeakInvertOff,
+        HorizontalBaselineOn = HORIZBaselineOn,
+        HorizontalBaselineOff = HORIZBaselineOff,
+        MinimumAreaHeight = MinAreaHeight
     }
 
 }

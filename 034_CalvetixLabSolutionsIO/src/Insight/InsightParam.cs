@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Insight.CCVisitors;
-using Calvetix.LabSolutions.IO.Insight.Interfaces;
-using Calvetix.LabSolutions.IO.Insight.SampleInfo;
 using Calvetix.LabSolutions.IO.Insight.Utilities;
 using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
 using Calvetix.LabSolutions.IO.Properties;

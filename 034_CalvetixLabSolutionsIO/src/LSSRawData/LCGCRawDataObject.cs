@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Calvetix.LabSolutions.IO.ResourceMessage;
 using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.LSSRawData

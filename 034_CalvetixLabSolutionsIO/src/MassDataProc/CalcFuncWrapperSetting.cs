@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using static Calvetix.LabSolutions.IO.Generic.Kernel32Stand;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
@@ -13,14 +14,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         private static string _searchPath;
         private static string _prevPath;
-
-        [DllImport("kernel32", EntryPoint = "GetDllDirectory", SetLastError = true)]
-        private static extern int GetDllDirectory(
-            int nBufferLength,
-            System.Text.StringBuilder lpPathName);
-
-        [DllImport("kernel32", EntryPoint = "SetDllDirectory", SetLastError = true)]
-        private static extern bool SetDllDirectory(string lpPathName);
 
         internal static void Set()
         {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calvetix.LabSolutions.IO.MassSearchTargetData
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// Container Class regarding structural formula information

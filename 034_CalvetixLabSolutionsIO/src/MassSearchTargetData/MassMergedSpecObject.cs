@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calvetix.LabSolutions.IO.MassSearchTargetData
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// Spectrum data structure that merges spectrum data for both spectrum data sum and spectrum data background

@@ -2,7 +2,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using System;
 
-namespace Calvetix.LabSolutions.IO.MassSearchTargetData
+namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// Mlb search result list.

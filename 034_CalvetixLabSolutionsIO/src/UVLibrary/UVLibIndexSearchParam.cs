@@ -107,6 +107,24 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             /// S_UVINDEX_KPRIME
             /// </summary>
             KPrime,
+            // Names the callers use for existing values:
+            SERIENUMBER = SerialNo,
+            SAMPLE_NAME = SampleName,
+            SAMOLISAYCODE = SampleID,
+            INT = AnalDate,
+            INT2 = RegDate,
+            ANALYSTNAME = AnalName,
+            COMPOUNDNAME = CompName,
+            RETENTIONTIME = RT,
+            COMPOUNDFORMULA = Formula,
+            REGISTRANT = RegName,
+            WAVELENGTH_AREA = WaveRange,
+            WAVELENGTH_STEP = WaveStep,
+            LAMBDAMAXIT = LambdaRange,
+            LAMBDAMAXVALUE = LambdaMax,
+            LAMBDAMINVALUE = LambdaMin,
+            DEVICEMODELINDEX = Instrument,
+            SPECTOPERATIONINDEX = Operation,
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using System.Text;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
+using static Calvetix.LabSolutions.IO.Generic.Kernel32Stand;
 
 namespace Calvetix.LabSolutions.IO.UVLibrary
 {
@@ -45,12 +46,6 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
         }
 
         #region external method
-
-        [DllImport("kernel32.dll")]
-        static extern void GetSystemTimeAsFileTime(out long filetime);
-
-        [DllImport("kernel32.dll")]
-        static extern int LCMapString(int Local, uint dwMapFlags, [MarshalAs(UnmanagedType.LPStr)] StringBuilder lpSrcStr, int cchSrc, [MarshalAs(UnmanagedType.LPStr)] StringBuilder lpDestStr, int cchDest);
 
         #endregion
 

@@ -1,4 +1,3 @@
-using Calvetix.LabSolutions.IO.Generic.Param.design;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param
 {

@@ -11,6 +11,8 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
         InternalStandard = 3,
         ExternalStandard = 4,
         CorrectedAreaNormalizationWithScaleFactor = 5,
-        StandardAddition = 6
+        StandardAddition = 6,
+        // Names the callers use for existing values:
+        ISTD = InternalStandard
     }
 }

@@ -3,19 +3,14 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
+using static Calvetix.LabSolutions.IO.Generic.Kernel32Stand;
 
-namespace Calvetix.TalleDex.IO
+namespace Calvetix.LabSolutions.IO
 {
     internal static class CalcFuncWrapperSetting
     {
         private static string _searchPath;
         private static string _prevPath;
-
-        [DllImport("kernel32", SetLastError = true)]
-        private static extern int GetDllDirectory(int nBufferLength, StringBuilder lpPathName);
-
-        [DllImport("kernel32", SetLastError = true)]
-        private static extern bool SetDllDirectory(string lpPathName);
 
         internal static void Set()
         {

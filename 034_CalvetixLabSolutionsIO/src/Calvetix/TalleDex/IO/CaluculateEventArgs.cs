@@ -1,6 +1,6 @@
 using System;
 
-namespace Calvetix.TalleDex.IO
+namespace Calvetix.LabSolutions.IO
 {
     /// <summary>
     ///  ピークピック計算、同定計算、絞込み検量線計算、定量計算の進捗状況を処理するためのデータを格納します。

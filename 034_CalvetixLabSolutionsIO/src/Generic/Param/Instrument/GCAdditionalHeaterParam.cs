@@ -116,7 +116,9 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             Det,
             SecondColumnOven,
             AFT_Main,
-            AFT_Sub
+            AFT_Sub,
+            // Names the callers use for existing values: a heater for no other unit
+            Extra = AddHeater
         }
         #endregion
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Calvetix.LabSolutions.IO.LSSParamData;
 using Calvetix.LabSolutions.IO.LSSParameters;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument

@@ -1,5 +1,4 @@
 using Calvetix.LabSolutions.IO.LSSParameters;
-using IOC = Calvetix.LabSolutions.IO.Common;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Calvetix.LabSolutions.IO.LSSParameters;
-using LSSParamData;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {

@@ -1,5 +1,3 @@
-using Calvetix.LabSolutions.IO.Common.Param;
-using Calvetix.LabSolutions.IO.Common.Sys;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Calvetix.LabSolutions.IO.Generic.Param.Client;
-using Calvetix.LabSolutions.IO.Generic.RawDataAccess;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {

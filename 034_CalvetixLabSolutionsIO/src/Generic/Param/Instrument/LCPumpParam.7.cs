@@ -59,7 +59,9 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             /// <summary>
             /// Binaryグラジエントx2
             /// </summary>
-            BINARY_GRADIENT_X_2 = 4
+            BINARY_GRADIENT_X_2 = 4,
+            // Names the callers use for existing values: one pump mixing through its valves
+            GS_GRADIENT = LOW_PRESSURE_GRADIENT
         }
 
         /// <summary>

@@ -2,8 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using Calvetix.LabSolutions.IO.Generic.LSIo;
-using Calvetix.LabSolutions.IO.Generic.LSIo.Depreceated;
 
 #endregion
 

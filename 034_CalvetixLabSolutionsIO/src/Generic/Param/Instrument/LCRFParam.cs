@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Calvetix.LabSolutions.IO.Property.Parser.Section;
 
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument

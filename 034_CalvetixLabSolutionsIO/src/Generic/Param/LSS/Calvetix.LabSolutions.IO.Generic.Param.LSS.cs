@@ -195,7 +195,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
             this.Rate = 0;
             this.LinkID = 0;
             this.DataType = 0;
-            this.DataKind = Generic.Param.LSS.LSSChromagtogramKind.None;
+            this.DataKind = Generic.LSSChromagtogramKind.None;
             this.LineNumber = 0;
             this.AcqisitionTime = 0.0;
             this.DelayTime = 0.0;
@@ -326,7 +326,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
         {
             // The copy depends on DeepCopy, which needs this class and LSSDetChInfoData to stay
             // [Serializable]. A new member whose type is not serializable would make Clone fail.
-            return Calvetix.LabSolutions.IO.Tool.DeepCopy<LSSDetChInfo>( this );
+            return Calvetix.LabSolutions.IO.Generic.Tool.DeepCopy<LSSDetChInfo>( this );
         }
 
     }
@@ -561,7 +561,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
                 }
                 else
                 {
-                    var buf = Calvetix.LabSolutions.IO.Tool.HexStringToBytes( data );
+                    var buf = Calvetix.LabSolutions.IO.Generic.Tool.HexStringToBytes( data );
                     //エンディアン対応の為、Array.Reverseを使用する
                     Array.Reverse( buf );
                     output = BitConverter.ToSingle( buf, 0 );

@@ -1,5 +1,4 @@
 using System;
-using Calvetix.LabSolutions.IO.Generic.Stateless;
 using System.Xml.Serialization;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.MS

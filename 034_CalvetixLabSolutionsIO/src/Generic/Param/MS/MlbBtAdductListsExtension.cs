@@ -1,4 +1,3 @@
-using Calvetix.LabSolutions.IO.Generic.Stateless;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {

@@ -1,5 +1,3 @@
-using Calvetix.LabSolutions.IO.Common;
-using Calvetix.LabSolutions.IO.PDA;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -398,6 +396,21 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
             /// Zero Adjust using/not using
             /// </summary>
             public Nullable<bool> ZeroCorrect { get; }
+
+            public EventProgramData(float? time, short? channel, PDA_CHROMMODE? chromMode, int? waveLength, int? startWaveLength,
+                                    int? endWaveLength, short? bandWidth, PDA_POLARITY? polarity, bool? refCorrect, bool? zeroCorrect)
+            {
+                Time = time;
+                Channel = channel;
+                ChromMode = chromMode;
+                WaveLength = waveLength;
+                StartWaveLength = startWaveLength;
+                EndWaveLength = endWaveLength;
+                BandWidth = bandWidth;
+                Polarity = polarity;
+                RefCorrect = refCorrect;
+                ZeroCorrect = zeroCorrect;
+            }
         }
     }
 }

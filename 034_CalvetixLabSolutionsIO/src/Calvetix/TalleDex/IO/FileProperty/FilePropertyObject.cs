@@ -1,10 +1,10 @@
-using Calvetix.TalleDex.IO.Generic;
-using Calvetix.TalleDex.IO.Insight.InsightParam;
-using Calvetix.TalleDex.IO.Properties;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Properties;
+using static Calvetix.LabSolutions.IO.Insight.InsightParam;
 using System;
 using System.Collections.Generic;
 
-namespace Calvetix.TalleDex.IO.FileProperty
+namespace Calvetix.LabSolutions.IO.FileProperty
 {
     /// <summary>
     /// FilePropertyオブジェクトの抽象クラス
