@@ -3,7 +3,7 @@ using System.Linq;
 using Calvetix.SYLEDOR;
 using Calvetix.SYLEDOR.Device;
 using Calvetix.SYLEDOR.RawDataRepository;
-using OleStructuredStorage;
+using ComStorage;
 using OpenMcdf;
 
 // Writes a small synthetic scan run into the named streams of a compound file, then opens the file
@@ -16,7 +16,7 @@ internal static class Program
         var streamSet = new StreamSet();
         foreach (var entry in storage.EnumerateEntries().Where(x => x.Type == EntryType.Stream))
         {
-            streamSet.AddStream(new StorageStream(storage.OpenStream(entry.Name)), entry.Name);
+            streamSet.AddStream(new ManagedIStream(storage.OpenStream(entry.Name)), entry.Name);
         }
         return streamSet;
     }

@@ -1,5 +1,5 @@
 // Stand-in for a COM IStream of the host's structured storage: the IStream calls that a library makes,
-// carried out on a managed System.IO.Stream.
+// carried out on a managed System.IO.Stream (an OpenMcdf stream of a compound file, or a MemoryStream).
 using System;
 using System.IO;
 using Marshal = System.Runtime.InteropServices.Marshal;
@@ -33,6 +33,7 @@ namespace ComStorage
         public void Write(byte[] pv, int cb, IntPtr pcbWritten)
         {
             _stream.Write(pv, 0, cb);
+            _stream.Flush(); // direct mode: each write reaches the storage at once
             if (pcbWritten != IntPtr.Zero)
             {
                 Marshal.WriteInt32(pcbWritten, cb);

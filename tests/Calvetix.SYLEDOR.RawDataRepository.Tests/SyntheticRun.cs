@@ -1,7 +1,7 @@
 using System.IO;
 using System.Linq;
 using Calvetix.SYLEDOR.Device;
-using OleStructuredStorage;
+using ComStorage;
 using OpenMcdf;
 
 namespace Calvetix.SYLEDOR.RawDataRepository.Tests
@@ -116,7 +116,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
             var streamSet = new StreamSet();
             foreach (var entry in storage.EnumerateEntries().Where(x => x.Type == EntryType.Stream))
             {
-                streamSet.AddStream(new StorageStream(storage.OpenStream(entry.Name)), entry.Name);
+                streamSet.AddStream(new ManagedIStream(storage.OpenStream(entry.Name)), entry.Name);
             }
             return streamSet;
         }
@@ -136,7 +136,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
             streamSet = new StreamSet();
             foreach (var name in StreamSet.GetStreamNameList())
             {
-                streamSet.AddStream(new StorageStream(new MemoryStream()), name);
+                streamSet.AddStream(new ManagedIStream(new MemoryStream()), name);
             }
             return new FileRepository(streamSet, isReadMode: false);
         }
