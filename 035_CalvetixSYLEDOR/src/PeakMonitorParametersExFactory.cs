@@ -67,9 +67,8 @@ namespace Calvetix.SYLEDOR
             var lsPath = Registry.LocalMachine
                 .OpenSubKey(@"SOFTWARE\CALVETIX\LabSolutions\LabSolutions2\CurrentVersion\Path")
                 ?.GetValue("Work Path")?.ToString() ?? @"C:\LabSolutions\Work";
-            // The folder and file name are joined with a single backslash. A work path stored with
-            // a trailing backslash yields a doubled separator, which Windows file APIs accept.
-            var path = $@"{lsPath}\{fileName}";
+            // Path.Combine joins with the platform's separator and adds none after a trailing one.
+            var path = Path.Combine(lsPath, fileName);
             // File.Exists returns false rather than throwing for a bad path or a folder that
             // cannot be read. Any such case therefore falls through to the built-in presets.
             return (File.Exists(path), path);

@@ -117,8 +117,9 @@ namespace Calvetix.SYLEDOR.Tests
                 Assert.That(summary.HeaterResistance.CartridgeHeaterAssy.Result, Is.EqualTo(InspectionResult.Success));
                 Assert.That(summary.HeaterResistance.OverAllResult.IsFailed(), Is.True);
                 // each update time seen changing adds one history entry
-                Assert.That(() => summary.History.Count, Is.EqualTo(3).After(3000, 20));
-                Assert.That(summary.History.Select(h => h.Item), Is.EquivalentTo(new[] { InspectionItem.CartridgeHeaterAssy, InspectionItem.EsiHeaterAssy, InspectionItem.MainPowerSwitch }));
+                // (the entries are added by the polling thread: read them until all three stand)
+                Assert.That(() => summary.History.ToArray().Where(h => h != null).Select(h => h.Item).ToArray(),
+                            Is.EquivalentTo(new[] { InspectionItem.CartridgeHeaterAssy, InspectionItem.EsiHeaterAssy, InspectionItem.MainPowerSwitch }).After(3000, 20));
                 Assert.That(summary.SaveToFile(path), Is.True);
 
                 var loaded = new InspectionResultSummary(false);
