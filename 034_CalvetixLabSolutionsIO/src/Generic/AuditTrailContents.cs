@@ -42,6 +42,14 @@ namespace Calvetix.LabSolutions.IO.Generic
             RAW = Property,
             SAMPLE = Property,
             CONSTRUCT = Property,
+            // and the data-processing method entries of the MS processing
+            UI = DataProcessing,
+            PROCESS_METHOD = DataProcessing,
+            Method = DataProcessing,
+            LibraryParam = DataProcessing,
+            Content = DataProcessing,
+            LCMS = DataProcessing,
+            PROCESSECTION = DataProcessing,
         }
         internal Categoy CategoryID { get; set; }
         /// <summary>

@@ -533,7 +533,8 @@ namespace Calvetix.LabSolutions.IO.Generic
     {
         STREAM_SEEK_SET = 0,
         STREAM_SEEK_CUR = 1,
-        STREAM_SEEK_END = 2
+        STREAM_SEEK_END = 2,
+        SEEK_SET = STREAM_SEEK_SET
     }
 
     /// <summary>

@@ -9,6 +9,17 @@ namespace Calvetix.LabSolutions.IO.Generic
     public enum MassParams
     {
         Parameter = 1,
-        Interface = 2
+        Interface = 2,
+        MassParameter = Parameter,
+        MSParameterInfo = Parameter,
+        MP_Method = Parameter,
+        AcqMethod = Parameter,
+        IsMs = Parameter,
+        Ms = Parameter,
+        MassInterface = Interface,
+        MSInterfaceInfo = Interface,
+        MP_Interface = Interface,
+        GummInformation = Interface,
+        IsInterface = Interface,
     }
 }

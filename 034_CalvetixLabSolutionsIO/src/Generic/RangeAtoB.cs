@@ -3,7 +3,7 @@ using System.Collections.Generic;
  
 namespace Calvetix.LabSolutions.IO.Generic
 {
-    internal class RangeAtoB
+    internal class RangeAtoB : IEnumerable<int>
     {
         private int _from;
         private int _to;
@@ -23,5 +23,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 yield return i;
             }
         }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

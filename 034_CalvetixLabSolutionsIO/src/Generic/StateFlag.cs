@@ -10,6 +10,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         Impossible,
         // Names the callers use for existing values: the state not yet checked
         Init = None,
-        Unchecked = None
+        Unchecked = None,
+        Unknown = None,
+        Uninitialize = None,
+        NotConfirmed = None
     }
 }

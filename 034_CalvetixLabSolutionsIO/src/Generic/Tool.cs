@@ -745,7 +745,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         /// <param name="src">文字列配列</param>
         /// <returns>文字列</returns>
-        public static string BytesToString(byte[] src)
+        public static string BytesToString(this byte[] src)
         {
             return BytesToString(src, 0);
         }
@@ -847,7 +847,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// <param name="str">文字列</param>
         /// <param name="byteLength">バイト配列の長さ</param>
         /// <returns>バイナリ配列</returns>
-        public static byte[] StringToBytes(string str, int byteLength)
+        public static byte[] StringToBytes(this string str, int byteLength)
         {
             // An empty string gives an all-zero buffer of the requested size, without choosing an
             // encoding.

@@ -11,6 +11,8 @@ namespace Calvetix.LabSolutions.IO.GummInformation
     /// </summary>
     internal class GummInformationObject : LssStgObject
     {
+        /// <summary>FileObject.GetLssStgObject に渡す名前</summary>
+        internal const string ClassName = FileObject.GUMMINFORMATIONOBJ;
         protected const string STGN_GUMM = "GUMM_Information";
         private const string STGN_GUMMSUBSTG = "GUMMSubStg";
         private const string STMN_SYSTEMINFO = "SystemInformation";

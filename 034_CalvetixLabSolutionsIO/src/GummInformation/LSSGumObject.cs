@@ -258,7 +258,8 @@ namespace Calvetix.LabSolutions.IO.GummInformation
         public enum PARAMETER_TYPE
         {
             CONFIG,
-            METHOD
+            METHOD,
+            Configration = CONFIG,
         }
         #endregion Enum
 

@@ -6,19 +6,9 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.Param.PDA.Enum;
-using Calvetix.LabSolutions.IO.Generic.Param.PDA.RawFile;
-using Calvetix.LabSolutions.IO.Generic.Sync;
-using Calvetix.LabSolutions.IO.Global;
-using Calvetix.LabSolutions.IO.LSSDataProc.Proc.du;
-using Calvetix.LabSolutions.IO.Resources;
 using Calvetix.LabSolutions.IO.FileProperty;
-using Calvetix.LabSolutions.IO.Generic.Param.DetectGCMS;
-using Calvetix.LabSolutions.IO.ParamDict;
 using ApartmentState = System.Threading.ApartmentState;
 using ParameterizedThreadStart = System.Threading.ParameterizedThreadStart;
-using Calvetix.LabSolutions.IO.Generic.PeakIntg;
-using Calvetix.LabSolutions.IO.Generic.Param.LC;
 using System.IO;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

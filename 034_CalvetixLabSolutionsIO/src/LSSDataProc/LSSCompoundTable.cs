@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using NativeStructures;
+using static Calvetix.LabSolutions.IO.LSSDataProc.NativeStructures;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

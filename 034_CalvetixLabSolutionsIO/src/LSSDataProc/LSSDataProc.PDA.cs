@@ -9,7 +9,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
     public partial class LSSDataProcObject
     {
         /// <summary>PDAノイズスペクトル情報ストリームのシリアライザ</summary>
-        private class PDANoiseSpecParamSerializer : StreamSerializerBase
+        private partial class PDANoiseSpecParamSerializer : StreamSerializerBase
         {
             #region プライベートフィールド
 

@@ -4,42 +4,25 @@ using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 
-using StreamWrapper;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 
-using FileVersion = Calvetix.LabSolutions.IO.Generic.FileVersion;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResult;
 
 using static Calvetix.LabSolutions.IO.Generic.Tool;
 
 using Newtonsoft.Json;
 
-using Calvetix.AIPeakIntegration.Client;
-using Calvetix.LabSolutions.IO.Generic.Param.LSS.RI;
-using Calvetix.SYLEDOR.RawDataRepository;
 
-using X = Calvetix.LabSolutions.IO.Generic.FileType.PDA;
-using Y = Calvetix.LabSolutions.IO.Generic.FileType.UV;
-using Z = Calvetix.LabSolutions.IO.Generic.FileType.MC;
 
-using W = Calvetix.LabSolutions.IO.Generic.DetectorType;
 
 using System.Linq;
-using Calvetix.LabSolutions.IO.Generic.Json;
-using Calvetix.LabSolutions.IO.Generic.Param.Parameter;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.SIM;
 
-using Calvetix.LabSolutions.IO.QT;
-using Calvetix.LabSolutions.IO.QT.Param;
 
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Data;
 
 using TYPE = Calvetix.LabSolutions.IO.Generic.Param.QuantitationParam;
-using LSSDataProcObj.Internal.Interfaces;
-using LSSDataProcObj.Internal.Param;
-using Calvetix.AIPeakIntegration.InstallConfigration;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

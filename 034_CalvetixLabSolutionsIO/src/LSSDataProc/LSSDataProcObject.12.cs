@@ -3,23 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.XPath;
-using Calvetix.LabSolutions.IO.Container;
 using Calvetix.LabSolutions.IO.FileProperty;
-using Calvetix.LabSolutions.IO.FileProperty.LssSummary;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
-using Calvetix.LabSolutions.IO.Util;
-using Calvetix.LabSolutions.IO.Converter;
-using qtCHROM2LSSDot;
-using Calvetix.LabSolutions.IO.KeepLocalDataProc;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using PDAPeakSpectrumPickingCS;
-using MsSearchCS;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
-    using IoModuleGenParamStruct;
 
     public partial class LSSDataProcObject : LssStgObject
     {

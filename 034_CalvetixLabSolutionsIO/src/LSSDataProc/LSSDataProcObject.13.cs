@@ -1,17 +1,7 @@
 using System.Collections.Generic;
-using QTFLCompoundQuant;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.LSSDataProc.Properties;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Model;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Model.Data;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Model.Param;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Model.Result;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Utility.CalcLib;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Utility.CalcLib.CalibCurve;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSCalibCurveCalc.Utility.CalcLib.CalibCurve.Detail;
-using Calvetix.LabSolutions.IO.LSSDataProc.Utility;
 using Calvetix.SYLEDOR.Data;
 
 // ----------------------------------------------------------------------

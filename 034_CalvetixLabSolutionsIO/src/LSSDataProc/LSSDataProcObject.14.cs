@@ -6,15 +6,10 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.Tool;
-using Calvetix.LabSolutions.IO.Generic.Tool.Extensions;
-using Calvetix.LabSolutions.IO.Getter;
-using Calvetix.LabSolutions.IO.LCSTGFILE;
+using Param = Calvetix.LabSolutions.IO.Generic.Param;
+using static Calvetix.LabSolutions.IO.Generic.Tool;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.LSSRawData.Extensions;
 using Calvetix.LabSolutions.IO.Properties;
-using Calvetix.LabSolutions.IO.Utility;
-using Converter = Calvetix.LabSolutions.IO.Getter.Converter;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

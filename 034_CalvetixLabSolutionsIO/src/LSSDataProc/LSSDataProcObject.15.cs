@@ -6,10 +6,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.StreamWrapper;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.DataProcessLibrary;
-using Calvetix.LabSolutions.DataProcessLibrary.Interfaces;
 using Calvetix.LabSolutions.IO.FileProperty;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

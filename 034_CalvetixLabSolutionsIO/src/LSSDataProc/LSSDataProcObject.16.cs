@@ -2,29 +2,10 @@ using System;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.ChromData;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.MsChromData;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.PeakAreaData;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.PeakInformation;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.ResponseMethodInfo;
-using Calvetix.LabSolutions.IO.Generic.Param.AnalogCalc.RetentionTime;
-using Calvetix.LabSolutions.IO.Generic.Param.BaselineCorrText;
-using Calvetix.LabSolutions.IO.Generic.Param.CombTable;
-using Calvetix.LabSolutions.IO.Generic.Param.FindPeak;
-using Calvetix.LabSolutions.IO.Generic.Param.GCDefReport;
-using Calvetix.LabSolutions.IO.Generic.Param.GCNewDefReport;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
-using Calvetix.LabSolutions.IO.Generic.Param.LSS.External;
-using Calvetix.LabSolutions.IO.Generic.Param.NegativePeak;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.ProcessingOptions;
-using Calvetix.LabSolutions.IO.Generic.ProcessingOptions.Activators;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.Generic.ProcessingOptions.Constituents;
-using Calvetix.LabSolutions.IO.Generic.ProcessingOptions.NegativePeak;
-using Calvetix.LabSolutions.IO.StreamTemplates;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

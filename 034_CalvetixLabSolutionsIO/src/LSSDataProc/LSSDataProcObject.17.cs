@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-using NativeStructures;
+using static Calvetix.LabSolutions.IO.LSSDataProc.NativeStructures;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.SYLEDOR.RawDataRepository.FileRepository;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
 using LSSCharType = System.Byte;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

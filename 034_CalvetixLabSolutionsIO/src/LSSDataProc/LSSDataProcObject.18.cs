@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;           // IStream
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Info;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using LSS = Calvetix.LabSolutions.IO.Generic.Param.LSS;
 

@@ -1,4 +1,3 @@
-using QTFLDeconvolEnt;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;

@@ -2,38 +2,8 @@ using System.Collections.Generic;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Peak;
 using Calvetix.LabSolutions.IO.Properties;
-using Calvetix.LabSolutions.IO.Raw;
-using Calvetix.LabSolutions.IO.LSSMthd;
-using Calvetix.LabSolutions.IO.LSSMthd.LSSDataProc;
-using Calvetix.LabSolutions.IO.LSSMthd.LSSDataProc.Alg3Params;
-using Calvetix.LabSolutions.IO.MassStandardFile;
-using Calvetix.LabSolutions.IO.MassSearchFile;
-using Calvetix.LabSolutions.IO.NormalizationFile;
-using Calvetix.LabSolutions.IO.GCMS.Calib;
-using Calvetix.LabSolutions.IO.GCMS.Action;
-using Calvetix.LabSolutions.IO.LSSRep;
-using Calvetix.LabSolutions.IO.NESLABInfo;
-using Calvetix.LabSolutions.IO.BR.Preference;
-using Calvetix.LabSolutions.IO.BR.Report.BrBar;
-using Calvetix.LabSolutions.IO.BR.Report.BrFluorescence;
-using Calvetix.LabSolutions.IO.BR.Report.BrRiaElisa;
-using Calvetix.LabSolutions.IO.BR.Report.BrSample;
-using Calvetix.LabSolutions.IO.BR.Report.BrScatter;
-using Calvetix.LabSolutions.IO.BR.Report.BrText;
-using Calvetix.LabSolutions.IO.BR.Report.BrUv;
-using Calvetix.LabSolutions.IO.BR.Report.BrCommon;
-using Calvetix.AIPeakIntegration.Client;
-using Calvetix.LabSolutions.IO.BR.Preference.Default;
-using Calvetix.LabSolutions.IO.LSSMthd.LSSDataProc.Alg6Params;
-using MassLibrarySearchCS;
-using MassStandardSpectrumCS;
-using Calvetix.LabSolutions.IO.Generic.LoaderSaver;
-using Calvetix.LabSolutions.IO.GCMSPeakClusterReg;
-using DualProbeInterfaceParametersCS;
 using Newtonsoft.Json;
-using Calvetix.LabSolutions.IO.Mstw;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Authority;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.LSSPdaRef;
-using Calvetix.LabSolutions.IO.PdaRef;
 using Calvetix.LabSolutions.IO.Properties;
-using Calvetix.LabSolutions.IO.Serialize.Xml;
 using Calvetix.LabSolutions.IO.MassDataProc;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

@@ -1,5 +1,4 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Param.Misc;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
-using StreamWrapper;
 using Google.Protobuf;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

@@ -5,15 +5,8 @@ using System.Text;
 using System.IO;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.MCubeIO;
-using Calvetix.LabSolutions.IO.Generic.Param.WPF;
-using WPFData = Calvetix.LabSolutions.IO.Generic.Param.WPF;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using LssdpColumn = Calvetix.LabSolutions.IO.Generic.Param.WPF.LssdpColumn;
-using Calvetix.LabSolutions.Util.Logger;
-using MiscUtil;
-using LSSPdaCmd;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
@@ -1276,11 +1269,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             #region [Field member]
 
-            private PDANoiseSpectrumParam _pdaNoiseSpectrumParam;
-            /// <summary>
-            /// The noise spectrum data is held in memory only and is not written to the file.
-            /// </summary>
-            private UVSpectrumData _pdaNoiseSpectrumData;  //Not save information to a file.
 
             #endregion [Field member]
 

@@ -1,7 +1,6 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.LSSDataProc.NativeStructures;
-using Calvetix.LabSolutions.IO.Generic.Calib;
+using static Calvetix.LabSolutions.IO.LSSDataProc.NativeStructures;
 using System;
 using System.Collections.Generic;
 using System.IO;

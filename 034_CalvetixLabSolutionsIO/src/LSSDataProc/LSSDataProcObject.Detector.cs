@@ -5,7 +5,6 @@ using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
-using StreamWrapper;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

@@ -1,20 +1,11 @@
-using Calvetix.LabSolutions.IO.DataFile.ChrFwBase;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.LSSDataProc.Utility;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Calvetix.AIPeakIntegration.Client;
-using Calvetix.AIPeakIntegration.Client.Parameters;
-using Calvetix.AIPeakIntegration.Client.Results;
-using Calvetix.LabSolutions.IO.LSSDataProc.DataProcInterface;
-using Calvetix.LabSolutions.IO.LSSDataProc.LSSMsChromatogramToV00;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSRawDataToV00;
-using Calvetix.LabSolutions.IO.LSSDataProc.ProtoLSSRawDataToV00.Model;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-using NativeStructures;
 using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

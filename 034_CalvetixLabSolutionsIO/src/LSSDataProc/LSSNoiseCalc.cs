@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
-using IoModuleLogger = Calvetix.LabSolutions.IO.Generic.IoModuleLogger;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

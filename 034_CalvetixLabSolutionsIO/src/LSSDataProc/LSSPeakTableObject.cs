@@ -3,9 +3,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Interface;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
-using Calvetix.LabSolutions.IO.Generic.Param.LSSPeakTableStruct;
+using static Calvetix.LabSolutions.IO.Generic.Param.LSSPeakTableStruct;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

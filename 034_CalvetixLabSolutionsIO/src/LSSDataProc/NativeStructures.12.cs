@@ -110,22 +110,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             {
                 var size = Marshal.SizeOf(typeof(NativeStructures.S_LSS_SAMPLE_INFO));
             }
-
-            /// <summary>
-            /// Passes null as the destination, leaving the converter to supply the managed object.
-            /// </summary>
-            object IConvertible.ConvertTo()
-            {
-                return Converter.ConvertTo(this, null);
-            }
-
-            /// <summary>
-            /// Fills destinationObject from this structure and returns the converter's result.
-            /// </summary>
-            object IConvertible.ConvertFrom(object destinationObject)
-            {
-                return Converter.ConvertFrom(this, destinationObject);
-            }
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 8)]

@@ -1,6 +1,5 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.PDA;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;

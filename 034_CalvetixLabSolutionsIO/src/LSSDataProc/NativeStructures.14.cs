@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
-using Calvetix.LabSolutions.IO.Generic.Param.GC;
-using Calvetix.LabSolutions.IO.Generic.Param.LC;
-using Calvetix.LabSolutions.IO.Peak;
 
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MsMs;
-using MassLibraryConfig;
 
 using OrdinalDictionary = System.Collections.Generic.Dictionary< System.Type, int >;
 

@@ -3,6 +3,7 @@ using System.Media;
 using System.Runtime.InteropServices;
 
 using Calvetix.LabSolutions.IO.Generic.Param;
+using Calvetix.LabSolutions.IO.MassDataProc;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

@@ -1,7 +1,6 @@
 using System;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MsMs;
 using char16 = System.Char;
 using System.Runtime.InteropServices;
 

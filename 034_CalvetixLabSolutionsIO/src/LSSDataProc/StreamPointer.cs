@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MsMs;
-using MassLibraryConfig;
 
 using OrdinalDictionary = System.Collections.Generic.Dictionary< System.Type, int >;
 

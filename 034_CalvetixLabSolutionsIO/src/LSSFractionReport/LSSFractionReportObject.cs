@@ -7,7 +7,7 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
 
     using Calvetix.LabSolutions.IO.Generic;
     using Calvetix.LabSolutions.IO.Generic.Param.LSS;
-    using Calvetix.LabSolutions.IO.Generic.Param.LSSFractionReportTableStruct;
+    using static Calvetix.LabSolutions.IO.Generic.Param.LSSFractionReportTableStruct;
 
     /// <summary>
     /// Fraction report class

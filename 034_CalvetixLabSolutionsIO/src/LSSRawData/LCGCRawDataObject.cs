@@ -5,7 +5,7 @@ using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {
-    internal class LCGCRawDataObject : LSSRawDataObject
+    internal partial class LCGCRawDataObject : LSSRawDataObject
     {
         /// <summary>ストレージ名</summary>
         private const string STGN_LSS_RAWDATA = "LSS Raw Data";

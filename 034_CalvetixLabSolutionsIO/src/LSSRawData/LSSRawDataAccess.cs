@@ -12,7 +12,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     /// <summary>
     /// LC/GC/MS Raw Data 操作クラス
     /// </summary>
-    internal class LSSRawDataAccess
+    internal partial class LSSRawDataAccess
     {
         #region 変数
 
@@ -275,7 +275,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         if (Tool.Succeeded(ret) && 0 < crb.chrmt_len)
                         {
                             LSSChrom = new LSSChromatogramObject();
-                            LSSChrom.Type = (ushort)(LSSChromGraphType.Chromatogram);
+                            LSSChrom.Type = (short)(LSSChromGraphType.Chromatogram);
                             // Group
                             LSSChrom.Group = 1; // グループ番号
                             // Wave

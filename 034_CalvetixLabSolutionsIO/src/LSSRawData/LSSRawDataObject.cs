@@ -2,7 +2,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.Data;
 
-using lc = Calvetix.LabSolutions.Log.ASLCLib;
 
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 
-using lc = Calvetix.LabSolutions.Log.ASLCLib;
 
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using lc = Calvetix.LabSolutions.Log.ASLCLib;
 
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {

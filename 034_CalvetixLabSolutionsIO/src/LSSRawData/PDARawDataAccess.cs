@@ -65,7 +65,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
         /// <returns>true:存在する　false:存在しない</returns>
         private bool IsStreamExist(string streamName)
         {
-            return _lssStgObject.CheckStreamExist(streamName);
+            return _lssStgObject.IsStreamExist(streamName);
         }
 
         ///<summary>シリアライズデータの復元</summary>

@@ -1,4 +1,3 @@
-using lc = Calvetix.LabSolutions.Log.ASLCLib;
 using System.Collections.Generic;
 using System.Text;
 using Calvetix.LabSolutions.IO.Generic;

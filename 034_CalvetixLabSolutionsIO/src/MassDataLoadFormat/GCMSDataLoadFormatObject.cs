@@ -9,7 +9,7 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
     /// <summary>
     /// For GCMS object manage
     /// </summary>
-    internal class GCMSDataLoadFormatObject : MassDataLoadFormatObject
+    internal partial class GCMSDataLoadFormatObject : MassDataLoadFormatObject
     {
         #region private constants
         private const string STGN_GCMSDATALOADFORMAT = "GCMS Data Load Format";

@@ -531,7 +531,7 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 				mcElement.EndMass = reader.ReadInt32();
 				mcElement.Adduct = reader.ReadInt32();
 				mcElement.Charge = reader.ReadInt16();
-				mcElement.AdductName = reader.ReadChars(16).CharsToString();
+				mcElement.AdductName = Tool.CharsToString(reader.ReadChars(16));
 				mcElement.Channel = reader.ReadInt16();
 				MassCalcTable massCalcTable = new MassCalcTable();
 				massCalcTable.AdductSw = reader.ReadInt16();
@@ -648,7 +648,7 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 				mcElement.EndMass = reader.ReadInt32();
 				mcElement.Adduct = reader.ReadInt32();
 				mcElement.Charge = reader.ReadInt16();
-				mcElement.AdductName = reader.ReadChars(16).CharsToString ();
+				mcElement.AdductName = Tool.CharsToString(reader.ReadChars(16));
 				mcElement.Channel = reader.ReadInt16();
 				reader.ReadBytes(16);
 				massChromatogramTableData.MCTable[i] = mcElement;

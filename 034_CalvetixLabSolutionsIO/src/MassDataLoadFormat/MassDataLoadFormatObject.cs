@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.MassSpectrumConvertFormat;
-using Calvetix.LabSolutions.IO.MassSpectrumDataFormat;
-using Calvetix.LabSolutions.IO.MassSpectrumDataFormat.Detector;
 
 namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO.Compression;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassSpectrumDataFormat.Devices;
-using Calvetix.LabSolutions.IO.MassSpectrumDataFormat.Detector;
 
 namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 {

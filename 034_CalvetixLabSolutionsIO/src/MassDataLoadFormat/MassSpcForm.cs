@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassSpectrumDataFormat.Detector;
 
 
 namespace Calvetix.LabSolutions.IO.MassDataLoadFormat

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Packager;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

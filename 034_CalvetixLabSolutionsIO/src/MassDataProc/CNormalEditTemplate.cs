@@ -1,7 +1,5 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassDataSaveFormat;
-using Calvetix.LabSolutions.IO.Exceptions;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc {
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassDataSaveFormat;
-using Calvetix.LabSolutions.IO.Exceptions;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc {
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.MassChromStruct;
+using static Calvetix.LabSolutions.IO.Generic.MassChromStruct;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.GummInformation;
@@ -353,8 +353,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// -> MassCalcWrapObject.CalcMS_PeakIntegration (c++/CLR function)
         /// -> CalcFuncWrapper.CalcMS_PeakIntegration (c# function)
 
-        [DllImport("MassCalcWrapObject.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int CalcMS_PeakIntegrationForCSharp(
+        public static int CalcMS_PeakIntegrationForCSharp(
             ref S_LSS_HAKEI_PARAM labSolHakeiParam,
             Int16 calc_by,
             Int16 totalCountForMethod,
@@ -366,40 +365,41 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             ref S_LSS_COLPERFORM_PARAM pColPerform,
             ref S_MASS_CHROM pChromData,
             ref IntPtr ppPeakData,
-            IntPtr plPeakMax);
+            IntPtr plPeakMax)
+            => MassCalcWrapObjectMsStand.CalcMS_PeakIntegrationForCSharp(ref labSolHakeiParam, calc_by, totalCountForMethod, pPPProgForMethod, totalCountForData, pPPProgForData, ref pColPerform, ref pChromData, ref ppPeakData, plPeakMax);
         /// <summary>
         /// SizeParamIndex = 2 tells the marshaller that lPeakMax gives the array length. The array
         /// is copied in and out around the call.
         /// </summary>
-        [DllImport("MassCalcWrapObject.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int CalcMS_ColumnPerformanceForCSharp(
+        public static int CalcMS_ColumnPerformanceForCSharp(
             ref S_LSS_COLPERFORM_PARAM pColPerform,
             [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeParamIndex = 2)]
                 S_MASS_PEAK_DATA[] pPeakData,
             long lPeakMax,
-            bool bIDPeak);
+            bool bIDPeak)
+            => MassCalcWrapObjectMsStand.CalcMS_ColumnPerformanceForCSharp(ref pColPerform, pPeakData, lPeakMax, bIDPeak);
         /// <summary>
         /// The parameter struct is passed by value, including the omitMz pointer it contains, so
         /// that buffer must stay allocated until the call returns.
         /// </summary>
-        [DllImport("PeakIDEA.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int DeconvolutePeakIDEAForCSharp(
+        public static int DeconvolutePeakIDEAForCSharp(
             PeakIDEAParametersCpp peakIDEAParamCpp,
             S_MASS_CHROM[] chromData,
             int massChromatoNum,
             ref IntPtr componentPeakList,
             ref int componentSize
-            );
+            )
+            => PeakIDEAStand.DeconvolutePeakIDEAForCSharp(peakIDEAParamCpp, chromData, massChromatoNum, ref componentPeakList, ref componentSize);
 
         /// <summary>
         /// This releases the component list allocated by DeconvolutePeakIDEAForCSharp, along with
         /// everything that list points to.
         /// </summary>
-        [DllImport("PeakIDEA.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern void FreeAllComponentData(
+        public static void FreeAllComponentData(
             ref IntPtr componentPeakList,
             int componentSize
-            );
+            )
+            => PeakIDEAStand.FreeAllComponentData(ref componentPeakList, componentSize);
 
         /// <summary>
         /// This converts the managed integration settings and one mass chromatogram into native

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.IO;
-using Calvetix.SYLEDOR.RawDataRepository.FileRepository;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.ComObjBase;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.FileProperty;
 

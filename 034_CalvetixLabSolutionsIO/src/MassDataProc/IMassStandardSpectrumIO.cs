@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>以下クラス群を統べるインタフェース。</summary>
-    public interface IMassStandardSpectrumIO
+    internal interface IMassStandardSpectrumIO
     {
         #region Methods
         /// <summary>

@@ -989,33 +989,32 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             Sampleinfo
         }
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern IntPtr MSMSDBCntl_Create();
+        public static IntPtr MSMSDBCntl_Create()
+            => MSMSDBCntlStand.MSMSDBCntl_Create();
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void MSMSDBCntl_Dispose(IntPtr ptrObject);
+        public static void MSMSDBCntl_Dispose(IntPtr ptrObject)
+            => MSMSDBCntlStand.MSMSDBCntl_Dispose(ptrObject);
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern int MSMSDBCntl_OpenDB(IntPtr ptrObject, string mlbPath, string mllbPass);
+        public static int MSMSDBCntl_OpenDB(IntPtr ptrObject, string mlbPath, string mllbPass)
+            => MSMSDBCntlStand.MSMSDBCntl_OpenDB(ptrObject, mlbPath, mllbPass);
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern int MSMSDBCntl_IsOpenDB(IntPtr ptrObject);
+        public static int MSMSDBCntl_IsOpenDB(IntPtr ptrObject)
+            => MSMSDBCntlStand.MSMSDBCntl_IsOpenDB(ptrObject);
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void MSMSDBCntl_CloseDB(IntPtr ptrObject);
+        public static void MSMSDBCntl_CloseDB(IntPtr ptrObject)
+            => MSMSDBCntlStand.MSMSDBCntl_CloseDB(ptrObject);
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern int MSMSDBCntl_GetDataSP(IntPtr ptrObject, ref S_MSDB_SPECTRUM_TABLE stSpecTbl);
+        public static int MSMSDBCntl_GetDataSP(IntPtr ptrObject, ref S_MSDB_SPECTRUM_TABLE stSpecTbl)
+            => MSMSDBCntlStand.MSMSDBCntl_GetDataSP(ptrObject, ref stSpecTbl);
 
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern unsafe void MSMSDBCntl_Release(IntPtr ptrObject, void* ptrBuff);
+        public static unsafe void MSMSDBCntl_Release(IntPtr ptrObject, void* ptrBuff)
+            => MSMSDBCntlStand.MSMSDBCntl_Release(ptrObject, ptrBuff);
 
         /// <summary>
         /// The arrays are marshalled as native arrays. Result pointers written into pResultTable
         /// belong to the dll and are released through MSMSDBCntl_Release.
         /// </summary>
-        [DllImport("MSMSDBCntl.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern int MSMSDBCntl_SimilaritySearch(
+        public static int MSMSDBCntl_SimilaritySearch(
             IntPtr pMsdbCntl,
             ref S_MASS_MLB_PARAM pMlbParam,
             S_MASS_MLBFILE[] pAryMlbFile,
@@ -1024,7 +1023,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             Int32 nMsSpecCount,
             Int16 nTargetSpectrumPolarity,
             ref S_MSDB_SEARCH_RESULT_TABLE pResultTable
-        );
+        )
+            => MSMSDBCntlStand.MSMSDBCntl_SimilaritySearch(pMsdbCntl, ref pMlbParam, pAryMlbFile, ref pIndexTbl, pAryMsSpec, nMsSpecCount, nTargetSpectrumPolarity, ref pResultTable);
         #endregion
         // PARAM structs
 

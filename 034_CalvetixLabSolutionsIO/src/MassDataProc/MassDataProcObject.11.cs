@@ -4,58 +4,30 @@ using System.Data.SqlTypes;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices.ComTypes;
-using System.Runtime.Serialization.Formatters.Soap;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.Param.DataProc;
-using Calvetix.LabSolutions.IO.Generic.ProtocolSetting;
-using Calvetix.LabSolutions.IO.Generic.Data.MS;
-using Calvetix.LabSolutions.IO.Generic.Data.DataProc;
 using Calvetix.LabSolutions.IO.Properties;
-using Calvetix.LabSolutions.IO.SyleDorMsMrm;
-using GCMSAutoQuantProtoCS;
 	
 using System.Collections.Generic;
 using System.IO.Compression;
 
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using Calvetix.LabSolutions.IO.Generic.Data.Ite;
 
-using GCMSProtoCS;
-using Calvetix.MIVILIA.DataRepository.RawDataRepository;
-using Calvetix.SYLEDOR.RawDataRepository.FileRepository;
 using Google.Protobuf;
-using System.DirectoryServices.ActiveDirectory;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using static Calvetix.LabSolutions.IO.Generic.AuditTrailContents;
-using Calvetix.AIPeakIntegration.Client.Protobuf.Commands;
 using Google.Protobuf.Collections;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
-using Calvetix.SYLEDOR.RawDataRepository;
 using Calvetix.SYLEDOR.Data;
 using Calvetix.MIVILIA.Data;
-using Calvetix.MIVILIA.DataRepository.Interface;
-using Calvetix.AIPeakIntegration.Client.Protobuf.DataAccess;
-using GCMSPIProtoCS;
 using static System.Net.WebRequestMethods;
-using MassLibrarySearchCS;
-using Calvetix.AIPeakIntegration.Client.Protobuf.DataAccess.ModelComponent;
-using static Calvetix.LabSolutions.IO.Generic.Param.MS.MassProcKindParamObject;
-using static Calvetix.LabSolutions.IO.Generic.Param.MS.MassLibraryDetailInfoParamObject;
-using MassStandardSpectrumCS;
 using System.Runtime.Remoting.Contexts;
-using Calvetix.AIPeakIntegration.InstallConfigration;
-using static Calvetix.LabSolutions.IO.Generic.CandidateResultParamObject;
+using static Calvetix.AIPeakIntegration.InstallConfigration;
 
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using Google.Protobuf.WellKnownTypes;
-using H89AcConvertCs;
-using static Calvetix.LabSolutions.IO.Generic.Param.MS.MassChromatogram;
 using static Calvetix.LabSolutions.IO.Properties.Resources;
-using static Calvetix.LabSolutions.IO.EnumString;
-using static Calvetix.LabSolutions.IO.Generic.Param.MS.MassPeakWithDataParamObject;
 using static System.Net.Mime.MediaTypeNames;
 using System.Security.Policy;
 using System.Resources;
@@ -63,11 +35,6 @@ using Microsoft.Win32;
 using System.Transactions;
 using static System.Collections.Specialized.BitVector32;
 
-using DualProbeInterfaceParametersCS;
-using QTFLProtoCS;
-using Calvetix.LabSolutions.IO.Generic.Param.ProtoAcqModule;
-using Calvetix.LabSolutions.IO.Generic.Param.Var;
-using Calvetix.LabSolutions.IO.Generic.Param.IteModule;
 #endregion
 
 

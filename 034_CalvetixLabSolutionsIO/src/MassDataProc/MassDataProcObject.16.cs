@@ -1,29 +1,12 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.Structure;
-using Calvetix.LabSolutions.IO.Generic.Structure.Enums;
-using Calvetix.LabSolutions.IO.Generic.Structure.MS;
-using Calvetix.LabSolutions.IO.Generic.Structure.MS.Enums;
-using Calvetix.LabSolutions.IO.Generic.Tool;
-using Calvetix.LabSolutions.IO.Generic.VersionProvider;
+using static Calvetix.LabSolutions.IO.Generic.Tool;
 using Calvetix.LabSolutions.IO.FileProperty;
-using Calvetix.LabSolutions.IO.ParameterPreprocessing.Converter;
-using Calvetix.LabSolutions.IO.QuantDataProcV1;
-using Calvetix.LabSolutions.IO.Structure.MS;
-using Calvetix.LabSolutions.IO.Structure.MS.Enums;
-using Calvetix.LabSolutions.IO.SystemUtility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calvetix.AIPeakIntegration.Data;
-using Calvetix.LabSolutions.IO.Generic.Peak;
-using Calvetix.LabSolutions.IO.Generic.Param.AI;
-using Calvetix.LabSolutions.IO.Generic.Structure.MS.AI;
-using Calvetix.LabSolutions.IO.QuantDataProc;
-using Calvetix.LabSolutions.IO.Structure.MS.AI;
-using Calvetix.LabSolutions.IO.Internal;
-using Calvetix.AIPeakIntegration.Client;
+using static Calvetix.AIPeakIntegration.Client;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -3,21 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Google.Protobuf;
-using Calvetix.LabSolutions.MassStandardSpectrum;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassLibrarySearch;
-using Calvetix.LabSolutions.IO.MassMethod;
-using Calvetix.LabSolutions.IO.MassSampleInfo;
-using Calvetix.LabSolutions.IO.MassTune;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.Quanti;
 using Calvetix.LabSolutions.IO.FileProperty;
-using Qtfl;
 using System.Runtime.InteropServices.ComTypes;
-using Calvetix.LabSolutions.IO.AutoTune;
-using Calvetix.LabSolutions.IO.LssInfo;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -6,9 +6,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     using Calvetix.LabSolutions.IO.Generic;
     using Calvetix.LabSolutions.IO.Generic.Param;
     using Calvetix.LabSolutions.IO.Generic.Param.MS;
-    using Calvetix.LabSolutions.IO.MassDataProc.Data;
     using Calvetix.LabSolutions.IO.MassRawData;
-    using Calvetix.LabSolutions.IO.GCMS;
 
     public partial class MassDataProcObject : LssStgObject
     {

@@ -5,22 +5,14 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Chromatogram;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.MassDataProc.Plugins;
-using Calvetix.LabSolutions.IO.MassDataProc.Utility;
-using Calvetix.LabSolutions.IO.MassName;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassRawData.MassSpectrum;
-using Calvetix.LabSolutions.IO.Util;
-using Calvetix.LabSolutions.IO.Util.Log;
 using Tool = Calvetix.LabSolutions.IO.Generic.Tool;
 using System.Runtime.InteropServices;
 using Google.Protobuf;
 using Newtonsoft.Json;
-using Calvetix.LabSolutions.IO.Generic.Config.MassLibrarySearch;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

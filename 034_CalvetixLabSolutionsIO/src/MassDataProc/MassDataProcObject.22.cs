@@ -1,7 +1,6 @@
-using Calvetix.LabSolutions.IO.Compound;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.FileObject;
+using static Calvetix.LabSolutions.IO.Generic.FileObject;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassParameters;

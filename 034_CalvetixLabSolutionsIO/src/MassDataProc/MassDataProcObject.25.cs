@@ -1,23 +1,9 @@
-using Calvetix.LabSolutions.IO.IoModuleCommon;
 using Calvetix.LabSolutions.IO.Processing;
-using Calvetix.LabSolutions.IO.NetExtensions;
-using Calvetix.LabSolutions.IO.SaveData;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Flags.MS;
-using Calvetix.LabSolutions.IO.Generic.Flags.Common;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Param.Common;
-using Calvetix.LabSolutions.IO.Generic.MassSpectra;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.Mass;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.Chromato;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.Common;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.DualProbe;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.Analog;
-using Calvetix.LabSolutions.IO.Generic.Instrumental.Digital;
 using System.Runtime.CompilerServices;
 using System;
-using Calvetix.LabSolutions.IO.Generic.Results;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -7,9 +7,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Processing;
-using IoModule;
-using Calvetix.LabSolutions.IO.UVDataProc;
-using Calvetix.LabSolutions.IO.Generic.Param.UV;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

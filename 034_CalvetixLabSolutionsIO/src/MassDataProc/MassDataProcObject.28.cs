@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using AIPeakIntegration.InstallConfigration;
 using Calvetix.MIVILIA.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.MassChromatogram;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData;
 using Calvetix.LabSolutions.IO.Processing;

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.Identification;
-using MassLibrarySearchCS;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

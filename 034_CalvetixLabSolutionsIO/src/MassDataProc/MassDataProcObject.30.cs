@@ -6,7 +6,6 @@ using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Param.LabSolDB;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

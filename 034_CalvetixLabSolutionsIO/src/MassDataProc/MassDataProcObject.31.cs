@@ -3,14 +3,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
-    using Calvetix.AIPeakIntegration.Client;
+    using static Calvetix.AIPeakIntegration.Client;
     using Calvetix.LabSolutions.IO.FileProperty;
     using Calvetix.LabSolutions.IO.Generic;
-    using Calvetix.LabSolutions.IO.Generic.MassTool;
     using Calvetix.LabSolutions.IO.Generic.Param;
     using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
-    using static Calvetix.LabSolutions.IO.Generic.IoConst;
     public partial class MassDataProcObject : LssStgObject
     {
         /// <summary>

@@ -4,67 +4,16 @@ using System.Diagnostics;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.Serialization.Json;
 
-using Calvetix.AIPeakIntegration.Client;
+using static Calvetix.AIPeakIntegration.Client;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.File;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Professional.Object;
-using Calvetix.LabSolutions.Language.MassDataProc;
-using Calvetix.LabSolutions.Validation;
-using Calvetix.MassSpectrometerDataFile;
-using Calvetix.MassSpectrometerDataFile.DetChromatogram;
-using Calvetix.MassSpectrometerDataFile.MassStandardSpectrum;
-using Calvetix.MassSpectrometerDataFile.QuantitativeAnalysisResult;
-using Calvetix.MassSpectrometerDataFile.RTIndex;
-using Calvetix.MassSpectrometerDataFile.TicChromatogram;
 
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     public partial class MassDataProcObject : LssStgObject
     {
-        #region << Declaration >>
-        private CompoundTableObject       _compoundTableObj      = null;
-        private CompoundResultsObject     _compoundResultObj     = null;
-        private QuantitationParamObject   _quantParamObject      = null;
-        private SpcProcessParamObject     _spcProcessParamObject = null;
-        private PeakTableObject           _peakTableObject       = null;
-        private PeakPickParamObject       _peakPickParamObject   = null;
-        private GroupTableObject          _groupTableObj         = null;
-        private CalibGroupObject          _calibGroupObj         = null;
-        private RetentionIndexParamObject _retentionIndexParamObject = null;
-
-        private const int CustomParamCount = 10;
-
-        private const   string STMN_QUANTITATIONPARAMETER   = "Quantitation Parameter";
-        private const   string STMN_SPCPROCESSPARAM         = "Spc Process Param";
-        private const   string STMN_RETENTIONINDEXPARAM     = "Retention Index Param";
-
-        private List<MassDataProcObject> _toMassDataProcList = new List<MassDataProcObject>();
-
-        #endregion
-
-        internal override bool IsModified   // All modified flag included
-        {
-            get
-            {
-                return	_quantParamObject.IsModified        ||
-                        _spcProcessParamObject.IsModified   ||
-                        _compoundTableObj.IsModified        ||
-                        _compoundResultObj.IsModified       ||
-                        _peakTableObject.IsModified         ||
-                        _peakPickParamObject.IsModified     ||
-                        _groupTableObj.IsModified           ||
-                        _calibGroupObj.IsModified           ||
-                        (_retentionIndexParamObject == null ? false : _retentionIndexParamObject.IsModified); 
-            }
-        }
-
-        internal MassDataProcObject ParamProc
-        {
-            get { return this; }
-        }
         #region << Quantitative Parameter >>
 
         /// <summary>

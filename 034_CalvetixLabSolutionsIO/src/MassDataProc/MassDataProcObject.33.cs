@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Fa;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.Param.Qur;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

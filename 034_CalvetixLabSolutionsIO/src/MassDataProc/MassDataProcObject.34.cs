@@ -2,24 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Calvetix.LabSolutions.IO.MassPeakIntegration;
 using Calvetix.LabSolutions.IO.Generic;
 
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
-using MassDataProcPARAM = Calvetix.LabSolutions.IO.Generic.Param.MassDataProc;
-using GenSTG = Calvetix.LabSolutions.IO.Generic.STG.MassDataProc;
-using MassDataProcSTG = Calvetix.LabSolutions.IO.Generic.STG;
 
-using QUAN_DATA = Calvetix.LabSolutions.IO.Generic.Param.MS.QuanData;
 using MassDataProcIO = Calvetix.LabSolutions.IO.MassDataProc;
-using GCMSParamIO = Calvetix.LabSolutions.IO.GCMSParam;
-using LCMSParamIO = Calvetix.LabSolutions.IO.LCMSParam;
 using System.Linq;
-using Calvetix.LabSolutions.IO.Generic.File;
-using Calvetix.LabSolutions.IO.ComponentLib.Obj;
-using Calvetix.LabSolutions.IO.ComponentLib.Mgr;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -1,4 +1,3 @@
-using ps = Calvetix.LabSolutions.IO.PackedStream;
 using System;
 using System.Collections.Generic;
 using System.Linq;

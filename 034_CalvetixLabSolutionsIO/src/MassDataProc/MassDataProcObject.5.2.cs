@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
 
-using Calvetix.LabSolutions.IO.Common;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.SettingList;
 
-using ps = Calvetix.LabSolutions.IO.PackedStream;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -4,7 +4,6 @@ using Calvetix.LabSolutions.IO.MassParameters;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    using Calvetix.LabSolutions.IO.Common;
 
     public partial class MassDataProcObject : LssStgObject
     {

@@ -1,15 +1,12 @@
 using Google.Protobuf;
-using MassLibrarySearchCS;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassChromMassSpctrmCheck;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassRawData;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;

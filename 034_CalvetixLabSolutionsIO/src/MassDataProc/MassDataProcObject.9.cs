@@ -3,11 +3,10 @@ using System.Runtime.InteropServices.ComTypes;
 
 using Calvetix.LabSolutions.IO.Properties;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Data;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.AIPeakIntegration.Client;
-using Calvetix.AIPeakIntegration.InstallConfigration;
+using static Calvetix.AIPeakIntegration.Client;
+using static Calvetix.AIPeakIntegration.InstallConfigration;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

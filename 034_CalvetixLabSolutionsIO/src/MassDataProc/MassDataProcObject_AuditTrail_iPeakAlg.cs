@@ -3,10 +3,7 @@ using System.IO.Compression;
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Interface;
-using Calvetix.LabSolutions.IO.MassData;
 using Calvetix.LabSolutions.IO.Properties;
-using QTFLProtoCS;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.MassPPProcess;
 using Calvetix.LabSolutions.IO.Properties;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc

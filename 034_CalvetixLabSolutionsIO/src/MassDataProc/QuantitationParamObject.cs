@@ -1,8 +1,6 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.MosaicTags;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.MassDataProc.Quantitative.Calibration;
 using System;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;

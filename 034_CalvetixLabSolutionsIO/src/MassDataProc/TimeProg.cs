@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     /// <summary>
     /// time program structure
     /// </summary>
-    public class TimeProg
+    public partial class TimeProg
     {
         /// <summary>
         /// Structure Version
@@ -26,6 +26,20 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// Flag
         /// </summary>
         public UInt16 Code { get; set; }
+
+        public TimeProg()
+        {
+        }
+
+        /// <summary>
+        /// An entry at the given time (ms) with its value and event code.
+        /// </summary>
+        public TimeProg(Int32 time, Single data, UInt16 code)
+        {
+            Time = time;
+            Data = data;
+            Code = code;
+        }
 
         /// <summary>
         /// Shallow copy; every member is a value type, so the copy shares no state with the source.

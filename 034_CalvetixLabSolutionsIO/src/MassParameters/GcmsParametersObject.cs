@@ -1513,9 +1513,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 clsEventInfo.StartMz = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].SimMass);
                                 // SIM entries carry a single mass, so the end masses and the CE
                                 // values are 0.
-                                clsEventInfo.EndMz = (float)0;
+                                clsEventInfo.EndMz = 0;
                                 clsEventInfo.StartMzRaw = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].SimMass);
-                                clsEventInfo.EndMzRaw = (float)0;
+                                clsEventInfo.EndMzRaw = 0;
                                 clsEventInfo.MinCE = 0;
                                 clsEventInfo.MaxCE = 0;
                                 clsEventInfo.AcqModeMz = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].TargetMass);

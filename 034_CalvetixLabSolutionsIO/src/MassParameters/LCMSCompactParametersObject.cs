@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using Calvetix.SYLEDOR;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.GummInformation;
+using Param = Calvetix.LabSolutions.IO.Generic.Param;
 
 namespace Calvetix.LabSolutions.IO.MassParameters
 {
@@ -238,7 +239,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         info.MinCE = 0;
                         info.MaxCE = 0;
                         info.ParentEvent = 0;
-                        info.Polarity = pol;
+                        info.Polarity = (Polarities)pol;
 
                         eventList.Add(info);
                     }
@@ -267,7 +268,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             info.MinCE = 0;
                             info.MaxCE = 0;
                             info.ParentEvent = 0;
-                            info.Polarity = pol;
+                            info.Polarity = (Polarities)pol;
 
                             eventList.Add(info);
 
@@ -634,7 +635,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             // The segment number is not used; the mass range is resolved from the event number
             // alone.
-            this._acqMethod.GetMassRange(ref startMz, ref endMz, eventNo);
+            this._acqMethod.GetMassRange(out startMz, out endMz, eventNo);
             return IoModuleResult.S_OK;
         }
 

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using Data = Calvetix.LabSolutions.IO.Generic;
-using GenericParam = Calvetix.LabSolutions.IO.Generic.Param;
 
 namespace Calvetix.LabSolutions.IO.MassParameters
 {
+    using Data = Calvetix.LabSolutions.IO.Generic;
+    using GenericParam = Calvetix.LabSolutions.IO.Generic.Param;
     /// <summary>
     /// Read-only parameter object for GCMS method data: state comes only from
     /// DeserializeMassParameters, SetParameters and SerializeMassParameters refuse to write, and
@@ -275,7 +275,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     short evnetCount = GetEventCount(i);
                     for (short j = 1; j <= evnetCount; j++)
                     {
-                        Data.AcqModes acqMode = _acqMethod.EventList.Segments[i-1][j-1].AcquisitionMode;
+                        Data.AcqModes acqMode = (Data.AcqModes)_acqMethod.EventList.Segments[i-1][j-1].AcquisitionMode;
                         segmentElement.Add(new XElement("Event" + j, acqMode.ToString()));
                     }
 
@@ -323,7 +323,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         eventElement.SetAttributeValue("no", eventNo);
 
                         //AcqMode
-                        Data.AcqModes acqMode = _acqMethod.EventList.Segments[segmentIdx-1][eventIdx-1].AcquisitionMode;
+                        Data.AcqModes acqMode = (Data.AcqModes)_acqMethod.EventList.Segments[segmentIdx-1][eventIdx-1].AcquisitionMode;
                         eventElement.Add(new XElement("AcqMode", acqMode.ToString()));
 
                         //StartTime

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using Google.Protobuf;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.MassParameters.Qtfl;
 using Calvetix.LabSolutions.IO.GummInformation;
 using QTFL;
 
@@ -243,18 +242,18 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     // IsAnalogUse() reads this same parameters object, so this assignment writes
                     // the flag back onto itself and the check below sees the same value.
                     parameters.IsAnalogUse = IsAnalogUse();
-                    parameters.InstParam.AnalogoutFilter = ANALOGOUT_FILTER.AnalogoutFilterNone;
-                    parameters.InstParam.AnalogoutIntLevel = ANALOGOUT_INT_LEVEL.AnalogoutIntNormal;
+                    parameters.InstParam.AnalogoutFilter = ANALOGOUT_FILTER.None;
+                    parameters.InstParam.AnalogoutIntLevel = ANALOGOUT_INT_LEVEL.One;
 
                     if(IsAnalogUse())
                     {
                         foreach (EventParam eventParam in parameters.EventArray.EventArray_)
                         {
                             // アナログ出力情報
-                            eventParam.AnalogoutCh1.Kind = ANALOGOUT_KIND.AnalogoutNone;
-                            eventParam.AnalogoutCh2.Kind = ANALOGOUT_KIND.AnalogoutNone;
-                            eventParam.AnalogoutCh3.Kind = ANALOGOUT_KIND.AnalogoutNone;
-                            eventParam.AnalogoutCh4.Kind = ANALOGOUT_KIND.AnalogoutNone;
+                            eventParam.AnalogoutCh1.Kind = ANALOGOUT_KIND.None;
+                            eventParam.AnalogoutCh2.Kind = ANALOGOUT_KIND.None;
+                            eventParam.AnalogoutCh3.Kind = ANALOGOUT_KIND.None;
+                            eventParam.AnalogoutCh4.Kind = ANALOGOUT_KIND.None;
 
                             // Each analog channel gets MAX_ANALOGOUT_XIC (32) zero XIC masses,
                             // appended after any that are already present.
@@ -286,7 +285,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             // 強度
                             eventParam.DdaConfig.IsotopicClusterLowerIntensity001Pct = 100;
                             // CEモード
-                            eventParam.DdaConfig.DdaCeMode = DDA_CE_MODE.CeFormula;
+                            eventParam.DdaConfig.DdaCeMode = DDA_CE_MODE.Calc;
                             // Quadratic factor
                             eventParam.DdaConfig.CeQuadraticFactorMv = QTFLParameterRange.DDA_QuadraticFactor.Default();
                             // Linear factor
@@ -294,7 +293,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             // Offset factor
                             eventParam.DdaConfig.CeOffsetFactorMv = QTFLParameterRange.DDA_OffsetFactor.Default();
                             // CE Spread Sign
-                            eventParam.DdaConfig.CeSpreadSign = CE_SPREAD.CeSpreadPlus;
+                            eventParam.DdaConfig.CeSpreadSign = CE_SPREAD.Plus;
                             // CE Fixed(mV) SPREAD(mV)
                             if (0 < eventParam.DDAChildrenKeyID.Count)
                             {
@@ -591,16 +590,16 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             {
                 switch (e.AcqMode)
                 {
-                    case ACQ_MODE_QTFL.AcqScan:
+                    case ACQ_MODE_QTFL.AtypeMs:
                         result = (short)AcqModes.QtflMs;
                         break;
-                    case ACQ_MODE_QTFL.AcqMsMs:
+                    case ACQ_MODE_QTFL.AtypeMsms:
                         result = (short)AcqModes.QtflMsMs;
                         break;
-                    case ACQ_MODE_QTFL.AcqAnalog:
-                        result = (short)AcqModes.Analog;
+                    case ACQ_MODE_QTFL.AtypeMrm:
+                        result = (short)AcqModes.QtflMRM;
                         break;
-                    case ACQ_MODE_QTFL.AcqSim:
+                    case ACQ_MODE_QTFL.AtypeSim:
                         result = (short)AcqModes.QtflSIM;
                         break;
                 }
@@ -831,7 +830,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             EventParam e = this.FindEvent(eventNo);
             if (e != null)
             {
-                if (ACQ_MODE_QTFL.AcqScan == e.AcqMode || ACQ_MODE_QTFL.AcqMsMs == e.AcqMode)
+                if (ACQ_MODE_QTFL.AtypeMs == e.AcqMode || ACQ_MODE_QTFL.AtypeMsms == e.AcqMode)
                 {
                     startMz = (int)LLMZ2LMZ(e.StartMz);
                     startMzRaw= (int)LLMZ2LMZ(e.StartMz);
@@ -1283,7 +1282,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 m.MaxCE = e.CollisionEnergy.Maximum / 1000.0;
                             }
                             m.Polarity = polarity;
-                            m.Q1Resolution = e.Q1Resolution;
+                            m.Q1Resolution = (Q1Resolutions)e.Q1Resolution;
                             m.QTransmissionMzWidthNmzManual = e.QTransmissionMzWidthNmzManual;
                             eventList.Add(m);
                         }
@@ -1313,7 +1312,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 m.StartRt = (int)e.AnalysisStartTime;
                                 m.EndRt = (int)e.AnalysisEndTime;
                                 m.Polarity = polarity;
-                                m.Q1Resolution = e.Q1Resolution;
+                                m.Q1Resolution = (Q1Resolutions)e.Q1Resolution;
                                 m.QTransmissionMzWidthNmzManual = e.QTransmissionMzWidthNmzManual;
                                 eventList.Add(m);
                             }
@@ -1399,7 +1398,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             {
                 ACQ_MODE_QTFL mode = e.AcqMode;
 
-                if (mode != ACQ_MODE_QTFL.AcqScan)
+                if (mode != ACQ_MODE_QTFL.AtypeMs)
                 {
                     result = e.CollisionEnergy.Minimum;
                 }
@@ -1696,13 +1695,13 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     DDAConfig ddaConfig = parentEvent.DdaConfig;
                     if (null != ddaConfig)
                     {
-                        parentQtflDdaConfig.DdaCeMode = ddaConfig.DdaCeMode;
+                        parentQtflDdaConfig.DdaCeMode = (QtflDdaConfig.QtflDdaCeMode)ddaConfig.DdaCeMode;
                         parentQtflDdaConfig.CeQuadraticFactormV = ddaConfig.CeQuadraticFactorMv;
                         parentQtflDdaConfig.CeLinearFactormV = ddaConfig.CeLinearFactorMv;
                         parentQtflDdaConfig.CeOffsetFactormV = ddaConfig.CeOffsetFactorMv;
                         parentQtflDdaConfig.CeFixedmV = ddaConfig.CeFixedMv;
                         parentQtflDdaConfig.CeSpreadmV = ddaConfig.CeSpreadMv;
-                        parentQtflDdaConfig.CeSpreadSign = ddaConfig.CeSpreadSign;
+                        parentQtflDdaConfig.CeSpreadSign = (QtflDdaConfig.QtflCeSpread)ddaConfig.CeSpreadSign;
                     }
                     else
                     {

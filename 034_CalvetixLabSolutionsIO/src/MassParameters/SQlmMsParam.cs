@@ -3,8 +3,6 @@
 using System.Collections.Generic;
 
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.Data.ResultData;
-using Calvetix.LabSolutions.IO.ToQrF;
 using Calvetix.LabSolutions.IO.Generic;
 
 using SSM = Calvetix.LabSolutions.IO;

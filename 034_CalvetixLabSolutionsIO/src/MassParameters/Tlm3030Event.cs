@@ -1,7 +1,6 @@
 using System.IO;
 
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Method.Parameter;
 
 namespace Calvetix.LabSolutions.IO.MassParameters
 {
@@ -248,7 +247,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// Set Unique Event Parameter
         /// </summary>
         /// <param name="uniqEveParam">Unique Event Parameter</param>
-        public void SetUniqEventParameter(Calvetix.LabSolutions.IO.Method.Parameter.UniqueEventParameter uniqEveParam)
+        public void SetUniqEventParameter(UniqueEventParameter uniqEveParam)
         {
             // The fields are serialized in the stored order and read back, so that the unique
             // parameter is built by its own stream parser.

@@ -1,7 +1,6 @@
 using System.IO;
 
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Method.Parameter;
 
 namespace Calvetix.LabSolutions.IO.MassParameters
 {

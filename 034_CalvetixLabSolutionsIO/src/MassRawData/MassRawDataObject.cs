@@ -153,13 +153,18 @@ namespace Calvetix.LabSolutions.IO.MassRawData
         /// 外部（制御部）から装置遅延時間を設定する
         /// </summary>
         /// <param name="delayTime">遅延時間</param>
-        public abstract IoModuleResult SetDelayTimeExternally(int delayTime);
+        public virtual IoModuleResult SetDelayTimeExternally(int delayTime) => IoModuleResult.E_NOTIMPL;
 
         /// <summary>
         /// 内部（データファイルかGPCオファイル）の装置遅延時間を取得する
         /// </summary>
         /// <param name="delayTime">遅延時間</param>
-        public abstract IoModuleResult GetInternalDelayTime(out int delayTime);
+        public virtual IoModuleResult GetInternalDelayTime(out int delayTime)
+        {
+            // Readers without an instrument delay report none.
+            delayTime = 0;
+            return IoModuleResult.E_NOTIMPL;
+        }
 
         public abstract IoModuleResult GetMICForMzList(
             MassChromatogramObject chrom, int startRT, int endRT, short segmentNo, short eventNo, 

@@ -1,6 +1,4 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.DataSet;
-using Calvetix.LabSolutions.IO.Generic.DataSet.RawData;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;

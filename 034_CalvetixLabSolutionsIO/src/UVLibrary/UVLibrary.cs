@@ -178,6 +178,12 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
 
                     _file_Header.s_UVFileProperty.max_rows = _file_UVInfo.max_rows;
 
+                    // A fresh file's header must name where its index block starts: right after it.
+                    if ( 0 == _file_Header.dwUVIndexAddr )
+                    {
+                        _file_Header.dwUVIndexAddr = ( uint )Marshal.SizeOf( _file_Header );
+                    }
+
                     WriteStruct( _file_stream , _file_Header );
 
                     // When an index address already exists, the index block is rewritten in place

@@ -2,7 +2,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.LSSRawData.PDARawDataStruct;
+using static Calvetix.LabSolutions.IO.LSSRawData.PDARawDataStruct;
 
 namespace Calvetix.LabSolutions.IO.Data.PDA
 {

@@ -9,5 +9,23 @@ namespace Calvetix.LabSolutions.IO.Generic
         public static bool Succeeded(this IoModuleResult result) => Tool.Succeeded(result);
 
         public static bool Failed(this IoModuleResult result) => Tool.Failed(result);
+
+        public static IoModuleResult LogError(this IoModuleResult result, string message)
+        {
+            IoModuleLogger.Error($"{message} ({result})");
+            return result;
+        }
+
+        public static IoModuleResult IfFailedLogError(this IoModuleResult result, string message)
+            => result.Failed() ? result.LogError(message) : result;
+
+        public static IoModuleResult IfFailedLogWarning(this IoModuleResult result, string message)
+        {
+            if (result.Failed())
+            {
+                IoModuleLogger.Warning($"{message} ({result})");
+            }
+            return result;
+        }
     }
 }

@@ -4,19 +4,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.InteropServices.ComTypes;
 
 using Google.Protobuf;
-using Rfdbqt;
 
 using stringex = Calvetix.LabSolutions.IO.Generic.Tool;
-using Calvetix.LabSolutions.Retrieve;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassLC.FileObject;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassRawData.DataType;
-using Calvetix.LabSolutions.IO.MassCommonProc;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassMethod.Instrument;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
 {

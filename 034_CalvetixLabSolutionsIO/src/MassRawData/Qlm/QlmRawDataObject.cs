@@ -1,10 +1,6 @@
 using Google.Protobuf;
-using Calvetix.Omics;
-using Calvetix.QTFL;
 using System.Collections;
 using System.Collections.Generic;
-using Omics.LibrarySearch;
-using MassSpectrumFormat;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
 {

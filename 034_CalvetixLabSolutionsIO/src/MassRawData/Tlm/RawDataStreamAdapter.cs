@@ -81,6 +81,24 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             _stream = null;
         }
 
+        /// <summary>
+        /// Moves the read position: the offset of in-memory reads, or the position of the stream.
+        /// </summary>
+        internal void Seek(long offset, STREAM_SEEK origin)
+        {
+            if (this._rawDataContents == null)
+            {
+                this._stream?.Seek(offset, (int)origin, IntPtr.Zero);
+                return;
+            }
+            switch (origin)
+            {
+                case STREAM_SEEK.STREAM_SEEK_CUR: this._moveOffset += offset; break;
+                case STREAM_SEEK.STREAM_SEEK_END: this._moveOffset = this._rawDataContents.Length + offset; break;
+                default: this._moveOffset = offset; break;
+            }
+        }
+
         internal IoModuleResult Read(out byte[] readData, int size, ref int readCount)
         {
             int dwRes = 0;

@@ -81,8 +81,26 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm8080
 		}
 
 		/// <summary>
+		/// Moves the read position: the offset of in-memory reads, or the position of the stream.
+		/// </summary>
+		internal void Seek(long offset, Calvetix.LabSolutions.IO.Generic.STREAM_SEEK origin)
+		{
+			if (_rawDataContents == null)
+			{
+				_stream?.Seek(offset, (int)origin, IntPtr.Zero);
+				return;
+			}
+			switch (origin)
+			{
+				case Calvetix.LabSolutions.IO.Generic.STREAM_SEEK.STREAM_SEEK_CUR: _moveOffset += offset; break;
+				case Calvetix.LabSolutions.IO.Generic.STREAM_SEEK.STREAM_SEEK_END: _moveOffset = _rawDataContents.Length + offset; break;
+				default: _moveOffset = offset; break;
+			}
+		}
+
+		/// <summary>
 		/// Streamed reads advance the stream position; in-memory reads always copy from
-		/// _moveOffset, which nothing here changes.
+		/// _moveOffset, which only Seek changes.
 		/// </summary>
 		internal IoModuleResult Read(out byte[] readData, int size, ref int readCount)
 		{

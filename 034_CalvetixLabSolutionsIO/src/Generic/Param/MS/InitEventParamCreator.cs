@@ -1,6 +1,3 @@
-using Calvetix.LabSolutions.IO.Generic.Param.LcMs;
-using Calvetix.LabSolutions.IO.Generic.Param.Utility;
-using QTFL = LcmsNetSdk.Qtof;
 
 namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
@@ -15,7 +12,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         /// </summary>
         static void InitializeMS(ref QTFL.EventParam dst )
         {   
-            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MS ; // Acquisition mode
+            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.AtypeMs ; // Acquisition mode
             // The end m/z default is ten times the start, which keeps StartMz below EndMz.
             dst.StartMz                  = 100000000000 ; // Start m/z
             dst.EndMz                    = 1000000000000 ; // End m/z
@@ -26,7 +23,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             dst.EventTime                = QTFLParameterRange.Event_Time.Default(); // Event Time
             dst.PulserInjectionTimes     = 0  ; // Injection Interval
             dst.SaveProfile              = true  ; // Save profile
-            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.Q1_RESOLUTION_UNIT ; // Q1 resolution
+            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.UnitResolution ; // Q1 resolution
             dst.UseTuningForDLQarray     = true ; // Use Tuning file for DLQarray
             dst.UseTuningForQ1Prerod     = true ; // Use Tuning file for Q1Prerod
             // The cast relies on MsNoiseExclusionMode and QTFL.NOISE_EXCLUSION_MODE having the
@@ -40,7 +37,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         /// </summary>
         static void InitializeMSMS(ref QTFL.EventParam dst )
         {   
-            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MSMS ; // Acquisition mode
+            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.AtypeMsms ; // Acquisition mode
             dst.StartMz                  = 100000000000 ; // Start m/z
             dst.EndMz                    = 1000000000000 ; // End m/z
             dst.PrecursorMz              = 100000000000 ; // PrecursorMz m/z
@@ -57,7 +54,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             dst.EventTime                = QTFLParameterRange.Event_Time.Default(); // Event Time
             dst.PulserInjectionTimes     = 0 ; // Injection Interval
             dst.SaveProfile              = true ; // Save profile
-            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.Q1_RESOLUTION_UNIT ; // Q1 resolution
+            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.UnitResolution ; // Q1 resolution
             dst.UseTuningForDLQarray     = true ; // Use Tuning file for DLQarray
             dst.UseTuningForQ1Prerod     = true ; // Use Tuning file for Q1Prerod
             dst.NoiseExclusionMode = (QTFL.NOISE_EXCLUSION_MODE)MsNoiseExclusionMode._SetPrecursor;
@@ -69,7 +66,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         /// </summary>
         static void InitializeMRM(ref QTFL.EventParam dst )
         {   
-            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MRM ; // Acquisition mode
+            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.AtypeMrm ; // Acquisition mode
             dst.PrecursorMz              = 100000000000 ; // PrecursorMz m/z
             dst.ProductMz                = 100000000000 ; // ProductMz m/z
             dst.CompoundName             = Google.Protobuf.ByteString.CopyFromUtf8(""); // Compound name
@@ -83,7 +80,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             dst.EventTime                = QTFLParameterRange.Event_Time.Default(); // Event Time
             dst.PulserInjectionTimes     = 0 ; // Injection Interval
             dst.SaveProfile              = true ; // Save profile
-            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.Q1_RESOLUTION_UNIT ; // Q1 resolution
+            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.UnitResolution ; // Q1 resolution
             dst.UseTuningForDLQarray     = true ; // Use Tuning file for DLQarray
             dst.UseTuningForQ1Prerod     = true ; // Use Tuning file for Q1Prerod
             dst.NoiseExclusionMode       = (QTFL.NOISE_EXCLUSION_MODE)MsNoiseExclusionMode._SetPrecursor; // noise exclusion setting mode
@@ -94,14 +91,14 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         /// </summary>
         static void InitializeSIM(ref QTFL.EventParam dst )
         {   
-            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_SIM ; // Acquisition mode
+            dst.AcqMode                  = QTFL.ACQ_MODE_QTFL.AtypeSim ; // Acquisition mode
             dst.PrecursorMz              = 100000000000 ; // PrecursorMz m/z
             dst.CompoundName             = Google.Protobuf.ByteString.CopyFromUtf8(""); // Compound name
             dst.UseIonAccumulate         = true ; // Use Ion Accumulate
             dst.EventTime                = QTFLParameterRange.Event_Time.Default(); // Event Time
             dst.PulserInjectionTimes     = 0 ; // Injection Interval
             dst.SaveProfile              = true ; // Save profile
-            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.Q1_RESOLUTION_UNIT ; // Q1 resolution
+            dst.Q1Resolution             = QTFL.Q1_RESOLUTION.UnitResolution ; // Q1 resolution
             dst.UseTuningForDLQarray     = true ; // Use Tuning file for DLQarray
             dst.UseTuningForQ1Prerod     = true ; // Use Tuning file for Q1Prerod
             dst.NoiseExclusionMode       = (QTFL.NOISE_EXCLUSION_MODE)MsNoiseExclusionMode._None; // noise exclusion setting mode
@@ -114,19 +111,19 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         {
             switch ( mode )
             {
-                case QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MS:
+                case QTFL.ACQ_MODE_QTFL.AtypeMs:
                     InitializeMS( ref dst );
                     break ;
                
-                case QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MSMS:
+                case QTFL.ACQ_MODE_QTFL.AtypeMsms:
                     InitializeMSMS( ref dst );
                     break ;
                
-                case QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_MRM:
+                case QTFL.ACQ_MODE_QTFL.AtypeMrm:
                     InitializeMRM( ref dst );
                     break ;
                
-                case QTFL.ACQ_MODE_QTFL.ACQ_MODE_QTFL_SIM:
+                case QTFL.ACQ_MODE_QTFL.AtypeSim:
                     InitializeSIM( ref dst );
                     break ;
 

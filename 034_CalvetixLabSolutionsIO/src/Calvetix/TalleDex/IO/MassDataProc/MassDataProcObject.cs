@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
-using Calvetix.TalleDex.IO.FileProperty;
-using Calvetix.TalleDex.IO.Generic;
-using Calvetix.TalleDex.IO.Generic.Param;
-using Calvetix.TalleDex.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.FileProperty;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
-namespace Calvetix.TalleDex.IO.MassDataProc
+namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     public partial class MassDataProcObject
     {

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+
+namespace Calvetix.LabSolutions.IO.Generic
+{
+    /// <summary>
+    /// Grouping parameters of quantitation (missing from the first commit; written from its callers).
+    /// NativeStructures.S_LSS_GROUPTBL_PARAM / S_LSS_GROUPTBL convert into these members by name.
+    /// </summary>
+    [Serializable]
+    public class LSSGroupingTableParam
+    {
+        public short targ_max { get; internal set; }
+        public short is_max { get; internal set; }
+        public uint CodePage { get; internal set; }
+        public List<Row> Rows { get; internal set; } = new List<Row>();
+
+        [Serializable]
+        public class Row
+        {
+            public short group_no { get; internal set; }
+            public short type { get; internal set; }
+            public short make_calcurve { get; internal set; }
+            public short is_grno { get; internal set; }
+            public short is_idno { get; internal set; }
+            public short calc_by { get; internal set; }
+            public short function { get; internal set; }
+            public short weighted_regression { get; internal set; }
+            public short zero_through { get; internal set; }
+            public float[] conc { get; internal set; } = new float[64];
+            public double recovery_blank_conc { get; internal set; }
+            public float additive { get; internal set; }
+            public short channel { get; internal set; }
+            public double f3 { get; internal set; }
+            public double f2 { get; internal set; }
+            public double f1 { get; internal set; }
+            public double f0 { get; internal set; }
+        }
+
+        public LSSGroupingTableParam Clone()
+        {
+            return Tool.DeepCopy(this);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Calvetix.LabSolutions.IO.Generic.Param
+{
+    /// <summary>
+    /// One level (calibration point) of a compound's calibration curve, as the curve getters hand
+    /// it out (missing from the first commit; written from its callers, with the members the MS
+    /// calibration code sets).
+    /// </summary>
+    public class CalibPointInfo
+    {
+        /// <summary>Level number (1-based).</summary>
+        public short LevelNo { get; set; }
+
+        /// <summary>Whether the point is used for the curve (not removed as defective).</summary>
+        public bool Enable { get; set; }
+
+        /// <summary>Concentration calculated back from the curve.</summary>
+        public float Conc { get; set; }
+
+        /// <summary>Concentration of the standard.</summary>
+        public float ConcStd { get; set; }
+
+        /// <summary>Concentration ratio to the internal standard.</summary>
+        public float ConcRatio { get; set; }
+
+        /// <summary>Mean raw area (or height) of the level.</summary>
+        public double AvAreaRaw { get; set; }
+
+        /// <summary>Mean area (or height) ratio to the internal standard.</summary>
+        public double AvAreaRatio { get; set; }
+
+        /// <summary>Mean response factor (area ratio / concentration ratio).</summary>
+        public float AvAreaRF { get; set; }
+
+        /// <summary>Mean area or height the curve uses (the ratio for the internal standard method).</summary>
+        public double AreaHeightAverage { get; set; }
+    }
+}

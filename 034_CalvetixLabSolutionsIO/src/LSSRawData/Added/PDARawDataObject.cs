@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calvetix.LabSolutions.IO.Data;
+using Calvetix.LabSolutions.IO.Generic;
+
+namespace Calvetix.LabSolutions.IO.LSSRawData
+{
+    /// <summary>
+    /// PDA 3D raw data of a data file (missing from the first commit; written from its callers, which reach it
+    /// by FileObject.PDARAWDATAOBJ, and over PDARawDataAccess, which reads its status, wavelength table and
+    /// 3D raw data streams). Wavelengths are in nm*100 as in the table, band widths in nm, times in msec.
+    /// </summary>
+    internal class PDARawDataObject : LSSRawDataObject
+    {
+        private const string STGN_LSS_PDARAWDATA = "PDA 3D Raw Data Collection";
+
+        private PDARawDataAccess _pdaRawDataAccess;
+
+        private PDARawDataAccessData _foreground;
+
+        public PDARawDataObject()
+        {
+            _myStorageName = STGN_LSS_PDARAWDATA;
+        }
+
+        public override void ConnectFileObj(FileObject fileObj)
+        {
+            base.ConnectFileObj(fileObj);
+            _pdaRawDataAccess = new PDARawDataAccess(_fileObj, this);
+            _foreground = null;
+        }
+
+        internal override bool IsReadable()
+        {
+            return true;
+        }
+
+        /// <summary>Reads the raw data once: data item, status, wavelength table and 3D data.</summary>
+        private IoModuleResult Load()
+        {
+            if (_pdaRawDataAccess == null)
+            {
+                return IoModuleResult.E_FAIL;
+            }
+            if (_foreground != null)
+            {
+                return IoModuleResult.S_OK;
+            }
+
+            IoModuleResult ret = _pdaRawDataAccess.LoadRawDataInfo();
+            if (Tool.Succeeded(ret))
+            {
+                ret = _pdaRawDataAccess.ReadStatus();
+            }
+            if (Tool.Succeeded(ret))
+            {
+                ret = _pdaRawDataAccess.ReadWavelengthTable();
+            }
+            if (Tool.Succeeded(ret))
+            {
+                ret = _pdaRawDataAccess.Read3DRawData();
+            }
+            if (Tool.Succeeded(ret))
+            {
+                _pdaRawDataAccess.GetPDARawDataAccessData(PDARawDataAccess.FOREGROUNDDATA, out _foreground);
+                // As PDARawDataAccess does for a data item without one: no factor means counts as they are.
+                if (_foreground.ConversionFactor == 0.0d)
+                {
+                    _foreground.ConversionFactor = 1.0d;
+                }
+                if (_foreground.Status.exist_flag == 0 || _foreground.Status.DataCount <= 0 || _foreground.Wavelength.Count == 0)
+                {
+                    _foreground = null;
+                    ret = IoModuleResult.COMMON_E_NOCHROMATO;
+                }
+            }
+            return ret;
+        }
+
+        internal bool Contain3DRawData()
+        {
+            return _pdaRawDataAccess != null && _pdaRawDataAccess.Contain3DRawData();
+        }
+
+        internal void Clear3DDataBuffer()
+        {
+            _pdaRawDataAccess?.Clear3DDataBuffer();
+            _foreground = null;
+        }
+
+        public bool IsExistData(int mode)
+        {
+            return Tool.Succeeded(Load()) && _pdaRawDataAccess.IsExistData(mode);
+        }
+
+        public void GetStatus(out PDARawDataStruct.S_PDA_STATUS status)
+        {
+            status = new PDARawDataStruct.S_PDA_STATUS();
+            if (Tool.Succeeded(Load()))
+            {
+                _pdaRawDataAccess.GetStatus(out status);
+            }
+        }
+
+        public IoModuleResult GetWavelengthTable(out List<int> wavelengthTable)
+        {
+            wavelengthTable = null;
+            IoModuleResult ret = Load();
+            if (Tool.Succeeded(ret))
+            {
+                wavelengthTable = _foreground.Wavelength.ToList();
+            }
+            return ret;
+        }
+
+        public override int GetChromatogramCount()
+        {
+            return Tool.Succeeded(Load()) ? 1 : 0;
+        }
+
+        /// <summary>The absorbance chromatogram at Wavelength: the mean of the table wavelengths within
+        /// Wavelength ± BandWidth/2 (at least the nearest one) at each scan.</summary>
+        public override IoModuleResult GetPDAChromatogram(out LSSChromatogramObject lssChrom, int Wavelength, short BandWidth)
+        {
+            lssChrom = null;
+            IoModuleResult ret = Load();
+            if (Tool.Failed(ret))
+            {
+                return ret;
+            }
+
+            List<int> table = _foreground.Wavelength;
+            var columns = Enumerable.Range(0, table.Count).Where(i => Math.Abs(table[i] - Wavelength) <= BandWidth * 50).ToList();
+            if (columns.Count == 0)
+            {
+                columns.Add(Tool.FindTargetElement(Wavelength, table));
+            }
+
+            var status = _foreground.Status;
+            int count = status.DataCount;
+            var chrom = new LSSChromatogramObject
+            {
+                Type = LSSChromGraphType.Chromatogram,
+                Group = 1,
+                Wave = Wavelength / 100f,
+                Interval = (uint)status.SamplingRate,
+                TotalPoints = (uint)count,
+                StartPoint = 0,
+                EndPoint = (uint)(count - 1),
+                StartRT = status.StartTime,
+                EndRT = status.StartTime + status.SamplingRate * (count - 1),
+            };
+            chrom.Allocate(count);
+            for (int scan = 0; scan < count; scan++)
+            {
+                double sum = 0;
+                foreach (int column in columns)
+                {
+                    sum += _foreground.DataBuffer.Get3DRawData((uint)scan, (uint)column);
+                }
+                chrom.ChromList[scan] = sum / columns.Count * _foreground.ConversionFactor;
+            }
+            chrom.MaxInt = chrom.ChromList.Max();
+            chrom.MinInt = chrom.ChromList.Min();
+            lssChrom = chrom;
+            return IoModuleResult.S_OK;
+        }
+
+        public override IoModuleResult GetPDAChromatogram(out LSSChromatogramObject lssChrom, int Wavelength, short BandWidth, bool useDelayTime)
+        {
+            return GetPDAChromatogram(out lssChrom, Wavelength, BandWidth);
+        }
+
+        /// <summary>The spectrum of the scan nearest to retentionTime.</summary>
+        public override IoModuleResult GetPDASpectrum(out PDASpectrumObject pdaSpectrum, int retentionTime, short BackCh)
+        {
+            pdaSpectrum = null;
+            IoModuleResult ret = Load();
+            if (Tool.Failed(ret))
+            {
+                return ret;
+            }
+
+            var status = _foreground.Status;
+            int scan = status.SamplingRate <= 0 ? 0 : (int)Math.Round((retentionTime - status.StartTime) / (double)status.SamplingRate);
+            scan = Math.Max(0, Math.Min(status.DataCount - 1, scan));
+            List<double> intensities = _foreground.DataBuffer.Get3DRawData((uint)scan)
+                .Take(_foreground.Wavelength.Count).Select(x => x * _foreground.ConversionFactor).ToList();
+
+            var spectrum = new PDASpectrumObject();
+            spectrum.SetWavelengthTable(_foreground.Wavelength.ToList());
+            spectrum.SetSpectrumData(intensities);
+            spectrum.RT = status.StartTime + scan * status.SamplingRate;
+            spectrum.TotalPoints = (uint)intensities.Count;
+            spectrum.StartWave = _foreground.Wavelength.First();
+            spectrum.EndWave = _foreground.Wavelength.Last();
+            spectrum.MaxInt = intensities.Max();
+            spectrum.MinInt = intensities.Min();
+            pdaSpectrum = spectrum;
+            return IoModuleResult.S_OK;
+        }
+
+        public override uint GetTotalScanNumber()
+        {
+            return Tool.Succeeded(Load()) ? (uint)_foreground.Status.DataCount : 0;
+        }
+
+        // PDA data hold no 2D detector chromatograms or background chromatograms of their own: the same
+        // answer as the base class gives for data without them.
+
+        public override IoModuleResult GetLSSChromatoByChromatoNumber(out LSSChromatogramObject lssChrom, int ChromatogramNumber)
+        {
+            lssChrom = null;
+            return IoModuleResult.S_OK;
+        }
+
+        public override IoModuleResult GetLSSChromatoByChromatoNumber(out LSSChromatogramObject lssChrom, int ChromatogramNumber, bool useDelayTime)
+        {
+            lssChrom = null;
+            return IoModuleResult.S_OK;
+        }
+
+        public override IoModuleResult GetBackGroundChromato(short channelNo, out LSSChromatogramObject lssBackChrm)
+        {
+            lssBackChrm = null;
+            return IoModuleResult.S_OK;
+        }
+
+        internal override IoModuleResult SetAllBackChromData(DataObject dataObj, string backgroundFilename)
+        {
+            return IoModuleResult.S_OK;
+        }
+
+        internal override IoModuleResult ClearAllBackChromData()
+        {
+            return IoModuleResult.S_OK;
+        }
+
+        public override IoModuleResult GetPDAChromatogramData(out LSSChromatogramObject lssChrom, short ConventionalChannelID,
+            PDAChromatogramBranchType branchType = PDAChromatogramBranchType.Normal, PDAChromatogramFlag flag = PDAChromatogramFlag.Auto)
+        {
+            lssChrom = null;
+            return IoModuleResult.E_NOTIMPL;
+        }
+    }
+}

@@ -1,0 +1,499 @@
+using System;
+
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    // Enums and code holders of the MS data processing that the first commit uses and does not hold,
+    // written from their callers: the members are the names the callers use. Their numeric values are
+    // not known from the code; they are numbered in order, or as single bits where the callers combine
+    // them with & and |.
+
+    internal enum GroupingMode
+    {
+        GROUP_CALCULATE = 0,
+        GROUP_NOT_USED = 1,
+        GROUP_SINGLE_LEVEL = 2,
+        On = 3,
+    }
+
+    internal enum MakeCalcurveMethods
+    {
+        On = 0,
+    }
+
+    internal enum SwitchType
+    {
+        ON = 0,
+    }
+
+    internal enum CalcByType
+    {
+        PeakArea = 0,
+    }
+
+    internal enum DilutionOption
+    {
+        EachCalibrationCurve = 0,
+        EachSample = 1,
+    }
+
+    internal enum DetectorIds
+    {
+        MODETID_MASS = 0,
+    }
+
+    internal enum MSChromType
+    {
+        MODETYP_SELEC = 0,
+    }
+
+    internal enum SampleTypes
+    {
+        SAMPLE = 0,
+    }
+
+    internal enum PeakFlag
+    {
+        FlagUnknownPeak = 1,
+    }
+
+    internal static class CDefine
+    {
+        internal enum MassList
+        {
+            BPC = 0,
+            MIC1 = 1,
+            MIC10 = 2,
+            PIC = 3,
+            SumTIC = 4,
+        }
+    }
+
+    internal static class IntegratePeak
+    {
+        internal enum RegParaCurveMode
+        {
+            AVERRF = 0,
+            EXPONENT = 1,
+            LINEAR = 2,
+            MANUALRF = 3,
+            MANUALRF_2NDORDER = 4,
+            MANUALRF_EXP = 5,
+            MULTIPLE = 6,
+            NINAZIYO = 7,
+            THIRD = 8,
+        }
+        internal enum RegParaWeightMode
+        {
+            NONE = 0,
+            WEIGHT1X = 1,
+            WEIGHT1X2 = 2,
+            WEIGHT1Y = 3,
+            WEIGHT1Y2 = 4,
+        }
+    }
+
+    internal static class t_PeakCalcPara
+    {
+        internal enum RefionMode
+        {
+            BothAbsRelative = 0,
+            CalcOnly = 1,
+            RefAbsolute = 2,
+            RefRelative = 3,
+        }
+        internal enum eColPerform
+        {
+            BP = 0,
+            DAB = 1,
+            EMG = 2,
+            EMG50 = 3,
+            EP = 4,
+            JP = 5,
+            JP2 = 6,
+            USERDEFINED = 7,
+            USP = 8,
+            USP2 = 9,
+            WIDTH = 10,
+        }
+        internal enum eCorrectRT
+        {
+            CorrectRT_Average = 0,
+            CorrectRT_Replace = 1,
+        }
+        internal enum eCorrectRefRatio
+        {
+            CorrectRefRatio_Average = 0,
+            CorrectRefRatio_Replace = 1,
+        }
+        internal enum ePeakTypePara
+        {
+            PeakType_REF = 0,
+        }
+        internal enum eProcTimeMode
+        {
+            PT_RT = 0,
+            PT_WIDTH = 1,
+        }
+        internal enum eQuantMethod
+        {
+            eAddStandard = 0,
+            eAreaPctModCorrect = 1,
+            eCalibrationCurve = 2,
+            ePctAreaAllComp = 3,
+            eResponse_Factor = 4,
+            eScaleFactor_Area_OneLevel = 5,
+        }
+    }
+
+    internal static class Methods
+    {
+        internal enum eSearchIdentResult
+        {
+            SearchIdentResult_Ref = 1,
+            SearchIdentResult_Target = 2,
+            SearchIdentResult_Unknown = 4,
+        }
+    }
+
+    internal static class t_CalcParaData
+    {
+        internal enum FigureMode
+        {
+            DecimalPlace = 0,
+            Significant = 1,
+        }
+        internal enum GroupingMode
+        {
+            AfterGroping = 0,
+            BeforeGrouping = 1,
+            NoGrouping = 2,
+        }
+        internal enum PeakSelectMode
+        {
+            HightSelect = 0,
+            RetTimeSelect = 1,
+        }
+    }
+
+    internal enum ContLineFunctions
+    {
+        Linear = 0,
+        Multiple = 1,
+        MultipleUT = 2,
+        UvLinear = 3,
+    }
+
+    internal enum QuantGroupUseOpt
+    {
+        ObjFileDelPrepro = 0,
+    }
+
+    internal enum QuantCorrectMethod
+    {
+        Is = 0,
+    }
+
+    internal enum UseOrNot
+    {
+        Use = 0,
+    }
+
+    internal enum OpClusterToDataflag
+    {
+        GroupingProcess = 0,
+    }
+
+    internal enum Qmethod
+    {
+        Is = 0,
+    }
+
+    internal enum FlagStatus
+    {
+        FlagOff = 0,
+        FlagOn = 1,
+    }
+
+    internal enum OpUseDilfactor
+    {
+        YES = 0,
+    }
+
+    internal enum PeakDataError
+    {
+        COMPTBL = 0,
+    }
+
+    internal enum ParamError
+    {
+        ARBINFO = 1,
+        CALIBTYPE = 2,
+        COMPIDMAX = 4,
+        COMPIDMIN = 8,
+        LEVEL = 16,
+        LEVELMAX = 32,
+        RUNNO = 64,
+        TMCOMPIDMIN = 128,
+    }
+
+    internal enum CalibPeakDeFlag
+    {
+        Enabled = 0,
+        NotOccurred = 1,
+    }
+
+    internal static class QuantResult
+    {
+        internal enum EConcCalcFlag
+        {
+            IsOverCriterionOfAccuracy = 1,
+            IsOverCriterionOfPeakDev = 2,
+        }
+        internal enum EIDError
+        {
+            AbnormalReferenceForced = 1,
+            AbnormalReferenceSuccessFlag = 2,
+            IdNotFound = 4,
+        }
+        internal enum EQuError
+        {
+            IsLessMinHighConc = 1,
+            IsLessMinLowConc = 2,
+            IsOverQuantRangeHigh = 4,
+            IsOverQuantRangeLow = 8,
+        }
+    }
+
+    internal enum Functions
+    {
+        AREA = 0,
+        AREA_HEIGHT = 1,
+        HEIGHT = 2,
+        HEIGHT_AREA = 3,
+        HEIGHT_HEIGHT = 4,
+    }
+
+    internal enum QuantMethods
+    {
+        ExternalStandard = 0,
+    }
+
+    internal enum SmoothingModes
+    {
+        NOT_VARY = 0,
+    }
+
+    internal enum PeakCalcFlag
+    {
+        NoiseValid = 1,
+        SValid = 2,
+    }
+
+    internal enum RelativeScanNo
+    {
+        NextScan = 0,
+        PrevScan = 1,
+    }
+
+    internal enum MassSpecMode
+    {
+        SR_SPC_NON = 0,
+        SR_SPC_RAW_SPEC = 1,
+        SR_SPC_SUB_SPEC = 2,
+    }
+
+    internal enum MassRawSpecMode
+    {
+        PEAK_RANGE = 0,
+    }
+
+    internal enum MassBgSpecMode
+    {
+        SR_SPC_BGLEFT = 0,
+        SR_SPC_BGPEAK = 1,
+        SR_SPC_BGRIGHT = 2,
+        SR_SPC_BGSMOOTH = 3,
+        SR_SPC_NON = 4,
+    }
+
+    internal enum QueryValueType
+    {
+        ComponentTableSimilarityMatchRetTime = 0,
+    }
+
+    internal enum EventNoType
+    {
+        TicEvent = 0,
+    }
+
+    internal enum QuantEventType
+    {
+        TIC = 0,
+    }
+
+    internal static class Types
+    {
+        internal enum _AMT_CALC_FLAG
+        {
+            AMT_CALC_DATA_QUANTITION_EXCLUDE = 0,
+        }
+        internal enum _AREA_CALC_METHOD
+        {
+            AREA_CALC_AREA = 0,
+        }
+        internal enum _CALIB_FUNCTION
+        {
+            CALIB_FUNCTION_Y_X3 = 0,
+            CALIB_FUNCTION_Y_X4 = 1,
+            CALIB_FUNCTION_Y_X5 = 2,
+        }
+        internal enum _CALIB_PROP
+        {
+            CAL_FLAG_NORMAL = 0,
+        }
+        internal enum _DIALOG_NO
+        {
+            QUANTITATE = 0,
+        }
+        internal enum _QUANTI_ERROR
+        {
+            QUANTI_ERROR_CALI = 1,
+            QUANTI_ERROR_CALIBD = 2,
+            QUANTI_ERROR_CALI_ADDITIVE_DIR = 4,
+            QUANTI_ERROR_CALI_MIN_MAX = 8,
+            QUANTI_ERROR_CALI_OVER_POINT = 16,
+        }
+        internal enum _QUANTI_GROUP_MODE
+        {
+            GROUP_MODE_NONE = 0,
+        }
+        internal enum _QUANTI_METHOD
+        {
+            DUAL_QUANT_AREA100 = 0,
+            DUAL_QUANT_AREA100CORRECT = 1,
+            DUAL_QUANT_METHOD = 2,
+        }
+        internal enum _QUANTI_QUANTI_METHOD
+        {
+            QUANTI_QMETHOD_ABSOLUTE = 0,
+            QUANTI_QMETHOD_EXTABS = 1,
+            QUANTI_QMETHOD_EXTAREA = 2,
+            QUANTI_QMETHOD_INTARNAL = 3,
+            QUANTI_QMETHOD_PERCENT = 4,
+            QUANTI_QMETHOD_STDADD = 5,
+        }
+        internal enum _QUANTI_WAY
+        {
+            SPEC_USE_DILFACTOR = 0,
+        }
+        internal enum _SAMPLE_AMOUNT_MODE
+        {
+            SAMP_MODE_AMOUNT_VOLUME = 0,
+        }
+    }
+
+    internal enum _QUANT_CALC_FLAG
+    {
+        CALC_FLAG_AIA = 1,
+    }
+
+    internal enum _QUANTI_ERROR
+    {
+        QUANTI_ERROR_CALI_ADDITIVE_DIR = 1,
+        QUANTI_ERROR_CALI_MIN_MAX = 2,
+        QUANTI_ERROR_CALI_NODATA = 4,
+        QUANTI_ERROR_CALI_OVER_POINT = 8,
+        QUANTI_ERROR_INTSTD = 16,
+        QUANTI_ERROR_INTSTDIN = 32,
+        QUANTI_ERROR_INTSTDIS = 64,
+        QUANTI_ERROR_INTSTDNO = 128,
+        QUANTI_ERROR_RANGE = 256,
+        QUANTI_ERROR_RATIO = 512,
+    }
+
+    internal enum _QUANTI_CONC_CALC_FLAG
+    {
+        REP_CONC_CALC_FLAG_ACCURATE = 1,
+        REP_CONC_CALC_FLAG_ACU_OUT = 2,
+        REP_CONC_CALC_FLAG_PERDEV = 4,
+        REP_CONC_CALC_FLAG_PER_OUT = 8,
+    }
+
+    internal enum IdentifyError
+    {
+        CONC = 1,
+        DISABLE_SEARCH_FOR_AUTO_IDENT = 2,
+        IS_SUCCESSFUL = 4,
+        Ignore = 8,
+        REF_ION = 16,
+        RT = 32,
+        SI = 64,
+    }
+
+    internal enum PeakHeader
+    {
+        AnnotateMS = 1,
+    }
+
+    internal enum RefIonNoMode
+    {
+        ChangeAfter = 0,
+        Self = 1,
+    }
+
+    internal enum DefaultRefIonModeType
+    {
+        Not_Use_Ref_Ion = 0,
+        Ref_Ion_Tolerance = 1,
+    }
+
+    internal enum UseRefIonType
+    {
+        Not_Use = 0,
+    }
+
+    internal enum PeakSelectType
+    {
+        Intensity_Order = 0,
+        NoOrder = 1,
+    }
+
+    internal enum RefIonJugde
+    {
+        NotUse = 0,
+    }
+
+    internal enum AveragingTimeMode
+    {
+        Individual = 0,
+    }
+
+    internal enum UseOffsetCorrectType
+    {
+        For_Base_Peak_only = 0,
+    }
+
+    internal enum KeepManualIdentificationType
+    {
+        NotUse = 0,
+    }
+
+    internal enum compound_type
+    {
+        it_istd2 = 0,
+        it_standard = 1,
+    }
+
+    internal enum RefIonCalcType
+    {
+        RefIonTolerance = 0,
+        RelativeRefIonTolerance = 1,
+    }
+
+    /// <summary>Time unit conversions.</summary>
+    internal static class MassCalcConstVal
+    {
+        internal const double MinToMillSec = 60000.0;
+        internal const double MinToSecond = 60.0;
+    }
+}

@@ -1,0 +1,18 @@
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    /// <summary>
+    /// Holder of the hit record of the .lib library search (missing from the first commit; written
+    /// from its caller, MassLibSiList).
+    /// </summary>
+    internal static class MassLibLibrarySearchAgent
+    {
+        /// <summary>One hit: entry number in the library, library number and similarity index.</summary>
+        internal struct S_MASS_SI_LIST
+        {
+            public int entry_no;
+            public short lib_no;
+            public short nReserve;
+            public int si;
+        }
+    }
+}

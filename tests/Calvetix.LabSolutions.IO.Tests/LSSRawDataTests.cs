@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices.ComTypes;
+using System.Text;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.LSSRawData;
+using NUnit.Framework;
+
+namespace Calvetix.LabSolutions.IO.Tests
+{
+    /// <summary>
+    /// LC/GC 2D and PDA 3D raw chromatograms (J6) read back from a data file the test writes: the streams are
+    /// laid out as the readers expect, the chromatogram blocks encoded by the library's own ConvertChromato.
+    /// </summary>
+    [TestFixture]
+    public class LSSRawDataTests
+    {
+        private string _dir;
+
+        [SetUp]
+        public void SetUp()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "lssraw_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+        }
+
+        [TearDown]
+        public void TearDown() => Directory.Delete(_dir, true);
+
+        private static int Peak(int i, double center, double height) => (int)Math.Round(height * Math.Exp(-Math.Pow((i - center) / 8.0, 2)));
+
+        /// <summary>Encodes one chromatogram (or, with multi, the next of several) through ConvertChromato.</summary>
+        private static void Encode(IStream stream, bool multi, ref ConvertChromato.S_CWBEXT cwb, uint width, IEnumerable<int> values, int index = 0)
+        {
+            var convert = new ConvertChromato();
+            Assert.That(convert.convraw_open_chrmt_write(0, multi, stream, ref cwb, width, index), Is.EqualTo(IoModuleResult.S_OK));
+            foreach (int value in values)
+            {
+                Assert.That(convert.convraw_put_chrmt_dt(stream, value, ref cwb, 0), Is.EqualTo(IoModuleResult.S_OK));
+            }
+            Assert.That(convert.convraw_close_chrmt_write(stream, ref cwb), Is.EqualTo(IoModuleResult.S_OK));
+        }
+
+        private static string Hex(double value) => BitConverter.ToString(BitConverter.GetBytes(value));
+
+        /// <summary>One chromatogram status record, in the field order LSSRawDataAccess reads.</summary>
+        private static void WriteStatus(BinaryWriter writer, short exist, int delay, double cFact, string unit)
+        {
+            writer.Write(exist);
+            writer.Write((short)0);
+            writer.Write(0);
+            writer.Write(0);
+            writer.Write(delay);
+            writer.Write(cFact);
+            writer.Write(1.0);
+            writer.Write(0.0);
+            var unitBytes = new byte[16];
+            Encoding.ASCII.GetBytes(unit).CopyTo(unitBytes, 0);
+            writer.Write(unitBytes);
+            writer.Write(0f);
+            writer.Write((short)0);
+            writer.Write((short)0);
+        }
+
+        private static FileObject Open(string path)
+        {
+            var file = new FileObject();
+            Assert.That(file.OpenRootStorage(path, true), Is.EqualTo(IoModuleResult.S_OK));
+            return file;
+        }
+
+        [Test]
+        public void LcDetectorChromatogram_IsDecodedAndScaled()
+        {
+            const int points = 600;
+            int[] counts = Enumerable.Range(0, points).Select(i => 1000 + Peak(i, 200, 50000) + Peak(i, 420, 20000)).ToArray();
+            string path = Path.Combine(_dir, "lc.lcd");
+
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            IStorage raw = CompoundFile.CreateSubStorage(root, "LSS Raw Data");
+            string gud = "<GUD Type=\"2DDataItem\" Rev=\"1\"><DII><DT>0</DT><DK>0</DK><CCID>1</CCID><RDC>1</RDC>"
+                       + "<CF>" + Hex(1.0) + "</CF><GF>" + Hex(1.0) + "</GF><Rate>500</Rate><DETN>Detector A</DETN></DII></GUD>";
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "2D Data Item U"), Encoding.Unicode.GetBytes(gud));
+            using (var ms = new MemoryStream())
+            using (var writer = new BinaryWriter(ms))
+            {
+                WriteStatus(writer, 1, 0, 0.001, "mV");
+                for (int i = 1; i < 22; i++)
+                {
+                    WriteStatus(writer, 0, 0, 0, "");
+                }
+                CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "Chromatogram Status"), ms.ToArray());
+            }
+            var cwb = new ConvertChromato.S_CWBEXT();
+            Encode(CompoundFile.OpenWriteStream(raw, "Chromatogram Ch1"), false, ref cwb, 500, counts);
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStorage(root);
+
+            var rawData = new LCGCRawDataObject();
+            rawData.ConnectFileObj(Open(path));
+            Assert.That(rawData.GetChromatogramCount(), Is.EqualTo(1));
+            Assert.That(rawData.GetLSSChromatoByConventionalChannelID(out LSSChromatogramObject chrom, 1, false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(chrom.TotalPoints, Is.EqualTo((uint)points));
+            Assert.That(chrom.Interval, Is.EqualTo(500u));
+            Assert.That(chrom.EndRT, Is.EqualTo(500 * (points - 1)));
+            Assert.That(chrom.Unit, Is.EqualTo("mV"));
+            Assert.That(chrom.ChromList, Is.EqualTo(counts.Select(c => c * 0.001)).Within(1e-9));
+
+            // No second detector channel in this file.
+            Assert.That(rawData.GetLSSChromatoByConventionalChannelID(out LSSChromatogramObject none, 2, false), Is.Not.EqualTo(IoModuleResult.S_OK));
+            Assert.That(none, Is.Null);
+        }
+
+        [Test]
+        public void Pda3DData_GivesChromatogramsAtAWavelengthAndSpectraAtATime()
+        {
+            const int scans = 120, startTime = 1000, rate = 250;
+            List<int> waves = Enumerable.Range(0, 101).Select(i => 20000 + 200 * i).ToList(); // 200-400 nm
+            // Compound A (lambda max 250 nm) elutes at scan 40, compound B (lambda max 330 nm) at scan 80.
+            Func<int, int, int> absorbance = (scan, wave) =>
+                (int)Math.Round(200000 * Math.Exp(-Math.Pow((scan - 40) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 250) / 12.0, 2))
+                              + 100000 * Math.Exp(-Math.Pow((scan - 80) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 330) / 12.0, 2)));
+            string path = Path.Combine(_dir, "pda.lcd");
+
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            IStorage pda = CompoundFile.CreateSubStorage(root, "PDA 3D Raw Data Collection");
+            var status = new PDARawDataStruct.S_PDA_STATUS
+            {
+                exist_flag = 1, DataCount = scans, StartWave = waves.First(), EndWave = waves.Last(), StartTime = startTime,
+                EndTime = startTime + rate * (scans - 1), SamplingRate = rate, BackgroundRT = startTime,
+                szUnit = new char[16], szBackFile = new char[384], reserve = new char[92],
+            };
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(pda, "Status"), status.ToBytes());
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(pda, "Wavelength Table"),
+                BitConverter.GetBytes(waves.Count).Concat(waves.SelectMany(BitConverter.GetBytes)).ToArray());
+            IStream data = CompoundFile.OpenWriteStream(pda, "3D Raw Data");
+            var cwb = new ConvertChromato.S_CWBEXT();
+            for (int scan = 0; scan < scans; scan++)
+            {
+                Encode(data, true, ref cwb, 1, waves.Select(w => absorbance(scan, w)), scan);
+            }
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStorage(root);
+
+            var rawData = new PDARawDataObject();
+            rawData.ConnectFileObj(Open(path));
+            Assert.That(rawData.GetTotalScanNumber(), Is.EqualTo((uint)scans));
+
+            Assert.That(rawData.GetPDAChromatogram(out LSSChromatogramObject at250, 25000, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(at250.TotalPoints, Is.EqualTo((uint)scans));
+            Assert.That(at250.StartRT, Is.EqualTo(startTime));
+            Assert.That(at250.ChromList, Is.EqualTo(Enumerable.Range(0, scans).Select(s => (double)absorbance(s, 25000))));
+            Assert.That(at250.ChromList.IndexOf(at250.MaxInt), Is.EqualTo(40));
+
+            // A 4 nm band averages the three table wavelengths 328-332 nm.
+            rawData.GetPDAChromatogram(out LSSChromatogramObject at330, 33000, 4);
+            Assert.That(at330.ChromList.IndexOf(at330.MaxInt), Is.EqualTo(80));
+            Assert.That(at330.ChromList[80], Is.EqualTo((absorbance(80, 32800) + absorbance(80, 33000) + absorbance(80, 33200)) / 3.0).Within(1e-9));
+
+            // The spectrum at the nearest scan to 21.1 s (scan 80).
+            Assert.That(rawData.GetPDASpectrum(out PDASpectrumObject spectrum, startTime + 80 * rate + 100, 0), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(spectrum.RT, Is.EqualTo(startTime + 80 * rate));
+            Assert.That(spectrum.WavelengthDataList, Is.EqualTo(waves));
+            Assert.That(spectrum.WavelengthDataList[spectrum.SpectrumDataList.IndexOf(spectrum.MaxInt)], Is.EqualTo(33000));
+        }
+    }
+}
