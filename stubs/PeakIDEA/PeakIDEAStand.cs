@@ -1,5 +1,6 @@
-// STAND-IN for PeakIDEA.dll (the vendor's GC-MS deconvolution library), reached by a `using static`
-// where the two [DllImport] lines of MassDataProc/CalcFuncWrapper.cs stood. A plain deconvolution
+// STAND-IN for PeakIDEA.dll (the vendor's GC-MS deconvolution library), reached from the two
+// declarations of MassDataProc/CalcFuncWrapper.cs, which forward here where their [DllImport] lines
+// stood. A plain deconvolution
 // written from the caller: peaks are found in every mass chromatogram handed in, peaks whose apexes
 // lie within the component width are grouped into one component, and each component is returned in
 // the native layout the caller reads (one model per component: its spectrum is the apex intensity of

@@ -125,7 +125,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             string path = Path.Combine(_dir, "pda.lcd");
 
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage pda = CompoundFile.CreateSubStorage(root, "PDA 3D Raw Data Collection");
+            IStorage pda = CompoundFile.CreateSubStorage(root, "PDA 3D Raw Data");
             var status = new PDARawDataStruct.S_PDA_STATUS
             {
                 exist_flag = 1, DataCount = scans, StartWave = waves.First(), EndWave = waves.Last(), StartTime = startTime,

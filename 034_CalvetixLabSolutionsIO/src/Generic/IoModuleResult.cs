@@ -111,8 +111,10 @@ namespace Calvetix.LabSolutions.IO.Generic
         COMMON_E_NOASSIGNLIBFILE = -99931,
         // Codes the callers use that the list above lacks (appended: the values above stay)
         E_USER_OLD_ACQ_SOFT = -99930,
+        E_NODATA = RAWDATA_E_RAWDATA_NODATA,
         S_OUTPUTISOLATEDCOMPONENT = 21,
         S_NOTRAWDATA = 22,
-        S_OUTPUTINSTPEAKCOMPONENT = 23
+        S_OUTPUTINSTPEAKCOMPONENT = 23,
+        IOM_OK = S_OK
     }
 }

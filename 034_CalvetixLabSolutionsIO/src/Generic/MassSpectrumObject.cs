@@ -38,6 +38,12 @@ namespace Calvetix.LabSolutions.IO.Generic
 
         #region プロパティ
 
+        /// <summary>Names of SpecType values the MS processing sets (the value is not known from the code).</summary>
+        public static class SpecTypes
+        {
+            public const short Centroid = 1;
+        }
+
         /// <summary>Spectrum Data Recording Method</summary>
         public short SpecType
         {

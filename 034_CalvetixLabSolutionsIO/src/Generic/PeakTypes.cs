@@ -14,5 +14,11 @@ namespace Calvetix.LabSolutions.IO.Generic
         Discovery,
         SurrogateSmc,
         Surrogate = SurrogateSmc,
+        // Group types of the GC-MS group table (values not known from the code: appended)
+        ManualTarget = 8,
+        Qualifier,
+        Reference,
+        Rt,
+        Linnear,
     }
 }

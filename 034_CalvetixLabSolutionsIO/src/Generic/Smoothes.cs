@@ -9,6 +9,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         Standard = 1,
         Savistzkygollay = 2,
         Bilateral = 3,
-        Standard_PriorityWidth = 4
+        Standard_PriorityWidth = 4,
+        // Name the MS processing uses for an existing value
+        NoSmoothing = None
     }
 }

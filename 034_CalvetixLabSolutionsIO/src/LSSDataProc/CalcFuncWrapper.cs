@@ -28,21 +28,15 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="ppPeakDataTbl">Peak Table </param>
         /// <param name="ppSliceDataTbl">Slice Table </param>
         /// <returns>process result</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_AutoPeakIntegration",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_AutoPeakIntegration(IntPtr pHakei,
+        private static int Calc_AutoPeakIntegration(IntPtr pHakei,
                                                            short calc_by,
                                                            IntPtr pPPProgForMethod,
                                                            IntPtr pPPProgForData,
                                                            IntPtr pColPerform,
                                                            IntPtr pChromData,
                                                            ref IntPtr ppPeakDataTbl,
-                                                           ref IntPtr ppSliceDataTbl);
+                                                           ref IntPtr ppSliceDataTbl)
+            => MassCalcWrapStand.Calc_AutoPeakIntegration(pHakei, calc_by, pPPProgForMethod, pPPProgForData, pColPerform, pChromData, ref ppPeakDataTbl, ref ppSliceDataTbl);
 
         /// <summary>Calc_GetCalibPeakInfo</summary>
         /// <param name="pSampleInfo">Sample information handle</param>
@@ -54,21 +48,15 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="pCalPoint">Calibration point handle</param>
         /// <param name="pCalPointGroup">Calibration point handle (for multiple group ID)</param>
         /// <returns> Return value of Calc_GetCalibPeakInfo</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_GetCalibPeakInfo",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_GetCalibPeakInfo(IntPtr pSampleInfo,
+        private static int Calc_GetCalibPeakInfo(IntPtr pSampleInfo,
                                                         IntPtr pQuant,
                                                         IntPtr pCompTbl,
                                                         IntPtr pGroupTbl,
                                                         int nPeakTblNum,
                                                         IntPtr[] pPeakTbl,
                                                         IntPtr pCalPoint,
-                                                        IntPtr pCalPointGroup);
+                                                        IntPtr pCalPointGroup)
+            => MassCalcWrapStand.Calc_GetCalibPeakInfo(pSampleInfo, pQuant, pCompTbl, pGroupTbl, nPeakTblNum, pPeakTbl, pCalPoint, pCalPointGroup);
 
         /// <summary>Calc_CalibrationCurve</summary>
         /// <param name="pQuant">Quantitation parameter handle</param>
@@ -83,14 +71,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="pCalData">Buffer for calibration curve </param>
         /// <param name="pCalDataInfo">Buffer for calibration curve information</param>
         /// <returns> Return value of Calc_CalibrationCurve</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_CalibrationCurve",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_CalibrationCurve(IntPtr pQuant,
+        private static int Calc_CalibrationCurve(IntPtr pQuant,
                                                         IntPtr pCompTbl,
                                                         IntPtr pGroupTbl,
                                                         int nCalPeakNum,
@@ -100,7 +81,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                                         IntPtr pCalPeakGroup,
                                                         IntPtr pCalCurveGroup,
                                                         IntPtr pCalData,
-                                                        IntPtr pCalDataInfo);
+                                                        IntPtr pCalDataInfo)
+            => MassCalcWrapStand.Calc_CalibrationCurve(pQuant, pCompTbl, pGroupTbl, nCalPeakNum, pCalPeak, pCalCurve, nCalPeakNumGroup, pCalPeakGroup, pCalCurveGroup, pCalData, pCalDataInfo);
 
         /// <summary>Calc_ColumnPerformance</summary>
         /// <param name="pColPerform">Column Performancet attributes</param>
@@ -108,17 +90,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="pPeakTblIn">Input Peak Table </param>
         /// <param name="ppPeakTblOut">Output Peak Table </param>
         /// <returns> Return value of Calc_ColumnPerformance</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_ColumnPerformance",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_ColumnPerformance(IntPtr pColPerform,
+        private static int Calc_ColumnPerformance(IntPtr pColPerform,
                                                          float fColumnLength,
                                                          IntPtr pPeakTblIn,
-                                                         ref IntPtr ppPeakTblOut);
+                                                         ref IntPtr ppPeakTblOut)
+            => MassCalcWrapStand.Calc_ColumnPerformance(pColPerform, fColumnLength, pPeakTblIn, ref ppPeakTblOut);
 
         /// <summary>Calc_QuantitateForCSharp</summary>
         /// <param name="pSampleInfo">Sample information handle</param>
@@ -138,14 +114,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="pCalCurve">Calibration curve information handle</param>
         /// <param name="pCalCurveGroup">Calibration curve information handle (multiple group ID)</param>
         /// <returns> Return value of Calc_QuantitateForCSharp</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_QuantitateForCSharp",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_QuantitateForCSharp(IntPtr pSampleInfo,
+        private static int Calc_QuantitateForCSharp(IntPtr pSampleInfo,
                                                            IntPtr pQuant,
                                                            IntPtr pCompTbl,
                                                            IntPtr pGroupTbl,
@@ -160,7 +129,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                                            ref IntPtr ppGroupResult,
                                                            long lMode,
                                                            IntPtr pCalCurve,
-                                                           IntPtr pCalCurveGroup);
+                                                           IntPtr pCalCurveGroup)
+            => MassCalcWrapStand.Calc_QuantitateForCSharp(pSampleInfo, pQuant, pCompTbl, pGroupTbl, nCalPeakNum, pCalPeak, nCalPeakNumGroup, pCalPeakGroup, nPeakTblNum, pPeakTblIn, pPeakTblOut, ref ppCompResult, ref ppGroupResult, lMode, pCalCurve, pCalCurveGroup);
 
         /// <summary>Calc_AreaHeightPercent</summary>
         /// <param name="pSampleInfo">Sample information</param>
@@ -169,18 +139,12 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="pPeakTblIn">Input Peak Table data </param>
         /// <param name="pPeakTblOut">Output Peak Table data </param>
         /// <returns> Return value of Calc_AreaHeightPercent</returns>
-        [
-        DllImport(
-            LSSCalcFuncDll,
-            EntryPoint = "Calc_AreaHeightPercent",
-            CallingConvention = CallingConvention.Cdecl
-            )
-        ]
-        private static extern int Calc_AreaHeightPercent(IntPtr pSampleInfo,
+        private static int Calc_AreaHeightPercent(IntPtr pSampleInfo,
                                                          IntPtr pQuant,
                                                          int nPeakTblNum,
                                                          IntPtr[] pPeakTblIn,
-                                                         IntPtr[] pPeakTblOut);
+                                                         IntPtr[] pPeakTblOut)
+            => MassCalcWrapStand.Calc_AreaHeightPercent(pSampleInfo, pQuant, nPeakTblNum, pPeakTblIn, pPeakTblOut);
         #endregion //Native wrapper functions
 
         #region Func interface wrapper functions

@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using System;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AIPeak = Calvetix.AIPeakIntegration.Peak;
+using AIChromatoID = Calvetix.LabSolutions.IO.LSSDataProc.AIChromatoID;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.MassParameters;
+using AIChromatoID = Calvetix.LabSolutions.IO.LSSDataProc.AIChromatoID;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using AIChromatoID = Calvetix.LabSolutions.IO.LSSDataProc.AIChromatoID;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {

@@ -57,7 +57,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             /// <summary>
             ///                   time program list for data AIPeakIntegration
             /// </summary>
-            TimeProgForDataAIGCMS = 0x00000100
+            TimeProgForDataAIGCMS = 0x00000100,
+            // Names the callers use for the values above
+            Hakei = HakeiParam,
+            TimeProgList = TimeProg,
+            TimeProgForDataList = TimeProgForData,
+            TimeProgList2 = TimeProg2,
+            TimeProgForDataList2 = TimeProgForData2,
+            TimeProgListAI = TimeProgAI,
+            TimeProgForDataListAI = TimeProgForDataAI,
+            TimeProgListAIGCMS = TimeProgAIGCMS,
+            TimeProgForDataListAIGCMS = TimeProgForDataAIGCMS,
         }
 
         #region Properties

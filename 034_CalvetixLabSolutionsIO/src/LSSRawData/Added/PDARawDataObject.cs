@@ -13,7 +13,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     /// </summary>
     internal class PDARawDataObject : LSSRawDataObject
     {
-        private const string STGN_LSS_PDARAWDATA = "PDA 3D Raw Data Collection";
+        private const string STGN_LSS_PDARAWDATA = "PDA 3D Raw Data";
 
         private PDARawDataAccess _pdaRawDataAccess;
 

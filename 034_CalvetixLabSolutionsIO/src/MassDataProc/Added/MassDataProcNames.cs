@@ -1,28 +1,28 @@
-using System;
+using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     // Enums and code holders of the MS data processing that the first commit uses and does not hold,
     // written from their callers: the members are the names the callers use. Their numeric values are
     // not known from the code; they are numbered in order, or as single bits where the callers combine
-    // them with & and |.
+    // them with & and |. Holders whose names the callers use as plain numbers are constants.
 
-    internal enum GroupingMode
+    internal static class GroupingMode
     {
-        GROUP_CALCULATE = 0,
-        GROUP_NOT_USED = 1,
-        GROUP_SINGLE_LEVEL = 2,
-        On = 3,
+        internal const short GROUP_CALCULATE = 0;
+        internal const short GROUP_NOT_USED = 1;
+        internal const short GROUP_SINGLE_LEVEL = 2;
+        internal const short On = 3;
     }
 
-    internal enum MakeCalcurveMethods
+    internal static class MakeCalcurveMethods
     {
-        On = 0,
+        internal const short On = 0;
     }
 
-    internal enum SwitchType
+    internal static class SwitchType
     {
-        ON = 0,
+        internal const short ON = 0;
     }
 
     internal enum CalcByType
@@ -36,19 +36,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         EachSample = 1,
     }
 
-    internal enum DetectorIds
+    internal static class DetectorIds
     {
-        MODETID_MASS = 0,
+        internal const ushort MODETID_MASS = 0;
     }
 
-    internal enum MSChromType
+    internal static class MSChromType
     {
-        MODETYP_SELEC = 0,
-    }
-
-    internal enum SampleTypes
-    {
-        SAMPLE = 0,
+        internal const short MODETYP_SELEC = 0;
     }
 
     internal enum PeakFlag
@@ -224,16 +219,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         COMPTBL = 0,
     }
 
-    internal enum ParamError
+    internal static class ParamError
     {
-        ARBINFO = 1,
-        CALIBTYPE = 2,
-        COMPIDMAX = 4,
-        COMPIDMIN = 8,
-        LEVEL = 16,
-        LEVELMAX = 32,
-        RUNNO = 64,
-        TMCOMPIDMIN = 128,
+        internal const uint ARBINFO = 0;
+        internal const uint CALIBTYPE = 1;
+        internal const uint COMPIDMAX = 2;
+        internal const uint COMPIDMIN = 3;
+        internal const uint LEVEL = 4;
+        internal const uint LEVELMAX = 5;
+        internal const uint RUNNO = 6;
+        internal const uint TMCOMPIDMIN = 7;
     }
 
     internal enum CalibPeakDeFlag
@@ -264,23 +259,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
     }
 
-    internal enum Functions
+    internal static class Functions
     {
-        AREA = 0,
-        AREA_HEIGHT = 1,
-        HEIGHT = 2,
-        HEIGHT_AREA = 3,
-        HEIGHT_HEIGHT = 4,
+        internal const short AREA = 0;
+        internal const short AREA_HEIGHT = 1;
+        internal const short HEIGHT = 2;
+        internal const short HEIGHT_AREA = 3;
+        internal const short HEIGHT_HEIGHT = 4;
     }
 
     internal enum QuantMethods
     {
         ExternalStandard = 0,
-    }
-
-    internal enum SmoothingModes
-    {
-        NOT_VARY = 0,
     }
 
     internal enum PeakCalcFlag
@@ -321,9 +311,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         ComponentTableSimilarityMatchRetTime = 0,
     }
 
-    internal enum EventNoType
+    internal static class EventNoType
     {
-        TicEvent = 0,
+        internal const short TicEvent = 0;
     }
 
     internal enum QuantEventType
@@ -495,5 +485,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         internal const double MinToMillSec = 60000.0;
         internal const double MinToSecond = 60.0;
+    }
+
+    /// <summary>Sample type names of the MS processing for values of <see cref="SampleTypeKind"/>.</summary>
+    internal static class SampleTypes
+    {
+        internal const SampleTypeKind SAMPLE = SampleTypeKind.Unknown;
+    }
+
+    /// <summary>Smoothing mode names of the MS processing for values of <see cref="Smoothes"/>.</summary>
+    internal static class SmoothingModes
+    {
+        internal const Smoothes NOT = Smoothes.None;
     }
 }

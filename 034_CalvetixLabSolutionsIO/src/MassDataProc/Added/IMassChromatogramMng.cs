@@ -1,0 +1,15 @@
+using Calvetix.LabSolutions.IO.Generic;
+
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    /// <summary>
+    /// The chromatograms of a compound's reference ions as the MS peak detection reads them
+    /// (missing from the first commit; written from its callers, implemented by MassChromatogramMng).
+    /// </summary>
+    public interface IMassChromatogramMng
+    {
+        IoModuleResult GetRefIonChromatogram(out MassChromatogramObject massChrom, short compId, short refIonNo, bool getRawData, bool isMSChrom);
+
+        IoModuleResult LoadChromatoFromCompTable(out MassChromatogramObject massChrom, short compId, short refIonNo, bool rangeAll, bool baseCorrect = true, bool smooth = true);
+    }
+}

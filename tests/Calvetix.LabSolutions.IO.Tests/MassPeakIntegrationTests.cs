@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.MassDataProc;
+using NUnit.Framework;
+
+namespace Calvetix.LabSolutions.IO.Tests
+{
+    /// <summary>
+    /// MS peak integration (the peak-pick step of J11) of a mass chromatogram made here, through the
+    /// calculation wrapper that MassDataProcObject calls (calculation library stand-in:
+    /// stubs/MassCalcWrapObject).
+    /// </summary>
+    [TestFixture]
+    public class MassPeakIntegrationTests
+    {
+        /// <summary>Two Gaussian peaks (apex 1.0 and 2.0 min, heights 10000 and 4000, sigma 3 s) on a base of 100, every 0.5 s.</summary>
+        private static MassChromatogramObject Chromatogram()
+        {
+            int[] rt = Enumerable.Range(0, 361).Select(i => i * 500).ToArray();
+            Func<int, double> gauss = (t) => 10000 * Math.Exp(-Math.Pow(t - 60000, 2) / (2 * 3000.0 * 3000.0))
+                                           + 4000 * Math.Exp(-Math.Pow(t - 120000, 2) / (2 * 3000.0 * 3000.0));
+            MassChromatogramObject chrom = new MassChromatogramObject
+            {
+                RetTimeList = rt,
+                ChromIntList = rt.Select(t => (int)Math.Round(100 + gauss(t))).ToArray(),
+                SaturateList = new byte[rt.Length],
+                TotalPoints = (uint)rt.Length,
+                Interval = 500,
+                StartRT = 0,
+                EndRT = rt.Last(),
+                IsUseMassChromData = true,
+            };
+            chrom.Transition.StartMass = 1520000;
+            chrom.Transition.EndMass = 1520000;
+            return chrom;
+        }
+
+        [Test]
+        public void BothPeaksAreFoundWithTheirApexAndAreaRatio()
+        {
+            HakeiParam hakeiParam = new HakeiParam { MinCount = 500 };
+            List<MassPeakTable> peaks = new List<MassPeakTable>();
+
+            IoModuleResult ret = CalcFuncWrapper.CalcMS_PeakIntegration(hakeiParam, 0, new List<TimeProg>(), new List<TimeProg>(), new(), Chromatogram(), peaks);
+
+            Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(peaks, Has.Count.EqualTo(2));
+            Assert.That(peaks[0].Rt, Is.EqualTo(60000));
+            Assert.That(peaks[1].Rt, Is.EqualTo(120000));
+            Assert.That(peaks[0].Area / peaks[1].Area, Is.EqualTo(2.5).Within(0.05));
+            Assert.That(peaks[0].Height, Is.EqualTo(10000).Within(150));
+            Assert.That(peaks[0].StartMassRaw, Is.EqualTo(1520000));
+            Assert.That(peaks[0].StartMass, Is.EqualTo(peaks[0].StartMassRaw), "display masses start out equal to the raw ones");
+            Assert.That(peaks[0].T1, Is.LessThan(60000));
+            Assert.That(peaks[0].T2, Is.GreaterThan(60000).And.LessThanOrEqualTo(peaks[1].T1));
+        }
+    }
+}
