@@ -409,6 +409,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// Moving to a newer algorithm means re-pointing this alias.
         /// </summary>
         AlgVerCurrent = AlgVer12,   //PeakIDEAに推奨するアルゴリズム
+        AlgVerNone = 0,
         AlgVer10 = 1,
         AlgVer11 = 2,
         AlgVer12 = 3,

@@ -7,7 +7,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// <summary>
     /// グループ情報構造体(IO)
     /// </summary>
-    public class MassGroupTable
+    public partial class MassGroupTable
     {
         /// <summary>
         /// 成分グループ番号

@@ -1,11 +1,13 @@
 // STAND-IN for the vendor calculation library MassCalcWrapObject.dll (its LC/GC functions Calc_*), which
 // cannot be had. Reached from LSSDataProc/CalcFuncWrapper.cs, whose [DllImport] declarations now forward
-// here: the same names and signatures, handles in and out as the wrapper's ConversionStreams make them. Compiled into Calvetix.LabSolutions.IO (034_CalvetixLabSolutionsIO/Calvetix.LabSolutions.IO.csproj).
-// Calc_AutoPeakIntegration does a plain slope-threshold integration with straight baselines and
-// Calc_ColumnPerformance a plain plate count, Calc_GetCalibPeakInfo collects a standard's calibration
-// points, Calc_CalibrationCurve fits a least-squares line per compound, Calc_QuantitateForCSharp gives
-// the concentrations from those lines and Calc_AreaHeightPercent the area and height percent. Group
-// (grouped-compound) results are not computed.
+// here: the same names and signatures, handles in and out as the wrapper's ConversionStreams make them.
+// Compiled into Calvetix.LabSolutions.IO (034_CalvetixLabSolutionsIO/Calvetix.LabSolutions.IO.csproj).
+// Calc_AutoPeakIntegration does a plain slope-threshold integration with straight baselines (or takes
+// the peaks a time program forces, as the AI adapter writes them), Calc_ColumnPerformance a plain plate
+// count, Calc_GetCalibPeakInfo collects a standard's calibration points, Calc_CalibrationCurve fits a
+// least-squares line per compound, Calc_QuantitateForCSharp gives the concentrations from those lines
+// and Calc_AreaHeightPercent the area and height percent. Group (grouped-compound) results are not
+// computed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,11 +77,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         /// <summary>
-        /// Peaks of a chromatogram: a peak starts where the slope (intensity per minute) rises above the
-        /// threshold (HakeiParam.PeakSlope; when not set, five times the median absolute slope), has its top
-        /// at the highest point and ends where the slope comes back above minus the threshold. The baseline
-        /// is the straight line from start to end; area (intensity x s) and height are above it. Peaks
-        /// under the minimum area (MinCount) are dropped; integration stops at StopTm (min) when set.
+        /// Peaks of a chromatogram. Where the method or data time program holds forced peaks (EvType.BunchCalSt
+        /// .. BunchCalEn pairs, as the AI adapter writes them), those are the peaks. Otherwise a peak starts
+        /// where the slope (intensity per minute) rises above the threshold (HakeiParam.PeakSlope; when not
+        /// set, five times the median absolute slope), has its top at the highest point and ends where the
+        /// slope comes back above minus the threshold. The baseline is the straight line from start to end;
+        /// area (intensity x s) and height are above it. Peaks under the minimum area (MinCount) are
+        /// dropped; integration stops at StopTm (min) when set.
         /// </summary>
         internal static int Calc_AutoPeakIntegration(IntPtr pHakei, short calc_by, IntPtr pPPProgForMethod, IntPtr pPPProgForData,
             IntPtr pColPerform, IntPtr pChromData, ref IntPtr ppPeakDataTbl, ref IntPtr ppSliceDataTbl)
@@ -98,105 +102,123 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             {
                 last = Math.Min(last, (int)((hakei.StopTm * 60000.0 - chrom.StartRT) / dt));
             }
+            Func<int, int> toIndex = time => Math.Max(0, Math.Min(last, (int)Math.Round((time - chrom.StartRT) / dt)));
 
-            double[] slope = new double[y.Count];
-            for (int i = 1; i < y.Count - 1; i++)
+            var windows = new List<(int Start, int End)>();
+            foreach (IntPtr program in new[] { pPPProgForMethod, pPPProgForData })
             {
-                slope[i] = (y[i + 1] - y[i - 1]) / (2 * dt) * 60000.0;
+                var rows = Read(NativeStructures.S_LSS_PEAKPICKPROG.Converter, program)?.Rows ?? new List<MassDataProc.TimeProg>();
+                for (int r = 0; r + 1 < rows.Count; r++)
+                {
+                    if (rows[r].Code == (ushort)EvType.BunchCalSt && rows[r + 1].Code == (ushort)EvType.BunchCalEn)
+                    {
+                        windows.Add((toIndex(rows[r].Time), toIndex(rows[r + 1].Time)));
+                    }
+                }
             }
-            double threshold = hakei.PeakSlope;
-            if (threshold <= 0)
+
+            if (windows.Count == 0)
             {
-                var sorted = slope.Skip(1).Take(y.Count - 2).Select(Math.Abs).OrderBy(x => x).ToList();
-                threshold = Math.Max(5 * sorted[sorted.Count / 2], 1e-9);
+                double[] slope = new double[y.Count];
+                for (int i = 1; i < y.Count - 1; i++)
+                {
+                    slope[i] = (y[i + 1] - y[i - 1]) / (2 * dt) * 60000.0;
+                }
+                double threshold = hakei.PeakSlope;
+                if (threshold <= 0)
+                {
+                    var sorted = slope.Skip(1).Take(y.Count - 2).Select(Math.Abs).OrderBy(x => x).ToList();
+                    threshold = Math.Max(5 * sorted[sorted.Count / 2], 1e-9);
+                }
+                int n = 1;
+                while (n < last)
+                {
+                    if (!(slope[n] > threshold && slope[n + 1] > threshold))
+                    {
+                        n++;
+                        continue;
+                    }
+                    int top = n;
+                    while (top < last && y[top + 1] >= y[top])
+                    {
+                        top++;
+                    }
+                    int end = top + 1;
+                    while (end < last && slope[end] < -threshold)
+                    {
+                        end++;
+                    }
+                    windows.Add((n - 1, end));
+                    n = end + 1;
+                }
             }
 
             var table = new LSSPeakTable();
-            int n = 1;
-            while (n < last)
+            foreach (var (start, end) in windows.Where(w => w.End > w.Start).OrderBy(w => w.Start))
             {
-                if (!(slope[n] > threshold && slope[n + 1] > threshold))
+                LSSPeakData peak = Integrate(chrom, start, end);
+                if (peak.area >= hakei.MinCount)
                 {
-                    n++;
-                    continue;
+                    table.Table.Add(peak);
                 }
-                int start = n - 1;
-                int top = n;
-                while (top < last && y[top + 1] >= y[top])
-                {
-                    top++;
-                }
-                int end = top + 1;
-                while (end < last && slope[end] < -threshold)
-                {
-                    end++;
-                }
-
-                double baseStep = (y[end] - y[start]) / (end - start);
-                double area = 0;
-                double height = 0;
-                int apex = top;
-                for (int i = start; i <= end; i++)
-                {
-                    double above = y[i] - (y[start] + baseStep * (i - start));
-                    if (above > height)
-                    {
-                        height = above;
-                        apex = i;
-                    }
-                    if (i < end)
-                    {
-                        double next = y[i + 1] - (y[start] + baseStep * (i + 1 - start));
-                        area += (above + next) / 2 * dt / 1000.0;
-                    }
-                }
-                if (area >= hakei.MinCount)
-                {
-                    Func<int, double> above = i => y[i] - (y[start] + baseStep * (i - start));
-                    // Time (ms) where the peak crosses the given fraction of its height before and after the top.
-                    Func<double, bool, int> crossing = (fraction, after) =>
-                    {
-                        double level = height * fraction;
-                        int step = after ? 1 : -1;
-                        int i = apex;
-                        while (i + step >= start && i + step <= end && above(i + step) > level)
-                        {
-                            i += step;
-                        }
-                        int j = Math.Max(start, Math.Min(end, i + step));
-                        double a = above(i), b = above(j);
-                        double at = a == b ? i : i + (j - i) * (a - level) / (a - b);
-                        return chrom.StartRT + (int)Math.Round(at * dt);
-                    };
-                    table.Table.Add(new LSSPeakData
-                    {
-                        rt = chrom.StartRT + (int)Math.Round(apex * dt),
-                        t1 = chrom.StartRT + (int)Math.Round(start * dt),
-                        t2 = chrom.StartRT + (int)Math.Round(end * dt),
-                        h1 = y[start],
-                        h2 = y[end],
-                        area = area,
-                        height = height,
-                        t5_s = crossing(0.05, false),
-                        t5_e = crossing(0.05, true),
-                        t10_s = crossing(0.10, false),
-                        t10_e = crossing(0.10, true),
-                        t50_s = crossing(0.50, false),
-                        t50_e = crossing(0.50, true),
-                    });
-                }
-                n = end + 1;
-            }
-
-            double totalArea = table.Table.Sum(p => p.area);
-            double totalHeight = table.Table.Sum(p => p.height);
-            foreach (var peak in table.Table)
-            {
-                peak.area_pct = totalArea > 0 ? peak.area / totalArea * 100 : 0;
-                peak.height_pct = totalHeight > 0 ? peak.height / totalHeight * 100 : 0;
             }
             ppPeakDataTbl = Write(NativeStructures.S_LSS_PEAK_TBL.Converter, table);
             return (int)IoModuleResult.S_OK;
+        }
+
+        /// <summary>One peak from point start to point end over the straight baseline between them.</summary>
+        private static LSSPeakData Integrate(LSSChromatogramObject chrom, int start, int end)
+        {
+            List<double> y = chrom.ChromList;
+            double dt = chrom.Interval;
+            double baseStep = (y[end] - y[start]) / (end - start);
+            Func<int, double> above = i => y[i] - (y[start] + baseStep * (i - start));
+            double area = 0;
+            double height = 0;
+            int apex = start;
+            for (int i = start; i <= end; i++)
+            {
+                if (above(i) > height)
+                {
+                    height = above(i);
+                    apex = i;
+                }
+                if (i < end)
+                {
+                    area += (above(i) + above(i + 1)) / 2 * dt / 1000.0;
+                }
+            }
+            // Time (ms) where the peak crosses the given fraction of its height before and after the top.
+            Func<double, bool, int> crossing = (fraction, after) =>
+            {
+                double level = height * fraction;
+                int step = after ? 1 : -1;
+                int i = apex;
+                while (i + step >= start && i + step <= end && above(i + step) > level)
+                {
+                    i += step;
+                }
+                int j = Math.Max(start, Math.Min(end, i + step));
+                double a = above(i), b = above(j);
+                double at = a == b ? i : i + (j - i) * (a - level) / (a - b);
+                return chrom.StartRT + (int)Math.Round(at * dt);
+            };
+            return new LSSPeakData
+            {
+                rt = chrom.StartRT + (int)Math.Round(apex * dt),
+                t1 = chrom.StartRT + (int)Math.Round(start * dt),
+                t2 = chrom.StartRT + (int)Math.Round(end * dt),
+                h1 = y[start],
+                h2 = y[end],
+                area = area,
+                height = height,
+                t5_s = crossing(0.05, false),
+                t5_e = crossing(0.05, true),
+                t10_s = crossing(0.10, false),
+                t10_e = crossing(0.10, true),
+                t50_s = crossing(0.50, false),
+                t50_e = crossing(0.50, true),
+            };
         }
 
         /// <summary>

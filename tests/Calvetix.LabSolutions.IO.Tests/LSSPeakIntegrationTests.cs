@@ -55,7 +55,6 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(peaks.Table[1].area, Is.EqualTo(20000 * areaPerHeight).Within(1).Percent);
             Assert.That(peaks.Table[0].height, Is.EqualTo(50000).Within(0.5).Percent);
             Assert.That(peaks.Table.All(p => p.t1 < p.rt && p.rt < p.t2), Is.True);
-            Assert.That(peaks.Table[0].area_pct, Is.EqualTo(100 * 50000 / 70000.0).Within(0.5));
         }
 
         [Test]
@@ -119,15 +118,22 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
-        public void Quantitation_GivesEachIdentifiedPeakItsConcentrationFromTheCurve()
+        public void IdentificationThenQuantitation_GivesEachCompoundItsConcentrationFromTheCurve()
         {
-            Integrate(new HakeiParam { PeakWidth = 5, PeakSlope = 1000, MinCount = 1000 }, out LSSPeakTable peaks);
-            peaks.Table[0].id_no = 1; // as identification leaves them
-            peaks.Table[1].id_no = 2;
+            Integrate(new HakeiParam { PeakWidth = 5, PeakSlope = 1000, MinCount = 1000 }, out LSSPeakTable integrated);
             var compounds = new LSSCompoundTable();
-            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 1, name = "A" });
-            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 2, name = "B" });
-            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 3, name = "not in the sample" });
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 1, name = "A", rt = 121000, channel = 1, wb_flag = 1 });
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 2, name = "B", rt = 299000, channel = 1, wb_flag = 1 });
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 3, name = "not in the sample", rt = 400000, channel = 1, wb_flag = 1 });
+
+            // Identification by retention-time window names the peaks (PeakIDTable makes the window about 1.35 s here).
+            var quant = new QuantitationParam { TargWindow = 5 };
+            var identification = new IdentificationRun(new SampleInfoObject(), quant, new List<LSSPeakTable> { integrated }, compounds, null, null, null);
+            Assert.That(identification.Update(), Is.True);
+            var identified = new List<LSSPeakTable>();
+            Assert.That(identification.GetResultTable(ref identified), Is.True);
+            LSSPeakTable peaks = identified[0];
+            Assert.That(peaks.Table.Select(p => p.id_no), Is.EqualTo(new short[] { 1, 2 }));
             var curves = new List<LSSCalibCurve>
             {
                 new LSSCalibCurve { id_no = 1, f1 = 0.001, f0 = 0.05 },
@@ -135,7 +141,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                 new LSSCalibCurve { id_no = 3, f1 = 0.003 },
             };
 
-            Assert.That(CalcFuncWrapper.Calc_Quantitate(new SampleInfoObject(), new QuantitationParam(), compounds, new LSSGroupingTableParam(),
+            Assert.That(CalcFuncWrapper.Calc_Quantitate(new SampleInfoObject(), quant, compounds, new LSSGroupingTableParam(),
                 new List<LSSCalibPeak>(), new List<LSSCalibPeak>(), new List<LSSPeakTable> { peaks }, out List<LSSPeakTable> quantified,
                 out LSSCompoundResultTable results, out LSSGroupingResultTable groups, 1, curves, new List<LSSCalibCurve>(), ""), Is.EqualTo(IoModuleResult.S_OK));
 
@@ -167,6 +173,19 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(points[1].conc, Is.EqualTo(2.5f));
             Assert.That(points[1].data, Is.EqualTo(peaks.Table[1].area));
             Assert.That(points[0].de_flag, Is.EqualTo(1), "compound A has no identified peak");
+        }
+
+        [Test]
+        public void AreaHeightPercent_SharesEachTableBetweenItsPeaks()
+        {
+            Integrate(new HakeiParam { PeakWidth = 5, PeakSlope = 1000, MinCount = 1000 }, out LSSPeakTable peaks);
+
+            Assert.That(CalcFuncWrapper.Calc_AreaHeightPercent(new SampleInfoObject(), new QuantitationParam(), 1, new List<LSSPeakTable> { peaks },
+                out List<LSSPeakTable> percent), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(percent[0].Table.Select(p => p.area_pct), Is.EqualTo(new[] { 100 * 5 / 7.0, 100 * 2 / 7.0 }).Within(0.5));
+            Assert.That(percent[0].Table.Select(p => p.height_pct), Is.EqualTo(new[] { 100 * 5 / 7.0, 100 * 2 / 7.0 }).Within(0.5));
+            Assert.That(percent[0].Table.Select(p => p.rt), Is.EqualTo(peaks.Table.Select(p => p.rt)));
         }
     }
 }

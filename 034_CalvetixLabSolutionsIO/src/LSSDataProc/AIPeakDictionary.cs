@@ -6,7 +6,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
     /// <summary>
     /// 機械学習のピーク検出結果を格納するディクショナリ
     /// </summary>
-    internal class AIPeakDictionary : Dictionary<AIChromatoID, List<Peak>>
+    internal class AIPeakDictionary : Dictionary<AIChromatoID, List<Calvetix.AIPeakIntegration.LC.Peak>>
     {
         /// <summary>
         /// 既定のコンストラクタ

@@ -6,6 +6,10 @@ using Calvetix.AIPeakIntegration.LC;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Client = Calvetix.AIPeakIntegration.LC.Client;
 using PeakPickingRequest = Calvetix.AIPeakIntegration.LC.PeakPickingRequest;
+using PeakPickingResponse = Calvetix.AIPeakIntegration.LC.PeakPickingResponse;
+using Model = Calvetix.AIPeakIntegration.LC.Model;
+using ModelResponse = Calvetix.AIPeakIntegration.LC.ModelResponse;
+using AIPeak = Calvetix.AIPeakIntegration.LC.Peak;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
@@ -111,7 +115,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     // Every requested chromatogram gets an empty peak list, so callers can look up
                     // each ID without checking whether it is present.
                     AIChromatoID aiCromatoId = new AIChromatoID(id);
-                    aiPeakDict.Add(aiCromatoId, new List<Peak>());
+                    aiPeakDict.Add(aiCromatoId, new List<AIPeak>());
                 }
 
                 return IoModuleResult.S_FALSE;
@@ -143,14 +147,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         var aiChromatoId = new AIChromatoID(errId);
                         // Add throws if an ID appears twice across the error and peak lists or
                         // responses; that exception is caught below and reported as E_FAIL.
-                        aiPeakDict.Add(aiChromatoId, new List<Peak>());
+                        aiPeakDict.Add(aiChromatoId, new List<AIPeak>());
                     }
 
-                    foreach (KeyValuePair<string, List<Peak>> pair in resItem.peaks)
+                    foreach (KeyValuePair<string, List<AIPeak>> pair in resItem.peaks)
                     {
                         string chromatoIdStr = pair.Key;
                         AIChromatoID aiChromatoId = new AIChromatoID(chromatoIdStr);
-                        List<Peak> peaks = pair.Value;
+                        List<AIPeak> peaks = pair.Value;
                         //ディクショナリはクロマトグラムのIDで登録されている
                         aiPeakDict.Add(aiChromatoId, peaks);
                     }
@@ -170,7 +174,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// </summary>
         /// <param name="peaks">ピークの情報リスト</param>
         /// <returns>TimeProg リスト</returns>
-        public static List<TimeProg> ToTimeProg(List<Peak> peaks)
+        public static List<TimeProg> ToTimeProg(List<AIPeak> peaks)
         {
             try
             {
@@ -285,7 +289,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <param name="peakTable">対象ピークテーブル</param>
         /// <param name="peaks">シリアルから帰ってきた、確度が含まれるPeakのリスト</param>
         /// <returns>確度の反映対象があり、ピーク数が一致しない場合はfalse、それ以外はtrue</returns>
-        public static bool ApplyConfidence(ref LSSPeakTable peakTable, List<Peak> peaks)
+        public static bool ApplyConfidence(ref LSSPeakTable peakTable, List<AIPeak> peaks)
         {
             //戻り値の初期化
             bool returnValue = true;

@@ -1242,7 +1242,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         if (null != calFileListMap[jj] && calFileListMap[jj].Length > 0)
                         {
-                            fileNameLength += calFileListMap[jj].GetByteLength() + 1;
+                            fileNameLength += Tool.GetByteLength(calFileListMap[jj]) + 1;
                         }
                     }
                 }

@@ -7,7 +7,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     internal class ColPerfomParamObject
     {
-        Generic.Param.ColPerfomParam _colPerfomParam = null;
+        ColPerfomParam _colPerfomParam = null;
 
         internal bool IsModified { get; private set; }
 

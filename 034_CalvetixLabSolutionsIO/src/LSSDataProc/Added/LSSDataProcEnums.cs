@@ -11,3 +11,51 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         eLarger = 1,
     }
 }
+
+namespace Calvetix.LabSolutions.IO.LSSDataProc
+{
+    /// <summary>
+    /// Event codes of the peak-integration time program that the AI adapters write (missing from the first
+    /// commit; the values are this library's own): a forced ("bunch") integration block begins, each peak
+    /// starts (BunchCalSt) and ends (BunchCalEn) at the given time, and the block is applied to all peaks.
+    /// </summary>
+    public enum EvType : ushort
+    {
+        BunchCalBegin = 0x0530,
+        BunchCalSt = 0x0531,
+        BunchCalEn = 0x0532,
+        AllCalBegin = 0x0533,
+    }
+
+    /// <summary>
+    /// Option bits of HakeiParam.OnOffFlag for the iPreCFinder integration (missing from the first commit):
+    /// the same bits as OnOffFlagForLcV2, which the AI adapter maps onto them.
+    /// </summary>
+    [System.Flags]
+    public enum OnOffFlag : ushort
+    {
+        UsesIntegrationInterval = (ushort)Generic.OnOffFlagForLcV2.UsesIntegrationInterval,
+        UsesMinArea = (ushort)Generic.OnOffFlagForLcV2.UsesMinArea,
+        UsesMinHeight = (ushort)Generic.OnOffFlagForLcV2.UsesMinHeight,
+        UsesMaxPeakNumber = (ushort)Generic.OnOffFlagForLcV2.UsesMaxPeakNumber,
+        UsesRelativeValue = (ushort)Generic.OnOffFlagForLcV2.UsesRelativeValue,
+    }
+
+    /// <summary>The 3D (PDA) option bits of HakeiParam.OnOffFlag (missing from the first commit; as OnOffFlagForLcV2).</summary>
+    [System.Flags]
+    public enum OnOffFlag_3D : ushort
+    {
+        UsesRelativeValueForAllPeak = (ushort)Generic.OnOffFlagForLcV2.UsesRelativeValueForAllPeak,
+    }
+
+    /// <summary>
+    /// Baseline kinds in LSSPeakData.flag (missing from the first commit; the values are this library's own):
+    /// a peak whose flag is exactly StoU | UtoE is a baseline row, not a detected peak.
+    /// </summary>
+    [System.Flags]
+    public enum PeakType : uint
+    {
+        StoU = 0x0100,
+        UtoE = 0x0200,
+    }
+}

@@ -87,5 +87,10 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
                || CalcFlag != other.CalcFlag || CalLevel != other.CalLevel || CalPoint != other.CalPoint
                || F3 != other.F3 || F2 != other.F2 || F1 != other.F1 || F0 != other.F0
                || Rr1 != other.Rr1 || Rr2 != other.Rr2 || Rss != other.Rss || BlankOffset != other.BlankOffset;
+
+        /// <summary>True when the curve functions differ: function, weighting or coefficients.</summary>
+        public bool CompareFunctionParam(CalibCurve other)
+            => other == null || Function != other.Function || WeightedRegression != other.WeightedRegression
+               || F3 != other.F3 || F2 != other.F2 || F1 != other.F1 || F0 != other.F0;
     }
 }
