@@ -44,7 +44,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// </summary>
         /// <param name="stream">( I ) ストリーム。</param>
         /// <returns>成功した場合はtrue。失敗した場合はfalse。</returns>
-        public IoModuleResult LoadPefomParam(IStream stream)
+        public IoModuleResult LoadPefomParam(IStream stream = null)
         {
             IoModuleResult rt = IoModuleResult.S_OK;
             _colPerfomParam = new ColPerfomParam();

@@ -172,7 +172,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>戻り値の列挙型の説明をご参照ください。</returns>
         /// <remarks>
         /// </remarks>
-        internal IoModuleResult LoadQCCheckParam(IStream stream)
+        internal IoModuleResult LoadQCCheckParam(IStream stream = null)
         {
             IoModuleResult retVal;
 

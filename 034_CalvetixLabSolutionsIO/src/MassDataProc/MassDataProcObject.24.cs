@@ -958,7 +958,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // GCMS, and LabSolutions GCMS files whose parameters support over-segment data,
                 // build the list across segments. The reference ion event is used only by the
                 // other path.
-                if (MassType.GCMS == massType || (Tool.IsLabSolutionsGCMS(massType) && massParametersObject?.IsSupported((short)MassParameters.MassParametersObject.ObjectIdType.MSOverSegment) == true))
+                if (MassType.GCMS == massType || (Tool.IsLabSolutionsGCMS(massType) && massParametersObject?.IsSupported((ushort)MassParameters.MassParametersObject.ObjectIdType.MSOverSegment) == true))
                 {
                     moduleResult = GetSpcListFromPeakData_Oversegment(
                         massRawData,

@@ -127,7 +127,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 massSpecListObject.RawSpc.EndScan = postEndScan;
                             }
 
-                            result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.RawSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.StartScan);
                             massSpecListObject.RawSpc.StartRetentionTime = rtTmp;
                         }
 
@@ -140,7 +140,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                     if (Tool.Succeeded(result))
                     {
-                        result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.RawSpc.EndScan);
+                        result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.EndScan);
                         massSpecListObject.RawSpc.EndRetentionTime = rtTmp;
 
                         // Same as the start: the end is cut back to T2 only when T2 lies inside
@@ -173,12 +173,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             switch (spcProcessParam.BgSpec)
             {
-                case (uint)MassBgSpecMode.SR_SPC_NON:
+                case (short)MassBgSpecMode.SR_SPC_NON:
                     massSpecListObject.BackSpc.TopRetentionTime = 0;
                     massSpecListObject.BackSpc.StartRetentionTime = 0;
                     massSpecListObject.BackSpc.EndRetentionTime = 0;
                     break;
-                case (uint)MassBgSpecMode.SR_SPC_BGLEFT:
+                case (short)MassBgSpecMode.SR_SPC_BGLEFT:
                     massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.T1;
                     // With a single background point no window is built. Both times stay 0, which
                     // skips the segment clamps below.
@@ -205,7 +205,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
                             massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
 
                             // 【視線調査】 今は何も不整合をおこしていないが視線調査
@@ -221,14 +221,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 RTimeToScanOrGetLoopTop(massRawData, out scanNo,
                                     preSegRt, massSpecListObject.EventNo);
                                 massSpecListObject.BackSpc.StartScan = scanNo;
-                                massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.StartScan);
+                                massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
                                 massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                             }
                         }
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.EndScan);
+                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
                             massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                         }
 
@@ -242,7 +242,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         massSpecListObject.BackSpc.EndRetentionTime = 0;
                     }
                     break;
-                case (uint)MassBgSpecMode.SR_SPC_BGRIGHT:
+                case (short)MassBgSpecMode.SR_SPC_BGRIGHT:
                     massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.T2;
                     if (1 < massSpecListObject.SubavePoints)
                     {
@@ -261,13 +261,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
                             massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                         }
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.EndScan);
+                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
                             massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                             if (Tool.Succeeded(result))
                             {
@@ -294,7 +294,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         // segment, so the background end lands on the last scan
                                         // still inside this segment.
                                         tempScanNo--;
-                                        result = massRawData.ScanToRTime(out rtTmp, (int)tempScanNo);
+                                        result = massRawData.ScanToRTime(out rtTmp, (uint)tempScanNo);
                                         massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                                     }
                                     if (Tool.Succeeded(result))
@@ -308,7 +308,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     }
                                     if (Tool.Succeeded(result))
                                     {
-                                        result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.EndScan);
+                                        result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
                                         postSegRt = massSpecListObject.BackSpc.EndRetentionTime;
                                     }
                                 }
@@ -323,14 +323,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         massSpecListObject.BackSpc.EndRetentionTime = 0;
                     }
                     break;
-                case (uint)MassBgSpecMode.SR_SPC_BGPEAK:
+                case (short)MassBgSpecMode.SR_SPC_BGPEAK:
                     massSpecListObject.BackSpc.TopRetentionTime = 0;
                     // The background range comes directly from the fixed AvStart/AvEnd parameters,
                     // not from the peak.
                     massSpecListObject.BackSpc.StartRetentionTime = spcProcessParam.AvStart;
                     massSpecListObject.BackSpc.EndRetentionTime = spcProcessParam.AvEnd;
                     break;
-                case (uint)MassBgSpecMode.SR_SPC_BGSMOOTH:
+                case (short)MassBgSpecMode.SR_SPC_BGSMOOTH:
                     // Smoothing background uses the peak's own top and edges.
                     massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.Rt;
                     massSpecListObject.BackSpc.StartRetentionTime = (int)peakData.T1;
@@ -408,42 +408,42 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // More precise absolute value using scanNo
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.TopScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.RawSpc.TopScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.TopScan);
                 massSpecListObject.RawSpc.TopRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.TopRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.StartScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.RawSpc.StartScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.StartScan);
                 massSpecListObject.RawSpc.StartRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.StartRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.EndScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.RawSpc.EndScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.EndScan);
                 massSpecListObject.RawSpc.EndRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.EndRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.TopScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.TopScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.TopScan);
                 massSpecListObject.BackSpc.TopRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.TopRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.StartScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.StartScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
                 massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.StartRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.EndScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (int)massSpecListObject.BackSpc.EndScan);
+                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
                 massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.EndRetentionTime = 0;

@@ -186,7 +186,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         }
                         else if ((mzTran.StartMass <= 0xFFFFFFFF) && (mzTran.StartMass >= (0xFFFFFFFF - 0x0D)))//For the LabDataObj Case(Mass=-1=0xFFFFFFFF...)
                         {
-                            iret = massRawdate.GetMIC(massChrom, nStartRetTime, nEndRetTime, (uint)mzTran.StartMass, mzTran.Event);
+                            iret = massRawdate.GetMIC(massChrom, nStartRetTime, nEndRetTime, (int)mzTran.StartMass, mzTran.Event);
                         }
                         else
                         {

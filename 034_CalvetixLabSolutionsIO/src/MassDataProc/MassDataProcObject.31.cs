@@ -419,7 +419,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// </summary>
         private IoModuleResult SetCalcResultToCompResult(CalPeakData[] peakTblAry, short compId)
         {
-            var result = this.CheckPeakDataError((short)Types._DIALOG_NO.QUANTITATE);
+            var result = this.CheckPeakDataError((ushort)Types._DIALOG_NO.QUANTITATE);
             if (result.Failed()) return result;
 
             MassCompoundTable compTblOne;
@@ -899,10 +899,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // when one exists, and Accuracy is 0 otherwise. perDev follows the same rule.
             if (peakTblAry[groupId - 1].accuracy != Double.MaxValue)
             {
-                groupResult.ConcCalcFlag |= (short)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_ACCURATE);
+                groupResult.ConcCalcFlag |= (ushort)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_ACCURATE);
                 if (!peakTblAry[groupId - 1].accuracyRes)
                 {
-                    groupResult.ConcCalcFlag |= (short)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_ACU_OUT);
+                    groupResult.ConcCalcFlag |= (ushort)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_ACU_OUT);
                 }
                 groupResult.Accuracy = peakTblAry[groupId - 1].accuracy;
             }
@@ -914,10 +914,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (peakTblAry[groupId - 1].perDev != Double.MaxValue)
             {
-                groupResult.ConcCalcFlag |= (short)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_PERDEV);
+                groupResult.ConcCalcFlag |= (ushort)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_PERDEV);
                 if (!peakTblAry[groupId - 1].perDevRes)
                 {
-                    groupResult.ConcCalcFlag |= (short)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_PER_OUT);
+                    groupResult.ConcCalcFlag |= (ushort)(_QUANTI_CONC_CALC_FLAG.REP_CONC_CALC_FLAG_PER_OUT);
                 }
                 groupResult.PerDev = peakTblAry[groupId - 1].perDev;
             }

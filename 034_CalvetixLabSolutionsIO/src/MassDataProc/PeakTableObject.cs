@@ -208,7 +208,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <param name="streamInfo"> ウィンドウ情報ストリーム </param>
         /// <param name="streamData"> 質量分析ピーク情報 </param>
         /// <returns> 成功:SLError.S_OK/失敗:SLError.E_FAIL </returns>
-        internal IoModuleResult LoadPeakTbl(IStream streamInfo, IStream streamData)
+        internal IoModuleResult LoadPeakTbl(IStream streamInfo = null, IStream streamData = null)
         {
             // The dictionary is rebuilt even when a stream is missing. After this call IsLoading
             // is true and the table is empty instead of null.

@@ -72,7 +72,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// </summary>
         /// <param name="stream">SPC処理パラメータのストリーム</param>
         /// <returns>IOモジュール戻り値</returns>
-        internal IoModuleResult LoadSpcProcessParam(IStream stream)
+        internal IoModuleResult LoadSpcProcessParam(IStream stream = null)
         {
             // 読み込み済みなら何もしない
             if (this._massSpcProcessParam != null)

@@ -285,11 +285,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         PrevScan = 1,
     }
 
-    internal enum MassSpecMode
+    /// <summary>Raw and subtract modes of a spectrum list (MassSpecListObject.RawMode/SubMode, short).</summary>
+    internal readonly struct MassSpecMode
     {
-        SR_SPC_NON = 0,
-        SR_SPC_RAW_SPEC = 1,
-        SR_SPC_SUB_SPEC = 2,
+        private readonly short _value;
+        private MassSpecMode(short value) { _value = value; }
+        internal static readonly MassSpecMode SR_SPC_NON = new MassSpecMode(0);
+        internal static readonly MassSpecMode SR_SPC_RAW_SPEC = new MassSpecMode(1);
+        internal static readonly MassSpecMode SR_SPC_SUB_SPEC = new MassSpecMode(2);
+        public static explicit operator MassSpecMode(short value) => new MassSpecMode(value);
+        public static implicit operator short(MassSpecMode mode) => mode._value;
     }
 
     internal enum MassRawSpecMode
