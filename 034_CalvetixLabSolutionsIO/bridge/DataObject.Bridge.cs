@@ -16,5 +16,44 @@ namespace Calvetix.LabSolutions.IO.Data
         {
             public MassParametersObject Parameters => throw new NotSupportedException("Data is not in the build yet");
         }
+
+        // The members below are read by MassDataProc (noise data, retention-index data, sample info).
+        // real: Data/DataObject.cs
+        public IoObject IO => throw new NotSupportedException("Data is not in the build yet");
+
+        public QuantitativeObject Quantitative => throw new NotSupportedException("Data is not in the build yet");
+
+        internal FileProperty.SampleInfoObject SampleInfoRef => throw new NotSupportedException("Data is not in the build yet");
+
+        // real: Data/DataObject.2.cs
+        public partial class IoObject
+        {
+            public Generic.IoModuleResult LoadData(string filePath) => throw new NotSupportedException("Data is not in the build yet");
+
+            public void Close() => throw new NotSupportedException("Data is not in the build yet");
+
+            public UInt32 GetStatus() => throw new NotSupportedException("Data is not in the build yet");
+        }
+
+        // real: Data/DataObject.3.cs, DataObject.4.cs
+        public partial class QuantitativeObject
+        {
+            public QuantitativeMSObject MS => throw new NotSupportedException("Data is not in the build yet");
+
+            public partial class QuantitativeMSObject
+            {
+                public Generic.IoModuleResult GetCompoundResults(out System.Collections.Generic.List<Generic.Param.MS.MassCompoundResults> compResults, short compId, short num, bool bProfile = true)
+                    => throw new NotSupportedException("Data is not in the build yet");
+            }
+        }
+    }
+}
+
+namespace Calvetix.LabSolutions.IO
+{
+    // real: IoModuleObject.cs (slice S8), read by MassDataProc; the same plain setting as there.
+    public partial class IoModuleObject
+    {
+        public static bool DisableMassErrorCalculation { get; set; }
     }
 }

@@ -183,6 +183,10 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// Value 6 is unused. Triple is 7, and 8 and 9 are not assigned.
         /// </summary>
         Triple = 7,
+        // The two MRM modes MassDataProcObject matches on the precursor m/z (values not known from the code;
+        // they take the two unassigned numbers).
+        RoutineMRM = 8,
+        SingleMRM = 9,
         Q3Scan = 10,
         /// <summary>
         /// Q3Sim is 11, Q1Scan is 12, Q1Sim is 13, ProductIonScan is 14, MRM is 15 and

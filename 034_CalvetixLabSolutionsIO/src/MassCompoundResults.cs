@@ -6,7 +6,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// <summary>
     /// 化合物定量結果クラス
     /// </summary>
-    public class MassCompoundResults
+    public partial class MassCompoundResults
     {
         /// <summary>
         /// カスタムパラメータ最大数

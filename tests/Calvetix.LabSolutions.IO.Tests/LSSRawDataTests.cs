@@ -113,17 +113,9 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(none, Is.Null);
         }
 
-        [Test]
-        public void Pda3DData_GivesChromatogramsAtAWavelengthAndSpectraAtATime()
+        /// <summary>Writes a PDA 3D data file (status, wavelength table, one encoded scan per spectrum) and opens it.</summary>
+        internal static PDARawDataObject WritePda(string path, int scans, int startTime, int rate, List<int> waves, Func<int, int, int> absorbance)
         {
-            const int scans = 120, startTime = 1000, rate = 250;
-            List<int> waves = Enumerable.Range(0, 101).Select(i => 20000 + 200 * i).ToList(); // 200-400 nm
-            // Compound A (lambda max 250 nm) elutes at scan 40, compound B (lambda max 330 nm) at scan 80.
-            Func<int, int, int> absorbance = (scan, wave) =>
-                (int)Math.Round(200000 * Math.Exp(-Math.Pow((scan - 40) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 250) / 12.0, 2))
-                              + 100000 * Math.Exp(-Math.Pow((scan - 80) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 330) / 12.0, 2)));
-            string path = Path.Combine(_dir, "pda.lcd");
-
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
             IStorage pda = CompoundFile.CreateSubStorage(root, "PDA 3D Raw Data");
             var status = new PDARawDataStruct.S_PDA_STATUS
@@ -146,6 +138,19 @@ namespace Calvetix.LabSolutions.IO.Tests
 
             var rawData = new PDARawDataObject();
             rawData.ConnectFileObj(Open(path));
+            return rawData;
+        }
+
+        [Test]
+        public void Pda3DData_GivesChromatogramsAtAWavelengthAndSpectraAtATime()
+        {
+            const int scans = 120, startTime = 1000, rate = 250;
+            List<int> waves = Enumerable.Range(0, 101).Select(i => 20000 + 200 * i).ToList(); // 200-400 nm
+            // Compound A (lambda max 250 nm) elutes at scan 40, compound B (lambda max 330 nm) at scan 80.
+            Func<int, int, int> absorbance = (scan, wave) =>
+                (int)Math.Round(200000 * Math.Exp(-Math.Pow((scan - 40) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 250) / 12.0, 2))
+                              + 100000 * Math.Exp(-Math.Pow((scan - 80) / 6.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 330) / 12.0, 2)));
+            var rawData = WritePda(Path.Combine(_dir, "pda.lcd"), scans, startTime, rate, waves, absorbance);
             Assert.That(rawData.GetTotalScanNumber(), Is.EqualTo((uint)scans));
 
             Assert.That(rawData.GetPDAChromatogram(out LSSChromatogramObject at250, 25000, 1), Is.EqualTo(IoModuleResult.S_OK));

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.FileProperty;
-using Calvetix.LabSolutions.IO.Common;
 
 namespace Calvetix.LabSolutions.IO.Batch
 {
@@ -86,11 +85,11 @@ namespace Calvetix.LabSolutions.IO.Batch
         {
             // Registers the storage stream keys this object may read or write. Only the file
             // property and audit trail streams are flagged as shared with method files.
-            _lssStgObjDic.Add(FILEPROPERTYOBJ, new LssStgObjectKey(null, isMethodAndBatchFile: true));
+            _lssStgObjDic.Add(FILEPROPERTYOBJ, new LssStgObjectKey(null, externallySpecified: true));
             _lssStgObjDic.Add(LCMSFILEPROPERTYOBJ, new LssStgObjectKey(null));
             _lssStgObjDic.Add(GCMSFILEPROPERTYOBJ, new LssStgObjectKey(null));
             _lssStgObjDic.Add(DUMMYFILEPROPERTYOBJ, new LssStgObjectKey(null));
-            _lssStgObjDic.Add(AUDITTRAILOBJ, new LssStgObjectKey(null, isMethodAndBatchFile: true));
+            _lssStgObjDic.Add(AUDITTRAILOBJ, new LssStgObjectKey(null, externallySpecified: true));
             _lssStgObjDic.Add(BATCHDATAOBJ, new LssStgObjectKey());
             _lssStgObjDic.Add(LCMSBATCHDATAOBJ, new LssStgObjectKey());
             _lssStgObjDic.Add(GCMSBATCHDATAOBJ, new LssStgObjectKey());
@@ -196,7 +195,7 @@ namespace Calvetix.LabSolutions.IO.Batch
                 if (CompoundFile.IsStorageFile(filePath) == 0)
                 {
                     // Load the file as Read-Write
-                    ret = OpenRootStorage(filePath);
+                    ret = OpenRootStorage(filePath, false);
                     // When audit-trail rules force read-only and the file itself is an audit trail
                     // log, the read-write open is undone and reported as failed. The read-only
                     // branch below then picks the file up instead.

@@ -3,13 +3,11 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.CompLibrary.IF;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSDataProc;
-using Calvetix.LabSolutions.IO.LSSDataRepository;
 using Calvetix.LabSolutions.IO.Properties;
 
 

@@ -1,5 +1,4 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.MassChrom;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.GummInformation;
 using Calvetix.LabSolutions.IO.LSSDataProc;

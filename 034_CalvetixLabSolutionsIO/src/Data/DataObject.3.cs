@@ -11,7 +11,6 @@ using Calvetix.LabSolutions.IO.CreateResultTable;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassStandardSpectrum;
 using Calvetix.LabSolutions.IO.Method;
 
 namespace Calvetix.LabSolutions.IO.Data

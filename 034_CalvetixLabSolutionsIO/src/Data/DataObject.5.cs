@@ -5,13 +5,12 @@ using System.IO;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Batch;
-using Calvetix.LabSolutions.IO.Stg;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassRawData;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using Calvetix.LabSolutions.IO.MassDataProc.Param;
 using static Calvetix.LabSolutions.IO.MassRawData.MassRawDataObject;
+using CustomParam = Calvetix.LabSolutions.IO.Generic.Param.CustomParam;
 
 
 namespace Calvetix.LabSolutions.IO.Data

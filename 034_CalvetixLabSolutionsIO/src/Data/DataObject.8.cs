@@ -4,13 +4,9 @@ using System.Linq;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Param.ChartKind;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.RawDataAccess2D;
-using Calvetix.LabSolutions.IO.RawDataAccessCommon;
-using Calvetix.LabSolutions.IO.RawDataAccessPDA;
 
 namespace Calvetix.LabSolutions.IO.Data
 {

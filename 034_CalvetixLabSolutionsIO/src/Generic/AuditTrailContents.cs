@@ -50,6 +50,14 @@ namespace Calvetix.LabSolutions.IO.Generic
             Content = DataProcessing,
             LCMS = DataProcessing,
             PROCESSECTION = DataProcessing,
+            quantitativeAnalysis = DataProcessing,
+            // the method-file update IDs, the processing file and the Insight project
+            INSTRUMENTAL_PARAMETERS = Instrument,
+            ANALYSIS_PARAMETERS = DataProcessing,
+            MASS_SPECTRAL_PARAMETERS = DataProcessing,
+            CALIBRATION_CURVE = CalibrationCurve,
+            FileOperation = Property,
+            InsightObject = DataProcessing,
         }
         internal Categoy CategoryID { get; set; }
         /// <summary>

@@ -115,6 +115,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         S_OUTPUTISOLATEDCOMPONENT = 21,
         S_NOTRAWDATA = 22,
         S_OUTPUTINSTPEAKCOMPONENT = 23,
-        IOM_OK = S_OK
+        IOM_OK = S_OK,
+        Error_None = S_OK
     }
 }

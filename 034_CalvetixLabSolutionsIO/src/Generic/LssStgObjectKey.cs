@@ -6,7 +6,7 @@ namespace Calvetix.LabSolutions.IO.Generic
     /// </summary>
     public class LssStgObjectKey
     {
-        public LssStgObjectKey(string assembleName, bool externallySpecified)
+        public LssStgObjectKey(string assembleName = null, bool externallySpecified = false)
         {
             this.AssemblyName = assembleName;
             this.IsExternallySpecified = externallySpecified;

@@ -12,6 +12,10 @@ namespace Calvetix.LabSolutions.IO.Generic
         AI_GCMS,
         AI_GCMS_V2,
         AI_LC,
-        AI_LC_V2
+        AI_LC_V2,
+        // Names the MS processing uses for existing values
+        Standard = Pac,
+        StandardAlgorithm = Pac,
+        iCRomatopeak = iPreCFinder,
     }
 }

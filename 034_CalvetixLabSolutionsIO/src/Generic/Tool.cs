@@ -1172,7 +1172,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         /// <param name="filePath">ファイルパス</param>
         /// <returns>ファイル種別</returns>
-        public static FileKinds GetFileKind(string filePath)
+        public static FileKinds GetFileKind(this string filePath)
         {
             FileKinds result = FileKinds.Unknown;
             if (!String.IsNullOrEmpty(filePath))
@@ -1221,7 +1221,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// <param name="fileKind">ファイル種別</param>
         /// <param name="fileKindDetail">ファイル種別(詳細)</param>
         /// <returns>判定可能だったかどうか</returns>
-        public static bool GetFileKindDetail(FileObject fileObj, out FileKinds fileKind, out FileKindDetails fileKindDetail)
+        public static bool GetFileKindDetail(this FileObject fileObj, out FileKinds fileKind, out FileKindDetails fileKindDetail)
         {
             // Both outputs are set to Unknown first, so they have a value on every early return.
             fileKind = FileKinds.Unknown;

@@ -10,6 +10,9 @@ namespace Calvetix.LabSolutions.IO.Insight
         /// <summary>The compound flag is using a compound specific flag setting</summary>
         CompoundSpecific,
         /// <summary>The compound flag state could not be determined</summary>
-        FlagNotFound
+        FlagNotFound,
+        // Names the callers use for existing values
+        Disabled = DisabledForSampleType,
+        FlagDefaultOff = DisabledForSampleType,
     }
 }

@@ -5,12 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.XPath;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
-using Calvetix.MIVILIA.DataRepository.Interface;
 using System.IO.Compression;
-using Calvetix.LabSolutions.Data.Insight;
-using Calvetix.MIVILIA.DataAccess.Interface;
-using Calvetix.SYLEDOR.DataAccess.Interface;
 
 
 namespace Calvetix.LabSolutions.IO.Insight

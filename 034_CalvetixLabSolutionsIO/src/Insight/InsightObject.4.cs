@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Xml;
 using Calvetix.LabSolutions.IO.Generic;
 using Gen = Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Param.PHA;
 using IC = Calvetix.LabSolutions.IO.Insight;
 using Calvetix.LabSolutions.IO.Insight.Data;
 using Calvetix.LabSolutions.IO.Insight.Utilities;

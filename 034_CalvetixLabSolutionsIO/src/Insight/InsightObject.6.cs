@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
+using static Calvetix.LabSolutions.IO.Insight.InsightParam;
 
 
 #endregion

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
-using Calvetix.ModelDataConversion;
 using System.IO;
 using System.Xml;
 using System.Globalization;
-using InsightParam;
+using static Calvetix.LabSolutions.IO.Insight.InsightParam;
 
 namespace Calvetix.LabSolutions.IO.Insight
 {

@@ -7,7 +7,6 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
 using Calvetix.LabSolutions.IO;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using PeakAreaMethodParameter = Calvetix.LabSolutions.IO.MethodFile.PeakAreaMethodParameter;
 
 namespace Calvetix.LabSolutions.IO.Insight
 {

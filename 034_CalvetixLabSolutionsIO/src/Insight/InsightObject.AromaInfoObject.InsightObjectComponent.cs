@@ -11,21 +11,6 @@ namespace Calvetix.LabSolutions.IO.Insight
 {
     public partial class InsightObject
     {
-        private const string LoopTimeListTag = "loop_time_list";
-        private const string LoopTimeItemTag = "ltitem";
-        private const string MassHitListTag = "mass_hit_list";
-        private const string MassSpecMzObjectInfoTag = "mass_spec_mz_object_info";
-        private const string HitMaxTag = "hit_max";
-        private const string TargetHitNoTag = "target_hit_no";
-        private const string RetIndexTag = "ret_index";
-        private const string SiListTag = "si_list";
-        private const string SiListItemTag = "si_list_item";
-        private const string EntryNoTag = "entry_no";
-        private const string LibNoTag = "lib_no";
-        private const string SiTag = "si";
-        private const string LibSpectrumTag = "lib_spectrum";
-        private const string StructureFilePathTag = "structure_filepath";
-
         private bool LoadLoopTimeList(XmlNode spectrumNode, MassSpectrumObject spectrum)
         {
             var isSucceed = false;

@@ -1,4 +1,3 @@
-using Calvetix.LabSolutions.IO.Normalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;

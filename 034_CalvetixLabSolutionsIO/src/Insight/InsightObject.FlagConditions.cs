@@ -16,13 +16,6 @@ namespace Calvetix.LabSolutions.IO.Insight
         {
             #region Xml tags
 
-            private const string VersionTag         = "version";
-            private const string ScoreWeightsTag    = "ScoreWeights";
-            private const string MassWeightTag      = "MassWeight";
-            private const string RTWeightTag        = "RTWeight";
-            private const string IsoWeightTag       = "IsoscoreWeight";
-            private const string LibWeightTag       = "LibWeight";
-
             #endregion
 
             #region Publics
@@ -144,20 +137,6 @@ namespace Calvetix.LabSolutions.IO.Insight
                 #endregion
             }
 
-            private InsightObject _parentInsightObj;
-
-            /// <summary>
-            /// Dictionary of flag result settings by key/group name.
-            /// </summary>
-            private Dictionary<Tuple<string, string, bool>, FlagResultSettings> _flagResultGroups;
-
-            /// <summary>
-            /// Saved (loaded) dictionary of flag result settings by key/group name.
-            /// </summary>
-            private Dictionary<Tuple<string, string, bool>, FlagResultSettings> _flagResultGroupsLoaded;
-
-            private ScoreWeights _scoreWeightsLoaded;
-
             /// <summary>
             /// Writes audit entries by comparing the current result groups against the loaded
             /// snapshot. Deletions are written first, then additions, then changes. Keys are
@@ -186,11 +165,11 @@ namespace Calvetix.LabSolutions.IO.Insight
                 {
                     // Result Group (sample type information in parentheses) for audit
                     string sampleTypeField = GetSampleTypesFieldString(InsightParam.QuantFlag.GetSampleType(loaded.Key.Item1), loaded.Key.Item3);
-                    uint resultGroupId = this.GetResultGroupResourceId(loaded.Key.Item2);
+                    uint resultGroupId = GetResultGroupResourceId(loaded.Key.Item2);
 
                     // Original entries
-                    string originalLabel = this.GetResultGroupString(loaded.Key.Item2, null);
-                    string originalEntry = this.GetResultGroupString(loaded.Key.Item2, loaded.Value);
+                    string originalLabel = GetResultGroupString(loaded.Key.Item2, null);
+                    string originalEntry = GetResultGroupString(loaded.Key.Item2, loaded.Value);
                     // The audit trail discards an empty new entry, so blank text is shown as a
                     // quoted space to keep the change visible.
                     if (string.IsNullOrWhiteSpace(originalEntry))
@@ -222,7 +201,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                         // Note change to ' ' instead of string.Empty because Audit Trail will discard if new entry is empty
                         if (flagResults.UseCustomText)
                         {
-                            string newCustomText = this.GetResultGroupString(loaded.Key.Item2, flagResults);
+                            string newCustomText = GetResultGroupString(loaded.Key.Item2, flagResults);
                             if (string.IsNullOrWhiteSpace(newCustomText))
                             {
                                 newCustomText = "' '";
@@ -237,8 +216,8 @@ namespace Calvetix.LabSolutions.IO.Insight
                         // Check trigger changed
                         if (flagResults.Trigger != loaded.Value.Trigger)
                         {
-                            string origTrigger = this.GetResultGroupTriggerString(loaded.Value.Trigger);
-                            string newTrigger = this.GetResultGroupTriggerString(flagResults.Trigger);
+                            string origTrigger = GetResultGroupTriggerString(loaded.Value.Trigger);
+                            string newTrigger = GetResultGroupTriggerString(flagResults.Trigger);
                             subField = string.Format(@"{0} -> {1} [{2}]", origTrigger, newTrigger, sampleTypeField);
                             changedItems.Add(new Tuple<uint, string>(resultGroupId, subField));
                         }
@@ -279,10 +258,10 @@ namespace Calvetix.LabSolutions.IO.Insight
                 // now check for new Result Groups
                 foreach (var current in _flagResultGroups.Where(c => !_flagResultGroupsLoaded.ContainsKey(c.Key)))
                 {
-                    uint resultGroupId = this.GetResultGroupResourceId(current.Key.Item2);
+                    uint resultGroupId = GetResultGroupResourceId(current.Key.Item2);
                     string sampleTypeField = GetSampleTypesFieldString(InsightParam.QuantFlag.GetSampleType(current.Key.Item1), current.Key.Item3);
                     // new result groups don't include flags in the change
-                    string customText = this.GetResultGroupString(current.Key.Item2, current.Value);
+                    string customText = GetResultGroupString(current.Key.Item2, current.Value);
                     string subField = string.Format(@"{0} [{1}]", customText, sampleTypeField);
                     addedItems.Add(new Tuple<uint, string>(resultGroupId, subField));
                 }

@@ -122,7 +122,7 @@ namespace Calvetix.LabSolutions.IO.Insight
 
                 foreach (var flag in flags)
                 {
-                    if (flag.Context == InsightParam.QuantFlagError.FlagContext.Outlier)
+                    if (flag.Context == FlagContext.Outlier)
                     {
                         foundFlagIsOutlier = true;
                     }

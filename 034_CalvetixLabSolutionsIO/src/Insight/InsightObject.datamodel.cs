@@ -1,5 +1,3 @@
-using Calvetix.LabSolutions.IO.Generic.AIMSPluginInterface;
-using Calvetix.LabSolutions.IO.Generic.DataObject;
 using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
 using SIM = Calvetix.LabSolutions.IO.Generic;
 using System;

@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.Util;
-using Calvetix.LabSolutions.Util.Diag;
 using System.Text;
 
 namespace Calvetix.LabSolutions.IO.Insight

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using Calvetix.LabSolutions.IO.Insight.Util;
 using Calvetix.LabSolutions.IO.Insight.Data;
 
 namespace Calvetix.LabSolutions.IO.Insight

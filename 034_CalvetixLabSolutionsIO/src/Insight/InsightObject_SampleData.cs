@@ -30,7 +30,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 get { return SampleResultList.Count; }
             }
 
-            internal SampleResultObject AddSampleResult(string sampleFilePath, SampleResultObject.ResultType sampleResultType = SampleResultObject.ResultType.GCMS, Data.DataObject dataObj = null)
+            internal SampleResultObject AddSampleResult(string sampleFilePath, SampleResultObject.ResultType sampleResultType = SampleResultObject.ResultType.GCMS, IO.Data.DataObject dataObj = null)
             {
                 // Keys must be rooted physical paths so that UpdateSampleResultPath can match them
                 // by file name and re-key them.
@@ -93,7 +93,7 @@ namespace Calvetix.LabSolutions.IO.Insight
             /// <summary>
             /// Looking a result up also replaces its data object, and passing none sets it to null.
             /// </summary>
-            internal SampleResultObject GetSampleResult(string sampleFilePath, Data.DataObject dataObj = null)
+            internal SampleResultObject GetSampleResult(string sampleFilePath, IO.Data.DataObject dataObj = null)
             {
                 if (!System.IO.Path.IsPathRooted(sampleFilePath))
                 {
@@ -444,7 +444,7 @@ namespace Calvetix.LabSolutions.IO.Insight
             private const ResultType DefaultSampleResultType = ResultType.GCMS;
             private const SampleStatusFlags DefaultStatusFlags = SampleStatusFlags.NoFlags;
             private readonly InsightObject _parentInsightObj = null;
-            internal Data.DataObject _dataObj;
+            internal IO.Data.DataObject _dataObj;
             private List<QualitativeResultObject> QualitativeResultList { get; set; }
 
             internal void LoadDataFromNode(
@@ -549,7 +549,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 return ret;
             }
 
-            internal void SetDataObject(Data.DataObject dataObj)
+            internal void SetDataObject(IO.Data.DataObject dataObj)
             {
                 _dataObj = dataObj;
             }

@@ -122,7 +122,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     /// <summary>
     /// Peak Data Array
     /// </summary>
-    public class CalibPeak
+    public partial class CalibPeak
     {
         private ushort _enablePoint;
 

@@ -10,7 +10,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     /// オブジェクトインスタンス
     /// 検量データのファイル情報を保持し、読み込みデータ取得、書き込みデータ設定を行う
     /// </summary>
-    internal class CalibGroupObject
+    internal partial class CalibGroupObject
     {
         #region メンバ変数
 

@@ -176,7 +176,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <param name="compId">Compound ID</param>
         /// <param name="compNum">Getting compound number</param>
         /// <returns>Processing result</returns>
-        internal IoModuleResult GetCompTable(out List<MassCompoundTable> compTblList, Int16 compId, Int16 compNum)
+        internal IoModuleResult GetCompTable(out List<MassCompoundTable> compTblList, Int16 compId = 1, Int16 compNum = -1)
         {
             IoModuleResult rslt = IoModuleResult.S_OK;
             compTblList = new List<MassCompoundTable>();

@@ -791,7 +791,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     ret = GetCalDataName(out string filePath, out string fileName, levelNo, avTimes);
                     // The lookup result is not checked, so a repeat with no registered file still
                     // adds an entry, built from empty strings.
-                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName,isLogicalFilePath:false);
+                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName,alwaysReturnLogicalFilePath:false);
 
                     List<string> datas;
                     if (!calibData.TryGetValue(levelNo, out datas))
@@ -844,7 +844,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     ret = GetCalDataName(out string filePath, out string fileName, levelNo, avTimes);
                     // Same walk as GetCalibData, except that the paths are built as logical file
                     // paths.
-                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName, isLogicalFilePath: true);
+                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName, alwaysReturnLogicalFilePath: true);
 
                     List<string> datas;
                     if (!calibData.TryGetValue(levelNo, out datas))
@@ -926,7 +926,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         fileName = Path.GetFileName(filePath.TrimEnd('\\'));
                     }
 
-                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName, isLogicalFilePath: false);
+                    GenerateSafeFileName(out string pathSafe, filePath, fileName, ParamProc._fileObj.FileName, alwaysReturnLogicalFilePath: false);
 
                     List<string> datas;
                     if (!calibData.TryGetValue(levelNo, out datas))

@@ -948,7 +948,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 if (peakList != null && peakList.Count > 0 && compResult.IndTblNo[i] > 0 && intensity > 0)
                 {
                     // (2013/05 To the X axis) - Peak Table compResult.IndTblNo[i] It is normal to refer only. Peak list may be settled by unsubscribing.
-                    int offset = this.GetOffsetById(offsetDic, compId, (short)(i + 1));
+                    int offset = GetOffsetById(offsetDic, compId, (short)(i + 1));
 
                     // The stored peak table index is shifted by the compound's offset before it
                     // indexes the fetched peak list. An index that lands outside the list falls

@@ -207,7 +207,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // PeakTblNo is counted across all compounds. Subtracting this compound's offset
                 // gives its own 0-based index, so PeakTblNo 12 with offset 10 gives peakNo 3 and
                 // peakList[2].
-                int offset = this.GetOffsetById(this.GetCompPeakOffsetDic(), compId, 0);
+                int offset = GetOffsetById(this.GetCompPeakOffsetDic(), compId, 0);
                 int peakNo = compResult.PeakTblNo - offset + 1;
                 // A result whose peak number lies before this compound's offset is logged and
                 // skipped, not returned as an error.

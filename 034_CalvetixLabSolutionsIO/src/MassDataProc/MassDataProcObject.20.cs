@@ -942,7 +942,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 {
                     // GC-MS ident data is read through the compound table, so the compound table
                     // is loaded first into the same target.
-                    result = LoadComptblParam(loadMine, isLoadIdentTbl: true);
+                    result = LoadComptblParam(loadMine);
                 }
                 if (Tool.Succeeded(result))
                 {

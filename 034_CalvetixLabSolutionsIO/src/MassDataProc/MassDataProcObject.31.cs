@@ -559,7 +559,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         for (j = 0; j < compTblList.Count; j++)
                         {
-                            this.CopyGrouptblToComptbl(compTblList[j], groupTblList[j]);
+                            CopyGrouptblToComptbl(compTblList[j], groupTblList[j]);
                         }
 
                         result = this.CalcQuantitateGroup(compTblList, sampleInfo, peakTblAry, groupNo, concFormat, isCallFromAll);

@@ -472,7 +472,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			return ret;
 		}
 
-		private IoModuleResult MakeCalcurveForData_Group(string dataFile, SampleInfoObject sampleInfo, short levelNo, short time, short groupId)
+		private IoModuleResult MakeCalcurveForData_Group(string dataFile, SampleInfoObject sampleInfo, short levelNo, short time, short groupId = -1)
 		{
 			IoModuleResult ret = LoadPeakPickParam(false);
 			if (Tool.Succeeded(ret))

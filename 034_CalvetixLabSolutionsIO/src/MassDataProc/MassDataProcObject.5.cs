@@ -488,7 +488,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
             /// <para type="Create">IO ver 2.0.0 2007.01.31 新規作成</para>
             /// </history>
             internal IoModuleResult GetPeakPickParam(out Param.HakeiParam   hakeiParam,
-                                                     short compId) {
+                                                     short compId = 0) {
                 // hakeiParam is null if the load fails.
                 hakeiParam              = null;
 

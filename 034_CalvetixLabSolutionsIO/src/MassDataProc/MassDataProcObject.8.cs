@@ -206,14 +206,14 @@ namespace  Calvetix.LabSolutions.IO.MassDataProc
 
             // カラム性能評価
             if (Tool.Succeeded(ret))
-                ret = this.CalcMS_ColumnPerformance(colPerfomParam, peakDataList, false);
+                ret = CalcMS_ColumnPerformance(colPerfomParam, peakDataList, false);
 
             if (Tool.Succeeded(ret))
             {
                 // sameRTList stays null here, so CalcNoiseAllPeak gets no same-retention-time
                 // list.
                 List<MassPeakTable> sameRTList = null;
-                ret = this.CalcNoiseAllPeak(massChrom, hakeiParam, peakDataList, sameRTList, segStart, segEnd);
+                ret = CalcNoiseAllPeak(massChrom, hakeiParam, peakDataList, sameRTList, segStart, segEnd);
             }
 
             // チャネルごとの合計を計算

@@ -360,7 +360,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             return GetPeakDataFromCompTblRef(out peakDataList, compId, 0);
         }
 
-        internal IoModuleResult GetPeakDataFromCompTblRef(out List<MassPeakTable> peakDataList, short compId, short refIonNo)
+        internal IoModuleResult GetPeakDataFromCompTblRef(out List<MassPeakTable> peakDataList, short compId, short refIonNo = 0)
         {
             peakDataList = null;
             IoModuleResult ret = CheckPeakDataError(1);

@@ -67,7 +67,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             _constantsList = null;
         }
 
-        internal void Initialize(MassDataProcObject massDataProcObject, SampleInfoObject sampleInfo, int currentRow, string currentPath)
+        internal void Initialize(MassDataProcObject massDataProcObject, SampleInfoObject sampleInfo, int currentRow = 0, string currentPath = "")
         {
             _massDataProcObject = massDataProcObject;
             _sampleInfo = sampleInfo;

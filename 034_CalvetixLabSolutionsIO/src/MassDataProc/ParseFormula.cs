@@ -21,6 +21,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
         public enum ParseError
         {
+            NoError = 0,
             INVALID_STRING = 1,
             INVALID_ARG = 2,
             INVALID_FORMULA = 3,

@@ -1491,7 +1491,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <param name="compId"> 化合物番号 </param>
         /// <param name="refIon"> リファレンスイオン </param>
         /// <returns> 成功:SLError.S_OK/失敗:SLError.E_FAIL </returns>
-        internal IoModuleResult SetPeakDataOfCompTbl(MassPeakTable peakData, short compId, short refIon)
+        internal IoModuleResult SetPeakDataOfCompTbl(MassPeakTable peakData, short compId, short refIon = 0)
         {
             // 戻り値用
             IoModuleResult result = IoModuleResult.E_INVALIDARG;
@@ -1535,7 +1535,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <param name="compId"> 化合物番号 </param>
         /// <param name="refIonNo"> リファレンスイオン </param>
         /// <returns> 成功:SLError.S_OK/失敗:SLError.S_FALSE </returns>
-        internal IoModuleResult GetPeakDataRef(out List<MassPeakTable> peakDataList, int startMass, int startMassRaw, int endMass, int endMassRaw, short segmentNo, short eventNo, short channel, short compId, short refIonNo)
+        internal IoModuleResult GetPeakDataRef(out List<MassPeakTable> peakDataList, int startMass, int startMassRaw, int endMass, int endMassRaw, short segmentNo, short eventNo, short channel, short compId = 0, short refIonNo = 0)
         {
             // The list is new but holds the stored peak objects themselves, so edits through it
             // change the table. S_OK is returned even when nothing matches.

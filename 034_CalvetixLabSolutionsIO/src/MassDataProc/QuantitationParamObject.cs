@@ -7,7 +7,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    internal class QuantitationParamObject
+    internal partial class QuantitationParamObject
     {
         public bool IsModified { get; private set; }
         /// <summary>

@@ -4,11 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Google.Protobuf;
-using Calvetix.AIPeakIntegration.Client;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.GenericExtensions;
 using Calvetix.LabSolutions.IO.GummInformation;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
 using Calvetix.LabSolutions.IO.LSSDataProc;
@@ -16,14 +14,12 @@ using Calvetix.LabSolutions.IO.LSSParameters;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.ModuleInternal;
 using static Calvetix.LabSolutions.IO.Generic.CompoundFile;
 using static Calvetix.LabSolutions.IO.Generic.FileKinds;
 using static Calvetix.LabSolutions.IO.Generic.FileObject;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResult;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResultExtension;
 using static Calvetix.LabSolutions.IO.Generic.Tool;
-using static Calvetix.LabSolutions.IO.MassParameters.MassSpecGumFileData;
 
 namespace Calvetix.LabSolutions.IO.Method
 {
@@ -1233,7 +1229,7 @@ namespace Calvetix.LabSolutions.IO.Method
                 return IoModuleResult.S_OK;
             }
 
-            List<Param.MS.MassGroupTable> GroupTable = null;
+            List<Generic.Param.MS.MassGroupTable> GroupTable = null;
 
             if (Tool.Succeeded(result))
             {
@@ -1888,7 +1884,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="compId">Compoound ID</param>
             /// <returns>Return an instance of IoModuleResult class.</returns>
             public IoModuleResult SetCompoundTable(
-                List<Param.MS.MassCompoundTable> compTblList, short compId)
+                List<Generic.Param.MS.MassCompoundTable> compTblList, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetCompoundTable(" + compId + ")");
 
@@ -1948,7 +1944,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="massCompoundTable"> Compound table information.</param>
             /// <returns> Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult AddNewCompound(
-                Param.MS.MassCompoundTable massCompoundTable)
+                Generic.Param.MS.MassCompoundTable massCompoundTable)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.AddNewCompound()");
 
@@ -2021,7 +2017,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="num">Number of data.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult GetCompoundTable(
-                out List<Param.MS.MassCompoundTable> compTblList, short compId, short num)
+                out List<Generic.Param.MS.MassCompoundTable> compTblList, short compId, short num)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCompoundTable(" + compId + "," + num + ")");
                 compTblList = null;
@@ -2054,7 +2050,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult GetCompoundTable(
-                out List<Param.MS.MassCompoundTable> compTblList, short compId, short num,
+                out List<Generic.Param.MS.MassCompoundTable> compTblList, short compId, short num,
                 bool setDefault)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCompoundTable(" + compId + "," + num + "," +
@@ -2084,7 +2080,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="compId">Compound ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult GetCompoundTableRefIon(
-                out List<Param.MS.MassIdentTable> massIdentTblList,
+                out List<Generic.Param.MS.MassIdentTable> massIdentTblList,
                 short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCompoundTableRefIon(" + compId + ")");
@@ -2113,7 +2109,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="compId">Compound ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult SetCompoundTableRefIon(
-                List<Param.MS.MassIdentTable> massIdentTblList, short compId)
+                List<Generic.Param.MS.MassIdentTable> massIdentTblList, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetCompoundTableRefIon(" + compId + ")");
 
@@ -2159,7 +2155,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="groupTblList">List of Group table information.</param>
             /// <param name="groupId">Group ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult SetGroupTable(List<Param.MS.MassGroupTable> groupTblList,
+            public IoModuleResult SetGroupTable(List<Generic.Param.MS.MassGroupTable> groupTblList,
                 short groupId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetGroupTable(" + groupId + ")");
@@ -2193,7 +2189,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="num">Number of data.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult GetGroupTable(
-                out List<Param.MS.MassGroupTable> groupTblList, short groupId, short num)
+                out List<Generic.Param.MS.MassGroupTable> groupTblList, short groupId, short num)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetGroupTable(" + groupId + "," + num + ")");
                 groupTblList = null;
@@ -2240,7 +2236,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="quantParam">Quantitative parameters.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult SetQuantitativeParameters(Param.QuantitationParam quantParam)
+            public IoModuleResult SetQuantitativeParameters(Generic.Param.QuantitationParam quantParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetQuantitativeParameters()");
 
@@ -2270,7 +2266,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="quantParam">Quantitative parameters.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetQuantitativeParameters(out Param.QuantitationParam quantParam)
+            public IoModuleResult GetQuantitativeParameters(out Generic.Param.QuantitationParam quantParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetQuantitativeParameters()");
                 quantParam = null;
@@ -2296,7 +2292,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="colPerformParam">Output column performance parameter.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetColPerformParam(out Param.ColPerfomParam colPerformParam)
+            public IoModuleResult GetColPerformParam(out Generic.Param.ColPerfomParam colPerformParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetColPerfomParam()");
                 colPerformParam = null;
@@ -2321,7 +2317,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="colPerformParam">Input column performance parameter</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult SetColPerformanceParam(Param.ColPerfomParam colPerformParam)
+            public IoModuleResult SetColPerformanceParam(Generic.Param.ColPerfomParam colPerformParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetColPerformanceParam( )");
 
@@ -2440,7 +2436,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="integrationParam">積分パラメータ</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             [Obsolete("Use GetOrCreateAIPeakIntegrationModelIndex() to get AI peak integration model index, and then set HakeiParam.SelectAIModelID the index, and then call SetIntegrationParameters to set the HakeiParam for compId.")]
-            public IoModuleResult SetAIIntegrationParameters(short compId, ref Param.HakeiParam integrationParam, Guid modelID, string modelName)
+            public IoModuleResult SetAIIntegrationParameters(short compId, ref Generic.Param.HakeiParam integrationParam, Guid modelID, string modelName)
             {
                 // The model index is reset to 0 first, so on any failure the caller's parameter
                 // does not point at a stale model.
@@ -2471,7 +2467,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="compId">Compound ID.</param>
             /// <param name="integrationParam">Integration parameter</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult SetIntegrationParameters(short compId, Param.HakeiParam integrationParam)
+            public IoModuleResult SetIntegrationParameters(short compId, Generic.Param.HakeiParam integrationParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetIntegrationParameters(" + compId + ")");
 
@@ -2515,7 +2511,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="integrationParam">Integration parameter</param>
             /// <param name="compId">Compound ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetIntegrationParameters(out Param.HakeiParam integrationParam, short compId)
+            public IoModuleResult GetIntegrationParameters(out Generic.Param.HakeiParam integrationParam, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetIntegrationParameters(" + compId + ")");
                 integrationParam = null;
@@ -2569,10 +2565,10 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="calCurve">The calibration curve</param>
             /// <param name="compId">Compound ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetCalCurve(out Param.CalibCurve calCurve, short compId)
+            public IoModuleResult GetCalCurve(out Generic.Param.CalibCurve calCurve, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCalCurve(" + compId + ")");
-                calCurve = new Param.CalibCurve();
+                calCurve = new Generic.Param.CalibCurve();
                 IoModuleResult result = IoModuleResult.E_FAIL;
 
                 if (this._parentMethodObj != null)
@@ -2678,10 +2674,10 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="calibPointInfoDic">Calibration Curve Data Points</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetCalibPoint(out Dictionary<short, Param.CalibPointInfo> calibPointInfoDic, short compId)
+            public IoModuleResult GetCalibPoint(out Dictionary<short, Generic.Param.CalibPointInfo> calibPointInfoDic, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCalibPoint(" + compId + ")");
-                calibPointInfoDic = new Dictionary<short, Param.CalibPointInfo>();
+                calibPointInfoDic = new Dictionary<short, Generic.Param.CalibPointInfo>();
                 // -1 is rejected here, so points can be read for only one compound at a time.
                 if (-1 == compId)
                 {
@@ -2713,10 +2709,10 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="calCurve">Calibration curve</param>
             /// <param name="groupId">Group ID.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetCalCurveGroup(out Param.CalibCurve calCurve, short groupId)
+            public IoModuleResult GetCalCurveGroup(out Generic.Param.CalibCurve calCurve, short groupId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCalCurveGroup(" + groupId + ")");
-                calCurve = new Param.CalibCurve();
+                calCurve = new Generic.Param.CalibCurve();
                 IoModuleResult result = IoModuleResult.E_FAIL;
 
                 if (this._parentMethodObj != null)
@@ -2767,10 +2763,10 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="groupId">Group ID.</param>
             /// <param name="calibPointInfoDic">Calibration Curve Data Points</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult GetCalibPointGroup(out Dictionary<short, Param.CalibPointInfo> calibPointInfoDic, short groupId)
+            public IoModuleResult GetCalibPointGroup(out Dictionary<short, Generic.Param.CalibPointInfo> calibPointInfoDic, short groupId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCalibPointGroup(" + groupId + ")");
-                calibPointInfoDic = new Dictionary<short, Param.CalibPointInfo>();
+                calibPointInfoDic = new Dictionary<short, Generic.Param.CalibPointInfo>();
                 // -1 is rejected, as for compounds; only a single group can be read.
                 if (-1 == groupId)
                 {
@@ -2829,7 +2825,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="mlbParam">:OUT: MsMlbParam class.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetMlbParameter(out Param.MS.MassMlbParam mlbParam)
+            public IoModuleResult GetMlbParameter(out Generic.Param.MS.MassMlbParam mlbParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetMlbParameter()");
                 mlbParam = null;
@@ -2853,7 +2849,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="mlbFileList">:OUT: MLB file list.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetMlbFileList(out List<Param.MS.MassMlbFile> mlbFileList)
+            public IoModuleResult GetMlbFileList(out List<Generic.Param.MS.MassMlbFile> mlbFileList)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetMlbFileList()");
                 mlbFileList = null;
@@ -2877,7 +2873,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="mlbFileList">:IN: MLB file list.</param>
             /// <returns>true if successful.</returns>
-            public IoModuleResult SetMlbFileList(List<Param.MS.MassMlbFile> mlbFileList)
+            public IoModuleResult SetMlbFileList(List<Generic.Param.MS.MassMlbFile> mlbFileList)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetMlbFileList()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -2900,7 +2896,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="mlbParam">:IN: MsMlbParam class.</param>
             /// <returns>true if successful.</returns>
-            public IoModuleResult SetMlbParameter(Param.MS.MassMlbParam mlbParam)
+            public IoModuleResult SetMlbParameter(Generic.Param.MS.MassMlbParam mlbParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetMlbParameter()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -2923,7 +2919,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="libFileList">:OUT: Library file list.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetLibFileList(out List<Param.MS.MassLibFile> libFileList)
+            public IoModuleResult GetLibFileList(out List<Generic.Param.MS.MassLibFile> libFileList)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetLibFileList()");
                 libFileList = null;
@@ -2947,7 +2943,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="libFileList">:IN: Library file list.</param>
             /// <returns>true if successful.</returns>
-            public IoModuleResult SetLibFileList(List<Param.MS.MassLibFile> libFileList)
+            public IoModuleResult SetLibFileList(List<Generic.Param.MS.MassLibFile> libFileList)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetLibFileList()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -2971,7 +2967,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="libFile">:OUT: Library file MassLibFile class.</param>
             /// <param name="libNo">:IN: 1.2.3.lib</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetLibFile(out Param.MS.MassLibFile libFile, short libNo)
+            public IoModuleResult GetLibFile(out Generic.Param.MS.MassLibFile libFile, short libNo)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetLibFile()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -2995,7 +2991,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="libFile">:IN: Library file MassLibFile class.</param>
             /// <param name="libNo">:IN: 1.2.3.lib</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult SetLibFile(Param.MS.MassLibFile libFile, short libNo)
+            public IoModuleResult SetLibFile(Generic.Param.MS.MassLibFile libFile, short libNo)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetLibFile()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -3037,7 +3033,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="libParam">:OUT: Library parameter MassLibParam class.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetLibParameter(out Param.MS.MassLibParam libParam)
+            public IoModuleResult GetLibParameter(out Generic.Param.MS.MassLibParam libParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetLibParameter()");
                 libParam = null;
@@ -3061,7 +3057,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="libParam">:IN: Library parameter MassLibParam class.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult SetLibParameter(Param.MS.MassLibParam libParam)
+            public IoModuleResult SetLibParameter(Generic.Param.MS.MassLibParam libParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetLibParameter()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -3084,7 +3080,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="customParam">:IN: Custom parameter.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult SetCustomParam(List<Param.CustomParam> customParam)
+            public IoModuleResult SetCustomParam(List<Generic.Param.CustomParam> customParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetCustomParam()");
                 IoModuleResult ret = IoModuleResult.S_OK;
@@ -3123,11 +3119,11 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="customParam">:OUT: Custom parameter.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult GetCustomParam(out List<Param.CustomParam> customParam)
+            public IoModuleResult GetCustomParam(out List<Generic.Param.CustomParam> customParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetCustomParam()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
-                customParam = new List<Param.CustomParam>();
+                customParam = new List<Generic.Param.CustomParam>();
 
                 if (this._parentMethodObj != null)
                 {
@@ -3139,7 +3135,7 @@ namespace Calvetix.LabSolutions.IO.Method
                         // slots that are empty.
                         for (short i = 0; i < 5; ++i)
                         {
-                            var param = new Param.CustomParam();
+                            var param = new Generic.Param.CustomParam();
                             double constantA = 0;
                             double constantB = 0;
                             double constantC = 0;
@@ -3168,13 +3164,13 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult GetIntegrationTimeProgramsForID(
                 short compoundId,
-                out List<Param.TimeProgram_Pac> timeProgramTable_Pac,
-                out List<Param.TimeProgram_IPeak> timeProgramTable_IPeak)
+                out List<Generic.Param.TimeProgram_Pac> timeProgramTable_Pac,
+                out List<Generic.Param.TimeProgram_IPeak> timeProgramTable_IPeak)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetIntegrationTimePrograms()");
                 IoModuleResult result = IoModuleResult.E_FAIL;
-                timeProgramTable_Pac = new List<Param.TimeProgram_Pac>();
-                timeProgramTable_IPeak = new List<Param.TimeProgram_IPeak>();
+                timeProgramTable_Pac = new List<Generic.Param.TimeProgram_Pac>();
+                timeProgramTable_IPeak = new List<Generic.Param.TimeProgram_IPeak>();
 
                 if (this._parentMethodObj != null)
                 {
@@ -3213,8 +3209,8 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <returns>Returns an instance of IoModuleResult class.</returns>
             public IoModuleResult SetIntegrationTimeProgramForID(
                 short compoundId,
-                List<Param.TimeProgram_Pac> timeProgramTable_Pac,
-                List<Param.TimeProgram_IPeak> timeProgramTable_IPeak)
+                List<Generic.Param.TimeProgram_Pac> timeProgramTable_Pac,
+                List<Generic.Param.TimeProgram_IPeak> timeProgramTable_IPeak)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetIntegrationTimeProgramForID()");
                 IoModuleResult result = IoModuleResult.E_FAIL;
@@ -3253,7 +3249,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="standardSpec">標準スペクトル情報を取得したいMassStandardSpectrumのリスト</param>
             /// <param name="compId">component.ID</param>
             /// <returns>IoModuleResult.S_OK:成功 / IoModuleResult.E_FAIL:失敗</returns>
-            public IoModuleResult GetStandardSpectrum(out Param.MS.MassStandardSpectrum standardSpec, short compId)
+            public IoModuleResult GetStandardSpectrum(out Generic.Param.MS.MassStandardSpectrum standardSpec, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetCustomParam()");
                 standardSpec = null;
@@ -3279,7 +3275,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// <param name="standardSpec">標準スペクトルの情報をセットしたいMassStandardSpectrum</param>
             /// <param name="compId">component.ID</param>
             /// <returns>IoModuleResult.S_OK:成功 / IoModuleResult.E_FAIL:失敗</returns>
-            public IoModuleResult SetStandardSpectrum(Param.MS.MassStandardSpectrum standardSpec, short compId)
+            public IoModuleResult SetStandardSpectrum(Generic.Param.MS.MassStandardSpectrum standardSpec, short compId)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetCustomParam()");
                 IoModuleResult ret = IoModuleResult.E_FAIL;
@@ -3303,7 +3299,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="spcProcParam">Class MassSpcProcessParam</param>
             /// <returns>Result of method.</returns>
-            public IoModuleResult GetSpcProcessParam(out Param.MS.MassSpcProcessParam spcProcParam)
+            public IoModuleResult GetSpcProcessParam(out Generic.Param.MS.MassSpcProcessParam spcProcParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetSpcProcessParam()");
                 spcProcParam = null;
@@ -3326,7 +3322,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="spcProcParam">Class MassSpcProcessParam</param>
             /// <returns>Result of method.</returns>
-            public IoModuleResult SetSpcProcessParam(Param.MS.MassSpcProcessParam spcProcParam)
+            public IoModuleResult SetSpcProcessParam(Generic.Param.MS.MassSpcProcessParam spcProcParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetSpcProcessParam()");
                 IoModuleResult result = IoModuleResult.E_FAIL;
@@ -3348,7 +3344,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="retentionIndexParam">The retention index parameter.</param>
             /// <returns>Returns an instance of IoModuleResult class.</returns>
-            public IoModuleResult SetRetentionIndexParameters(Param.MS.RetentionIndexParam retentionIndexParam)
+            public IoModuleResult SetRetentionIndexParameters(Generic.Param.MS.RetentionIndexParam retentionIndexParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.SetRetentionIndexParameters()");
 
@@ -3377,7 +3373,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="retentionIndexParam">Output : The retention index parameter</param>
             /// <returns></returns>
-            public IoModuleResult GetRetentionIndexParameters(out Param.MS.RetentionIndexParam retentionIndexParam)
+            public IoModuleResult GetRetentionIndexParameters(out Generic.Param.MS.RetentionIndexParam retentionIndexParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.GetRetentionIndexParameters()");
                 retentionIndexParam = null;
@@ -3401,7 +3397,7 @@ namespace Calvetix.LabSolutions.IO.Method
             /// </summary>
             /// <param name="retentionIndexParam">Output: The retention index parameter.</param>
             /// <returns>True if successful.</returns>
-            public IoModuleResult LoadRetentionIndexParametersFromDataFile(string dataFilePath, out Param.MS.RetentionIndexParam retentionIndexParam)
+            public IoModuleResult LoadRetentionIndexParametersFromDataFile(string dataFilePath, out Generic.Param.MS.RetentionIndexParam retentionIndexParam)
             {
                 IoModuleLogger.Verbose("Info:MethodObject.MS.LoadRetentionIndexParametersFromDataFile()");
                 retentionIndexParam = null;

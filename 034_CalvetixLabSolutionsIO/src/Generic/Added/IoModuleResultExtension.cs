@@ -19,6 +19,12 @@ namespace Calvetix.LabSolutions.IO.Generic
         public static IoModuleResult IfFailedLogError(this IoModuleResult result, string message)
             => result.Failed() ? result.LogError(message) : result;
 
+        public static IoModuleResult LogWarning(this IoModuleResult result, string message)
+        {
+            IoModuleLogger.Warning($"{message} ({result})");
+            return result;
+        }
+
         public static IoModuleResult IfFailedLogWarning(this IoModuleResult result, string message)
         {
             if (result.Failed())

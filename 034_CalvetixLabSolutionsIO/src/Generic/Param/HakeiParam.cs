@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
     /// <summary>
     /// Classes of Parameter Info
     /// </summary>
-    public class HakeiParam
+    public partial class HakeiParam
     {
         #region Property
         /// <summary>

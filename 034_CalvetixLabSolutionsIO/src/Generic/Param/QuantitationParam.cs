@@ -6,7 +6,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
     /// <summary>
     /// Class that stores quantitation parameters
     /// </summary>
-    public class QuantitationParam
+    public partial class QuantitationParam
     {
         /// <summary>Use as a dilution factor</summary>
         public const short USE_DILFACTOR_TO_CONC      = 1;

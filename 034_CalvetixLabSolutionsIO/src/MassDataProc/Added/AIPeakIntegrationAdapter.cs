@@ -40,6 +40,41 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
 
         /// <summary>
+        /// The models the service of this algorithm offers: id, name, shown (as the LSSDataProc adapter's
+        /// GetModels). The dictionary is empty unless the result is S_OK; S_FALSE when not installed.
+        /// </summary>
+        internal IoModuleResult GetModels(out Dictionary<Guid, Tuple<string, bool>> modelDictonary)
+        {
+            modelDictonary = new Dictionary<Guid, Tuple<string, bool>>();
+            if (!_installConfig.IsInstalled)
+            {
+                IoModuleLogger.Verbose("AI PeakIntegration Module is not Installed.");
+                return IoModuleResult.S_FALSE;
+            }
+            try
+            {
+                if (!_installConfig.StartProcessAsync().Result)
+                {
+                    IoModuleLogger.Error("Failed to start AI PeakIntegration Module process.");
+                    return IoModuleResult.E_FAIL;
+                }
+                ModelResponse res = _client.GetModelsAsync().Result;
+                if (res.IsFailure()) return IoModuleResult.E_FAIL;
+                foreach (Model model in res.models)
+                {
+                    modelDictonary.Add(Guid.Parse(model.MODEL_ID), new Tuple<string, bool>(model.MODEL_NAME, true));
+                }
+            }
+            catch (Exception e)
+            {
+                modelDictonary.Clear();
+                IoModuleLogger.Error(e, "Failed to GetModels()");
+                return IoModuleResult.E_FAIL;
+            }
+            return IoModuleResult.S_OK;
+        }
+
+        /// <summary>
         /// Runs the AI peak detection on every chromatogram of the request and adds the peaks found
         /// to aiPeakDict under the chromatogram's id.
         /// </summary>

@@ -129,14 +129,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             PT_RT = 0,
             PT_WIDTH = 1,
         }
+        // In the order the method texts list them (MassDataProcObject.12.cs); codes 0 and 1 (area
+        // percent) make no calibration curve (MassDataProcObject.16.cs).
         internal enum eQuantMethod
         {
-            eAddStandard = 0,
+            ePctAreaAllComp = 0,
             eAreaPctModCorrect = 1,
-            eCalibrationCurve = 2,
-            ePctAreaAllComp = 3,
-            eResponse_Factor = 4,
-            eScaleFactor_Area_OneLevel = 5,
+            eResponse_Factor = 2,
+            eCalibrationCurve = 3,
+            eScaleFactor_Area_OneLevel = 4,
+            eAddStandard = 5,
         }
     }
 
@@ -185,7 +187,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum QuantCorrectMethod
     {
-        Is = 0,
+        Is = t_PeakCalcPara.eQuantMethod.eResponse_Factor,  // internal standard method
     }
 
     internal enum UseOrNot
@@ -502,5 +504,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     internal static class SmoothingModes
     {
         internal const Smoothes NOT = Smoothes.None;
+        internal const Smoothes NOT_VARY = Smoothes.None;
     }
 }

@@ -33,5 +33,13 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
 
         /// <summary>Mean area or height the curve uses (the ratio for the internal standard method).</summary>
         public double AreaHeightAverage { get; set; }
+
+        /// <summary>Mean response and concentration of the level as the curve is fitted to them (offset and ratio applied).</summary>
+        public double CalibrationCurveAverageResponse { get; set; }
+
+        public double CalibrationCurveAverageConcentration { get; set; }
+
+        /// <summary>The repeats (standard data files) of the level.</summary>
+        public System.Collections.Generic.List<CalibPoint> CalibPointList { get; set; } = new System.Collections.Generic.List<CalibPoint>();
     }
 }

@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.Insight.Utilities.Extensions
     /// <summary>
     /// Looks up child elements by using the name of an enum value as the element tag.
     /// </summary>
-    internal static class XmlNodeExtensions
+    internal static partial class XmlNodeExtensions
     {
         public static TTo GetNodeEnumValue<TEnum, TTo>(this XmlNode node, TEnum tag, TTo defaultValue)
         {

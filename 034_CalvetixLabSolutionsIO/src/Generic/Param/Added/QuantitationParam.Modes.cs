@@ -1,0 +1,35 @@
+namespace Calvetix.LabSolutions.IO.Generic.Param
+{
+    // Codes of QuantitationParam fields that MassDataProc compares by name (written from the callers and
+    // the remarks on the fields): IdentifyPriority is a set of bits per compound type, RemoveUnidPeaks
+    // 1 is "erase", UseRefions 1 the first "use" code; IrefpIdentifyMode 1 is taken as "by spectrum".
+    public partial class QuantitationParam
+    {
+        public enum IdentifyPriorityMode : short
+        {
+            Reference = 1,
+            IstdTarget = 2,
+            Target = 4,
+            IstdRef = 8,
+            Surrogate = 16,
+        }
+
+        public enum RemoveUnidPeaksMode : short
+        {
+            NotRemove = 0,
+            RemoveUnident = 1,
+        }
+
+        public enum UseRefionsMode : short
+        {
+            NotUse = 0,
+            Use = 1,
+        }
+
+        public enum IrefpIdentifyModeState : short
+        {
+            ByPeak = 0,
+            BySpectrum = 1,
+        }
+    }
+}
