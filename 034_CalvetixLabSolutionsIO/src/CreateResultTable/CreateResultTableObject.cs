@@ -109,7 +109,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
             {
                 System.IO.File.Delete(XMLFullPath);
             }
-            hr = CreateLCResultTableObject.SetResultInfoLSS(_fileObj, out resultTblXML, XMLFullPath);
+            hr = CreateLCResultTableObject.SetResultInfoLSS((Data.DataObject)_fileObj, out resultTblXML, XMLFullPath);
             hr = SetResultInfoMS(out resultTblXML, out string[,] psaStrTableValue, out int[,] psaStrTableValueEnable, out double[,] psaDoubleTableValue, out int[,] psaDoubleTableValueEnable, true, XMLFullPath);
 
             if (resultTblXML != null)
@@ -4725,7 +4725,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
         // サブルーチン名	：GetRefIonRatioForMS(保護メソッド)
         //	機能			：参照イオンの開始/終了レシオ値の取得
         internal IoModuleResult GetRefIonRatioForMS(out Double pdStartSetRatio, out Double pdEndSetRatio, Int16 nArMode,
-            Int64 lRInt, Int16 nDefaultAbsIonRatio, Int16 nDefaultRelIonRatio, Int64 lAbsRi, Int64 lRelRi)
+            Double lRInt, Int16 nDefaultAbsIonRatio, Int16 nDefaultRelIonRatio, Double lAbsRi, Double lRelRi)
         {
             IoModuleResult hr = IoModuleResult.S_OK;
 
@@ -4737,7 +4737,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
             {
                 case (Int16)IsRatioIsolationRange.eRRI_AbsRi:
                     {
-                        Int64 lDataAbsRi = lAbsRi;
+                        Double lDataAbsRi = lAbsRi;
                         if (lDataAbsRi == 0)
                         {
                             // A tolerance of 0 means the method default is used. The default is in
@@ -4764,7 +4764,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                     }
                 case (Int16)IsRatioIsolationRange.eRRI_RelRi:
                     {
-                        Int64 lDataRelRi = lRelRi;
+                        Double lDataRelRi = lRelRi;
                         if (lDataRelRi == 0)
                         {
                             lDataRelRi = nDefaultRelIonRatio * MASSIDENTRATIO_UNIT;
@@ -4793,7 +4793,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 case (Int16)IsRatioIsolationRange.eRRI_AbsRelRi:
                     {
                         Double dRInt = lRInt;
-                        Int64 lDataAbsRi = lAbsRi;
+                        Double lDataAbsRi = lAbsRi;
                         if (lDataAbsRi == 0)
                         {
                             lDataAbsRi = nDefaultAbsIonRatio * MASSIDENTRATIO_UNIT;
@@ -4801,7 +4801,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                         Double dStartAbsRet = (dRInt + lDataAbsRi) / 1000.0d;
 
-                        Int64 lDataRelRi = lRelRi;
+                        Double lDataRelRi = lRelRi;
                         if (lDataRelRi == 0)
                         {
                             lDataRelRi = nDefaultRelIonRatio * MASSIDENTRATIO_UNIT;

@@ -11,6 +11,7 @@ using Calvetix.LabSolutions.IO.MassRawData;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using static Calvetix.LabSolutions.IO.MassRawData.MassRawDataObject;
 using CustomParam = Calvetix.LabSolutions.IO.Generic.Param.CustomParam;
+using MassSpcProcessParam = Calvetix.LabSolutions.IO.MassDataProc.MassSpcProcessParam;
 
 
 namespace Calvetix.LabSolutions.IO.Data
@@ -38,7 +39,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     // Every getter here rejects a handle whose open status has the read-write bit
                     // set, so these reads are only served from a file opened read-only. The out
                     // value keeps its null default on that path.
-                    if ( ( _dataObj.GetStatus()  & (uint) Stream.Flags.STGM_READWRITE ) != 0 )
+                    if ( ( _dataObj.GetStatus()  & (uint)STGM.READWRITE ) != 0 )
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError( IoModuleResult.E_FAIL );
@@ -63,7 +64,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     _integrationTimeProgList2 = null;
                     _integrationTimeProgForDataList2 = null;
 
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);
@@ -86,7 +87,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 {
                     customParam = null;
 
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);
@@ -111,7 +112,7 @@ namespace Calvetix.LabSolutions.IO.Data
 
                     // On the read-write rejection the caller still receives an empty, non-null
                     // list, because the list is created before the mode check.
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);
@@ -231,7 +232,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 {
                     xmlInfo = "";
 
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);
@@ -331,7 +332,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     //-------------------------
                     // Check the open mode
                     //-------------------------
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);
@@ -352,7 +353,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     //-------------------------
                     // Check the open mode
                     //-------------------------
-                    if ((_dataObj.GetStatus() & (uint)Stream.Flags.STGM_READWRITE) != 0)
+                    if ((_dataObj.GetStatus() & (uint)STGM.READWRITE) != 0)
                     {
                         // The file is not opened as read only.
                         return _dataObj.SetLastError(IoModuleResult.E_FAIL);

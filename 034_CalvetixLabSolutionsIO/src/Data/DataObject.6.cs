@@ -227,14 +227,14 @@ namespace Calvetix.LabSolutions.IO.Data
                 /// the Auto, SL, SP and EP codes, and the other algorithms use AutoIPreC, MP, SPC
                 /// and EPC.
                 /// </summary>
-                private const short TimeProgCodeAuto = 1321;
-                private const short TimeProgCodeSL = 1320;
-                private const short TimeProgCodeSP = 1330;
-                private const short TimeProgCodeEP = 1331;
-                private const short TimeProgCodeAutoIPreC = 1814;
-                private const short TimeProgCodeMP = 1795;
-                private const short TimeProgCodeSPC = 1797;
-                private const short TimeProgCodeEPC = 1798;
+                private const ushort TimeProgCodeAuto = 1321;
+                private const ushort TimeProgCodeSL = 1320;
+                private const ushort TimeProgCodeSP = 1330;
+                private const ushort TimeProgCodeEP = 1331;
+                private const ushort TimeProgCodeAutoIPreC = 1814;
+                private const ushort TimeProgCodeMP = 1795;
+                private const ushort TimeProgCodeSPC = 1797;
+                private const ushort TimeProgCodeEPC = 1798;
 
                 private FileObject _fileObj;
 

@@ -58,6 +58,9 @@ namespace Calvetix.LabSolutions.IO.Generic
             CALIBRATION_CURVE = CalibrationCurve,
             FileOperation = Property,
             InsightObject = DataProcessing,
+            // and the LC/GC data-processing method entries
+            Quantification = DataProcessing,
+            Modify = DataProcessing,
         }
         internal Categoy CategoryID { get; set; }
         /// <summary>

@@ -291,6 +291,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         Spectrum3D = 9,
         BackgroundChromagtogram3D = 12,
         BackgroundSpectrum3D = 13,
+        // Names the callers use for existing values
+        NONE = None,
+        STATUS = StatusLog,
     }
 
     public static class LSSParameterIDDef

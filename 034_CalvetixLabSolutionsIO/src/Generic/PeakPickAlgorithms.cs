@@ -17,5 +17,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         Standard = Pac,
         StandardAlgorithm = Pac,
         iCRomatopeak = iPreCFinder,
+        // and the data object
+        Calvetix = Pac,
+        OriginalAlgorithmCalvetix = Pac,
+        CFinders = iPreCFinder,
     }
 }

@@ -7,6 +7,9 @@ namespace Calvetix.LabSolutions.IO.Generic
     {
         NotUse,
         On = 1,
-        Off
+        Off,
+        // Names the callers use for existing values
+        Enable = On,
+        Disable = Off,
     }
 }

@@ -6,6 +6,8 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
     /// </summary>
     public class LSSExtraStorageObject_Data : LSSExtraStorageObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = Generic.FileObject.LSSEXTRASTGOBJ_DATA;
         static string STGN_LSS_EXTRASTGOBJ_DATA = "LSSExtStgObj Data";
         public LSSExtraStorageObject_Data()
         {
@@ -20,6 +22,8 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
     /// </summary>
     public class LSSExtraStorageObject_Param : LSSExtraStorageObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = Generic.FileObject.LSSEXTRASTGOBJ_PARAM;
         static string STGN_LSS_EXTRASTGOBJ_PARAM = "LSSExtStgObj Param";
         public LSSExtraStorageObject_Param()
         {

@@ -12,6 +12,8 @@ namespace Calvetix.LabSolutions.IO.LSSParameters
     /// </summary>
     public abstract class LSSParametersObject : LssStgObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = FileObject.LSSPARAMETERSOBJ;
 
         #region Const Definition
 

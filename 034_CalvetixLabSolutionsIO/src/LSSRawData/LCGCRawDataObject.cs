@@ -7,6 +7,8 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
 {
     internal partial class LCGCRawDataObject : LSSRawDataObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = FileObject.LCRAWDATAOBJ;
         /// <summary>ストレージ名</summary>
         private const string STGN_LSS_RAWDATA = "LSS Raw Data";
 

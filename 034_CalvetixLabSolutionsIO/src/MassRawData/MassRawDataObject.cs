@@ -12,6 +12,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData
     /// </summary>
     internal abstract class MassRawDataObject : LssStgObject, IMassRawData
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = FileObject.MASSRAWDATAOBJ;
+        internal const string StreamName = FileObject.MASSRAWDATAOBJ;
         public string FileName
         {
             get

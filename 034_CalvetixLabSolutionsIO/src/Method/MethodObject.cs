@@ -3490,7 +3490,7 @@ namespace Calvetix.LabSolutions.IO.Method
                             {
                                 int analysisTime;
                                 int neutronTime;
-                                ((MassParametersObject)stgObj).GetAnalysisTime(out analysisTime, out neutronTime);
+                                ((MassParametersObject)stgObj).GetAnalysisTime(out analysisTime, out neutronTime, 0);
 
                                 // Since the analysis time is held in milliseconds and <br />
                                 // the unit is expressed in minutes.

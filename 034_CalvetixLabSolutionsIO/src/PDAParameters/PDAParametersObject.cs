@@ -12,6 +12,8 @@ namespace Calvetix.LabSolutions.IO.PDAParameters
     /// </summary>
     public class PDAParametersObject : LssStgObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = FileObject.PDAPARAMETERSOBJ;
         private PDAParam PDAParamdata = null;
         private const string METHODSTREAM = "Method";
         private const string CONFIGSTREAM = "Config";

@@ -19,6 +19,10 @@ namespace Calvetix.LabSolutions.IO.Generic
         public static IoModuleResult IfFailedLogError(this IoModuleResult result, string message)
             => result.Failed() ? result.LogError(message) : result;
 
+        /// <summary>The same, with the caller's source file, line and method (empty in release builds).</summary>
+        public static IoModuleResult IfFailedLogError(this IoModuleResult result, string message, string sourceFile, int lineNumber, string methodName)
+            => result.Failed() ? result.LogError($"{message} [{sourceFile}:{lineNumber} {methodName}]") : result;
+
         public static IoModuleResult LogWarning(this IoModuleResult result, string message)
         {
             IoModuleLogger.Warning($"{message} ({result})");

@@ -13,6 +13,8 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     /// </summary>
     internal class PDARawDataObject : LSSRawDataObject
     {
+        // The key under which the file object holds this storage object (GetLssStgObject).
+        internal const string FileTag = FileObject.PDARAWDATAOBJ;
         private const string STGN_LSS_PDARAWDATA = "PDA 3D Raw Data";
 
         private PDARawDataAccess _pdaRawDataAccess;

@@ -58,6 +58,28 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             return 0;
         }
 
+        /// <summary>
+        /// Sets AreaRatio and HeightRatio of the peaks of a compound to its ISTD's identified peak (as
+        /// Processing/IdentificationMs.cs CalcPeakDataForISTD); 0 when the method is not IS, or the ISTD
+        /// is not identified or has no area / height.
+        /// </summary>
+        private IoModuleResult CalcPeakDataForISTD(MassCompoundTable compTbl)
+        {
+            IoModuleResult ret = GetPeakDataFromCompTblRef(out List<MassPeakTable> peaks, compTbl.IdNo, 0);
+            if (Tool.Failed(ret) || peaks == null) return ret;
+            MassPeakTable istdPeak = null;
+            if ((short)QuantCorrectMethod.Is == ParamProc._quantParamObject.GetCurrentQMethod(compTbl.QMethod) && 0 < compTbl.IdNoIs)
+            {
+                SchPeakDataForTargetRef(out istdPeak, compTbl.IdNoIs);
+            }
+            foreach (MassPeakTable peak in peaks)
+            {
+                peak.AreaRatio = istdPeak != null && 0 < istdPeak.Area ? peak.Area / istdPeak.Area : 0;
+                peak.HeightRatio = istdPeak != null && 0 < istdPeak.Height ? peak.Height / istdPeak.Height : 0;
+            }
+            return IoModuleResult.S_OK;
+        }
+
         /// <summary>Clears the compound name on the peaks of compId (all compounds for 0).</summary>
         private IoModuleResult RemoveIdentifiedNameToPeakTable(short compId)
             => SetIdentifiedName(compId, null);

@@ -3,6 +3,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
     // Codes of QuantitationParam fields that MassDataProc compares by name (written from the callers and
     // the remarks on the fields): IdentifyPriority is a set of bits per compound type, RemoveUnidPeaks
     // 1 is "erase", UseRefions 1 the first "use" code; IrefpIdentifyMode 1 is taken as "by spectrum".
+    // The IdentifyPriority bits are those Processing/IdentificationMs.cs tests (1, 2, 4, 8, 64).
     public partial class QuantitationParam
     {
         public enum IdentifyPriorityMode : short
@@ -11,7 +12,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
             IstdTarget = 2,
             Target = 4,
             IstdRef = 8,
-            Surrogate = 16,
+            Surrogate = 64,
         }
 
         public enum RemoveUnidPeaksMode : short
