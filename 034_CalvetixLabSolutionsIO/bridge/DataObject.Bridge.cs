@@ -15,6 +15,9 @@ namespace Calvetix.LabSolutions.IO.Data
         public partial class MassDataObject
         {
             public MassParametersObject Parameters => throw new NotSupportedException("Data is not in the build yet");
+
+            // read by MassDataProc (noise data, MassDataProcObject.27.cs)
+            public MassDataProc.MassChromatogramMng Chromatogram => throw new NotSupportedException("Data is not in the build yet");
         }
 
         // The members below are read by MassDataProc (noise data, retention-index data, sample info).

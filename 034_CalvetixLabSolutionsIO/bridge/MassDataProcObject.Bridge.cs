@@ -1,25 +1,21 @@
 // BUILD BRIDGE, not product code. The library is one assembly built slice by slice; the compiled
-// slices reach these members of slices not in the build yet. Each declaration here goes when the
+// slices reach these declarations of code not in the build yet. Each declaration here goes when the
 // real one comes into the build (a duplicate then fails the build). They only throw.
 using System;
-using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Param;
-using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // real: MassDataProc/MassDataProcObject*.cs (slice S5)
-    public partial class MassDataProcObject : LssStgObject
+    // real: MassDataProc/LabSolutionsGCMSStandardSpectrumIO.cs, left out of the build because the
+    // protobuf messages it reads (Mass.StandardSpectrum.GCMSStandardSpectrum*) are not in 020_Mass yet.
+    // MassDataProcObject creates it for LabSolutions GC/MS data.
+    internal class LabSolutionsGCMSStandardSpectrumIO : IMassStandardSpectrumIO
     {
-        public IoModuleResult GetCompoundTable(out List<MassCompoundTable> compTblList, short compId, short compNum, bool setDefault = false)
-            => throw new NotSupportedException("MassDataProc is not in the build yet");
+        public IoModuleResult Load(LssStgObject fromStorageObject, ref CompoundTableObject targetCompTblObj)
+            => throw new NotSupportedException("GC/MS standard spectra need Mass.StandardSpectrum (020_Mass)");
 
-        public IoModuleResult GetGroupTable(out List<MassGroupTable> groupTblList, short groupId, short groupNum, bool setDefault = false)
-            => throw new NotSupportedException("MassDataProc is not in the build yet");
-
-        internal IoModuleResult GetCalCurve(CalibCurve calibCurve, short compId)
-            => throw new NotSupportedException("MassDataProc is not in the build yet");
+        public IoModuleResult Save(LssStgObject toStorageObject, CompoundTableObject targetCompTblObj)
+            => throw new NotSupportedException("GC/MS standard spectra need Mass.StandardSpectrum (020_Mass)");
     }
 }
 

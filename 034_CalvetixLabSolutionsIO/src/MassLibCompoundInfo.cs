@@ -6,7 +6,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// Library compound details are exposed through get-only properties, so they cannot be changed
     /// after construction.
     /// </summary>
-    public class MassLibCompoundInfo
+    public partial class MassLibCompoundInfo
     {
         /// <summary>ライブラリ種別</summary>
         public LibLibraryType LibraryType { get; }

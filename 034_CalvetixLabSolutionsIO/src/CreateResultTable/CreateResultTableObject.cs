@@ -4,6 +4,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using ColPerfomParam = Calvetix.LabSolutions.IO.MassDataProc.ColPerfomParam;
 
 namespace Calvetix.LabSolutions.IO.CreateResultTable
 {

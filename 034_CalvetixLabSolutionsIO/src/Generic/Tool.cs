@@ -876,7 +876,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         /// <param name="str">文字列</param>
         /// <returns>バイナリ配列</returns>
-        public static byte[] StringToBytes(string str)
+        public static byte[] StringToBytes(this string str)
         {
             return GetCode(str).GetBytes(str);
         }
@@ -1326,7 +1326,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         /// <param name="res">リソース文言(カテゴリ設定文言)</param>
         /// <returns>文字列</returns>
-        public static string RCtoSTR(string res)
+        public static string RCtoSTR(this string res)
         {
             string str = "";
             // Returns the text after the four-character ID, so "01A2Text" gives "Text".

@@ -129,7 +129,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
 
                 List<LSSPeakTable> pdaTables = null;
-                List<PDAPeakTable> outPdaTables = null;
+                List<LSSPeakTable> outPdaTables = null;
                 if (this.IsPDA) //IsPDA:true -かつ フィルタ測定の場合pda_peak_tableについて取得
                 {
                     pdaTables = new List<LSSPeakTable>();

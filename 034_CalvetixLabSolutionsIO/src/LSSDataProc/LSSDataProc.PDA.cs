@@ -100,7 +100,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             /// <summary>デシリアライズ処理</summary>
             /// <param name="isSelfDataProc">自オブジェクトのDataProcから読み込みか</param>
-            public override void Load(bool isSelfDataProc)
+            public override void Load(bool isSelfDataProc = true)
             {
                 if (!IsLoaded)
                 {
@@ -434,7 +434,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             /// <summary>デシリアライズ処理</summary>
             /// <param name="isSelfDataProc">自オブジェクトのDataProcから読み込みか</param>
-            public override void Load(bool isSelfDataProc)
+            public override void Load(bool isSelfDataProc = true)
             {
                 if (!IsLoaded)
                 {

@@ -408,7 +408,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         // Loaded with loadModifiedOnly false before each access so the value
                         // reflects the stored stream before reading or replacing it.
-                        lssChrData._colPerformParamSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._colPerformParamSerializer.Load(isSelfDataProc: false);
                         colPerformParam = lssChrData._colPerformParamSerializer.ColPerformParam;
                     }
 
@@ -420,7 +420,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._colPerformParamSerializer != null)
                     {
-                        lssChrData._colPerformParamSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._colPerformParamSerializer.Load(isSelfDataProc: false);
                         lssChrData._colPerformParamSerializer.ColPerformParam = value;
                         lssChrData._colPerformParamSerializer.IsModified = true;
                     }
@@ -520,7 +520,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             {
                 // Loads only when modified data is pending and replaces the stored parameter with
                 // a copy when Compare returns true, marking it modified so it is written out.
-                _colPerformParamSerializer.Load(loadModifiedOnly: true);
+                _colPerformParamSerializer.Load(isSelfDataProc: true);
                 if (_colPerformParamSerializer.ColPerformParam.Compare(colPerformParam))
                 {
                     _colPerformParamSerializer.ColPerformParam = colPerformParam.Clone();
@@ -537,7 +537,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     // than GetDetectorProc, and loads with loadModifiedOnly true.
                     if (this._compoundResultsSerializer != null)
                     {
-                        this._compoundResultsSerializer.Load(loadModifiedOnly: true);
+                        this._compoundResultsSerializer.Load(isSelfDataProc: true);
                         result = _compoundResultsSerializer.CompoundResults;
                     }
                     return result;
@@ -546,7 +546,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 {
                     if (this._compoundResultsSerializer != null)
                     {
-                        this._compoundResultsSerializer.Load(loadModifiedOnly: true);
+                        this._compoundResultsSerializer.Load(isSelfDataProc: true);
                         _compoundResultsSerializer.CompoundResults = value;
                         _compoundResultsSerializer.IsModified = true;
                     }
@@ -637,7 +637,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._quantitationParamSerializer != null)
                     {
-                        lssChrData._quantitationParamSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._quantitationParamSerializer.Load(isSelfDataProc: false);
                         quantitationParam = lssChrData._quantitationParamSerializer.QuantitationParam;
                     }
 
@@ -649,7 +649,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._quantitationParamSerializer != null)
                     {
-                        lssChrData._quantitationParamSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._quantitationParamSerializer.Load(isSelfDataProc: false);
                         lssChrData._quantitationParamSerializer.QuantitationParam = value;
                         lssChrData._quantitationParamSerializer.IsModified = true;
                     }
@@ -667,7 +667,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._compoundTableSerializer != null)
                     {
-                        lssChrData._compoundTableSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._compoundTableSerializer.Load(isSelfDataProc: false);
                         compoundTable = lssChrData._compoundTableSerializer.CompoundTable;
                     }
 
@@ -679,7 +679,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._compoundTableSerializer != null)
                     {
-                        lssChrData._compoundTableSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._compoundTableSerializer.Load(isSelfDataProc: false);
                         lssChrData._compoundTableSerializer.CompoundTable = value;
                         lssChrData._compoundTableSerializer.IsModified = true;
                     }
@@ -694,7 +694,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._groupTableSerializer != null)
                     {
-                        lssChrData._groupTableSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._groupTableSerializer.Load(isSelfDataProc: false);
                         groupTable = lssChrData._groupTableSerializer.GroupingTableParam;
                     }
 
@@ -706,7 +706,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     Detector lssChrData = GetDetectorProc();
                     if (lssChrData?._groupTableSerializer != null)
                     {
-                        lssChrData._groupTableSerializer.Load(loadModifiedOnly: false);
+                        lssChrData._groupTableSerializer.Load(isSelfDataProc: false);
                         lssChrData._groupTableSerializer.GroupingTableParam = value;
                         lssChrData._groupTableSerializer.IsModified = true;
                     }

@@ -469,7 +469,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // left out.
                 _detectors = detChInfo.Table
                     .Select((data, index) => new { data, index })
-                    .Where(obj => obj.data.DetType == (int)LSSConstants.DetectorType.LC || obj.data.DetType == (int)LSSConstants.DetectorType.PDA)
+                    .Where(obj => obj.data.DetType == (int)Generic.DetectorType.LC || obj.data.DetType == (int)Generic.DetectorType.PDA)
                     .Select(obj => new Detector(this, obj.index, obj.data))
                     .ToList();
 

@@ -22,8 +22,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             /// </summary>
             private static readonly Dictionary<int, string> ChannelParameterIdFormats = new Dictionary<int, string>()
             {
-                {(int)DetectorType.Lc, "LC.1.1.DET.{0}.CH#{1}"},
-                {(int)DetectorType.Pda, "PDA.1.1.PDA.1.{2}"},
+                {(int)Generic.DetectorType.Lc, "LC.1.1.DET.{0}.CH#{1}"},
+                {(int)Generic.DetectorType.Pda, "PDA.1.1.PDA.1.{2}"},
             };
 
 

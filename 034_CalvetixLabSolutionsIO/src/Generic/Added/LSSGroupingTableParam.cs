@@ -15,6 +15,26 @@ namespace Calvetix.LabSolutions.IO.Generic
         public uint CodePage { get; internal set; }
         public List<Row> Rows { get; internal set; } = new List<Row>();
 
+        /// <summary>The number of groups (the row count of the stream's group_max).</summary>
+        public short gr_max => (short)Rows.Count;
+
+        [NonSerialized]
+        private bool _modified;
+
+        internal bool IsModified => _modified;
+
+        internal void SetModifiedFlag()
+        {
+            _modified = true;
+        }
+
+        /// <summary>True when the other table differs (the caller then takes it over).</summary>
+        internal bool Compare(LSSGroupingTableParam other)
+        {
+            return other == null || targ_max != other.targ_max || is_max != other.is_max || CodePage != other.CodePage
+                || Newtonsoft.Json.JsonConvert.SerializeObject(Rows) != Newtonsoft.Json.JsonConvert.SerializeObject(other.Rows);
+        }
+
         [Serializable]
         public class Row
         {
@@ -35,6 +55,16 @@ namespace Calvetix.LabSolutions.IO.Generic
             public double f2 { get; internal set; }
             public double f1 { get; internal set; }
             public double f0 { get; internal set; }
+
+            /// <summary>Unset curve settings of the group take the quantitation parameters' defaults.</summary>
+            internal IoModuleResult ReplaceDefaultSettingWith(Param.QuantitationParam quant)
+            {
+                if (this.calc_by == 0) this.calc_by = quant.CalcBy;
+                if (this.function == 0) this.function = quant.Function;
+                if (this.weighted_regression == 0) this.weighted_regression = quant.WeightedRegression;
+                if (this.zero_through == 0) this.zero_through = quant.ZeroThrough;
+                return IoModuleResult.S_OK;
+            }
         }
 
         public LSSGroupingTableParam Clone()

@@ -107,7 +107,7 @@ namespace Calvetix.LabSolutions.IO.Insight.Utilities
                 processName = Path.GetFileNameWithoutExtension(module.ModuleName);
             }
 
-            processVersion = module.FileVersionInfo.FileVersion;
+            processVersion = module.FileVersionInfo.FileVersion ?? string.Empty; // no version resource: a native host on Linux
 
             // Stored as an escaped file URI so it can be written as XML text.
             processLocation = ConversionHelper.UriFromFilename(module.FileName).ToString().EscapeTextForXML();

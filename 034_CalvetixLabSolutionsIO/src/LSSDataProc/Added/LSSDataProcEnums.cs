@@ -59,3 +59,47 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         UtoE = 0x0200,
     }
 }
+
+namespace Calvetix.LabSolutions.IO.LSSDataProc
+{
+    /// <summary>
+    /// Constants of the LC/GC data processing named by its callers (missing from the first commit):
+    /// the group/curve id that stands for "all" (-100, as LSSDataProcObject.11.cs documents it).
+    /// </summary>
+    internal static class CONST
+    {
+        internal const int DP_CLEAR_ALL = -100;
+    }
+
+    /// <summary>The on/off value of the processing flags (UseFlag, UseDilfactor).</summary>
+    internal static class LabSolutionsDef
+    {
+        internal enum Flag
+        {
+            OFF = 0,
+            ON = 1,
+        }
+    }
+
+    /// <summary>
+    /// Row kinds and display modes of the PDA spectrum table (the table counts a row as displayed when
+    /// DispMode is not 0; the kinds are this library's own values: rows the peak table registers are SP_AUTO).
+    /// </summary>
+    internal enum SPECTABLE_TYPE
+    {
+        SP_MANUAL = 0,
+        SP_AUTO = 1,
+    }
+
+    internal enum SPECTABLE_DISP_MODE
+    {
+        SP_HIDE = 0,
+        SP_DISP = 1,
+    }
+
+    /// <summary>Multi-chromatogram kinds: 0 is the derivative (centre wavelength and bandwidth) kind.</summary>
+    internal enum PDAMultiCRType
+    {
+        Derivative = 0,
+    }
+}

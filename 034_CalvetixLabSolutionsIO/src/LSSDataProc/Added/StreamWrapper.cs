@@ -38,7 +38,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         public bool IsOldStream { get; private set; }
 
-        public long StreamSize
+        public int StreamSize
         {
             get
             {
@@ -47,7 +47,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     return 0;
                 }
                 Stream.Stat(out STATSTG stat, 1);
-                return stat.cbSize;
+                return (int)stat.cbSize;
             }
         }
 
@@ -85,6 +85,30 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         public BinaryReader CreateBinaryReader() => new BinaryReader(new MemoryStream(ReadBytes()));
+
+        /// <summary>A reader over exactly <paramref name="size"/> bytes of the stream (zeros past a shorter stream).</summary>
+        public BinaryReader CreateBinaryReader(int size)
+        {
+            byte[] bytes = ReadBytes();
+            Array.Resize(ref bytes, size);
+            return new BinaryReader(new MemoryStream(bytes));
+        }
+
+        /// <summary>
+        /// A reader over the stream, where a stream shorter than the record (written by an older version)
+        /// is completed with the bytes of <paramref name="defaultRecord"/>, so the fields it leaves out keep those values.
+        /// </summary>
+        public BinaryReader CreateBinaryReader(object defaultRecord)
+        {
+            byte[] bytes = ReadBytes();
+            byte[] defaults = BinaryConverter.GetBytes(defaultRecord);
+            if (bytes.Length < defaults.Length)
+            {
+                Array.Copy(bytes, defaults, bytes.Length);
+                bytes = defaults;
+            }
+            return new BinaryReader(new MemoryStream(bytes));
+        }
 
         public BinaryWriter CreateBinaryWriter() => new BinaryWriter(Output(), System.Text.Encoding.Default, true);
 

@@ -22,5 +22,14 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
         public double downslope_sim { get; internal set; }
         public double downslope_theshold { get; internal set; }
         public PDALamdaInfo PdaLamdaInfo { get; internal set; } = new PDALamdaInfo();
+
+        /// <summary>Clears the purity results of a peak that is not evaluated.</summary>
+        internal void ResetPurity()
+        {
+            min_purity_index = purity_index = sim_pt_threshold = 0;
+            _3pt_purity_index = _3pt_sim = _3pt_threshold = 0;
+            upslope_purity_index = upslope_sim = upslope_theshold = 0;
+            downslope_purity_index = downslope_sim = downslope_theshold = 0;
+        }
     }
 }

@@ -1,0 +1,97 @@
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.MassRawData;
+
+namespace Calvetix.LabSolutions.IO.MassDataProc
+{
+    /// <summary>
+    /// Spectra of a data file (DataObject.MS.Spectrum; missing from the first commit). Written from its
+    /// callers (MassDataProcObject.4.cs, 024's reader) with only the members they call, over the file's
+    /// raw-data reader (MassRawDataObject) and processing object, in the way of MassChromatogramMng.
+    /// </summary>
+    public class MassSpectrumMng
+    {
+        private readonly FileObject _fileObj;
+        private MassRawDataObject _massRawDataObj;
+        private MassDataProcObject _massDataProcObj;
+
+        public MassSpectrumMng(FileObject fileObj)
+        {
+            _fileObj = fileObj;
+        }
+
+        private MassRawDataObject GetRawDataObj()
+        {
+            if (_massRawDataObj == null && _fileObj != null)
+                _massRawDataObj = (MassRawDataObject)_fileObj.GetLssStgObject("Calvetix.LabSolutions.IO.MassRawData.MassRawDataObject");
+            return _massRawDataObj;
+        }
+
+        private MassDataProcObject GetMassDataProcObj()
+        {
+            if (_massDataProcObj == null && _fileObj != null)
+                _massDataProcObj = (MassDataProcObject)_fileObj.GetLssStgObject("Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject");
+            return _massDataProcObj;
+        }
+
+        /// <summary>The spectrum of a scan (1-based); centroid unless bProfile.</summary>
+        public IoModuleResult GetMSSpectrumByScan(out MassSpectrumObject spectrum, uint scanNo, bool bProfile = false)
+        {
+            spectrum = null;
+            MassRawDataObject raw = GetRawDataObj();
+            if (raw == null)
+                return IoModuleResult.E_FAIL;
+            return raw.GetSpectrumByScan(out spectrum, scanNo, bProfile);
+        }
+
+        /// <summary>The precursor (survey) scans with their dependent scans, as the raw data hold them.</summary>
+        public IoModuleResult GetPrecoursorList(DdaPrecursorFilter precursorFilter, out PrecursorResultData precursorResultData)
+        {
+            precursorResultData = null;
+            MassRawDataObject raw = GetRawDataObj();
+            if (raw == null)
+                return IoModuleResult.E_FAIL;
+            return raw.GetPrecursorList(precursorFilter, out precursorResultData);
+        }
+
+        /// <summary>The spectrum of the peak identified for a compound (the quantitation result).</summary>
+        public IoModuleResult GetMSSpectrumQuantResultByCompoundID(out MassSpectrumObject spectrum, short compId, bool bProfile)
+        {
+            spectrum = null;
+            MassDataProcObject proc = GetMassDataProcObj();
+            MassRawDataObject raw = GetRawDataObj();
+            if (proc == null || raw == null)
+                return IoModuleResult.E_FAIL;
+            return proc.GetIdentifiedPeakSpectrum(out spectrum, raw, compId, bProfile);
+        }
+
+        /// <summary>
+        /// The merged spectrum of the dependent scans of a compound. This library keeps no merged spectra
+        /// of its own, so the answer is COMMON_E_NOTMERGEDSPECTRUM, on which the callers take the
+        /// quantitation-result spectrum.
+        /// </summary>
+        public IoModuleResult GetMSSpectrumDependentbyCompoundID(out MassSpectrumObject spectrum, short compId, bool bProfile)
+        {
+            spectrum = null;
+            return IoModuleResult.COMMON_E_NOTMERGEDSPECTRUM;
+        }
+    }
+
+    public partial class MassDataProcObject
+    {
+        /// <summary>The spectrum over the identified peak of compId (S_FALSE when it has none).</summary>
+        internal IoModuleResult GetIdentifiedPeakSpectrum(out MassSpectrumObject spectrum, MassRawDataObject massRawData, short compId, bool bProfile)
+        {
+            spectrum = null;
+            IoModuleResult ret = SchPeakDataForTargetRef(out MassPeakTable peak, compId);
+            if (ret == IoModuleResult.QUANTI_E_NOIDENTIFIED)
+                return IoModuleResult.S_FALSE;
+            if (Tool.Failed(ret))
+                return ret;
+            ret = GetSpcProcessParam(out MassSpcProcessParam spcParam);
+            if (Tool.Failed(ret))
+                return ret;
+            return GetPeakDataSpec(out spectrum, out MassSpecListObject _, massRawData, spcParam, peak, bProfile);
+        }
+    }
+}
