@@ -39,7 +39,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             // setting the same value twice keeps the existing peaks.
             if (multiCrtTable.Table[nID].DispFlag != sWork)
             {
-                 PeakTable updPeakTable = GetDetectorChannel(this.PDADetectorNumber, cID);
+                 Channel updPeakTable = GetDetectorChannel(this.PDADetectorNumber, cID);
                  updPeakTable?.ClearPeakTableContents();
             }
 

@@ -34,6 +34,12 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// クローン作成
         /// </summary>
         /// <returns></returns>
+        /// <summary>Appends the process of a stored spectrum-table record.</summary>
+        internal void Add(UInt16 procId)
+        {
+            _process.Add(new PDAProcessData(procId));
+        }
+
         public PDAProcessList Clone()
         {
             // Deep copy, so the clone's list and its elements are not shared with this instance.
