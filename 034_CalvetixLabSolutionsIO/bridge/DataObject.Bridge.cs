@@ -18,6 +18,9 @@ namespace Calvetix.LabSolutions.IO.Data
 
             // read by MassDataProc (noise data, MassDataProcObject.27.cs)
             public MassDataProc.MassChromatogramMng Chromatogram => throw new NotSupportedException("Data is not in the build yet");
+
+            // read by Insight (GC/MS qualitative peak spectra, InsightObject.GCMSQualitativeResult.cs)
+            public MassDataProc.MassSpectrumMng Spectrum => throw new NotSupportedException("Data is not in the build yet");
         }
 
         // The members below are read by MassDataProc (noise data, retention-index data, sample info).

@@ -131,13 +131,14 @@ namespace AIPeakIntegrationService
                 var errors = new JArray();
                 foreach (var item in JObject.Parse(body).Properties())
                 {
-                    // The LC client posts {"Item1": chromatogram, "Item2": start min, "Item3": end min}.
+                    // The LC client posts {"Item1": chromatogram, "Item2": start min, "Item3": end min}; its
+                    // retention times are in ms, so the window is turned into ms.
                     bool lc = item.Value["Item1"] != null;
                     var chrom = (JObject)(lc ? item.Value["Item1"] : item.Value);
                     var times = chrom["RetTimeList"].Select(t => (double)t).ToList();
                     var values = chrom["ChromIntList"].Select(v => (double)v).ToList();
-                    double from = lc ? (double)item.Value["Item2"] : double.MinValue;
-                    double to = lc ? (double)item.Value["Item3"] : double.MaxValue;
+                    double from = lc ? (double)item.Value["Item2"] * 60000 : double.MinValue;
+                    double to = lc ? (double)item.Value["Item3"] * 60000 : double.MaxValue;
                     if (times.Count == 0 || times.Count != values.Count) { errors.Add(item.Name); continue; }
                     peaks[item.Name] = new JArray(PickPeaks(times, values, from, to).Select(p => p.ToJson(lc)));
                 }

@@ -106,15 +106,16 @@ namespace Calvetix.AIPeakIntegration.Tests
             Assert.That(models.IsSuccess(), Is.True);
 
             var request = new LC.PeakPickingRequest { ModelID = models.models.Single().MODEL_ID, integrationStartMin = 4, integrationEndMin = 10 };
-            request.CompoundIDToChromatogram["0_0"] = new LC.Chromatogram { RetTimeList = Times.ToList(), ChromIntList = Times.Select(Signal).ToList() };
+            // The LC caller sends its retention times in ms, the integration window in min.
+            request.CompoundIDToChromatogram["0_0"] = new LC.Chromatogram { RetTimeList = Times.Select(t => t * 60000).ToList(), ChromIntList = Times.Select(Signal).ToList() };
             var responses = client.PostPeakPickingAsync(request).Result;
 
             Assert.That(responses.Single().IsSuccess(), Is.True);
             // Only the peak inside 4..10 min is picked.
             var peak = responses[0].peaks["0_0"].Single();
-            Assert.That(peak.PeakRT, Is.EqualTo(6.0).Within(1e-9));
-            Assert.That(peak.StartRT, Is.GreaterThanOrEqualTo(4).And.LessThan(6));
-            Assert.That(peak.area, Is.EqualTo(Area1 * 0.4).Within(3).Percent);
+            Assert.That(peak.PeakRT, Is.EqualTo(6.0 * 60000).Within(1e-6));
+            Assert.That(peak.StartRT, Is.GreaterThanOrEqualTo(4 * 60000).And.LessThan(6 * 60000));
+            Assert.That(peak.area, Is.EqualTo(Area1 * 0.4 * 60000).Within(3).Percent);
         }
 
         [Test]

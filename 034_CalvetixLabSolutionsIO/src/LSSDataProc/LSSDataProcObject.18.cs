@@ -429,7 +429,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                     // cbSize from Stat is compared below with the bytes consumed by the table, to
                     // detect trailing extension data.
-                    stream.Stat(out ssread, (int)System.Runtime.InteropServices.ComTypes.STATFLAG.STATFLAG_NONAME);
+                    stream.Stat(out ssread, (int)Generic.STATFLAG.STATFLAG_NONAME);
                     byte[] value = CompoundFile.ReadStream(stream);
                     long iPointer = 0;
                     bool flagError = false;
@@ -893,7 +893,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     // プロパティー メモリ→メモリストリーム化→ストリームから必要なデータを抽出
                     System.Runtime.InteropServices.ComTypes.STATSTG ssread;         // IStreamから取得する構造体
 
-                    stream.Stat(out ssread, (int)System.Runtime.InteropServices.ComTypes.STATFLAG.STATFLAG_NONAME);
+                    stream.Stat(out ssread, (int)Generic.STATFLAG.STATFLAG_NONAME);
 
                     // Reads the stream directly rather than through CompoundFile.ReadStream,
                     // seeking back to the start after peeking at the count.
@@ -901,7 +901,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         // Rewinds so the leading Int32 entry count is read from offset 0 whatever
                         // position the stream had.
-                        stream.Seek((long)iStartPtr, (int)System.Runtime.InteropServices.ComTypes.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
+                        stream.Seek((long)iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
 
                         byte[] buf = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.Int32))];
                         System.IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.UInt32)));
@@ -916,7 +916,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         buf = null;
 
                         // この段階でSeek位置が構造体途中にあると、sreadにきっちりとしたデータが入らない
-                        stream.Seek((long)iStartPtr, (int)System.Runtime.InteropServices.ComTypes.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
+                        stream.Seek((long)iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
 
                         uint uRSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(PDASpectrumTableStruct.S_PDA_SPC_TABLE));
 

@@ -9,7 +9,6 @@ using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using static Calvetix.LabSolutions.IO.Generic.Param.ProcMethodFunctions;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {

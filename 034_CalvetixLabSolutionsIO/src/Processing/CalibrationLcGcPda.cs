@@ -1,5 +1,4 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Extensions;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.LSSDataProc;

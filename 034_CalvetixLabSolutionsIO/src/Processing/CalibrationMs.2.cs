@@ -2,7 +2,6 @@ namespace Calvetix.LabSolutions.IO.Processing
 {
     using Calvetix.LabSolutions.IO.FileProperty;
     using Calvetix.LabSolutions.IO.Generic;
-    using Calvetix.LabSolutions.IO.Generic.Extensions;
     using Calvetix.LabSolutions.IO.Generic.Param;
     using Calvetix.LabSolutions.IO.Generic.Param.MS;
     using Calvetix.LabSolutions.IO.MassDataProc;

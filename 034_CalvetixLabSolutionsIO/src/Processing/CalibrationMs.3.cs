@@ -6,7 +6,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject;
+using static Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

@@ -4,12 +4,7 @@ using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Logging;
-using Calvetix.LabSolutions.IO.Generic.Extensions;
-using Calvetix.LabSolutions.IO.Param.Common.Peaks;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using Calvetix.LabSolutions.IO.MassDataProc.MassQMethod;
-using Calvetix.LabSolutions.IO.Common;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

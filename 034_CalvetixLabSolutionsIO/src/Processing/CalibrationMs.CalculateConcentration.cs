@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Generic.Extensions;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.Raw;
-using Calvetix.LabSolutions.IO.Generic.Raw.Simple;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using Calvetix.LabSolutions.IO.MassDataProc.Factor;
-using Calvetix.LabSolutions.IO.Process;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

@@ -5,13 +5,10 @@ using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
-using Calvetix.LabSolutions.IO.Generic.Extensions;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject;
-using Calvetix.LabSolutions.IO.MassDataProc.Spectrum;
+using static Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject;
 
-using static Calvetix.LabSolutions.IO.LabSolutionsLogger;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

@@ -6,6 +6,8 @@ using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.MassDataProc;
+using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
+using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 
 namespace Calvetix.LabSolutions.IO.Processing;
 

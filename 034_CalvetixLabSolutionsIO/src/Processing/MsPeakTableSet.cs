@@ -5,10 +5,8 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.Generic.Extensions;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResult;
-using Calvetix.LabSolutions.IO.Param;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

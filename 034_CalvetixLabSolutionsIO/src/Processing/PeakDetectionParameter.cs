@@ -1,6 +1,6 @@
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.LSSDataProc;
-using Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject;
+using static Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject;
 using Calvetix.LabSolutions.IO.Processing;
 using Calvetix.LabSolutions.IO.Generic;
 

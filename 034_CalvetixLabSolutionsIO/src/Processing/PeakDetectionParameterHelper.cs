@@ -1,5 +1,5 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject;
+using static Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject;
 using Calvetix.LabSolutions.IO.Processing;
 
 namespace Calvetix.LabSolutions.IO.Processing

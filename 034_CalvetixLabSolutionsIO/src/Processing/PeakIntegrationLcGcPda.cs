@@ -7,9 +7,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.LSSRawData;
-using Calvetix.LabSolutions.IO.QuantitationMethod;
 using Gen = Calvetix.LabSolutions.IO.Generic;
-using QMethod = Calvetix.LabSolutions.IO.QuantitationMethod;
 
 namespace Calvetix.LabSolutions.IO.Processing
 {

@@ -2,6 +2,8 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
+using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
+using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 using System.Collections.Generic;
 using System.Linq;
 

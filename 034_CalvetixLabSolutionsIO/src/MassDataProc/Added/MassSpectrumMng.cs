@@ -65,6 +65,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             return proc.GetIdentifiedPeakSpectrum(out spectrum, raw, compId, bProfile);
         }
 
+        /// <summary>The centroid spectrum over a peak window of the raw data (Insight's GC/MS qualitative peaks).</summary>
+        public IoModuleResult GetMSSpectrumForMCPeakData(short segment, short eventNo, int rt, int peakStart, int peakEnd, out MassSpectrumObject spectrum)
+        {
+            spectrum = null;
+            MassDataProcObject proc = GetMassDataProcObj();
+            MassRawDataObject raw = GetRawDataObj();
+            if (proc == null || raw == null)
+                return IoModuleResult.E_FAIL;
+            return proc.GetPeakWindowSpectrum(out spectrum, raw, segment, eventNo, rt, peakStart, peakEnd);
+        }
+
         /// <summary>
         /// The merged spectrum of the dependent scans of a compound. This library keeps no merged spectra
         /// of its own, so the answer is COMMON_E_NOTMERGEDSPECTRUM, on which the callers take the
@@ -79,6 +90,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     public partial class MassDataProcObject
     {
+        /// <summary>The spectrum over a peak given by its segment, event, top and start/end times (ms).</summary>
+        internal IoModuleResult GetPeakWindowSpectrum(out MassSpectrumObject spectrum, MassRawDataObject massRawData, short segment, short eventNo, int rt, int peakStart, int peakEnd)
+        {
+            spectrum = null;
+            IoModuleResult ret = GetSpcProcessParam(out MassSpcProcessParam spcParam);
+            if (Tool.Failed(ret))
+                return ret;
+            MassPeakTable peak = new MassPeakTable { Segment = segment, EventNo = eventNo, Rt = rt, T1 = peakStart, T2 = peakEnd };
+            return GetPeakDataSpec(out spectrum, out MassSpecListObject _, massRawData, spcParam, peak, false);
+        }
+
         /// <summary>The spectrum over the identified peak of compId (S_FALSE when it has none).</summary>
         internal IoModuleResult GetIdentifiedPeakSpectrum(out MassSpectrumObject spectrum, MassRawDataObject massRawData, short compId, bool bProfile)
         {

@@ -58,7 +58,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// below pack into correct_wave.
         /// </summary>
         [FieldOffset(14)]
-        private UInt16 correct_wave;
+        internal UInt16 correct_wave;
         //------------------------
         public UInt16 Correct_wave { get { return correct_wave; } }
 
@@ -225,7 +225,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// <summary>MultiCR動作</summary>
         public Int16 Type { get; set; }
         /// <summary>DC トリガーしきい値</summary>
-        public UInt16 SaturateThreshold { get; private set; }
+        public UInt16 SaturateThreshold { get; internal set; }
         /// <summary>波長計算の波長データ取得に使用する</summary>
         private PDADerivativeData _Derivative;
         /// <summary>波長計算の波長データ取得に使用する</summary>
@@ -240,7 +240,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// <summary>
         /// WavelengthCorrection
         /// </summary>
-        public UInt16 correct_spc_opt { get; private set; }
+        public UInt16 correct_spc_opt { get; internal set; }
 
         //------------------------
         /// <summary>停止時データ検索(PDAMC専用)　[1B] ON=1:Auto OFF=0:Manual</summary>
