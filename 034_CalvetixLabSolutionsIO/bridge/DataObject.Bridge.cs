@@ -61,5 +61,14 @@ namespace Calvetix.LabSolutions.IO
     public partial class IoModuleObject
     {
         public static bool DisableMassErrorCalculation { get; set; }
+
+        // real: IoModuleObject.cs, which keeps the parent; Batch (BatchTableLineObject.cs) creates one to build
+        // physical paths, which reads no parent.
+        public partial class IoObject
+        {
+            internal IoObject(IoModuleObject parent)
+            {
+            }
+        }
     }
 }

@@ -17,3 +17,16 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
     {
     }
 }
+
+namespace Calvetix.LabSolutions.IO.LSSRawData
+{
+    // Processing/Added/IPDARawData.cs (Processing, slice S6) declares no members yet; UVSpecBgSubStuct reads the
+    // PDA spectra through it. This forwards to PDARawDataObject, its implementation, and goes once the interface
+    // declares GetSpectrumWithWaveTable (an instance member then takes precedence over this one).
+    internal static class PDARawDataBridge
+    {
+        internal static IoModuleResult GetSpectrumWithWaveTable(this Processing.IPDARawData rawData, out PDASpectrumObject pdaSpectrum,
+            int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType)
+            => ((PDARawDataObject)rawData).GetSpectrumWithWaveTable(out pdaSpectrum, retentionTime, step, backgroundStart, backgroundEnd, smoothingPoints, specType);
+    }
+}

@@ -187,5 +187,30 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(percent[0].Table.Select(p => p.height_pct), Is.EqualTo(new[] { 100 * 5 / 7.0, 100 * 2 / 7.0 }).Within(0.5));
             Assert.That(percent[0].Table.Select(p => p.rt), Is.EqualTo(peaks.Table.Select(p => p.rt)));
         }
+    
+
+        [Test]
+        public void DataProcIdentification_NamesPeaksAndAddsNotDetectedEntriesThatLeaveBeforeTheNextRun()
+        {
+            Integrate(new HakeiParam { PeakWidth = 5, PeakSlope = 1000, MinCount = 1000 }, out LSSPeakTable integrated);
+            var compounds = new LSSCompoundTable();
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 1, name = "A", rt = 121000, channel = 1, wb_flag = 1 });
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 2, name = "B", rt = 299000, channel = 1, wb_flag = 1 });
+            compounds.Rows.Add(new LSSCompoundTable.Row { id_no = 3, name = "not in the sample", rt = 400000, channel = 1, wb_flag = 1 });
+            List<LSSPeakTable> identified = null;
+
+            Assert.That(LSSDataProcObject.Calc_PeakIdentification(new SampleInfoObject(), new QuantitationParam { TargWindow = 5 },
+                new List<LSSPeakTable> { integrated }, compounds, null, null, null, ref identified), Is.EqualTo(IoModuleResult.S_OK));
+            LSSPeakTable peaks = identified[0];
+            Assert.That(peaks.Table.Select(p => p.id_no), Is.EqualTo(new short[] { 1, 2 }));
+
+            peaks.InsertNDPeaks(compounds.Rows.Where(r => r.channel == 1));
+            Assert.That(peaks.Table.Select(p => p.id_no), Is.EqualTo(new short[] { 1, 2, 3 }));
+            Assert.That(peaks.Table[2].rt, Is.EqualTo(400000));
+            Assert.That(peaks.Table[2].area, Is.EqualTo(0));
+
+            peaks.DeleteNDPeaks();
+            Assert.That(peaks.Table.Select(p => p.rt), Is.EqualTo(new[] { 120000, 300000 }), "only the detected peaks stay");
+        }
     }
 }

@@ -11,6 +11,14 @@ namespace Calvetix.LabSolutions.IO.Generic
         PeakPick2Ver2 = 2,
         PeakPick2Ver3 = 3,
         PeakPick2Ver4 = 4,
-        PeakPickVer5 = 5
+        PeakPickVer5 = 5,
+        // Names the LC/GC data processing uses (LSSDataProcObject.Channel.cs): the versions in order; PeakPick2_50
+        // is a case label beside PeakPick2Current in one switch, so it takes a value of its own (chosen).
+        PeakPick2None = PeakPick2VerNone,
+        PeakPick2_10 = PeakPick2Ver1,
+        PeakPick2_11 = PeakPick2Ver2,
+        PeakPick2_12 = PeakPick2Ver3,
+        PeakPick2_20 = PeakPick2Ver4,
+        PeakPick2_50 = 6
     }
 }

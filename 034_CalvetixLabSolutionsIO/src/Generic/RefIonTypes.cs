@@ -6,6 +6,8 @@ namespace Calvetix.LabSolutions.IO.Generic
     public enum RefIonTypes
     {
         SpectrumPeak,
-        PickingPeak
+        PickingPeak,
+        // Names the callers use for existing values (only the first reference ion is visited):
+        PeakDetectionOnly = SpectrumPeak
     }
 }

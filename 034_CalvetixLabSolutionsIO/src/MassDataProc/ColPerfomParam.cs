@@ -1,6 +1,6 @@
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    internal class ColPerfomParam
+    internal class ColPerfomParamMs
     {
         /// <summary>
         /// Calculate Eval. by USP method
@@ -64,7 +64,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <summary>
         /// Constructor
         /// </summary>
-        internal ColPerfomParam()
+        internal ColPerfomParamMs()
         {
             // Only UserCalcName is set here, so a new instance keeps CalcMethod 0 and ColumnLen 0
             // until Initialize runs, and it differs from an initialized set under Compare. Using
@@ -75,11 +75,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <summary>
         /// Clone.
         /// </summary>
-        internal ColPerfomParam Clone()
+        internal ColPerfomParamMs Clone()
         {
             // The copy is shallow, but every field is a value type or an immutable string, so
             // changing the copy never alters the source.
-            return (ColPerfomParam)MemberwiseClone();
+            return (ColPerfomParamMs)MemberwiseClone();
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// comparison, so a NaN in either set always reports a difference. UserCalcName is compared
         /// by string value.
         /// </summary>
-        internal bool Compare(ColPerfomParam trgParam)
+        internal bool Compare(ColPerfomParamMs trgParam)
         {
             if( CalcMethod                      != trgParam.CalcMethod      ||
                 KDeadFlag                       != trgParam.KDeadFlag       ||

@@ -809,7 +809,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <param name="compNum">取得したい成分条件数</param>
         /// <param name="setDefault">初期値再設定パターン</param>
         /// <returns>実行結果</returns>
-        public IoModuleResult GetCompoundTable(out List<MassCompoundTable> compTblList, short compId, short compNum, bool setDefault = false)
+        public IoModuleResult GetCompoundTable(out List<MassCompoundTable> compTblList, short compId = 1, short compNum = -1, bool setDefault = false)
         {
             var result = LoadComptblParam();
             if (Tool.Succeeded(result))

@@ -1,6 +1,6 @@
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    class MassSpcProcessParam
+    class MassSpcProcessParamMs
     {
         public short RawSpec { get; internal set; }
         public short BgSpec { get; internal set; }
@@ -13,7 +13,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// The defaults are RawSpec 0, BgSpec 4, averaging range 0 to 0, three raw-average points
         /// and one subtract-average point.
         /// </summary>
-        internal MassSpcProcessParam()
+        internal MassSpcProcessParamMs()
         {
             RawSpec = 0;
             BgSpec = 4;
@@ -23,13 +23,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             SubavePoints = 1;
         }
 
-        internal MassSpcProcessParam Clone()
+        internal MassSpcProcessParamMs Clone()
         {
             // A shallow copy is enough here because every property is a value type.
-            return (MassSpcProcessParam)this.MemberwiseClone();
+            return (MassSpcProcessParamMs)this.MemberwiseClone();
         }
 
-        internal bool Compare(MassSpcProcessParam trgParam)
+        internal bool Compare(MassSpcProcessParamMs trgParam)
         {
             // Returns true when any of the six settings differ, so true means "changed", not
             // "equal".

@@ -11,7 +11,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     /// by FileObject.PDARAWDATAOBJ, and over PDARawDataAccess, which reads its status, wavelength table and
     /// 3D raw data streams). Wavelengths are in nm*100 as in the table, band widths in nm, times in msec.
     /// </summary>
-    internal class PDARawDataObject : LSSRawDataObject
+    internal class PDARawDataObject : LSSRawDataObject, Processing.IPDARawData
     {
         // The key under which the file object holds this storage object (GetLssStgObject).
         internal const string FileTag = FileObject.PDARAWDATAOBJ;
@@ -244,6 +244,108 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
         {
             lssChrom = null;
             return IoModuleResult.E_NOTIMPL;
+        }
+
+        /// <summary>The name of the detector: the PDA raw data (status, wavelength table, 3D data item) hold none.</summary>
+        public string GetDetectorName()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>The wavelength table (nm*100) into spectrum, as the spectra below carry it.</summary>
+        public IoModuleResult GetWavelengthTable(ref PDASpectrumObject spectrum)
+        {
+            IoModuleResult ret = GetWavelengthTable(out List<int> wavelengthTable);
+            if (Tool.Succeeded(ret))
+            {
+                spectrum.SetWavelengthTable(wavelengthTable);
+            }
+            return ret;
+        }
+
+        /// <summary>The chromatogram at the single table wavelength nearest to Wavelength (no band).</summary>
+        public IoModuleResult GetPDAChromatogram(out LSSChromatogramObject lssChrom, int Wavelength)
+        {
+            return GetPDAChromatogram(out lssChrom, Wavelength, 0);
+        }
+
+        /// <summary>
+        /// The chromatogram a multi-chromatogram row asks for, taken as a plain (zero-order) chromatogram at its
+        /// wavelength c_wave over its band width.
+        /// </summary>
+        public IoModuleResult GePDAChromatoWithZeroDet(Generic.Param.PDA.PDAMultiCRTableData multiCRTableData, out LSSChromatogramObject lssChrom, PDAChromatogramFlag flag)
+        {
+            return GetPDAChromatogram(out lssChrom, multiCRTableData.Derivative.c_wave, multiCRTableData.Derivative.bandwidth);
+        }
+
+        /// <summary>
+        /// The spectrum at retentionTime: the mean of the scans within ±step of the nearest scan, less the mean of
+        /// the spectra at backgroundStart and backgroundEnd when both are given (non-zero), smoothed by a moving
+        /// mean over smoothingPoints wavelengths (none below 2); specType is stored in the spectrum.
+        /// </summary>
+        public IoModuleResult GetSpectrum(out PDASpectrumObject pdaSpectrum, int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType)
+        {
+            pdaSpectrum = null;
+            IoModuleResult ret = Load();
+            if (Tool.Failed(ret))
+            {
+                return ret;
+            }
+
+            List<double> intensities = MeanSpectrum(retentionTime, step);
+            if (backgroundStart != 0 && backgroundEnd != 0)
+            {
+                List<double> start = MeanSpectrum(backgroundStart, step), end = MeanSpectrum(backgroundEnd, step);
+                intensities = intensities.Select((x, i) => x - (start[i] + end[i]) / 2).ToList();
+            }
+            if (smoothingPoints > 1)
+            {
+                int half = smoothingPoints / 2;
+                List<double> raw = intensities;
+                intensities = raw.Select((x, i) => raw.Skip(Math.Max(0, i - half)).Take(Math.Min(raw.Count, i + half + 1) - Math.Max(0, i - half)).Average()).ToList();
+            }
+
+            var spectrum = new PDASpectrumObject();
+            spectrum.SetWavelengthTable(_foreground.Wavelength.ToList());
+            spectrum.SetSpectrumData(intensities);
+            spectrum.RT = retentionTime;
+            spectrum.TotalPoints = (uint)intensities.Count;
+            spectrum.StartWave = _foreground.Wavelength.First();
+            spectrum.EndWave = _foreground.Wavelength.Last();
+            spectrum.MaxInt = intensities.Max();
+            spectrum.MinInt = intensities.Min();
+            spectrum.SpecType = specType;
+            pdaSpectrum = spectrum;
+            return IoModuleResult.S_OK;
+        }
+
+        public IoModuleResult GetSpectrumWithWaveTable(out PDASpectrumObject pdaSpectrum, int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType)
+        {
+            return GetSpectrum(out pdaSpectrum, retentionTime, step, backgroundStart, backgroundEnd, smoothingPoints, specType);
+        }
+
+        public IoModuleResult GetPDASpectrumWithAdvancedSetting(out PDASpectrumObject pdaSpectrum, int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType)
+        {
+            return GetSpectrum(out pdaSpectrum, retentionTime, step, backgroundStart, backgroundEnd, smoothingPoints, specType);
+        }
+
+        private List<double> MeanSpectrum(int retentionTime, int step)
+        {
+            var status = _foreground.Status;
+            int scan = status.SamplingRate <= 0 ? 0 : (int)Math.Round((retentionTime - status.StartTime) / (double)status.SamplingRate);
+            scan = Math.Max(0, Math.Min(status.DataCount - 1, scan));
+            int first = Math.Max(0, scan - step), last = Math.Min(status.DataCount - 1, scan + step);
+            int width = _foreground.Wavelength.Count;
+            var sum = new double[width];
+            for (int s = first; s <= last; s++)
+            {
+                double[] row = _foreground.DataBuffer.Get3DRawData((uint)s).Take(width).Select(x => (double)x).ToArray();
+                for (int i = 0; i < width; i++)
+                {
+                    sum[i] += row[i];
+                }
+            }
+            return sum.Select(x => x / (last - first + 1) * _foreground.ConversionFactor).ToList();
         }
     }
 }
