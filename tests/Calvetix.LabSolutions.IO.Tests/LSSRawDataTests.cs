@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSRawData;
 using NUnit.Framework;
 
@@ -169,6 +170,26 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(spectrum.RT, Is.EqualTo(startTime + 80 * rate));
             Assert.That(spectrum.WavelengthDataList, Is.EqualTo(waves));
             Assert.That(spectrum.WavelengthDataList[spectrum.SpectrumDataList.IndexOf(spectrum.MaxInt)], Is.EqualTo(33000));
+        }
+    
+
+        [Test]
+        public void PdaSpectrumLessBackground_TakesTheBaselineDrawnBetweenThePeakEnds()
+        {
+            const int scans = 100, startTime = 0, rate = 500;
+            List<int> waves = Enumerable.Range(0, 51).Select(i => 20000 + 400 * i).ToList(); // 200-400 nm
+            // A baseline drifting with time and rising with wavelength under one peak (lambda max 260 nm) at scan 50.
+            Func<int, int> baseline = scan => 1000 + 20 * scan;
+            Func<int, int, int> absorbance = (scan, wave) => baseline(scan) + wave / 100
+                + (int)Math.Round(100000 * Math.Exp(-Math.Pow((scan - 50) / 4.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 260) / 15.0, 2)));
+            var rawData = WritePda(Path.Combine(_dir, "pdabg.lcd"), scans, startTime, rate, waves, absorbance);
+
+            var background = new UVSpecBgSubStuct(rawData, null) { RT = 50 * rate, RtS = 30 * rate, RtE = 80 * rate };
+            Assert.That(background.GetBGSubtractedUVSpecData(out PDASpectrumObject spectrum), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(spectrum.WavelengthDataList, Is.EqualTo(waves));
+            Assert.That(spectrum.SpectrumDataList, Is.EqualTo(waves.Select(w => (double)absorbance(50, w) - baseline(50) - w / 100)).Within(1.0));
+            Assert.That(spectrum.WavelengthDataList[spectrum.SpectrumDataList.IndexOf(spectrum.SpectrumDataList.Max())], Is.EqualTo(26000));
         }
     }
 }

@@ -6,8 +6,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
+using CalcFuncWrapper = Calvetix.LabSolutions.IO.LSSDataProc.CalcFuncWrapper;
 
 namespace Calvetix.LabSolutions.IO.Processing;
 

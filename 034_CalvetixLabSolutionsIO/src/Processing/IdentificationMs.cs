@@ -7,8 +7,6 @@ using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 
 
 

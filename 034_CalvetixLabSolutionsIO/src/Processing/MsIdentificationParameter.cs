@@ -2,8 +2,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 using System;
 using System.Collections.Generic;
 
@@ -179,7 +177,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             //
             // Compound parameters
             //
-            massDataProcObject.GetCompoundTable(out var compounds, PeakTypes.Target, -1, false)
+            massDataProcObject.GetCompoundTable(out var compounds, 1, -1, false)
                 .IfFailedLogError("no target compound table.");
 
 

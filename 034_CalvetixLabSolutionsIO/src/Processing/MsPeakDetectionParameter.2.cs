@@ -5,8 +5,6 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 using static Calvetix.LabSolutions.IO.MassDataProc.CompoundTableObject;
 using System;
 using System.Collections.Generic;

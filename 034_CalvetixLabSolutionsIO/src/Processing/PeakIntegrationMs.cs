@@ -2,9 +2,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
-using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
 using AIChromatoID = Calvetix.LabSolutions.IO.LSSDataProc.AIChromatoID;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 using System.Collections.Generic;
 using System.Linq;
 
