@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
+using Calvetix.LabSolutions.IO.Generic.Param.LSS;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Processing;
@@ -72,6 +73,62 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(peaks[0].CalcFlag & (ushort)PeakCalcFlag.NoiseValid, Is.Not.Zero);
             Assert.That(NoiseCalculationMs.CalculateNoiseForMsPeaks(chrom, chrom, MassType.GCMS, hakeiParam, ref peaks, -1, -1, null, null),
                 Is.EqualTo(IoModuleResult.E_INVALIDARG), "GCMS noise needs both noise bounds");
+        }
+            /// <summary>Two Gaussian peaks (sigma 3 s, heights 50000 and 20000) at 2 and 5 min on a 100 uV baseline, every 200 ms.</summary>
+        private static LSSChromatogramObject LcChromatogram()
+        {
+            int points = 8 * 60000 / 200;
+            var chrom = new LSSChromatogramObject { Interval = 200, TotalPoints = (uint)points, EndPoint = (uint)(points - 1), EndRT = (points - 1) * 200 };
+            chrom.Allocate(points);
+            for (int i = 0; i < points; i++)
+            {
+                double t = i * 200 / 1000.0;
+                chrom.ChromList[i] = 100 + 50000 * Math.Exp(-Math.Pow((t - 120) / 3, 2) / 2) + 20000 * Math.Exp(-Math.Pow((t - 300) / 3, 2) / 2);
+            }
+            chrom.MaxInt = chrom.ChromList.Max();
+            chrom.MinInt = chrom.ChromList.Min();
+            return chrom;
+        }
+
+        private static LSSPeakTable IntegrateLc()
+        {
+            var key = new TimeProgKey(false, PeakPickAlgorithms.Pac);
+            var parameter = new PeakDetectionParameter
+            {
+                HakeiParam = new HakeiParam { PeakWidth = 5, PeakSlope = 1000 },
+                MethodTimeProgList = new TimeProgList(key),
+                DataTimeProgList = new TimeProgList(key),
+                ColPerformParam = new ColPerfomParam(),
+            };
+            LSSChromatogramObject chrom = LcChromatogram();
+            IoModuleResult ret = PeakIntegrationLcGcPda.IntegratePeaksFor2D(chrom, parameter, new NoiseCalculationAdditionalInput(chrom, new List<LSSPeakData>()),
+                out LSSPeakTable peakTable, out LSSDataProc.LSSSliceDataTable slices);
+            Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+            return peakTable;
+        }
+
+        [Test]
+        public void IntegratePeaksFor2DFindsThePeaksWithTheirAreaPercent()
+        {
+            LSSPeakTable peakTable = IntegrateLc();
+
+            Assert.That(peakTable.Table.Select(p => p.rt), Is.EqualTo(new[] { 120000, 300000 }));
+            Assert.That(peakTable.Table[0].area_pct, Is.EqualTo(100.0 * 50000 / 70000).Within(0.5));
+            Assert.That(peakTable.Table.Sum(p => p.height_pct), Is.EqualTo(100.0).Within(1e-6));
+        }
+
+        [Test]
+        public void ColumnPerformanceGivesPlatesAndResolutionOfEachPeak()
+        {
+            var param = new ColPerfomParam { ColumnLen = 150 };
+
+            var (ret, tables) = ColumnPerformance.CalculateColumnPerformanceLcGc2D(param, new[] { IntegrateLc() });
+
+            Assert.That(ret.Failed(), Is.False);
+            LSSPeakData first = tables[0].Table[0];
+            // Gaussian: width at half height 2.355 sigma, N = 5.54 (tR / W0.5)^2
+            Assert.That(first.number_theo_plate[0], Is.EqualTo(5.54 * Math.Pow(120000 / (2.355 * 3000), 2)).Within(5).Percent);
+            Assert.That(tables[0].Table[1].resolution[0], Is.GreaterThan(10));
         }
     }
 }

@@ -4,7 +4,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ColPerfomParam = Calvetix.LabSolutions.IO.MassDataProc.ColPerfomParam;
+using ColPerfomParam = Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam;
 
 namespace Calvetix.LabSolutions.IO.CreateResultTable
 {

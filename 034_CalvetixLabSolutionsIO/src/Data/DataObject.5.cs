@@ -11,7 +11,7 @@ using Calvetix.LabSolutions.IO.MassRawData;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using static Calvetix.LabSolutions.IO.MassRawData.MassRawDataObject;
 using CustomParam = Calvetix.LabSolutions.IO.Generic.Param.CustomParam;
-using MassSpcProcessParam = Calvetix.LabSolutions.IO.MassDataProc.MassSpcProcessParam;
+using MassSpcProcessParam = Calvetix.LabSolutions.IO.Generic.Param.MS.MassSpcProcessParam;
 
 
 namespace Calvetix.LabSolutions.IO.Data

@@ -46,7 +46,7 @@ namespace Calvetix.LabSolutions.IO.Data
 
                 // The cast throws if the object is not an LSSDataProcObject, and a null result
                 // makes the calls below throw.
-                LSSDataProcObject dp = (LSSDataProcObject)fileObj.GetObject("Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject");
+                LSSDataProcObject dp = (LSSDataProcObject)fileObj.GetLssStgObject("Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject");
                 this._LSSDataProc = dp;
 
                 // The type name passed here must match the one given to that manager's

@@ -292,13 +292,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <summary>MethodCustomParamリストを取得する</summary>
         /// <param name="customParam">[out] customParamList</param>
         /// <returns>戻り値</returns>
-        internal IoModuleResult GetMethodCustomParam(out List<CustomParam> customParam)
+        internal IoModuleResult GetMethodCustomParam(out List<Generic.Param.CustomParam> customParam)
         {
-            customParam = new List<CustomParam>();
+            customParam = new List<Generic.Param.CustomParam>();
 
             for (short index = 0; index < 5; index++)
             {
-                CustomParam methodCustomParam = new CustomParam();
+                Generic.Param.CustomParam methodCustomParam = new Generic.Param.CustomParam();
                 double constantA = 0.0, constantB = 0.0, constantC = 0.0;
                 methodCustomParam.Title = this.GetCustomTitle(index + 1);
                 methodCustomParam.Formula = this.GetCustomParam(index + 1, ref constantA, ref constantB, ref constantC);

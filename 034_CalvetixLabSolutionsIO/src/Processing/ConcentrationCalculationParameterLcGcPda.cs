@@ -1,3 +1,4 @@
+using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 using System;

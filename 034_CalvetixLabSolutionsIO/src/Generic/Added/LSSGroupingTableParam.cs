@@ -55,6 +55,8 @@ namespace Calvetix.LabSolutions.IO.Generic
             public double f2 { get; internal set; }
             public double f1 { get; internal set; }
             public double f0 { get; internal set; }
+            // Group name, shown in the LC result table.
+            public string name { get; internal set; }
 
             /// <summary>Unset curve settings of the group take the quantitation parameters' defaults.</summary>
             internal IoModuleResult ReplaceDefaultSettingWith(Param.QuantitationParam quant)

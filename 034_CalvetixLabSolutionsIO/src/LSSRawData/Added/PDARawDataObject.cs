@@ -38,6 +38,15 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             return true;
         }
 
+        // The conversion type of the data file, set by DataObject on loading for the action report.
+        internal uint ConvertType { get; private set; }
+
+        internal IoModuleResult SetMiscInfo(uint convertType)
+        {
+            ConvertType = convertType;
+            return IoModuleResult.S_OK;
+        }
+
         /// <summary>Reads the raw data once: data item, status, wavelength table and 3D data.</summary>
         private IoModuleResult Load()
         {
