@@ -116,6 +116,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         S_NOTRAWDATA = 22,
         S_OUTPUTINSTPEAKCOMPONENT = 23,
         IOM_OK = S_OK,
-        Error_None = S_OK
+        Error_None = S_OK,
+        GCS_OK = S_OK,
+        Success = S_OK
     }
 }
