@@ -353,7 +353,7 @@ namespace ShimazduFileParser
                 FileStream file = new FileStream(inputSelectedScanFileName, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(file, Encoding.UTF8);
 
-                String outFileName = dataObj.FileName.Substring(dataObj.FileName.LastIndexOf("\\") + 1);
+                String outFileName = Path.GetFileName(dataObj.FileName);
 
                 int outLen1 = outFileName.Length;
                 int outLen11 = outFileName.LastIndexOf(".");
@@ -423,11 +423,11 @@ namespace ShimazduFileParser
                         // per segment and NewScanNo.
                         if (isQtofFile)
                         {
-                            tw = new StreamWriter(outputFileLocation + "\\" + outFileName + ".txt");
+                            tw = new StreamWriter(Path.Combine(outputFileLocation, outFileName + ".txt"));
                         }
                         else
                         {
-                            tw = new StreamWriter(outputFileLocation + "\\" + outFileName + "_Segment" + segmentNo + "_Event" + newScanNo + ".txt");
+                            tw = new StreamWriter(Path.Combine(outputFileLocation, outFileName + "_Segment" + segmentNo + "_Event" + newScanNo + ".txt"));
                         }
 
                     }

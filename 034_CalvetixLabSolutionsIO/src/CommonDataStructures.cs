@@ -125,6 +125,7 @@ namespace Calvetix.LabSolutions.IO.Data
         ClearManualIntegrationComplete  = 3,
         InsertPeakComplete              = 4,
         RejectPeaksComplete             = 5,
+        Unknown                         = ManualIdentifyComplete,
     }
 }
 namespace Calvetix.LabSolutions.IO.Generic
@@ -206,6 +207,16 @@ namespace Calvetix.LabSolutions.IO.Generic
         QtflMsMs,
         QtflMRM,
         QtflSIM,
+        // The names ShimazduFileParser (024) uses for the same modes.
+        Q3SIM = Q3Sim,
+        Q1SIM = Q1Sim,
+        LCMSMS = ProductIonScan,
+        PsPn_Scan = PrecursorIonScan,
+        PsNl_Scan = NeutralLosScan,
+        // The trap modes the MS identification (Processing/IdentificationMs.cs) tests (values not known from
+        // the code; unassigned numbers).
+        LinearTrap = 40,
+        IonTrap = 41,
     }
     /// <summary>
     /// 計量機種
@@ -391,6 +402,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         AreaRatio,
         Height,
         HeightRatio,
+        // the name the MS concentration calculation (Processing) gives the internal-standard x axis
+        ConcIso = ConcRatio,
     }
 
     /// <summary>

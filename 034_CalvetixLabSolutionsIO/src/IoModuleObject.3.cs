@@ -6,10 +6,7 @@ namespace Calvetix.LabSolutions.IO
     using Calvetix.LabSolutions.IO.Insight;
     using Calvetix.LabSolutions.IO.MassDataProc;
     using Calvetix.LabSolutions.IO.Method;
-    using Calvetix.LabSolutions.IO.MethodCompare;
     using Calvetix.LabSolutions.IO.ProcFile;
-    using Calvetix.QueueBasedCacheLibrary;
-    using Calvetix.Utility;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -387,7 +387,7 @@ namespace Calvetix.LabSolutions.IO
             /// Identifier of the compound to process.
             /// </param>
             /// <returns>The result of processing.</returns>
-            public Generic.IoModuleResult MakeCalibrationCurve(short compId, CaluculateEventArgs calcEventArgs)
+            public Generic.IoModuleResult MakeCalibrationCurve(short compId, CaluculateEventArgs calcEventArgs = null)
             {
                 Generic.IoModuleLogger.Verbose("Info:IoModuleObject.MS.MakeCalibrationCurve(" + compId + ")");
                 if (_parent._methodObj == null)

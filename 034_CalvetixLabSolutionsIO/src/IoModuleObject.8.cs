@@ -6,9 +6,7 @@ using System.Runtime.CompilerServices;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Batch;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.Instrument;
 using Calvetix.LabSolutions.IO.Insight;
-using Calvetix.LabSolutions.IO.Logging;
 using Calvetix.LabSolutions.IO.Method;
 using Calvetix.LabSolutions.IO.LSSDataProc;
 

@@ -13,8 +13,6 @@ using Calvetix.LabSolutions.IO.Method;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
-using QTFLProtoCS;
-using GCMSProtoCS;
 using Newtonsoft.Json;
 using System.Data.Entity;
 
@@ -522,7 +520,7 @@ namespace Calvetix.LabSolutions.IO
                 return myDataList;
             }
 
-            private readonly IList<ZipArchive> _zipArchives = new List<ZipArchive>();
+            private readonly List<ZipArchive> _zipArchives = new List<ZipArchive>();
 
             /// <summary>
             /// Matches archive folders to batch entries by file name without extension, so "a.lcd"

@@ -8,7 +8,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// <summary>
     /// 化合物構成情報
     /// </summary>
-    public class MassCompoundTable
+    public partial class MassCompoundTable
     {
         /// <summary>
         /// 同定パラメータ

@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// <summary>
     /// グループ情報構造体(IO)
     /// </summary>
-    public class MassGroupResults
+    public partial class MassGroupResults
     {
         /// <summary> 成分ピークタイプ </summary>
         public PeakTypes PeakType { get; set; }

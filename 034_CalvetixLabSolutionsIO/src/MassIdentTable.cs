@@ -3,7 +3,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// <summary>
     /// 同定パラメータ構造体(IO）
     /// </summary>
-    public class MassIdentTable
+    public partial class MassIdentTable
     {
         /// <summary>
         /// 質量範囲(開始質量）

@@ -6,6 +6,7 @@
 // the peaks a time program forces, as the AI adapter writes them), Calc_ColumnPerformance a plain plate
 // count, Calc_GetCalibPeakInfo collects a standard's calibration points, Calc_CalibrationCurve fits a
 // least-squares line per compound, Calc_QuantitateForCSharp gives the concentrations from those lines
+// (fitting them itself in its whole-calculation mode 0)
 // and Calc_AreaHeightPercent the area and height percent. Group (grouped-compound) results are not
 // computed.
 using System;
@@ -357,7 +358,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         /// <summary>
-        /// Concentrations from the calibration curves (one per compound, in table order): every identified
+        /// Concentrations from the calibration curves (one per compound, in table order; in mode 0 fitted here
+        /// from the calibration points as Calc_CalibrationCurve does): every identified
         /// peak (id_no set) gets f1 x area + f0 of its compound's curve, and each compound of the table one
         /// result row with the identified peak of largest area (its rt, area, height and concentration;
         /// id_error 2 when no peak was identified). Group results are not written.
@@ -367,6 +369,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             ref IntPtr ppCompResult, ref IntPtr ppGroupResult, long lMode, IntPtr pCalCurve, IntPtr pCalCurveGroup)
         {
             LSSCompoundTable compounds = Read(NativeStructures.S_LSS_COMPTBL_PARAM.Converter, pCompTbl);
+            // Mode 0 (the whole calculation) fits the curves from the calibration points first; mode 1 takes those given.
+            var fitted = lMode != 1 && compounds != null && compounds.Rows.Count > 0
+                ? NativeStructures.S_LSS_CAL_CURVE.Converter.CreateStream(compounds.Rows.Select(_ => new LSSCalibCurve()).ToArray()) : null;
+            if (fitted != null)
+            {
+                Calc_CalibrationCurve(pQuant, pCompTbl, pGroupTbl, nCalPeakNum, pCalPeak, fitted.Handle, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+                pCalCurve = fitted.Handle;
+            }
             if (compounds == null || pCalCurve == IntPtr.Zero)
             {
                 return (int)IoModuleResult.E_INVALIDARG;
@@ -415,6 +425,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 System.Runtime.InteropServices.Marshal.FreeCoTaskMem(ppCompResult);
             }
             ppCompResult = Write(NativeStructures.S_LSS_QUR_TABLE.Converter, results);
+            fitted?.Dispose();
             return (int)IoModuleResult.S_OK;
         }
 

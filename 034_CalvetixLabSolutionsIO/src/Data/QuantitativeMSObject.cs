@@ -293,7 +293,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 /// <param name="levelNo">レベル番号。0:未使用領域 1～Max_LEVEL_NO:レベル。</param>
                 /// <param name="aveTime">平均キャリブレーションプロット時間(分単位)。</param>
                 /// <param name="reserve">未使用。</param>
-                public IoModuleResult SetSampleTypeAndLevel(SampleTypeKind sampleType, short levelNo, short aveTime, short reserve)
+                public IoModuleResult SetSampleTypeAndLevel(SampleTypeKind sampleType, short levelNo, short aveTime = 0, short reserve = 0)
                 {
                     IoModuleLogger.Verbose("Info:DataObject.MS.SetSampleTypeAndLevel(" + sampleType + "," + levelNo + "," + aveTime + "," + reserve + ")");
 

@@ -7,7 +7,7 @@ namespace Calvetix.LabSolutions.IO.Generic
     /// Reads and writes the block-compressed chromatogram format: each block is a 2-byte length
     /// followed by delta-encoded samples, after an S_LCRAWHEADER at the chromatogram's Offset.
     /// </summary>
-    internal class ConvertChromato
+    internal partial class ConvertChromato
     {
         public enum STATFLAG : uint
         {

@@ -438,6 +438,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         LCMSCompact = 7,
         LabSolGCMSTQ = 8,
         LabSolGCMSNTSQ = 9,
+        // the triple-quad (TLM) type that 028's raw-trace reader sets before reading the compound table
+        ACQ = LCMS80XX,
     }
 
     /// <summary>

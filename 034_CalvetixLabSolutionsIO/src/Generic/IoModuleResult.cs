@@ -118,6 +118,10 @@ namespace Calvetix.LabSolutions.IO.Generic
         IOM_OK = S_OK,
         Error_None = S_OK,
         GCS_OK = S_OK,
-        Success = S_OK
+        Success = S_OK,
+        RESULT_SUCCESS = S_OK,
+        // failures of the LabSolutions GC/MS reader's vendor calls
+        S_FAIL = E_FAIL,
+        E_UNKNOWN = E_FAIL
     }
 }

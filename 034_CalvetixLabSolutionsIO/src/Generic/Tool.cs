@@ -17,7 +17,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace Calvetix.LabSolutions.IO.Generic
 {
-    public static class Tool
+    public static partial class Tool
     {
         public const int LATEST_SUPPORTED_VERSION_LSSFL = 5138;
         public const int LATEST_SUPPORTED_VERSION_LSSDBCS = 6138;

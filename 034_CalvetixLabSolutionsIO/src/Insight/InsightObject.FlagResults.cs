@@ -320,7 +320,7 @@ namespace Calvetix.LabSolutions.IO.Insight
             /// <param name="sampleFilename">sample file name</param>
             /// <param name="compoundName">compound name</param>
             /// <remarks>Sample or compound name may be null or empty, but not both</remarks>
-            public void RemoveCachedFlags(string sampleFilename, string compoundName)
+            public void RemoveCachedFlags(string sampleFilename = null, string compoundName = null)
             {
                 // Remove all cached flags if both inputs are empty
                 if (string.IsNullOrWhiteSpace(sampleFilename) && string.IsNullOrWhiteSpace(compoundName))

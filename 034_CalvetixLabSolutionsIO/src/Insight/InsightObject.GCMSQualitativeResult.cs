@@ -21,6 +21,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                 Deconvoluted,
                 AddedManual,
                 AddedSpectrumOnly,
+                AutoDetectedPeak = Integrated,
+                AutoNormal = Integrated,
+                ManuallySpecifiedPeak = AddedManual,
             };
 
             /// <summary>

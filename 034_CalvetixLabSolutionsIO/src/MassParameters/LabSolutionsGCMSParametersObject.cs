@@ -1060,7 +1060,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <returns></returns>
         public AcqModes GetAcqMode()
         {
-            return _gcmsParameters.AcqMode;
+            return (AcqModes)_gcmsParameters.AcqMode;
         }
 
         /// <summary>

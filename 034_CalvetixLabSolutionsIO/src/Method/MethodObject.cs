@@ -23,7 +23,7 @@ using static Calvetix.LabSolutions.IO.Generic.Tool;
 
 namespace Calvetix.LabSolutions.IO.Method
 {
-    public class MethodObject : FileObject, IDisposable
+    public partial class MethodObject : FileObject, IDisposable
     {
         /// <summary>
         /// Input/Output class.

@@ -149,7 +149,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 return result;
             }
 
-            Boolean isOffsetCorrection = quantParam.IsOffsetCorrection();
+            Boolean isOffsetCorrection = Tool.IsOffsetCorrection(quantParam);
             List<CalibPeak> pCalPeakList = null;
 
             bool isMsType =

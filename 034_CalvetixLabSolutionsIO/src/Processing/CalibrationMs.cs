@@ -237,9 +237,9 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // In this grouping mode every group is forced to the no-auto-calibration curve
                 // type before any group is quantitated. The branch in QuantitateGroup then follows
                 // that type.
-                if (quantitationParam.GroupingMode == Calvetix.LabSolutions.IO.Generic.IoModuleEnum.QuantitationParam.GroupingMode.ObjectOfQuantitation_QCCheckCompound)
+                if (quantitationParam.GroupingMode == (short)ConstantValue.GroupingMode.ObjectOfQuantitation_QCCheckCompound)
                 {
-                    group.MakeCalCurve = (short)CalibCurveType.NoAotoCal_AllUseOutputCalibrationCurve;   // No auto calibration curve calculation (All are output as the calibration curve)
+                    group.MakeCalCurve = MassGroupTable.CalibCurveType.NoAotoCal_AllUseOutputCalibrationCurve;   // No auto calibration curve calculation (All are output as the calibration curve)
                 }
             }
 

@@ -130,7 +130,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 			// The storage object is looked up by its full type name and cast directly, so a
 			// different object type makes the cast throw.
 			MassDataProcObject methodMsStg = (MassDataProcObject)methodObj.GetLssStgObject(
-				lssStgName: "Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject");
+				className: "Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject");
 
 			errCode = methodObj.MS.GetQuantitativeParameters(out var quantitationParam);
 			if (Failed(errCode))

@@ -79,4 +79,11 @@ namespace Calvetix.LabSolutions.IO.Generic
             return convert.convraw_open_chrmt_write(afn, multi, stream, ref cwb, width, 0);
         }
     }
+
+    internal partial class ConvertChromato
+    {
+        // The instance form of the reader's opening call, which 028's pump-pressure reader finds by reflection.
+        internal IoModuleResult convraw_open_chrmt_read(short afn, bool multi, IStream stream, ref S_CRBEXT crb, int index)
+            => ConvertChromatoOpen.convraw_open_chrmt_read(this, afn, multi, stream, ref crb, index);
+    }
 }

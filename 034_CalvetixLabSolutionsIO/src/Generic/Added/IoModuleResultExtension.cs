@@ -29,6 +29,12 @@ namespace Calvetix.LabSolutions.IO.Generic
             return result;
         }
 
+        public static IoModuleResult LogInformation(this IoModuleResult result, string message)
+        {
+            IoModuleLogger.Information($"{message} ({result})");
+            return result;
+        }
+
         public static IoModuleResult IfFailedLogWarning(this IoModuleResult result, string message)
         {
             if (result.Failed())

@@ -54,7 +54,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// Calculates the purity of one peak. isCurve 1 keeps the curves of the peak; the noise spectrum
         /// is scaled by the parameter's NoiseAdjust and by lTotalPurityRefFactor percent.
         /// </summary>
-        internal IoModuleResult CalculatePurity(PDARawDataObject rawData, PDAPurityParam param, PDAPurityPeakData peak, int isCurve,
+        internal IoModuleResult CalculatePurity(Processing.IPDARawData rawData, PDAPurityParam param, PDAPurityPeakData peak, int isCurve,
                                                 UVSpectrumData noise, PDA_Purity_Mode mode, short nTotalPurityBaselieComp, long lTotalPurityRefFactor)
         {
             if (rawData == null || param == null || peak == null || noise == null)

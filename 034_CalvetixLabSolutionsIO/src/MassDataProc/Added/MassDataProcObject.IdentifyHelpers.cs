@@ -14,7 +14,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             => _peakTableObject.GetPeakOffset(_fileObj != null && _fileObj.GetMassType() == MassType.GCMS);
 
         /// <summary>Offset of a compound's (reference-ion) peak list; 0 when it has none.</summary>
-        internal static int GetOffsetById(Dictionary<string, PeakOffset> offsets, short compId, short refIonNo)
+        internal static int GetOffsetById(IReadOnlyDictionary<string, PeakOffset> offsets, short compId, short refIonNo)
             => offsets != null && offsets.TryGetValue(PeakOffset.ToKey(compId, refIonNo), out PeakOffset offset) ? offset.Offset : 0;
 
         /// <summary>The compound-table row of compId (E_FAIL when there is none).</summary>

@@ -10,16 +10,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <summary>Same binning as GcmsRawDataMain.GosyaRokunyu: 1/20 units, rounded up from 0.6.</summary>
         private const int MASS_GOSYAROKUNYU_LIMIT = 12;
 
-        /// <summary>Rounds the peaks of a spectrum to unit masses (GcmsRawDataMain.GosyaRokunyu).</summary>
-        private IoModuleResult GosyaRokunyu(MassSpectrumObject spectrum)
-            => new GcmsRawDataMain(_fileObj, this).GosyaRokunyu(spectrum);
+        /// <summary>Rounds the peaks of a spectrum to unit masses (GcmsRawDataMain.GosyaRokunyu, which reads no state).</summary>
+        internal static IoModuleResult GosyaRokunyu(MassSpectrumObject spectrum)
+            => new GcmsRawDataMain(null, null).GosyaRokunyu(spectrum);
 
         /// <summary>Rounds an m/z (1/20 units) to the unit mass bin the rounded spectra use.</summary>
-        private static int MASS_GOSYAROKUNYU(int mz)
+        internal static int MASS_GOSYAROKUNYU(int mz)
             => (mz / 20 + (mz % 20) / MASS_GOSYAROKUNYU_LIMIT) * 20;
 
         /// <summary>The intensity of the spectrum between two m/z, both included.</summary>
-        private static double GetAverageIntensity(MassSpectrumObject spectrum, int startMz, int endMz)
+        internal static double GetAverageIntensity(MassSpectrumObject spectrum, int startMz, int endMz)
         {
             double sum = 0;
             foreach (MassSpecMzObject peak in spectrum.CentroidList)

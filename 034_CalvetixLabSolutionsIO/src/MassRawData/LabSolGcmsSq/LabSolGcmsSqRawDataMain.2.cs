@@ -1,4 +1,3 @@
-using Calvetix.LabSolutions.IO.MassRawData.Model;
 using System;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq

@@ -1,20 +1,8 @@
 using Newtonsoft.Json;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassCommon;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassRawData.CommonModel;
-using Calvetix.LabSolutions.IO.MassRawData.DataAssignment;
-using Calvetix.LabSolutions.IO.MassRawData.DataSource;
-using Calvetix.LabSolutions.IO.MassRawData.Models;
-using Calvetix.LabSolutions.IO.MassRawData.Models.PropertyModel;
-using Calvetix.LabSolutions.IO.MassRawData.Repository;
-using Calvetix.LabSolutions.IO.MassRawData.Services;
-using Calvetix.LabSolutions.IO.MassRawData.Services.PropertyServices;
-using Calvetix.LabSolutions.IO.Models;
-using Calvetix.LabSolutions.IO.RawDataAccess.Model.Params;
-using Calvetix.LabSolutions.IO.RawDataAccess.Types;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
@@ -86,7 +74,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq
         /// <summary>
         /// Field pLabSolGcmsSqParameters
         /// </summary>
-        private LabSolGcmsSqParametersObject _labSolGcmsSqParameters;
+        private LabSolutionsGCMSParametersObject _labSolGcmsSqParameters;
 
         #endregion
 

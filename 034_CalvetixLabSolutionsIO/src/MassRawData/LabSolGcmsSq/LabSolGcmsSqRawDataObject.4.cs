@@ -11,8 +11,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq
 {
 	internal partial class LabSolGcmsSqRawDataObject : MassRawDataObject
 	{
-		private LabSolGcmsSqRawDataMain _labsolgcmssqRawDataMain = null;
-
 		IoModuleResult GetHydrogenCompensation(ref double dHComp)
 		{
 			// Starts at 1.0 so a null form or an unset flag leaves the factor neutral.

@@ -2,7 +2,6 @@ using System;
 using System.Xml.XPath;
 
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.PeakInfo;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq
 {

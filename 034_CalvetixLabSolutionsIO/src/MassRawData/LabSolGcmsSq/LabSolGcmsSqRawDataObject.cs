@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using Calvetix.LabSolutions.IO.Interface;
 using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq

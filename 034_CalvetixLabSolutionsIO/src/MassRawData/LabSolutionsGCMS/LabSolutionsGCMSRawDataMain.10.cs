@@ -1,13 +1,8 @@
-using Calvetix.QT.ProtoCS;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.ManagedModuleProvider;
-using Calvetix.LabSolutions.IO.PeakTable;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.GCMSFR.ProtoCS;
 
 using System;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsLC;
 using static Calvetix.LabSolutions.IO.Generic.Tool;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS

@@ -5,27 +5,12 @@ using System.IO.Compression;
 using Google.Protobuf;
 
 using Calvetix.LabSolutions.IO.MassRawData;
-using GCMSProtoCS;
 using Newtonsoft.Json;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {
     partial class LabSolutionsGCMSRawDataMain : IDisposable
     {
-        /// <summary>
-        /// Member order matches stored codes 0–4 only; Complex's implicit value 5 differs from its
-        /// stored code.
-        /// </summary>
-        enum eSubMode
-        {
-            None,
-            Start,
-            End,
-            Average,
-            PeakTop,
-            Complex
-        }
-
         /// <summary>
         /// Maps a stored sub-mode code to eSubMode; any unlisted value, including negatives, yields
         /// None rather than throwing.

@@ -65,7 +65,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
             // Only these acquisition modes are resolved; any other mode leaves the group at 0,
             // which RTimeToScan reports as no event or mass.
-            if (AcqModes.FullScan == acqMode
+            if (AcqModes.Scan == acqMode
                 || AcqModes.SIM == acqMode
                 || AcqModes.eScan == acqMode
                 || AcqModes.MixScan == acqMode

@@ -1,4 +1,3 @@
-using Calvetix.LabSolutions.IO.Util;
 using System;
 using System.IO.Compression;
 using System.Runtime.CompilerServices;

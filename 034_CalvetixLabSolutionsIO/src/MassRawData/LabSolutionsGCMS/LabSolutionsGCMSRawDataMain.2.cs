@@ -1,16 +1,5 @@
-using AIPeakIntegration.Dll.Reading;
-using MassStandardSpectrum;
-using MassStandardSpectrum.DataProcessing;
 using System;
-using Calvetix.LabSolutions.IO.Generic.Generic;
-using Calvetix.LabSolutions.IO.Generic.Structure;
 using Calvetix.LabSolutions.IO.Generic;
-using PackageUnpack;
-using Calvetix.LabSolutions.IO.Generic.DataProcessing;
-using HeaderListReader;
-using HeaderListReaderCS;
-using SegmentHeaderReader;
-using SegmentHeaderReaderCS;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -2,8 +2,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.RawDataCore;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.RawDataCore.FileControl;
 using System;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS {

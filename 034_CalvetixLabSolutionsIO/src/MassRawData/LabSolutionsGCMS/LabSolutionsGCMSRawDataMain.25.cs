@@ -2,12 +2,6 @@ using System;
 using System.IO.Compression;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
 using System.Xml.Serialization;
-using QTFLProtoCS;
-using Calvetix.SYLEDOR.RawDataRepository;
-using Calvetix.SYLEDOR.Data.Xml.Instrument;
-using Calvetix.MIVILIA.DataRepository.RawDataRepository;
-using Calvetix.MIVILIA.DataRepository.Interface;
-using Calvetix.LabSolutions.IO.Utility;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -4,17 +4,10 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Xml.XPath;
 
-using Calvetix.MIVILIA.DataRepository;
-using Calvetix.MIVILIA.DataRepository.Security;
-using Calvetix.MIVILIA.DataRepository.RawDataRepository;
-using Calvetix.MIVILIA.Data.Mass;
 using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {
-    using _ST_GCMS_FILE_DATA_HEADER = Calvetix.LabSolutions.IO.MassDataLoadFormat.MassFileDataHeader;
-    using _ST_CHROM_INFO = Calvetix.LabSolutions.IO.MassDataLoadFormat.MassChromInfo;
-    using _ST_GCMS_DATA_INFO = Calvetix.LabSolutions.IO.MassDataLoadFormat.MassFileDataInfo;
     using _ST_MICINFO_INFO = Calvetix.LabSolutions.IO.MassDataLoadFormat.MassMicTable;
 
     internal partial class LabSolutionsGCMSRawDataMain : IDisposable

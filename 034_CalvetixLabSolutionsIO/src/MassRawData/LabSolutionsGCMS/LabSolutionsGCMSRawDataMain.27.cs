@@ -1,6 +1,5 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.MassSpectrum;
 using System;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS

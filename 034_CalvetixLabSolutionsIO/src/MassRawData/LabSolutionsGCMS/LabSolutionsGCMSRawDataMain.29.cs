@@ -2,26 +2,12 @@ using System;
 using System.IO.Compression;
 using System.Xml.Serialization;
 
-using Calvetix.GCMSProto;
-using CORE_STATUS = TAB_PROCESSING_CORE.stC_CORE_STATUS;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO;
-using Calvetix.LabSolutions.IO.Msg;
 using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS;
-using Calvetix.LabSolutions.IO.Common;
 
-using Calvetix.SYLEDOR.DataModel;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
-using Calvetix.SYLEDOR.RawDataRepository.Interface.RawDataIO;
-using Calvetix.SYLEDOR.RawDataRepository.RawDataIO;
-using Calvetix.SYLEDOR.RawDataRepository.FileRepository.FileFactory;
 
-using Calvetix.AIPeakIntegration.Client;
-using Calvetix.AIPeakIntegration.Client.Encryption;
-using Calvetix.AIPeakIntegration.Client.Internal;
-using Calvetix.AIPeakIntegration.Model;
-using Calvetix.AIPeakIntegration.Model.Parameters;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

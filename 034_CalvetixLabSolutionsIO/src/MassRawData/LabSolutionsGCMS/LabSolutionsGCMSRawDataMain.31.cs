@@ -3,11 +3,8 @@ using Calvetix.LabSolutions.IO.MassParameters;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO.Compression;
-using Calvetix.LabSolutions.IO.MassData;
 using Calvetix.SYLEDOR.Data;
-using Calvetix.SYLEDOR.DataRepository.CompController;
 using Calvetix.MIVILIA.Data;
-using Calvetix.MIVILIA.DataRepository;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MassStandardSpectrumCS;
-using QTFLProtoCS;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.Data;
-using Calvetix.LabSolutions.IO.RawDataObject.LabSolutionsGCMS.ProtobufCS;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -1,14 +1,8 @@
 using System;
 using Calvetix.LabSolutions.IO;
-using Calvetix.LabSolutions.BaseSystem;
 using Calvetix.LabSolutions.IO.MassRawData;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsGCMSDataTableCsv;
-using GCMSProtoCS;
-using Calvetix.AIPeakIntegration.Client;
 using Calvetix.SYLEDOR.Data;
-using Calvetix.MIVILIA.DataRepository;
 using Calvetix.MIVILIA.Data;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolLibrary;
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {
     internal partial class LabSolutionsGCMSRawDataMain : IDisposable

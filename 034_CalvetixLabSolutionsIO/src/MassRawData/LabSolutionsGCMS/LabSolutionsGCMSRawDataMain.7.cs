@@ -1,14 +1,8 @@
 using System;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.Message;
-using Calvetix.LabSolutions.IO.Generic.IO.MS;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MS;
 using System.Xml.Serialization;
-using ChromCollection = Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.ChromatogramCollection;
 using System.IO.Compression;
-using Calvetix.LabSolutions.IO.Generic.MS;
-using Calvetix.LabSolutions.Utility.MemoryManager;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

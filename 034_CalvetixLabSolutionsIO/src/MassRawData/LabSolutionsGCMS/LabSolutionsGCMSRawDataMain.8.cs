@@ -1,21 +1,6 @@
 using System;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.AIF.QTFL.BrothersCommon;
-using Calvetix.IoModule.Common;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsLCMS;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsLCMS.LabSolutionsQTFL;
-using Calvetix.Util;
 using DataChannelIndex = System.String;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsGCMSTof;
-using Calvetix.LabSolutions.IO.Generic.Implement.HRMS;
-using Calvetix.LabSolutions.IO.MassRawData.Generic.GcmsBase;
-using Calvetix.IoModule.BrothersCommon;
-using Calvetix.MIVILIA.DataRepository.RawData.Interface;
-using Calvetix.MIVILIA.Data.DataFile;
-using Calvetix.MIVILIA.Data.Utility;
-using Calvetix.MIVILIA.DataRepository.Implement.IO;
-using FileRepo = Calvetix.SYLEDOR.RawDataRepository.FileRepository;
-using Calvetix.LabSolutions.IO.GCMS;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

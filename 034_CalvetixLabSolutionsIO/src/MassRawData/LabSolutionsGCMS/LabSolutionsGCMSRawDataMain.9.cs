@@ -1,19 +1,6 @@
-using Calvetix.LabSolutions.IO.DualProbeInterfaceParametersCS;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MIVILIA;
-using Calvetix.LabSolutions.IO.MIVILIA.Configuration;
-using Calvetix.LabSolutions.IO.MIVILIA.Logger;
-using Calvetix.LabSolutions.IO.MIVILIA.Util;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMSQtb;
-using Calvetix.LabSolutions.IO.MassStandardSpectrumCS;
-using Calvetix.LabSolutions.IO.SYLEDOR;
-using Calvetix.LabSolutions.IO.SYLEDOR.Logger;
-using Calvetix.LabSolutions.IO.SYLEDOR.MassRawData;
-using Calvetix.LabSolutions.IO.SYLEDOR.RawData;
-using Calvetix.LabSolutions.IO.SYLEDOR.Util;
 using System;
 using System.Collections.Generic;
-using Utility;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -1,24 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
-using Calvetix.LabSolutions.IO.Enum;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.LSSDataLoadFormat;
 using Calvetix.LabSolutions.IO.MassParameters;
-using GCMSProtoCS;
-using Calvetix.SYLEDOR.RawDataRepository.FileRepository;
 using Calvetix.SYLEDOR.Data;
-using Calvetix.SYLEDOR.RawDataRepository.Interface;
-using DualProbeInterfaceParametersCS;
-using MassStandardSpectrumCS;
 using Calvetix.MIVILIA.Data;
-using DualProbeInterfaceParametersCS.Proto;
-using Calvetix.MIVILIA.DataRepository.Interface;
-using Calvetix.AIPeakIntegration.Client;
 using System.Reflection;
-using QTFLProtoCS;
-using Calvetix.LabSolutions.Device.DataAccessLib.SecureQuantitativeAnalysis.Delta;
-using Calvetix.LabSolutions.IO.DualProbeInterfaceParameters;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

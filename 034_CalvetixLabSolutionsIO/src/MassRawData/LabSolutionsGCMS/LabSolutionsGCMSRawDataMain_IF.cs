@@ -4,8 +4,6 @@ using System.IO.Compression;
 using System.Xml.XPath;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.MassChromatogram;
-using Calvetix.LabSolutions.IO.Generic.QuantAlgorithm;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

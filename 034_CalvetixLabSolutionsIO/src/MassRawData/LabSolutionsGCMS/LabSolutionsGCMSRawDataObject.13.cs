@@ -1,9 +1,7 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassIntensityFormat;
 using Calvetix.LabSolutions.IO.MassRawData;
 using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS;
-using Calvetix.LabSolutions.IO.MassRawData.LabSolutionsLCMS;
 using System.Resources;
 using System.Runtime.InteropServices.ComTypes;
 
@@ -161,7 +159,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 				// set only after a conversion.
 				if (spcForm != null)
 				{
-					result = base.ConvertSpcFormat(spectrum, ref spcForm);
+					result = this.ConvertSpcFormat(spectrum, ref spcForm);
 					spectrum.IfKind = this.GetIonizationType();
 				}
 			}

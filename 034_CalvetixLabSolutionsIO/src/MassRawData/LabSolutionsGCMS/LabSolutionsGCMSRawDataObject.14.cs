@@ -1,8 +1,5 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassDataAccess;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassDataLoader;
-using Calvetix.LabSolutions.IO.MassDataFormatAccess;
 using System;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
@@ -34,7 +31,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 return rslt;
             }
 
-            if (0 != (spcForm.ProcFlag & (int)SpcFormCtrlFlags.MASSSPEC_FORM_MASSRANGE))     // Do lowcut and hicut
+            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_MASSRANGE))     // Do lowcut and hicut
             {
                 int tempinten;
                 ushort peakcount;
@@ -85,7 +82,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 spectrum.BPInt = tempinten;
             }
 
-            if (0 != (spcForm.ProcFlag & (int)SpcFormCtrlFlags.MASSSPEC_FORM_BPOFFSET))
+            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_BASEPEAK))
             {
                 ushort peakcount;
                 ushort i;
@@ -106,7 +103,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
             }
 
-            if (0 != (spcForm.ProcFlag & (int)SpcFormCtrlFlags.MASSSPEC_FORM_THRESH))     // Adjust threshold
+            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_THRESHOLD))     // Adjust threshold
             {
                 ushort peakcount;
                 ushort newCount;

@@ -3,7 +3,6 @@ using System.Data.Entity;
 using Calvetix.LabSolutions.IO.Generic;
 using Mass = Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using Calvetix.LabSolutions.IO.MassDataLoadFormat.Spc;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -12,16 +12,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
     /// </summary>
     internal partial class LabSolutionsGCMSRawDataObject : MassRawDataObject
     {
-        // Storage名
-        private const string STMN_GCMSRAWDATA_STATUS = "Status";
-        private const string STMN_GCMSRAWDATA_RETENTIONTIME = "Retention Time";
-
-        // ストリーム名
-        private const string STMN_LABSOLUTIONSGCMSRAWDATA_MASSPARAMETERS = "Mass Parameters";
-
-        // ラッパークラスメインオブジェクト
-        private LabSolutionsGCMSRawDataMain _labsolutionsgcmsRawDataMain;
-
         /// <summary>
         /// スキャン番号からリテンションタイムの取得(ヘルパー)
         /// </summary>

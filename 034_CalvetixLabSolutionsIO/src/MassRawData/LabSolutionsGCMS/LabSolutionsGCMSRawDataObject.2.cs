@@ -7,16 +7,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
     /// <summary>
     /// GCMS形式のRawData格納用クラス
     /// </summary>
-    internal class LabSolutionsGCMSRawDataObject : MassRawDataObject
+    internal partial class LabSolutionsGCMSRawDataObject : MassRawDataObject
     {
-        // GCMSRAWDATA用の構成要素名
-        private const string STMN_GCMSRAWDATA_STATUS = "Status";
-        private const string STMN_GCMSRAWDATA_RETENTIONTIME = "Retention Time";
-        private const string STMN_GCMSRAWDATA_SCANGROUPINDEX = "Scan Group Index";
-
-        // VB DLLのClassクラス
-        private LabSolutionsGCMSRawDataMain _labsolutionsgcmsRawDataMain;
-
         /// <summary>
         /// 操作対象となるFileObject情報をvbRawDataMainクラスにセットします。
         /// </summary>

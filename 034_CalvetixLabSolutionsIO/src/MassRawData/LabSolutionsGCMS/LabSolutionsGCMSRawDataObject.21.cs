@@ -1,10 +1,7 @@
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;
-using MassLibrarySearchCS;
 using System;
 using System.Collections.Generic;
-using Calvetix.LabSolutions.IO.TableGift;
-using Calvetix.LabSolutions.IO.MIVILIA;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

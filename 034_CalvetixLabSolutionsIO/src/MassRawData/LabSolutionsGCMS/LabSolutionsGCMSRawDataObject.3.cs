@@ -4,12 +4,8 @@ using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 { 
-    internal class LabSolutionsGCMSRawDataObject : MassRawDataObject
+    internal partial class LabSolutionsGCMSRawDataObject : MassRawDataObject
     {
-        private const string STMN_GCMSRAWDATA_STATUS = "Status";
-
-        private LabSolutionsGCMSRawDataMain _labsolutionsgcmsRawDataMain;
-
         /// <summary>
         /// Reloads status from the stream on every call and returns zero whenever the stream,
         /// wrapper or load fails.

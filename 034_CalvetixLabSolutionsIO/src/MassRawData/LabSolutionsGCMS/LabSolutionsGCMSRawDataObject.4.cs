@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
-using Calvetix.LabSolutions.IO.MassRawData.Utils;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -1,5 +1,4 @@
 using Google.Protobuf.Reflection;
-using Calvetix.GcmsDataProcessing.RawDataAccess;
 using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS

@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices.ComTypes;
 using System.IO.Compression;
-using QTFLProtoCS;
-using Calvetix.LabSolutions.IO.MassAcquisition;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

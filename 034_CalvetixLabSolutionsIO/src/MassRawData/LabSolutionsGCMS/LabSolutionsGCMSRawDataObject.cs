@@ -1,7 +1,6 @@
 using System;
 using Calvetix.SYLEDOR.Data;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassRawData.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

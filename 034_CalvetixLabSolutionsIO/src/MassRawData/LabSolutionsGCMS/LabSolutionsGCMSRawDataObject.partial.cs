@@ -1,5 +1,4 @@
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.SYLEDOR.Data.DataFile.Chrom;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

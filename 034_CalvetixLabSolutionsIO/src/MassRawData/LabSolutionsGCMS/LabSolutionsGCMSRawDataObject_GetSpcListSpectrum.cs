@@ -1,17 +1,8 @@
 using System.Collections.Generic;
 using System.IO.Compression;
-using CSLabSolutionsIO = Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsIO;
-using CSLabSolutionsIODataformat = Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsIODataFormat;
 using static Calvetix.LabSolutions.IO.Generic.Tool;
 using CSIoResult = Calvetix.LabSolutions.IO.Generic.IoModuleResult;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResult;
-using static Calvetix.LabSolutions.IO.Generic.PatternType;
-using static Calvetix.LabSolutions.IO.MassDataLoadFormat.SpectrumDataFormatterSpecifier;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.Constants;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsIODataFormat;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.MassDataConstants;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.BaseSchematicDefinition;
-using static Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS.LabSolutionsIO;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassDataLoadFormat;

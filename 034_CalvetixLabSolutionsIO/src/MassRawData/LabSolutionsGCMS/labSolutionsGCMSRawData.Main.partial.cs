@@ -1,11 +1,6 @@
-using Calvetix.GCMSProtoCS;
-using Calvetix.LabSolutions.IO.Chromato;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.Spectr;
-using Calvetix.SYLEDOR.RawDataRepository;
 using System;
-using static Calvetix.GCMSProtoCS.Analysis.Types;
 
 namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 {

@@ -18,5 +18,9 @@ namespace Calvetix.LabSolutions.IO.Processing
         IoModuleResult GetSpectrumWithWaveTable(out PDASpectrumObject pdaSpectrum, int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType);
 
         IoModuleResult GetPDASpectrumWithAdvancedSetting(out PDASpectrumObject pdaSpectrum, int retentionTime, short step, int backgroundStart, int backgroundEnd, short smoothingPoints, short specType);
+
+        void GetStatus(out PDARawDataStruct.S_PDA_STATUS status);
+
+        IoModuleResult GetPDASpectrum(out PDASpectrumObject pdaSpectrum, int retentionTime, short BackCh);
     }
 }

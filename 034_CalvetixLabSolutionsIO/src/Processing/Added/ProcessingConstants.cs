@@ -47,10 +47,12 @@ namespace Calvetix.LabSolutions.IO.Processing
             On = 1,
         }
 
-        /// <summary>QuantitationParam.GroupingMode: 0 = no grouping.</summary>
+        /// <summary>QuantitationParam.GroupingMode: 0 = no grouping; it takes the MakeCalCurve codes
+        /// (CalibrationMs.MakeCalibrationCurve.cs), 3 being the QC-check grouping (MassGroupTable.CalibCurveType).</summary>
         internal enum GroupingMode
         {
             Individual = 0,
+            ObjectOfQuantitation_QCCheckCompound = Generic.Param.MS.MassGroupTable.CalibCurveType.NoAotoCal_AllUseOutputCalibrationCurve,
         }
 
         /// <summary>Quantitation method numbers (QuantitationMode): 3 = internal standard.</summary>

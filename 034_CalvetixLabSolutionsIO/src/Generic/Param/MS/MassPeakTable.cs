@@ -24,7 +24,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     /// Not all of the property of the old version is available since the new version uses the different calculation method.<br />
     /// In case the property of the old version is different from the new, the old version is marked as obsolete.<br />
     /// </remarks>
-    public class MassPeakTable
+    public partial class MassPeakTable
     {
         #region Peak flag info
 

@@ -1,0 +1,12 @@
+namespace Calvetix.LabSolutions.IO.Generic
+{
+    /// <summary>
+    /// Values of MassSpecListObject.RawMode (missing from the first commit; written from its callers): the raw
+    /// spectrum is the top scan alone, or averaged over a scan range of the chromatogram.
+    /// </summary>
+    internal static class RawMode
+    {
+        internal const short Spectrum = 0;
+        internal const short Chromatogram = 1;
+    }
+}
