@@ -55,9 +55,10 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
             IdNo = idNo;
         }
 
-        /// <summary>Whether no curve has been made (no points and no coefficients).</summary>
+        /// <summary>Whether the entry holds no curve of any compound (no id, no points and no coefficients); a
+        /// compound's new curve (id set) is not empty, so its standards are read when it is made.</summary>
         public bool IsEmpty()
-            => CalPoint == 0 && CalLevel == 0 && F0 == 0 && F1 == 0 && F2 == 0 && F3 == 0;
+            => IdNo == 0 && CalPoint == 0 && CalLevel == 0 && F0 == 0 && F1 == 0 && F2 == 0 && F3 == 0;
 
         public CalibCurve Clone()
             => (CalibCurve)MemberwiseClone();

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using Calvetix.LabSolutions.IO.Generic;
+
+namespace Calvetix.LabSolutions.IO
+{
+    public partial class IoModuleObject
+    {
+        /// <summary>
+        /// Container of the MS quantitative calculations (IoModuleObject.Quantitative), as QualitativeObject is of
+        /// the qualitative ones; its constructor, MS and the members below are missing from the first commit and
+        /// called by the IoModuleObject pieces. Each passes the call to MS.
+        /// </summary>
+        public partial class QuantitativeObject
+        {
+            private IoModuleObject _parent;
+
+            /// <summary>Gets the mass quantitative object.</summary>
+            public MassQuantitativeObject MS { get; internal set; }
+
+            public QuantitativeObject(IoModuleObject parent)
+            {
+                _parent = parent;
+                MS = new MassQuantitativeObject(parent);
+            }
+
+            /// <summary>Builds the calibration curves of all compounds from the standards loaded.</summary>
+            public IoModuleResult MakeCalibrationCurve()
+            {
+                return MS.MakeCalibrationCurve(-1);
+            }
+
+            /// <summary>Computes the concentrations of all compounds of all valid data.</summary>
+            public IoModuleResult CalculateConcAll()
+            {
+                return MS.QuantitateAllIDs(null);
+            }
+
+            /// <summary>Computes the concentration of one compound in all valid data.</summary>
+            public IoModuleResult CalculateConcId(short compId)
+            {
+                return MS.QuantitateId(null, compId);
+            }
+
+            /// <summary>Enables or disables one calibration point.</summary>
+            public IoModuleResult EnableCalibPoint(short compId, short levelNo, short dataIndexNo, bool enable)
+            {
+                return MS.EnableCalibPoint(compId, levelNo, dataIndexNo, enable);
+            }
+
+            /// <summary>Replaces the data file paths of the method's calibration data.</summary>
+            public IoModuleResult ReplaceCalibFilePaths(Dictionary<string, string> fileNameToLogicalFilePathMapping)
+            {
+                return MS.ReplaceCalibFilePaths(fileNameToLogicalFilePathMapping);
+            }
+        }
+    }
+}
