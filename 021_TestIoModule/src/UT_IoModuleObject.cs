@@ -278,7 +278,7 @@ namespace TestIoModule
             // Two entries already written to the method file are expected.
             Assert.AreEqual(2, element.Elements().Count());
             //メモリ上のログを取得
-            ret = methodObject.IO.GetCurrentAuditTrailLog(ref strLog);
+            ret = methodObject.IO.GetCurrentAuditTrailLog(out strLog);
             Assert.AreEqual(IoModuleResult.Success, ret);
             element = XElement.Parse(strLog);
             Assert.AreEqual(0, element.Elements().Count());
@@ -288,7 +288,7 @@ namespace TestIoModule
             Assert.AreEqual(IoModuleResult.Success, ret);
 
             //メモリ上のログを取得
-            ret = methodObject.IO.GetCurrentAuditTrailLog(ref strLog);
+            ret = methodObject.IO.GetCurrentAuditTrailLog(out strLog);
             Assert.AreEqual(IoModuleResult.Success, ret);
             element = XElement.Parse(strLog);
             Assert.AreEqual(1, element.Elements().Count());
@@ -296,7 +296,7 @@ namespace TestIoModule
 
             //culture指定は日本語
             _ioObj.ModuleCulture = Cultures.Japanese;
-            ret = methodObject.IO.GetCurrentAuditTrailLog(ref strLog);
+            ret = methodObject.IO.GetCurrentAuditTrailLog(out strLog);
             Assert.AreEqual(IoModuleResult.Success, ret);
             element = XElement.Parse(strLog);
             Assert.AreEqual(1, element.Elements().Count());
@@ -330,7 +330,7 @@ namespace TestIoModule
             Assert.AreEqual(3, element.Elements().Count());
 
             //メモリ上のログを取得
-            ret = methodObject.IO.GetCurrentAuditTrailLog(ref strLog);
+            ret = methodObject.IO.GetCurrentAuditTrailLog(out strLog);
             Assert.AreEqual(IoModuleResult.Success, ret);
             element = XElement.Parse(strLog);
             Assert.AreEqual(0, element.Elements().Count());

@@ -375,7 +375,7 @@ namespace TestIoModule
 
             // The whole log holds 3 entries loaded from the file, but the current log is empty, so
             // only entries made in this session show up in it.
-            result = method.IO.GetCurrentAuditTrailLog(ref log);
+            result = method.IO.GetCurrentAuditTrailLog(out log);
 
             Assert.AreEqual(IoModuleResult.Success, result);
 
@@ -386,7 +386,7 @@ namespace TestIoModule
 
             Assert.AreEqual(IoModuleResult.Success, result);
 
-            result = method.IO.GetCurrentAuditTrailLog(ref log);
+            result = method.IO.GetCurrentAuditTrailLog(out log);
 
             Assert.AreEqual(IoModuleResult.Success, result);
 
@@ -398,7 +398,7 @@ namespace TestIoModule
             // changes only how entries are worded and never how many there are.
             _ioObj.ModuleCulture = Cultures.English;
 
-            result = method.IO.GetCurrentAuditTrailLog(ref log);
+            result = method.IO.GetCurrentAuditTrailLog(out log);
 
             Assert.AreEqual(IoModuleResult.Success, result);
 
@@ -436,7 +436,7 @@ namespace TestIoModule
             // empty again, so saving moves the session entries into the stored history.
             Assert.AreEqual(5, elem.Elements().Count());
 
-            result = method.IO.GetCurrentAuditTrailLog(ref log);
+            result = method.IO.GetCurrentAuditTrailLog(out log);
 
             Assert.AreEqual(IoModuleResult.Success, result);
 

@@ -2,7 +2,6 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.Local;
 using NUnit.Framework;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.Local;
 using NUnit.Framework;
 
 namespace TestIoModule

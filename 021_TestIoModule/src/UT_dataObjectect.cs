@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO.Compression;
 using Calvetix.LabSolutions.IO.Data;
-using Calvetix.LabSolutions.IO.MsTools;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;

@@ -389,6 +389,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         JP = 0,
         EN = 1,
         ZH = 2,
+        // names the tests (021) use
+        English = EN,
+        Japanese = JP,
     }
 
     /// <summary>

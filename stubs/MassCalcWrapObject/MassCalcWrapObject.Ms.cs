@@ -32,6 +32,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     continue;
                 }
                 int s = i;
+                while (s > 0 && y[s - 1] == y[i]) // a flat top: the peak rises to its first point
+                {
+                    s--;
+                }
                 while (s > 0 && y[s - 1] < y[s])
                 {
                     s--;

@@ -23,6 +23,18 @@ namespace Calvetix.LabSolutions.IO
                 MS = new MassQuantitativeObject(parent);
             }
 
+            /// <summary>Peak picking, identification, calibration and quantitation of all data.</summary>
+            public IoModuleResult CalculateAll()
+            {
+                return MS.CalculateAll();
+            }
+
+            /// <summary>Recomputes one compound in all data.</summary>
+            public IoModuleResult CalculateAllData(short compId)
+            {
+                return MS.CalculateAllData(compId);
+            }
+
             /// <summary>Builds the calibration curves of all compounds from the standards loaded.</summary>
             public IoModuleResult MakeCalibrationCurve()
             {

@@ -122,6 +122,15 @@ namespace Calvetix.LabSolutions.IO.Generic
         RESULT_SUCCESS = S_OK,
         // failures of the LabSolutions GC/MS reader's vendor calls
         S_FAIL = E_FAIL,
-        E_UNKNOWN = E_FAIL
+        E_UNKNOWN = E_FAIL,
+        // names the tests (021) use: success, and the codes this version returns in those cases
+        SUCCESS = S_OK,
+        IO_OK = S_OK,
+        NoError = S_OK,
+        CIO_SUCCESS = S_OK,
+        Error = E_FAIL,
+        GetAuditTrailFailure = E_FAIL,
+        UNEXPECTED_PARAMETER = E_INVALIDARG,
+        NO_SUPPORT_FUNCTION = E_NOTIMPL
     }
 }

@@ -1558,12 +1558,12 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             /// <summary>
             /// IsAuditTrailLog
             /// </summary>
-            public bool IsAuditTrailLog { get { return _ProcFileObj.IsAuditTrailLog; } set { _ProcFileObj.IsAuditTrailLog = value; } }        // 電子帳簿使用時にtrueを設定する、trueなら監査証跡を取得する
+            public bool IsAuditTrailLog { get { return ((FileObject)_ProcFileObj).IsAuditTrailLog; } set { ((FileObject)_ProcFileObj).IsAuditTrailLog = value; } }        // 電子帳簿使用時にtrueを設定する、trueなら監査証跡を取得する
 
             /// <summary>
             /// IsInputReason
             /// </summary>
-            public bool IsInputReason { get { return _ProcFileObj.IsInputReason; } set { _ProcFileObj.IsInputReason = value; } }        // 変更理由入力時にtrueを設定する、trueなら変更理由を入力する
+            public bool IsInputReason { get { return ((FileObject)_ProcFileObj).IsInputReason; } set { ((FileObject)_ProcFileObj).IsInputReason = value; } }        // 変更理由入力時にtrueを設定する、trueなら変更理由を入力する
 
             /// <summary>
             /// ファイルオブジェクトクラスのコンストラクタ.

@@ -39,5 +39,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         public double TgtPauseTime { get; set; }
 
         public double TgtEventVoltage { get; set; }
+
+        public UniqueEventParameter Clone()
+        {
+            return (UniqueEventParameter)MemberwiseClone();
+        }
     }
 }

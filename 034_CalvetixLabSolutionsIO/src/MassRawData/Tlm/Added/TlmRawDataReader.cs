@@ -498,6 +498,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
                 min = Math.Min(min, v);
             }
             chrom.TotalPoints = (uint)scans.Count;
+            // each point carries its own retention time; the smallest spacing and whether all are equal
+            chrom.IsUseMassChromData = true;
+            var steps = chrom.RetTimeList.Skip(1).Select((rt, i) => rt - chrom.RetTimeList[i]).ToList();
+            chrom.MinInterval = steps.Count > 0 ? (uint)steps.Min() : 0;
+            chrom.IsSameInterval = steps.Count > 0 && steps.All(step => step == steps[0]);
+            chrom.Interval = chrom.IsSameInterval ? chrom.MinInterval : 0;
             chrom.StartPoint = 0;
             chrom.EndPoint = scans.Count > 0 ? (uint)(scans.Count - 1) : 0;
             chrom.StartRT = scans.Count > 0 ? chrom.RetTimeList[0] : 0;
@@ -674,6 +680,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             spectrum.Polarity = GetPolarity(rec.EventNo);
             RTimeToSegment(out short segmentNo, spectrum.RetentionTime);
             spectrum.SegmentNo = segmentNo;
+            // the event's fixed m/z (product/precursor ion scans) or neutral loss, as its event information gives it
+            List<Generic.Param.MS.MassEventInfo> events = null;
+            Parameters?.GetEventInfo(out events);
+            spectrum.AcqModeMz = events?.Find(e => e.Event == rec.EventNo)?.AcqModeMz ?? 0;
         }
 
         private static void AddPoints(SortedDictionary<int, (int q1, long intensity, bool saturated)> points, TlmScanRecord rec, int sign)
