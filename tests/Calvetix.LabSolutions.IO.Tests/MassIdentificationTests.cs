@@ -47,8 +47,8 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(matched, Is.EqualTo(1), "25 % is inside 20..30 %, 60 % is outside 25..35 %");
             Assert.That(result.IndTblNoRatio[0], Is.EqualTo(25000));
             Assert.That(result.IndTblNoRatio[1], Is.EqualTo(60000));
-            Assert.That(result.IdError & (0x80 << 1), Is.Not.Zero, "the failed second ion is flagged");
-            Assert.That(result.IdError & 0x80, Is.Zero);
+            Assert.That(result.IdError & (0x04 << 1), Is.Not.Zero, "the failed second ion is flagged");
+            Assert.That(result.IdError & 0x04, Is.Zero);
         }
 
         [Test]

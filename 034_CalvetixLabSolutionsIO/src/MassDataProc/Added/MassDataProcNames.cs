@@ -91,10 +91,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         internal enum RefionMode
         {
-            BothAbsRelative = 0,
-            CalcOnly = 1,
-            RefAbsolute = 2,
-            RefRelative = 3,
+            RefAbsolute = 1,
+            RefRelative = 2,
+            CalcOnly = 3,
+            BothAbsRelative = 4,
         }
         internal enum eColPerform
         {

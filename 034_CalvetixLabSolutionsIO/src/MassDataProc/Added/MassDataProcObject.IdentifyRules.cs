@@ -20,7 +20,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         private const short RefIonCountMax = 5;
         private const double MaxRefIntensityRatio = 100.0;
         private const short WbFlagWindow = 1, WbFlagBand = 2; // MassCompoundTable.WbFlag
-        private const short Ref1FailBit = 0x80;           // IdError bit of the 1st reference ion (<< ion index)
+        private const short Ref1FailBit = (short)Tool.IdErrorBitValue.eRef1Fail; // IdError bit of the 1st reference ion (<< ion index)
 
         /// <summary>The peak RT mapped through the reference pairs of cnvTbl (linear between pairs).</summary>
         private static int GetRelativeRt(uint[] cnvTbl, int peakRt)

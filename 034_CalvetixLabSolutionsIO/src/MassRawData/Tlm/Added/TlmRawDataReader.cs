@@ -535,7 +535,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
         /// <summary>
         /// The chromatogram of one transition: an MRM/SIM channel (by channel number, else by Q1
         /// and Q3 mass) or a mass range of a scan event (StartMass to -EndMass; one mass when
-        /// EndMass is 0).
+        /// EndMass is 0); the event's TIC when StartMass is Tool.TYPE_TIC (0).
         /// </summary>
         public IoModuleResult GetMC(MassChromatogramObject chrom, int startRT, int endRT, MzTransition mzTrans, bool setMassRangeOnMRM = false)
         {
@@ -546,6 +546,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             if (!EnsureLoaded())
             {
                 return IoModuleResult.E_NOTLOADDATA;
+            }
+            if (Tool.IsTIC(mzTrans.StartMass))
+            {
+                return GetTIC(chrom, startRT, endRT, mzTrans.Event);
             }
             chrom.Transition = mzTrans.Clone();
             return FillChromatogram(chrom, ScansInRange(startRT, endRT, mzTrans.Event), scanNo =>
