@@ -217,6 +217,20 @@ namespace Calvetix.LabSolutions.IO.Generic
         // the code; unassigned numbers).
         LinearTrap = 40,
         IonTrap = 41,
+        // Names the tests (021) use: Sim, ProfileScan and Precursor for the modes above; the others are
+        // named nowhere in the code (values not known from the code; unassigned numbers).
+        Sim = SIM,
+        ProfileScan = Profile,
+        Precursor = PrecursorIonScan,
+        FullScan = 50,
+        ScanMS = 51,
+        MSSim = 52,
+        MIM = 53,
+        EpiQuan = 54,
+        EpiScanMRM = 55,
+        Neutral5Da = 56,
+        Neutral10mDa = 57,
+        Neutral200mDa = 58,
     }
     /// <summary>
     /// 計量機種
@@ -392,6 +406,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         // names the tests (021) use
         English = EN,
         Japanese = JP,
+        // keep the thread's current culture: ModuleCulture ignores it (value not known from the code)
+        Current = -1,
     }
 
     /// <summary>

@@ -59,6 +59,35 @@ namespace Calvetix.LabSolutions.IO
                 return MS.EnableCalibPoint(compId, levelNo, dataIndexNo, enable);
             }
 
+            /// <summary>Recomputes one compound in one data.</summary>
+            public IoModuleResult CalculateId(int dataObjIndex, short compId)
+            {
+                return MS.CalculateId(dataObjIndex, compId);
+            }
+
+            /// <summary>Recomputes all compounds in one data.</summary>
+            public IoModuleResult CalculateAllId(int dataObjIndex)
+            {
+                return MS.CalculateAllId(dataObjIndex);
+            }
+
+            /// <summary>Adds the points of every standard data of the collection to the method's calibration curves.</summary>
+            public IoModuleResult AddStandardData()
+            {
+                IoModuleResult result = IoModuleResult.S_OK;
+                for (int index = 0; index < _parent.DataCollection.Count && Tool.Succeeded(result); index++)
+                {
+                    result = MS.MakeCalibrationCurveId(index, -1);
+                }
+                return result;
+            }
+
+            /// <summary>Enables or disables one calibration point of a group.</summary>
+            public IoModuleResult EnableCalibPointGroup(short groupId, short levelNo, short dataIndexNo, bool enable)
+            {
+                return MS.EnableCalibPointGroup(groupId, levelNo, dataIndexNo, enable);
+            }
+
             /// <summary>Replaces the data file paths of the method's calibration data.</summary>
             public IoModuleResult ReplaceCalibFilePaths(Dictionary<string, string> fileNameToLogicalFilePathMapping)
             {

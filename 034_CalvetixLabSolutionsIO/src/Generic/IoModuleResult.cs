@@ -131,6 +131,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         Error = E_FAIL,
         GetAuditTrailFailure = E_FAIL,
         UNEXPECTED_PARAMETER = E_INVALIDARG,
-        NO_SUPPORT_FUNCTION = E_NOTIMPL
+        NO_SUPPORT_FUNCTION = E_NOTIMPL,
+        IO_ERR_DataRenewing = E_EXISTSAMEDATA,
+        IO_ERR_InvalidName = E_INVALIDARG,
+        CIO_ERR_NOMEMORY = E_OUTOFMEMORY
     }
 }

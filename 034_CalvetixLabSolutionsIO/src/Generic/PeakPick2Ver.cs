@@ -19,6 +19,14 @@ namespace Calvetix.LabSolutions.IO.Generic
         PeakPick2_11 = PeakPick2Ver2,
         PeakPick2_12 = PeakPick2Ver3,
         PeakPick2_20 = PeakPick2Ver4,
-        PeakPick2_50 = 6
+        PeakPick2_50 = 6,
+        // Names the tests (021) use: the versions in order, and NeedUpdate, which the code names nowhere
+        // (value not known from the code; an unassigned number)
+        Version1 = PeakPick2Ver1,
+        Version2 = PeakPick2Ver2,
+        Version3 = PeakPick2Ver3,
+        Version4 = PeakPick2Ver4,
+        Version5 = PeakPickVer5,
+        NeedUpdate = -1,
     }
 }

@@ -21,5 +21,11 @@ namespace Calvetix.LabSolutions.IO.Generic
         Calvetix = Pac,
         OriginalAlgorithmCalvetix = Pac,
         CFinders = iPreCFinder,
+        // Names the tests (021) use that the code names nowhere (values not known from the code; unassigned numbers)
+        Undefined = -2,
+        GCMSScan = 20,
+        GCMSSIM = 21,
+        GCMSMSQ = 22,
+        OneLineOnly = 23,
     }
 }

@@ -92,7 +92,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
         #region Construction
 
-        internal CompoundTableObject(MassType massType, UInt32 codePage = 0)
+        internal CompoundTableObject(MassType massType = MassType.None, UInt32 codePage = 0)
         {
             IsLoadingStandardSpectrum = false;
             _massType = massType;

@@ -68,6 +68,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             TimeProgForDataListAI = TimeProgForDataAI,
             TimeProgListAIGCMS = TimeProgAIGCMS,
             TimeProgForDataListAIGCMS = TimeProgForDataAIGCMS,
+            // Names the tests (021) use: SpinEdit and Precursor for the AI time-program lists they compare;
+            // Template and AnalyticalMethod, named nowhere in the code (values not known from the code; unused bits)
+            SpinEdit = TimeProgAI,
+            Precursor = TimeProgForDataAI,
+            Template = 0x00000200,
+            AnalyticalMethod = 0x00000400,
         }
 
         #region Properties

@@ -942,6 +942,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             return result;
         }
 
+        /// <summary>The form without the parameters a new entry copies (the tests of 021 call it).</summary>
+        internal IoModuleResult SetTimeProgramForData(List<TimeProg> timeProgForDataList, int startMass, int endMass, short segmentNo, short eventNo, short channel, short compId, short refIonNo, bool replace, PeakPickAlgorithms algorithms = PeakPickAlgorithms.Auto)
+            => SetTimeProgramForData(timeProgForDataList, startMass, endMass, segmentNo, eventNo, channel, compId, refIonNo, null, replace, algorithms);
+
         /// <summary>
         /// With replace set, the existing raw-data list of the chosen algorithm is dropped before
         /// the new steps are added. With replace off, the steps are appended. When no entry exists
@@ -2919,7 +2923,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// takes timeProgList[3] and [4]. Indexes outside a list are skipped, not reported. A
         /// default entry is added at the end when the file had none.
         /// </summary>
-        internal IoModuleResult ConvertToLocal(List<MassPPParamLocal> paramLocalList, List<HakeiParam> hakeiParamList, List<TimeProg> timeProgList, List<TimeProg> timeProgListData, List<TimeProg> timeProgList2, List<TimeProg> timeProgListData2, List<TimeProg> timeProgListAI, List<TimeProg> timeProgListDataAI, List<TimeProg> timeProgListAIGCMS, List<TimeProg> timeProgListDataAIGCMS)
+        internal IoModuleResult ConvertToLocal(List<MassPPParamLocal> paramLocalList, List<HakeiParam> hakeiParamList, List<TimeProg> timeProgList, List<TimeProg> timeProgListData, List<TimeProg> timeProgList2, List<TimeProg> timeProgListData2, List<TimeProg> timeProgListAI, List<TimeProg> timeProgListDataAI, List<TimeProg> timeProgListAIGCMS = null, List<TimeProg> timeProgListDataAIGCMS = null)
         {
             DeletePeakPickParamLocal(PPParamType.ALL);
             if (paramLocalList == null)
@@ -3097,6 +3101,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             return IoModuleResult.S_OK;
         }
+
+        /// <summary>The form without the GC/MS AI time-program streams (the tests of 021 call it).</summary>
+        internal IoModuleResult SavePeakPickParam_forLCMS(IStream streamInfo, IStream streamData, IStream streamTimeProg, IStream streamTimeProgData, IStream streamTimeProg2, IStream streamTimeProgData2, IStream streamTimeProgAI, IStream streamTimeProgDataAI, IStream streamAIPeakPickingInfo, bool isValidAI_GCMS)
+            => SavePeakPickParam_forLCMS(streamInfo, streamData, streamTimeProg, streamTimeProgData, streamTimeProg2, streamTimeProgData2, streamTimeProgAI, streamTimeProgDataAI, null, null, streamAIPeakPickingInfo, isValidAI_GCMS);
 
         /// <summary>
         /// Returns S_OK without writing when a required stream is missing. The flat streams must be

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassRawData;
@@ -42,6 +43,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (raw == null)
                 return IoModuleResult.E_FAIL;
             return raw.GetSpectrumByScan(out spectrum, scanNo, bProfile);
+        }
+
+        /// <summary>The spectrum averaged over the scans given (1-based); centroided when isCentroid.</summary>
+        public IoModuleResult GetMSAveragedSpectrum(out MassSpectrumObject spectrum, List<uint> scanNoList, bool isCentroid, bool bProfile)
+        {
+            spectrum = null;
+            MassRawDataObject raw = GetRawDataObj();
+            if (raw == null)
+                return IoModuleResult.E_FAIL;
+            return raw.GetAveragedScanData(out spectrum, scanNoList, isCentroid, new List<int>(), new List<int>(), bProfile);
         }
 
         /// <summary>The precursor (survey) scans with their dependent scans, as the raw data hold them.</summary>

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices.ComTypes;
+using System.Text;
+using Calvetix.LabSolutions.IO.Data;
+using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.MassDataProc;
+using NUnit.Framework;
+
+namespace Calvetix.LabSolutions.IO.Tests
+{
+    /// <summary>
+    /// MS data processing (J11) as the program joins it: an LCMS-TQ data file made here (the MRM transitions
+    /// 195.1&gt;138.1 and 195.1&gt;110.0 of event 2, see MassParametersTests, with one compound eluting at
+    /// 30 s) is loaded by DataObject, and its MassDataProcObject picks the peaks of a transition through the
+    /// calculation stand-in (stubs/MassCalcWrapObject).
+    /// </summary>
+    [TestFixture]
+    public class MassDataProcJobTests
+    {
+        private const int Scans = 240, Step = 250; // ms; events 1 (Q1 scan) and 2 (MRM) take turns
+        private string _dir;
+
+        [SetUp]
+        public void SetUp()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "msproc_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+        }
+
+        [TearDown]
+        public void TearDown() => Directory.Delete(_dir, true);
+
+        /// <summary>The compound's signal (sigma 2 s, apex at 30 s) of the given height on a base of 100.</summary>
+        private static uint Signal(int rt, double height) => (uint)Math.Round(100 + height * Math.Exp(-Math.Pow((rt - 30000) / 2000.0, 2) / 2));
+
+        /// <summary>One scan record: a three-point Q1 scan (event 1) or the two MRM channels (event 2, quantifier and 30 % qualifier).</summary>
+        private static byte[] Record(int scan, double height)
+        {
+            bool q1 = scan % 2 == 0;
+            int rt = scan * Step;
+            var ms = new MemoryStream();
+            using (var w = new BinaryWriter(ms))
+            {
+                w.Write((uint)rt); w.Write(0u);
+                w.Write((ushort)(q1 ? 1 : 2)); w.Write((ushort)0);
+                w.Write(0u); w.Write((uint)scan + 1);
+                w.Write((byte)(q1 ? AcqModes.Q1Scan : AcqModes.MRM)); w.Write(new byte[3]);
+                w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u);
+                w.Write((byte)0); w.Write(new byte[3]);
+                if (q1)
+                {
+                    w.Write(3u);
+                    w.Write(1000000u); w.Write(1020000u); w.Write(0u); w.Write(0u);
+                    w.Write(10u); w.Write(20u); w.Write(5u);
+                }
+                else
+                {
+                    w.Write(2u);
+                    w.Write(1951000u); w.Write(1381000u); w.Write(Signal(rt, height));
+                    w.Write(1951000u); w.Write(1100000u); w.Write(Signal(rt, 0.3 * height));
+                }
+            }
+            return ms.ToArray();
+        }
+
+        private static byte[] Status()
+        {
+            var ms = new MemoryStream();
+            using (var w = new BinaryWriter(ms))
+            {
+                w.Write((ushort)202); w.Write((ushort)0); w.Write((Scans - 1) * Step); w.Write((uint)Scans);
+                w.Write((ushort)1); w.Write((ushort)50); w.Write((ushort)1000);
+                w.Write(new byte[32]); w.Write((short)DeviceIds.MSID_3030); w.Write(0u);
+                w.Write((short)1); w.Write((short)0); w.Write((ushort)0); w.Write((ushort)0); w.Write(0L);
+                for (int i = 0; i < 7 + 12 + 4 + 16; i++) w.Write((short)0);
+                w.Write(0u); w.Write(0u);
+                for (int i = 0; i < 12; i++) w.Write((short)0);
+                w.Write((ushort)0);
+            }
+            return ms.ToArray();
+        }
+
+        /// <summary>Writes an LCMS-8050 data file whose compound has the given height.</summary>
+        internal static string WriteMsData(string path, double height)
+        {
+            var raw = new MemoryStream();
+            var index = new MemoryStream();
+            var tic = new MemoryStream();
+            var rt = new MemoryStream();
+            using (var wi = new BinaryWriter(index))
+            using (var wt = new BinaryWriter(tic))
+            using (var wr = new BinaryWriter(rt))
+            {
+                for (int i = 0; i < Scans; i++)
+                {
+                    byte[] rec = Record(i, height);
+                    wi.Write((uint)rec.Length); wi.Write((short)(i % 2 == 0 ? 1 : 2)); wi.Write((short)0);
+                    wi.Write((ulong)raw.Length); wi.Write(0u); wi.Write(0u);
+                    raw.Write(rec, 0, rec.Length);
+                    wt.Write((ulong)1000);
+                    wr.Write(i * Step);
+                }
+            }
+            var streams = new Dictionary<string, byte[]>
+            {
+                { "Status", Status() },
+                { "Retention Time", rt.ToArray() },
+                { "Spectrum Index", index.ToArray() },
+                { "TIC Data", tic.ToArray() },
+                { "MS Raw Data", raw.ToArray() },
+                { "Mass Parameters", MassParametersTests.MakeStream() },
+            };
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            IStorage tlm = CompoundFile.CreateSubStorage(root, "TLM Raw Data");
+            foreach (var s in streams)
+            {
+                CompoundFile.WriteStream(CompoundFile.OpenWriteStream(tlm, s.Key), s.Value);
+            }
+            LSSDataProcJobTests.WriteDelayTimes(root, 0);
+            // The processing storage, where the parameters and results go (defaults until set).
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            // The system information names the instrument, an LCMS-TQ.
+            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
+                Encoding.Unicode.GetBytes("<SI><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SI>"));
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStorage(root);
+            return path;
+        }
+
+        private static readonly MzTransition Quantifier = new MzTransition { Segment = 1, Event = 2, StartMassRaw = 1951000, StartMass = 1951000, EndMassRaw = 1381000, EndMass = 1381000 };
+
+        private static DataObject Load(string path)
+        {
+            var data = new DataObject();
+            Assert.That(data.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+            return data;
+        }
+
+        /// <summary>Sets the data processing's default integration parameters (no smoothing) and picks the quantifier's chromatogram.</summary>
+        private static IoModuleResult PeakPick(DataObject data, float minCount, out List<MassPeakTable> peaks)
+        {
+            MassDataProcObject proc = data.Quantitative.MS.GetDataProcObject();
+            Assert.That(proc.SetPeakPickParam(new HakeiParam { SmoothingMode = Smoothes.NoSmoothing, MinCount = minCount }, 0), Is.EqualTo(IoModuleResult.S_OK));
+            return data.MS.PeakData.IntegrationChromatogram(Quantifier, out peaks);
+        }
+
+        [Test]
+        public void PeakPick_FindsTheCompoundInItsMrmChromatogram()
+        {
+            using (DataObject data = Load(WriteMsData(Path.Combine(_dir, "a.lcd"), 10000)))
+            {
+                Assert.That(PeakPick(data, 1000, out List<MassPeakTable> peaks), Is.EqualTo(IoModuleResult.S_OK));
+
+                // The MRM channel is sampled every 0.5 s (at 29.75 and 30.25 s either side of the apex).
+                MassPeakTable peak = peaks.Single();
+                Assert.That(peak.Rt, Is.EqualTo(30250));
+                Assert.That(peak.Area, Is.EqualTo(10000 * 2 * Math.Sqrt(2 * Math.PI) / 0.5).Within(0.5).Percent, "sum of the points above the base");
+                Assert.That(peak.Height, Is.EqualTo(Signal(30250, 10000) - 100).Within(1));
+                Assert.That(peak.T1, Is.LessThan(30000 - 3 * 2000));
+                Assert.That(peak.T2, Is.GreaterThan(30000 + 3 * 2000));
+                Assert.That((peak.StartMassRaw, peak.EndMassRaw), Is.EqualTo((1951000, 1381000)));
+            }
+        }
+
+        [Test]
+        public void PeakPick_DropsAPeakBelowTheMinimumCountAndRefusesEventZero()
+        {
+            using (DataObject data = Load(WriteMsData(Path.Combine(_dir, "a.lcd"), 500)))
+            {
+                Assert.That(PeakPick(data, 1000, out List<MassPeakTable> peaks), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(peaks, Is.Empty, "the 500-count peak lies under the minimum count of 1000");
+
+                var noEvent = new MzTransition { Segment = 1, Event = 0, StartMass = 1951000, EndMass = 1381000 };
+                Assert.That(data.MS.PeakData.IntegrationChromatogram(noEvent, out peaks), Is.EqualTo(IoModuleResult.E_INVALIDARG));
+            }
+        }
+    }
+}
