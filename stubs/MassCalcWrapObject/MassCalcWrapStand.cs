@@ -164,6 +164,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
             }
             ppPeakDataTbl = Write(NativeStructures.S_LSS_PEAK_TBL.Converter, table);
+            // No slice data is made here: an empty slice table (the saved processing result carries one).
+            ppSliceDataTbl = Write(NativeStructures.S_LSS_SLICEDT_TABLE.Converter, new LSSSliceDataTable());
             return (int)IoModuleResult.S_OK;
         }
 

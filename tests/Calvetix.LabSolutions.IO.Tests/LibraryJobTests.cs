@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using System.Threading;
 using Calvetix.LabSolutions.IO.AcqMethodIO;
+using Calvetix.LabSolutions.IO.Batch;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
@@ -52,6 +55,14 @@ namespace Calvetix.LabSolutions.IO.Tests
             return module.DataCollection.GetAt(0);
         }
 
+        /// <summary>Loads an LC data file in LSSDataProcJobTests' layout into the module.</summary>
+        private DataObject LoadLcData(IoModuleObject module, string name, int delayA = 0)
+        {
+            string path = LSSDataProcJobTests.WriteLcData(Path.Combine(_dir, name), LSSDataProcJobTests.Counts(), delayA);
+            Assert.That(module.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+            return module.DataCollection.GetAt(module.DataCollection.Count - 1);
+        }
+
         [Test]
         public void J1_Module_TakesItsCultureAndTracesThroughTheConfiguredSource()
         {
@@ -82,50 +93,6 @@ namespace Calvetix.LabSolutions.IO.Tests
                 IoModuleLoggerHandler.RemoveListener(listener);
                 Thread.CurrentThread.CurrentUICulture = uiCulture;
             }
-        }
-
-        [Test]
-        public void J5_MsRawData_TicAndSpectraOfTheEventsThroughDataObjectMs()
-        {
-            var module = new IoModuleObject();
-            DataObject data = LoadMsData(module);
-
-            Assert.That(data.MS.Chromatogram.GetTICChromatogram(out MassChromatogramObject tic, 1, 2), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(tic.RetTimeList, Is.EqualTo(new[] { 30500, 31500 }));
-            Assert.That(tic.ChromIntList, Is.EqualTo(new[] { 60, 120 }));
-
-            // scan 5: neutral loss scan (event 3) of segment 2; its loss is Q1 start less Q3 start (100 u)
-            Assert.That(data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, 5), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That((spectrum.SegmentNo, spectrum.EventNo, spectrum.AnalysisMode), Is.EqualTo(((short)2, (short)3, AcqModes.NeutralLosScan)));
-            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000000, 50), (1010000, 5), (1020000, 100) }));
-            Assert.That(spectrum.AcqModeMz, Is.EqualTo(1000000));
-            module.Dispose();
-        }
-
-        [Test]
-        public void J7_AcquisitionParameters_OfTheDataFileThroughDataObjectMs()
-        {
-            var module = new IoModuleObject();
-            DataObject data = LoadMsData(module);
-
-            Assert.That(data.MS.Parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(events.Select(e => (e.Segment, e.Event, e.AnalysisMode, e.Polarity)), Is.EqualTo(new[]
-            {
-                ((short)1, (short)1, AcqModes.Q3Scan, Polarities.Positive),
-                ((short)1, (short)2, AcqModes.PrecursorIonScan, Polarities.Negative),
-                ((short)2, (short)3, AcqModes.NeutralLosScan, Polarities.Positive),
-            }));
-            Assert.That(data.MS.Parameters.GetAnalysisTime(out int start, out int end, 2), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That((start, end), Is.EqualTo((60000, 120000)));
-            module.Dispose();
-        }
-
-        /// <summary>Processes an LC data file (LSSDataProcJobTests' layout) from the module: loaded, integrated.</summary>
-        private DataObject LoadLcData(IoModuleObject module, string name, int delayA = 0)
-        {
-            string path = LSSDataProcJobTests.WriteLcData(Path.Combine(_dir, name), LSSDataProcJobTests.Counts(), delayA);
-            Assert.That(module.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
-            return module.DataCollection.GetAt(module.DataCollection.Count - 1);
         }
 
         [Test]
@@ -166,6 +133,88 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void J4_ZippedDataSet_LoadsTheDataFilesItHoldsInBatchOrder()
+        {
+            // the batch the data were acquired by, written by the library: b.lcd, then a.lcd
+            string batchPath = Path.Combine(_dir, "batch.lcb");
+            var batch = new BatchObject();
+            Assert.That(batch.OpenNewFile(batchPath), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(batch.RootStorage, "Audit Trail"));
+            CompoundFile.CloseStream(CompoundFile.OpenWriteStream(batch.RootStorage, "File Property"));
+            var table = (BatchData)batch.GetLssStgObject(FileObject.LCMSBATCHDATAOBJ);
+            Assert.That(table.CurrentStorage, Is.Not.Null); // opens the table's storage
+            table.BatchTableLineList.Clear();
+            table.BatchSetting1.max_rows = 0;
+            table.BatchExStartUp1 = new BatchData.BatchExStartUp();
+            table.BatchExShutDown1 = new BatchData.BatchExShutDown();
+            table.BatchCustomParameterList = new List<BatchData.BatchCustomParameter>();
+            table.SystemCheckList.Add("");
+            table.BatchProperties = "<Properties/>";
+            table.GetStreamSave("Extended Column ProgID", out IStream progIds);
+            table.CloseStream(progIds);
+            Assert.That(table.SaveProc(), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.SaveRoot(), Is.EqualTo(IoModuleResult.S_OK));
+            batch.IO.Close();
+            batch = new BatchObject();
+            Assert.That(batch.IO.LoadBatch(batchPath, false), Is.EqualTo(IoModuleResult.S_OK));
+            batch.IO.GetBatchSetting(out BatchSettingObject setting);
+            setting.BatchCount = 2;
+            batch.IO.SetBatchSetting(setting);
+            batch.IO.SetBatchTable(new List<BatchTableLineObject> { new BatchTableLineObject { DataFileName = "b.lcd" }, new BatchTableLineObject { DataFileName = "a.lcd" } });
+            Assert.That(batch.IO.SaveBatch(), Is.EqualTo(IoModuleResult.S_OK));
+            batch.IO.Close();
+
+            // two MS data files carrying that batch table as acquired, zipped into an .lrdz by the library's zip storage
+            string lrdz = Path.Combine(_dir, "set.lrdz");
+            CompoundFile.OpenStorage(out IStorage batchRoot, batchPath, true);
+            using (ZipArchive zip = ZipFile.Open(lrdz, ZipArchiveMode.Update))
+            {
+                var zipRoot = new ZipStorage(zip);
+                foreach (string name in new[] { "a.lcd", "b.lcd" })
+                {
+                    string path = Path.Combine(_dir, name);
+                    MsDataFile.Write(path);
+                    CompoundFile.OpenStorage(out IStorage root, path, false);
+                    CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Mass Data Processing"));
+                    CompoundFile.CopyTo(CompoundFile.OpenChildStorage(batchRoot, "LSS Batch Table"), CompoundFile.CreateSubStorage(root, "LSS Batch Table Original"));
+                    CompoundFile.CommitStorage(root);
+                    zipRoot.CreateStorage(name, 0, 0, 0, out IStorage entry);
+                    Assert.That(CompoundFile.CopyTo(root, entry), Is.EqualTo(IoModuleResult.S_OK));
+                    CompoundFile.CloseStorage(root);
+                }
+            }
+            CompoundFile.CloseStorage(batchRoot);
+
+            var module = new IoModuleObject();
+            Assert.That(module.IO.AddAllDataObjectsInLrdzFile(lrdz), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(module.DataCollection.Count, Is.EqualTo(2));
+            Assert.That(Enumerable.Range(0, 2).Select(i => Path.GetFileName(module.DataCollection.GetAt(i).FileName)), Is.EqualTo(new[] { "b.lcd", "a.lcd" }));
+            DataObject data = module.DataCollection.GetAt(1);
+            Assert.That(data.LrdzFilename, Is.EqualTo(lrdz));
+            Assert.That(data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, 3), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000000, 30), (1010000, 5), (1020000, 60) }));
+            module.Dispose();
+        }
+
+        [Test]
+        public void J5_MsRawData_TicAndSpectraOfTheEventsThroughDataObjectMs()
+        {
+            var module = new IoModuleObject();
+            DataObject data = LoadMsData(module);
+
+            Assert.That(data.MS.Chromatogram.GetTICChromatogram(out MassChromatogramObject tic, 1, 2), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(tic.RetTimeList, Is.EqualTo(new[] { 30500, 31500 }));
+            Assert.That(tic.ChromIntList, Is.EqualTo(new[] { 60, 120 }));
+
+            // scan 5: neutral loss scan (event 3) of segment 2; its loss is Q1 start less Q3 start (100 u)
+            Assert.That(data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, 5), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That((spectrum.SegmentNo, spectrum.EventNo, spectrum.AnalysisMode), Is.EqualTo(((short)2, (short)3, AcqModes.NeutralLosScan)));
+            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000000, 50), (1010000, 5), (1020000, 100) }));
+            Assert.That(spectrum.AcqModeMz, Is.EqualTo(1000000));
+            module.Dispose();
+        }
+
+        [Test]
         public void J6_LcRawData_DetectorChromatogramThroughDataObject()
         {
             var module = new IoModuleObject();
@@ -175,6 +224,24 @@ namespace Calvetix.LabSolutions.IO.Tests
             int[] counts = LSSDataProcJobTests.Counts();
             Assert.That(chrom.ChromList, Is.EqualTo(counts.Select(c => (double)c)));
             Assert.That((chrom.StartRT, chrom.Unit), Is.EqualTo((1000, "uV")), "times carry the detector's 1 s delay");
+            module.Dispose();
+        }
+
+        [Test]
+        public void J7_AcquisitionParameters_OfTheDataFileThroughDataObjectMs()
+        {
+            var module = new IoModuleObject();
+            DataObject data = LoadMsData(module);
+
+            Assert.That(data.MS.Parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(events.Select(e => (e.Segment, e.Event, e.AnalysisMode, e.Polarity)), Is.EqualTo(new[]
+            {
+                ((short)1, (short)1, AcqModes.Q3Scan, Polarities.Positive),
+                ((short)1, (short)2, AcqModes.PrecursorIonScan, Polarities.Negative),
+                ((short)2, (short)3, AcqModes.NeutralLosScan, Polarities.Positive),
+            }));
+            Assert.That(data.MS.Parameters.GetAnalysisTime(out int start, out int end, 2), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That((start, end), Is.EqualTo((60000, 120000)));
             module.Dispose();
         }
 
@@ -192,6 +259,38 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(pda, Is.Null);
             Assert.That(data.LSSData.LSSPeakData.GetLSSPeakData(out peaks, out pda, 1, (short)DetectorNumber.DetB), Is.EqualTo(IoModuleResult.E_INVALIDARG));
             module.Dispose();
+        }
+
+        [Test]
+        public void J20_AcquisitionMethod_UpdateWritesTheGivenEventTable()
+        {
+            // an LCMS-8050 method file: its instrument name, and the acquisition parameters (the stream of
+            // MassParametersTests) as the instrument's method stream holds them (length, version, hex text)
+            string path = Path.Combine(_dir, "acq.lcm");
+            byte[] parameters = MassParametersTests.MakeStream();
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            IStorage gumm = CompoundFile.CreateSubStorage(root, "GUMM_Information");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(gumm, "GUMMSubStg"), "SystemInformation"),
+                Encoding.Unicode.GetBytes("<SystemInformation><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SystemInformation>"));
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(gumm, "CalvetixLCMS3030.1"), "GUM.METHOD"),
+                Encoding.Unicode.GetBytes("<GUM><P ID=\"Mass\"><Val>" + parameters.Length + "\t1\t" + Tool.BytesToHexString(parameters, true) + "</Val></P></GUM>"));
+            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Mass Data Processing"));
+            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Audit Trail"));
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+
+            // the event table becomes the rows given: event 2 (MRM, from the method's event 2) with 195.1 > 69.0 at -35 V
+            var row = new[] { "2", "caffeine", "0", "60000", ((ushort)AcqModes.MRM).ToString(), "1", "0", "0", "195.1", "69.0", "0.3", "100", "1", "-35" };
+            Assert.That(new AcqMethodObject().UpdateMethod(path, new List<string[]> { row }), Is.EqualTo(IoModuleResult.S_OK));
+
+            var method = new MethodObject();
+            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.Parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(events.Select(e => (e.Event, e.AnalysisMode, e.Polarity, e.StartRt, e.EndRt, e.StartMzRaw, e.EndMzRaw, e.CE)), Is.EqualTo(new[]
+            {
+                ((short)2, AcqModes.MRM, Polarities.Negative, 0, 60000, 1951000, 690000, -35.0),
+            }));
+            method.IO.Close();
         }
 
         [Test]
@@ -226,38 +325,6 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(fractions.GetFractionDelayTime(out FractionDelayTime delay), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(delay.DelayTime, Is.EqualTo(1500));
             module.Dispose();
-        }
-
-        [Test]
-        public void J20_AcquisitionMethod_UpdateWritesTheGivenEventTable()
-        {
-            // an LCMS-8050 method file: its instrument name, and the acquisition parameters (the stream of
-            // MassParametersTests) as the instrument's method stream holds them (length, version, hex text)
-            string path = Path.Combine(_dir, "acq.lcm");
-            byte[] parameters = MassParametersTests.MakeStream();
-            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage gumm = CompoundFile.CreateSubStorage(root, "GUMM_Information");
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(gumm, "GUMMSubStg"), "SystemInformation"),
-                Encoding.Unicode.GetBytes("<SystemInformation><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SystemInformation>"));
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(gumm, "CalvetixLCMS3030.1"), "GUM.METHOD"),
-                Encoding.Unicode.GetBytes("<GUM><P ID=\"Mass\"><Val>" + parameters.Length + "\t1\t" + Tool.BytesToHexString(parameters, true) + "</Val></P></GUM>"));
-            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Mass Data Processing"));
-            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Audit Trail"));
-            CompoundFile.CommitStorage(root);
-            CompoundFile.CloseStorage(root);
-
-            // the event table becomes the rows given: event 2 (MRM, from the method's event 2) with 195.1 > 69.0 at -35 V
-            var row = new[] { "2", "caffeine", "0", "60000", ((ushort)AcqModes.MRM).ToString(), "1", "0", "0", "195.1", "69.0", "0.3", "100", "1", "-35" };
-            Assert.That(new AcqMethodObject().UpdateMethod(path, new List<string[]> { row }), Is.EqualTo(IoModuleResult.S_OK));
-
-            var method = new MethodObject();
-            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(method.MS.Parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(events.Select(e => (e.Event, e.AnalysisMode, e.Polarity, e.StartRt, e.EndRt, e.StartMzRaw, e.EndMzRaw, e.CE)), Is.EqualTo(new[]
-            {
-                ((short)2, AcqModes.MRM, Polarities.Negative, 0, 60000, 1951000, 690000, -35.0),
-            }));
-            method.IO.Close();
         }
     }
 }

@@ -223,8 +223,23 @@ namespace Calvetix.LabSolutions.IO.Tests
             batch.IO.Close();
         }
 
+        /// <summary>
+        /// An LC data file (LSSDataProcJobTests.WriteLcData) with the file-property stream and audit-trail storage
+        /// every data file carries.
+        /// </summary>
+        private string NewDataFile()
+        {
+            string path = LSSDataProcJobTests.WriteLcData(Path.Combine(_dir, "sample.lcd"), LSSDataProcJobTests.Counts());
+            Assert.That(CompoundFile.OpenStorage(out IStorage root, path, false), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStream(CompoundFile.OpenWriteStream(root, "File Property"));
+            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Audit Trail"));
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+            return path;
+        }
+
         [Test]
-        public void ProcessingFileSavedAndLoadedCarriesItsMethod()
+        public void ProcessingFileSavedAndLoadedCarriesItsMethodAndDataSet()
         {
             string path = NewMethodFile();
             var method = new MethodObject();
@@ -233,20 +248,30 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
             method.IO.Close();
 
+            string dataPath = NewDataFile();
             string procPath = Path.Combine(_dir, "processing.iproc");
             var io = new IoModuleObject();
             Assert.That(io.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.LoadData(dataPath), Is.EqualTo(IoModuleResult.S_OK));
+            io.DataCollection.GetAt(0).SampleType = SampleTypeKind.Standard;
+            io.DataCollection.GetAt(0).LevelNo = 2;
             Assert.That(io.IO.SaveProcFile(procPath, "first save"), Is.EqualTo(IoModuleResult.S_OK));
             io.IO.CloseProcFile();
             Assert.That(CompoundFile.IsStorageFile(procPath), Is.EqualTo(0));
 
             var reopened = new IoModuleObject();
             Assert.That(reopened.IO.LoadProcFile(procPath), Is.EqualTo(IoModuleResult.S_OK));
+            // the method comes back from the processing file (as a temporary copy)
             MethodObject procMethod = reopened.IO.GetMethod();
             Assert.That(procMethod.FileName, Is.Not.EqualTo(path));
             Assert.That(procMethod.MS.GetCompoundTable(out var compounds, 1, 1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(compounds[0].Name, Is.EqualTo("Caffeine"));
             Assert.That(compounds[0].Rt, Is.EqualTo(12000));
+            // and so does the data set, with the sample type and level of each data file
+            Assert.That(reopened.DataCollection.Count, Is.EqualTo(1));
+            Assert.That(reopened.DataCollection.GetAt(0).FileName, Is.EqualTo(dataPath));
+            Assert.That(reopened.DataCollection.GetAt(0).SampleType, Is.EqualTo(SampleTypeKind.Standard));
+            Assert.That(reopened.DataCollection.GetAt(0).LevelNo, Is.EqualTo(2));
             reopened.IO.CloseProcFile();
         }
 
