@@ -11,6 +11,7 @@ using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using static Calvetix.LabSolutions.IO.Generic.IoModuleResult;
+using CustomParam = Calvetix.LabSolutions.IO.Generic.Param.CustomParam;
 
 namespace TestIoModule
 {
@@ -222,7 +223,7 @@ namespace TestIoModule
         [Test]
         public void GetEventNo()
         {
-            Assert.That(_dataObject.MS.Chromatogram.GetEventNo(1), Is.Positive);
+            Assert.That(_dataObject.MS.Chromatogram.GetEventNo(1, 1), Is.Positive);
         }
 
         //Chromatram
@@ -230,7 +231,7 @@ namespace TestIoModule
         public void GetIDChromatogram()
         {
             MassChromatogramObject pChromatogramObj;
-            Assert.That(_dataObject.MS.Chromatogram.GetIDChromatogram(out pChromatogramObj, 1), Is.EqualTo(IoModuleResult.NoError));
+            Assert.That(_dataObject.MS.Chromatogram.GetIDChromatogram(out pChromatogramObj, 1, false), Is.EqualTo(IoModuleResult.NoError));
             Assert.That(pChromatogramObj.MaxInt, Is.Positive);
             Assert.That(pChromatogramObj.TotalPoints, Is.Positive);
         }
@@ -240,7 +241,7 @@ namespace TestIoModule
         {
             MassChromatogramObject pChromatogramObj;
             // Only the result code is checked; the chromatogram itself may be empty.
-            Assert.AreEqual(IoModuleResult.NoError, _dataObject.MS.Chromatogram.GetRefIonChromatogram(out pChromatogramObj, 1, 0));
+            Assert.AreEqual(IoModuleResult.NoError, _dataObject.MS.Chromatogram.GetRefIonChromatogram(out pChromatogramObj, 1, 0, false));
         }
 
         [Test]
@@ -664,7 +665,7 @@ namespace TestIoModule
             StateSwitch pOn = default(StateSwitch);
             // An empty string is passed as the last argument; the expected state for compound 1 is
             // ON.
-            Assert.AreEqual(IoModuleResult.NoError, _dataObject.Quantitative.MS.GetCalibPointOnOffByCompoundID(ref pOn, 1, string.Empty));
+            Assert.AreEqual(IoModuleResult.NoError, _dataObject.Quantitative.MS.GetCalibPointOnOffByCompoundID(out pOn, 1, string.Empty));
             Assert.That(pOn, Is.EqualTo(StateSwitch.ON));
         }
 

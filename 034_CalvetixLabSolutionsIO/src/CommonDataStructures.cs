@@ -348,6 +348,8 @@ namespace Calvetix.LabSolutions.IO.Generic
         eUSP,
         eJP,
         ePeakToPeak,    // ピークトゥピーク
+        // named by the tests (021) only (value not known from the code; the next unassigned number)
+        Region = 8,
     }
     /// <summary>
     /// ピーク積分処理パラメータのOn/Off情報

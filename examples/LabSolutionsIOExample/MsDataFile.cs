@@ -62,7 +62,8 @@ namespace LabSolutionsIOExample
             CompoundFile.CloseStorage(root);
         }
 
-        // A scan record (format 202): times, event, scan number, mode, then the Q1 and Q3 scan ranges and the intensities.
+        // A scan record (format 202): times, event, scan number, mode, then the Q1 and Q3 scan ranges (hundredths of m/z)
+        // and the intensities.
         private static byte[] Record(int i)
         {
             var ms = new MemoryStream();
@@ -75,7 +76,7 @@ namespace LabSolutionsIOExample
                 w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u);
                 w.Write((byte)0); w.Write(new byte[3]);
                 w.Write(3u);
-                w.Write(1000000u); w.Write(1020000u); w.Write(1000000u); w.Write(1020000u);
+                w.Write(10000u); w.Write(10200u); w.Write(10000u); w.Write(10200u);
                 w.Write((uint)(10 * (i + 1))); w.Write(5u); w.Write((uint)(20 * (i + 1)));
             }
             return ms.ToArray();

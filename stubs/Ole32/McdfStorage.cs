@@ -72,6 +72,16 @@ namespace Calvetix.LabSolutions.IO.Generic
             }
         }
 
+        /// <summary>
+        /// An OpenMcdf storage, too, writes back the directory entry it was opened with (sibling links
+        /// included) when its first element is added or its top one removed: it is opened afresh, down
+        /// from the root, before each change.
+        /// </summary>
+        internal static Storage Fresh(Storage storage)
+        {
+            return storage.Parent == null ? storage : Fresh(storage.Parent).OpenStorage(storage.EntryInfo.Name);
+        }
+
         private static COMException NotFound(string name) => new COMException("No element " + name, Ole32Stand.STG_E_FILENOTFOUND);
 
         /// <summary>With STGM_CREATE an element of the name is replaced; without it, one that is there is an error.</summary>
@@ -89,6 +99,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
         public void CreateStream(string pwcsName, uint grfMode, uint reserved1, uint reserved2, out IStream ppstm)
         {
+            _storage = Fresh(_storage);
             MakeRoom(pwcsName, grfMode);
             ppstm = new McdfStream(_storage.CreateStream(pwcsName));
         }
@@ -104,6 +115,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
         public void CreateStorage(string pwcsName, uint grfMode, uint reserved1, uint reserved2, out IStorage ppstg)
         {
+            _storage = Fresh(_storage);
             MakeRoom(pwcsName, grfMode);
             ppstg = new McdfStorage(_file, _storage.CreateStorage(pwcsName), pwcsName);
         }
@@ -195,6 +207,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
         public void DestroyElement(string pwcsName)
         {
+            _storage = Fresh(_storage);
             if (!_storage.ContainsEntry(pwcsName))
             {
                 throw NotFound(pwcsName);

@@ -10,7 +10,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 {
     internal class McdfStream : IStream
     {
-        private readonly CfbStream _stream;
+        private CfbStream _stream;
 
         internal McdfStream(CfbStream stream)
         {
@@ -35,8 +35,24 @@ namespace Calvetix.LabSolutions.IO.Generic
             }
         }
 
+        /// <summary>
+        /// An OpenMcdf stream writes back the whole directory entry it was opened with, sibling links
+        /// included, so one opened before other elements of its storage were added would drop them;
+        /// it is opened afresh at its position before each change (ole32 keeps any number open).
+        /// </summary>
+        private void Reopen()
+        {
+            Storage parent = _stream.Parent;
+            string name = _stream.EntryInfo.Name;
+            long position = _stream.Position;
+            _stream.Dispose();
+            _stream = McdfStorage.Fresh(parent).OpenStream(name);
+            _stream.Position = position;
+        }
+
         public void Write(byte[] pv, int cb, IntPtr pcbWritten)
         {
+            Reopen();
             _stream.Write(pv, 0, cb);
             // The directory entry (length) is brought up to date at once: nothing closes the stream.
             _stream.Flush();
@@ -57,6 +73,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
         public void SetSize(long libNewSize)
         {
+            Reopen();
             _stream.SetLength(libNewSize);
             _stream.Flush();
         }

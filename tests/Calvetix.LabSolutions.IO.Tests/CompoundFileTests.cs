@@ -83,6 +83,29 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void StreamsOpenTogether_AllKeepTheirBytes()
+        {
+            string path = MakeFile("a.lcm");
+            CompoundFile.OpenStorage(out IStorage root, path, false);
+            IStorage sub = CompoundFile.OpenChildStorage(root, "Method");
+            IStream trail = CompoundFile.OpenAddWriteStream(sub, "Audit Trail");
+            IStream contents = CompoundFile.OpenAddWriteStream(sub, "Audit Trail Contents");
+            IStream comment = CompoundFile.OpenAddWriteStream(sub, "Audit Trail Comment");
+            CompoundFile.WriteStream(trail, Bytes("trail"));
+            CompoundFile.WriteStream(contents, new byte[5000]);
+            CompoundFile.WriteStream(comment, Bytes("comment"));
+            CompoundFile.WriteStream(trail, Bytes("+"));
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+
+            CompoundFile.OpenStorage(out IStorage again, path, true);
+            IStorage reread = CompoundFile.OpenChildStorage(again, "Method");
+            Assert.That(ReadText(reread, "Audit Trail"), Is.EqualTo("trail+"));
+            Assert.That(CompoundFile.ReadStream(CompoundFile.OpenStream(reread, "Audit Trail Contents")).Length, Is.EqualTo(5000));
+            Assert.That(ReadText(reread, "Audit Trail Comment"), Is.EqualTo("comment"));
+            Assert.That(ReadText(reread, "Header"), Is.EqualTo("header v1"));
+        }
+
+        [Test]
         public void ChangesWithoutRootCommit_DoNotReachTheFile()
         {
             string path = MakeFile("a.lcm");

@@ -9,6 +9,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
+using Calvetix.LabSolutions.IO.Method;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -17,7 +18,8 @@ namespace Calvetix.LabSolutions.IO.Tests
     /// MS data processing (J11) as the program joins it: an LCMS-TQ data file made here (the MRM transitions
     /// 195.1&gt;138.1 and 195.1&gt;110.0 of event 2, see MassParametersTests, with one compound eluting at
     /// 30 s) is loaded by DataObject, and its MassDataProcObject picks the peaks of a transition through the
-    /// calculation stand-in (stubs/MassCalcWrapObject).
+    /// calculation stand-in (stubs/MassCalcWrapObject); with a method, IoModuleObject identifies the compound,
+    /// makes the calibration curve from the standards and quantitates.
     /// </summary>
     [TestFixture]
     public class MassDataProcJobTests
@@ -38,7 +40,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         /// <summary>The compound's signal (sigma 2 s, apex at 30 s) of the given height on a base of 100.</summary>
         private static uint Signal(int rt, double height) => (uint)Math.Round(100 + height * Math.Exp(-Math.Pow((rt - 30000) / 2000.0, 2) / 2));
 
-        /// <summary>One scan record: a three-point Q1 scan (event 1) or the two MRM channels (event 2, quantifier and 30 % qualifier).</summary>
+        /// <summary>One scan record: a three-point Q1 scan (event 1) or the two MRM channels (event 2, quantifier and 30 % qualifier); masses in hundredths of m/z.</summary>
         private static byte[] Record(int scan, double height)
         {
             bool q1 = scan % 2 == 0;
@@ -55,14 +57,14 @@ namespace Calvetix.LabSolutions.IO.Tests
                 if (q1)
                 {
                     w.Write(3u);
-                    w.Write(1000000u); w.Write(1020000u); w.Write(0u); w.Write(0u);
+                    w.Write(10000u); w.Write(10200u); w.Write(0u); w.Write(0u);
                     w.Write(10u); w.Write(20u); w.Write(5u);
                 }
                 else
                 {
                     w.Write(2u);
-                    w.Write(1951000u); w.Write(1381000u); w.Write(Signal(rt, height));
-                    w.Write(1951000u); w.Write(1100000u); w.Write(Signal(rt, 0.3 * height));
+                    w.Write(19510u); w.Write(13810u); w.Write(Signal(rt, height));
+                    w.Write(19510u); w.Write(11000u); w.Write(Signal(rt, 0.3 * height));
                 }
             }
             return ms.ToArray();
@@ -179,6 +181,75 @@ namespace Calvetix.LabSolutions.IO.Tests
                 var noEvent = new MzTransition { Segment = 1, Event = 0, StartMass = 1951000, EndMass = 1381000 };
                 Assert.That(data.MS.PeakData.IntegrationChromatogram(noEvent, out peaks), Is.EqualTo(IoModuleResult.E_INVALIDARG));
             }
+        }
+
+        /// <summary>
+        /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
+        /// calibrated by external standard on a straight line through levels 1 and 2 (1 and 2 units).
+        /// </summary>
+        private string WriteMethod()
+        {
+            string path = Path.Combine(_dir, "m.lcm");
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
+                Encoding.Unicode.GetBytes("<SI><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SI>"));
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            CompoundFile.CreateSubStorage(root, "Audit Trail");
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+            CompoundFile.CloseStorage(root);
+
+            var method = new MethodObject();
+            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            var compound = new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
+            compound.Conc[0] = 1; compound.Conc[1] = 2;
+            Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { compound }, -1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
+            quant.Mode = QuantitationMode.ExternalStandard; quant.LevelMax = 2; quant.Function = 1;
+            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            return path;
+        }
+
+        [Test]
+        public void CalculateAll_IdentifiesTheCompoundMakesTheCurveFromTheStandardsAndQuantitatesTheUnknown()
+        {
+            // Standards of levels 1 and 2 (heights 10000 and 20000) and an unknown of height 15000, processed
+            // with the method as the program does: peak picking, identification, curve, concentration.
+            var io = new IoModuleObject();
+            Assert.That(io.IO.LoadMethod(WriteMethod()), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.LoadData(string.Join("\t", new[] { 10000, 20000, 15000 }.Select((h, i) => WriteMsData(Path.Combine(_dir, i + ".lcd"), h)))),
+                Is.EqualTo(IoModuleResult.S_OK));
+            for (int i = 0; i < 3; i++)
+            {
+                DataObject data = io.DataCollection.GetAt(i);
+                data.SampleInfo.SampleAmount = 1;
+                data.SampleInfo.DilutionFactor = 1;
+                if (i < 2) { data.SampleType = SampleTypeKind.Standard; data.LevelNo = (short)(i + 1); }
+            }
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            var results = new List<MassCompoundResults>();
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.That(io.Quantitative.MS.GetCompoundResult(out MassCompoundResults result, 1, i), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(result.IdError & (short)Tool.IdErrorBitValue.eCorrectMassResult, Is.Not.Zero, "identified");
+                Assert.That(io.DataCollection.GetAt(i).MS.PeakData.GetIDPeakData(out List<MassPeakTable> peaks, 1), Is.EqualTo(IoModuleResult.S_OK));
+                MassPeakTable peak = peaks.Single(p => p.IdNo == 1);
+                Assert.That((peak.Rt, peak.Name, peak.Area), Is.EqualTo((30250, "C1", result.Area)));
+                results.Add(result);
+            }
+            // The curve goes through the two standards' areas (about 100 300 a unit), read by area.
+            Assert.That(io.IO.GetMethod().MS.GetCalCurve(out CalibCurve curve, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(curve.F1, Is.EqualTo(results[1].Area - results[0].Area).Within(1e-6).Percent);
+            Assert.That(curve.F0, Is.EqualTo(2 * results[0].Area - results[1].Area).Within(1e-3));
+            Assert.That(curve.F1, Is.EqualTo(10000 * 2 * Math.Sqrt(2 * Math.PI) / 0.5).Within(1).Percent);
+            Assert.That(results.Select(r => r.Conc).Take(2), Is.EqualTo(new[] { 1.0, 2.0 }).Within(1e-6));
+            Assert.That(results[2].Conc, Is.EqualTo((results[2].Area - curve.F0) / curve.F1).Within(1e-9));
+            Assert.That(results[2].Conc, Is.EqualTo(1.5).Within(0.5).Percent);
+            io.Dispose();
         }
     }
 }

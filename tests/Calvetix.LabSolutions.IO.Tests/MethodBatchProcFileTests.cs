@@ -155,7 +155,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             var versions = new List<XElement>(XElement.Parse(log).Elements("Version"));
             Assert.That(versions.Count, Is.EqualTo(2));
             Assert.That(versions[1].Attribute("no").Value, Is.EqualTo("2"));
-            Assert.That(versions[1].Element("UserName").Value, Is.Not.Empty);
+            Assert.That(System.Text.RegularExpressions.Regex.Unescape(versions[1].Element("Modified").Element("Contents").Value), Is.EqualTo("ID1: 0.200 -> 0.217"));
             loaded.IO.Close();
         }
 
@@ -272,6 +272,25 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(reopened.DataCollection.GetAt(0).FileName, Is.EqualTo(dataPath));
             Assert.That(reopened.DataCollection.GetAt(0).SampleType, Is.EqualTo(SampleTypeKind.Standard));
             Assert.That(reopened.DataCollection.GetAt(0).LevelNo, Is.EqualTo(2));
+            reopened.IO.CloseProcFile();
+        }
+
+        [Test]
+        public void ProcessingFileLoadedShowsTheSampleInformationItHolds()
+        {
+            string dataPath = NewDataFile();
+            string procPath = Path.Combine(_dir, "processing.iproc");
+            var io = new IoModuleObject();
+            Assert.That(io.IO.LoadMethod(NewMethodFile()), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.LoadData(dataPath), Is.EqualTo(IoModuleResult.S_OK));
+            io.DataCollection.GetAt(0).SampleInfo.SampleName = "Edited in the processing file";
+            Assert.That(io.IO.SaveProcFile(procPath, "sample name"), Is.EqualTo(IoModuleResult.S_OK));
+            io.IO.CloseProcFile();
+
+            // the data file itself still holds its own (empty) sample name
+            var reopened = new IoModuleObject();
+            Assert.That(reopened.IO.LoadProcFile(procPath), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(reopened.DataCollection.GetAt(0).SampleInfo.SampleName, Is.EqualTo("Edited in the processing file"));
             reopened.IO.CloseProcFile();
         }
 

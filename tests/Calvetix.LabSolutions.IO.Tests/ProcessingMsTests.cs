@@ -62,7 +62,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                         w.Write((uint)rts[i]); w.Write(0u); w.Write((ushort)1); w.Write((ushort)0); w.Write(0u); w.Write((uint)i + 1);
                         w.Write((byte)AcqModes.Q1Scan); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
                         w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u); w.Write((byte)0); w.Write(new byte[3]);
-                        w.Write(3u); w.Write(1510000u); w.Write(1530000u); w.Write(0u); w.Write(0u);
+                        w.Write(3u); w.Write(15100u); w.Write(15300u); w.Write(0u); w.Write(0u); // hundredths of m/z
                         w.Write(top / 10); w.Write(top); w.Write(top / 20);
                     }
                     byte[] bytes = rec.ToArray();

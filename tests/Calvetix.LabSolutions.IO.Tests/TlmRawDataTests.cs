@@ -23,7 +23,8 @@ namespace Calvetix.LabSolutions.IO.Tests
 
         private static readonly int[] RetTime = { 0, 500, 1000, 1500, 2000, 2500 };
 
-        // Q1 scan over 100.0-102.0 u in 3 points, and MRM channels 195.1>138.1 and 195.1>110.0.
+        // Q1 scan over 100.0-102.0 u in 3 points, and MRM channels 195.1>138.1 and 195.1>110.0
+        // (record masses in hundredths of m/z).
         private static byte[] Record(int scanIndex)
         {
             var ms = new MemoryStream();
@@ -39,14 +40,14 @@ namespace Calvetix.LabSolutions.IO.Tests
                 if (scan)
                 {
                     w.Write(3u);
-                    w.Write(1000000u); w.Write(1020000u); w.Write(0u); w.Write(0u);
+                    w.Write(10000u); w.Write(10200u); w.Write(0u); w.Write(0u);
                     w.Write((uint)(10 * (scanIndex + 1))); w.Write((uint)(20 * (scanIndex + 1))); w.Write(0x80000000u | 5u);
                 }
                 else
                 {
                     w.Write(2u);
-                    w.Write(1951000u); w.Write(1381000u); w.Write((uint)(100 * scanIndex));
-                    w.Write(1951000u); w.Write(1100000u); w.Write(7u);
+                    w.Write(19510u); w.Write(13810u); w.Write((uint)(100 * scanIndex));
+                    w.Write(19510u); w.Write(11000u); w.Write(7u);
                 }
             }
             return ms.ToArray();

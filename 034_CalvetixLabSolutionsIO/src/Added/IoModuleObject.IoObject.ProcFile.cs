@@ -72,9 +72,9 @@ namespace Calvetix.LabSolutions.IO
             }
 
             /// <summary>
-            /// Opens each data file the processing file lists, lends it the results the processing file keeps for it
-            /// and adds it to the collection with the sample type and level stored there. A data file that cannot be
-            /// read is still added (status NODATA), holding only those results.
+            /// Adds a data object for each data file the processing file lists, holding only the results the processing
+            /// file keeps for it (lent before any storage object is made; LoadAndDeployData opens the data file later),
+            /// with the sample type and level stored there.
             /// </summary>
             private IoModuleResult CopyProcFileResultsInfoToDataObjects()
             {
@@ -84,12 +84,9 @@ namespace Calvetix.LabSolutions.IO
                 {
                     var info = procFileObj.ProcFileDataCollection.GetAt(index);
                     var dataObj = new DataObject();
-                    if (dataObj.IO.LoadData(info.DatafilePath).Failed())
-                    {
-                        dataObj.FileName = info.DatafilePath;
-                        dataObj.InitObjInsteadOfLoad(massType);
-                    }
+                    dataObj.FileName = info.DatafilePath;
                     dataObj.ConnectProcFileObject(procFileObj.LendResultsDataObject(index, ProcFileResultsObjectNames));
+                    dataObj.InitObjInsteadOfLoad(massType);
                     dataObj.Quantitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to MS.ConnectDataProc. Data: " + info.DatafilePath);
                     dataObj.Quantitative.LSS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to LSS.ConnectDataProc. Data: " + info.DatafilePath);
                     dataObj.Qualitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to Qualitative.MS.ConnectDataProc. Data: " + info.DatafilePath);

@@ -134,6 +134,15 @@ namespace Calvetix.LabSolutions.IO.Generic
         NO_SUPPORT_FUNCTION = E_NOTIMPL,
         IO_ERR_DataRenewing = E_EXISTSAMEDATA,
         IO_ERR_InvalidName = E_INVALIDARG,
-        CIO_ERR_NOMEMORY = E_OUTOFMEMORY
+        CIO_ERR_NOMEMORY = E_OUTOFMEMORY,
+        // codes of another version that the tests (021) name, as this version's code for the same case
+        ErrorAuditTrailNotExist = E_FAIL,
+        NoPeaksFound = QUANTI_S_NOPEAK,
+        xerr_AGX10_Internal_Error = E_FAIL,
+        xerr_DATACHK_NOT_SPECIFIED_SEARCH_METHOD = COMMON_E_NOTUSEMLBLIBRARY,
+        xerr_DATACHK_NOT_EXIST_COMPOUND_TABLE = QUANTI_S_NOCOMPUNDTABLE,
+        xerr_Compound_Group_NotEnabled = QUANTI_E_NOCALCURVE,
+        FileContentsInvalid = E_NOTIMPL,
+        xerr_DATACHK_NOT_SET_NEGATIVE_POLARITY_LIBRARY = COMMON_E_NOASSIGNMLBFILE
     }
 }

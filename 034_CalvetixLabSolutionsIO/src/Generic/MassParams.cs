@@ -16,6 +16,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         AcqMethod = Parameter,
         IsMs = Parameter,
         Ms = Parameter,
+        LCMSMethod = Parameter,
         MassInterface = Interface,
         MSInterfaceInfo = Interface,
         MP_Interface = Interface,

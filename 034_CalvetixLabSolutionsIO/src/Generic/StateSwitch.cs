@@ -11,5 +11,6 @@ namespace Calvetix.LabSolutions.IO.Generic
         // Names the callers use for existing values
         Enable = On,
         Disable = Off,
+        ON = On,
     }
 }

@@ -27,7 +27,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum CalcByType
     {
-        PeakArea = 0,
+        PeakArea = 1,   // CalcBy 1 is the area wherever the code reads it (0 is unset)
     }
 
     internal enum DilutionOption
@@ -336,7 +336,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
         internal enum _AREA_CALC_METHOD
         {
-            AREA_CALC_AREA = 0,
+            AREA_CALC_AREA = 1,   // as CalcByType.PeakArea
         }
         internal enum _CALIB_FUNCTION
         {
@@ -416,15 +416,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         REP_CONC_CALC_FLAG_PER_OUT = 8,
     }
 
+    // The IdError bits as the rest of the code reads them (bit 0x0001 is "identified" for the
+    // quantitation, library search and result tables; Processing/IdentificationMs.cs sets the
+    // same bits at the same steps; Ignore is the mask of the reference-ion failure bits).
     internal enum IdentifyError
     {
-        CONC = 1,
-        DISABLE_SEARCH_FOR_AUTO_IDENT = 2,
-        IS_SUCCESSFUL = 4,
-        Ignore = 8,
-        REF_ION = 16,
-        RT = 32,
-        SI = 64,
+        CONC = (int)Tool.IdErrorBitValue.eLevelZero,
+        DISABLE_SEARCH_FOR_AUTO_IDENT = 0x1000, // as MassDataProcObjectFor.cs sets on an unidentified compound
+        IS_SUCCESSFUL = (int)Tool.IdErrorBitValue.eCorrectMassResult,
+        Ignore = 124,
+        REF_ION = (int)Tool.IdErrorBitValue.eMultiplePeaks,
+        RT = (int)Tool.IdErrorBitValue.ePeakOutOfRange,
+        SI = (int)Tool.IdErrorBitValue.eBelowStandardSi,
     }
 
     internal enum PeakHeader

@@ -34,10 +34,10 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     public partial class MassCompoundResults
     {
-        /// <summary>Bits of IdError (the PEAKDATAERR_* bits of MassDataProcObject).</summary>
+        /// <summary>Bits of IdError: the bit whose peak a calibration point takes (the identified bit, 0x0001).</summary>
         public static class ErrorType
         {
-            public const short NoSpecifiedPeak = (short)MassDataProc.MassDataProcObject.PEAKDATAERR_NOTQUANTIFY;
+            public const short NoSpecifiedPeak = (short)Generic.Tool.IdErrorBitValue.eCorrectMassResult;
         }
     }
 }

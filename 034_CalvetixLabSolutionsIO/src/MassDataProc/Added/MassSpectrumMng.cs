@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassRawData;
@@ -53,6 +54,53 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (raw == null)
                 return IoModuleResult.E_FAIL;
             return raw.GetAveragedScanData(out spectrum, scanNoList, isCentroid, new List<int>(), new List<int>(), bProfile);
+        }
+
+        /// <summary>The spectrum of an event at a retention time (ms).</summary>
+        public IoModuleResult GetMSSpectrum(out MassSpectrumObject spectrum, int rt, short eventNo, bool bProfile = false)
+        {
+            spectrum = null;
+            MassRawDataObject raw = GetRawDataObj();
+            if (raw == null)
+                return IoModuleResult.E_FAIL;
+            return raw.GetSpectrum(out spectrum, rt, eventNo, bProfile);
+        }
+
+        /// <summary>
+        /// The averaged spectrum of scanNoList less the averaged spectrum of the subtraction scans (all the
+        /// arrays taken as one list). Scan numbers name their event and segment already.
+        /// </summary>
+        public IoModuleResult GetAverageSubtractMSSpectrum(out MassSpectrumObject spectrum, short eventNo, short segmentNo, List<uint> scanNoList, List<uint[]> subtractScanNoList, bool bProfile = false)
+        {
+            spectrum = null;
+            MassRawDataObject raw = GetRawDataObj();
+            if (raw == null)
+                return IoModuleResult.E_FAIL;
+            return raw.GetSpectrumByScanNoList(out spectrum, out _, out _, scanNoList, subtractScanNoList.SelectMany(scans => scans).ToList(), bProfile);
+        }
+
+        /// <summary>The retention time (ms) of a scan.</summary>
+        public IoModuleResult ScanToRetTime(out int rt, uint scanNo)
+        {
+            rt = 0;
+            MassRawDataObject raw = GetRawDataObj();
+            return raw == null ? IoModuleResult.E_FAIL : raw.ScanToRTime(out rt, scanNo);
+        }
+
+        /// <summary>The scan of an event at a retention time (ms).</summary>
+        public IoModuleResult RetTimeToScan(out uint scanNo, int rt, short eventNo)
+        {
+            scanNo = 0;
+            MassRawDataObject raw = GetRawDataObj();
+            return raw == null ? IoModuleResult.E_FAIL : raw.RTimeToScan(out scanNo, rt, eventNo);
+        }
+
+        /// <summary>The next (or, with previousSearch, the previous) scan of the same event.</summary>
+        public IoModuleResult GetPreNextScanNoInSameEvent(out uint targetScanNo, uint startScanNo, bool previousSearch = false)
+        {
+            targetScanNo = 0;
+            MassRawDataObject raw = GetRawDataObj();
+            return raw == null ? IoModuleResult.E_FAIL : raw.GetPreNextScanNoInSameEvent(out targetScanNo, startScanNo, previousSearch);
         }
 
         /// <summary>The precursor (survey) scans with their dependent scans, as the raw data hold them.</summary>

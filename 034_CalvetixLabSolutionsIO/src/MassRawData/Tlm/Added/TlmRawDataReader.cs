@@ -11,8 +11,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
 {
     /// <summary>
     /// One scan of triple-quadrupole raw data as the readers use it: the event, the acquisition
-    /// mode and either the SIM/MRM channels or the scan range with its intensities. Masses are
-    /// raw values in 1/10000 u; intensities are without the saturation bit.
+    /// mode and either the SIM/MRM channels or the scan range with its intensities. Masses are in
+    /// the library's unit (1/Tool.MASSNUMBER_UNIT of m/z), taken from the record's hundredths by
+    /// FromRawMass; intensities are without the saturation bit.
     /// </summary>
     internal class TlmScanRecord
     {
@@ -91,6 +92,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
         }
 
         #region instrument-specific part
+
+        /// <summary>A mass of a raw record (hundredths of m/z) in the library's unit: 19510 gives 1951000.</summary>
+        protected static int FromRawMass(uint rawMass) => (int)(rawMass * (long)(Tool.MASSNUMBER_UNIT / 100));
 
         /// <summary>Reads status, retention times, TIC and index; fills the fields above.</summary>
         protected abstract bool LoadTables();

@@ -86,7 +86,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm8080
                 EventNo = (short)acq.GetEventNo(),
                 AcqMode = acq.AcqMode,
                 AutoMSMSEvent = acq.GetAutoMSMSEvent(),
-                DependentPrecursor = acq.GetDependentPrecursor(),
+                DependentPrecursor = (uint)FromRawMass(acq.GetDependentPrecursor()),
             };
             uint simCount = acq.GetSIMDataCount();
             rec.IsSim = simCount > 0 || acq.AcqMode == AcqModes.MRM || acq.AcqMode == AcqModes.Q1Sim || acq.AcqMode == AcqModes.Q3Sim;
@@ -98,16 +98,16 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm8080
                 rec.Saturated = new bool[simCount];
                 for (uint i = 0; i < simCount; i++)
                 {
-                    rec.ChannelQ1[i] = (int)acq.GetSIMDataQ1Mz(i);
-                    rec.ChannelQ3[i] = (int)acq.GetSIMDataQ3Mz(i);
+                    rec.ChannelQ1[i] = FromRawMass(acq.GetSIMDataQ1Mz(i));
+                    rec.ChannelQ3[i] = FromRawMass(acq.GetSIMDataQ3Mz(i));
                     rec.Intensity[i] = acq.GetSIMDataIntensity(i, false);
                     rec.Saturated[i] = acq.IsSaturateSIMDataIntensity(i);
                 }
                 return rec;
             }
             bool q3Axis = acq.AcqMode == AcqModes.Q3Scan || acq.AcqMode == AcqModes.ProductIonScan;
-            rec.ScanStartMz = (int)(q3Axis ? acq.GetQ3ScanStartMz() : acq.GetQ1ScanStartMz());
-            rec.ScanEndMz = (int)(q3Axis ? acq.GetQ3ScanEndMz() : acq.GetQ1ScanEndMz());
+            rec.ScanStartMz = FromRawMass(q3Axis ? acq.GetQ3ScanStartMz() : acq.GetQ1ScanStartMz());
+            rec.ScanEndMz = FromRawMass(q3Axis ? acq.GetQ3ScanEndMz() : acq.GetQ1ScanEndMz());
             uint count = acq.GetScanDataCount();
             rec.Intensity = new uint[count];
             rec.Saturated = new bool[count];
