@@ -145,10 +145,38 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             spectrum = null;
             return IoModuleResult.COMMON_E_NOTMERGEDSPECTRUM;
         }
+
+        /// <summary>
+        /// The MS spectrum process table. This version's files hold none (no stream of 034 stores one), so
+        /// the answer is FileContentsInvalid with no spectrum.
+        /// </summary>
+        public IoModuleResult LoadSpectrumProcessTable(out MassSpectrumObject spectrum, short tableNo)
+        {
+            spectrum = null;
+            return IoModuleResult.FileContentsInvalid;
+        }
+
+        /// <summary>
+        /// The spectra that the library search takes from a spectrum (MassDataProcObject.GetPrecursorAryMsSpec):
+        /// a merged or plain spectrum itself, an averaged one as one averaged spectrum per precursor scan group.
+        /// </summary>
+        public IoModuleResult GetMSMergedBaseSpectrum(out List<MassSpectrumObject> spectrumList, MassSpectrumObject spectrum, bool bProfile)
+        {
+            spectrumList = null;
+            MassDataProcObject proc = GetMassDataProcObj();
+            MassRawDataObject raw = GetRawDataObj();
+            if (proc == null || raw == null)
+                return IoModuleResult.E_FAIL;
+            return proc.GetBaseSpectrumList(out spectrumList, raw, spectrum, bProfile);
+        }
     }
 
     public partial class MassDataProcObject
     {
+        /// <summary>The spectra the library search takes from massSpec (GetPrecursorAryMsSpec).</summary>
+        internal IoModuleResult GetBaseSpectrumList(out List<MassSpectrumObject> massSpecList, MassRawDataObject massRawData, MassSpectrumObject massSpec, bool bProfile)
+            => GetPrecursorAryMsSpec(out massSpecList, massRawData, massSpec, bProfile);
+
         /// <summary>The spectrum over a peak given by its segment, event, top and start/end times (ms).</summary>
         internal IoModuleResult GetPeakWindowSpectrum(out MassSpectrumObject spectrum, MassRawDataObject massRawData, short segment, short eventNo, int rt, int peakStart, int peakEnd)
         {
