@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -22,6 +23,30 @@ namespace LabSolutionsIOExample
         /// <summary>Writes the file; scan i (0 origin) holds m/z 100, 101 and 102 with intensities 10(i+1), 5 and 20(i+1).</summary>
         public static void Write(string path)
         {
+            CompoundFile.CreateStorage(out IStorage root, path);
+            WriteSystemInformation(root, "SystemInformation");
+            WriteTlm(root, RetTime, 120000, DeviceIds.MSID_8050, Parameters(DeviceIds.MSID_8050,
+                    ("Q3 scan", 0, 60000, Mode[0], 0, 1000000, 1020000, new (int, int, int)[0]),
+                    ("precursor ion scan", 0, 60000, Mode[1], 1, 1000000, 1020000, new (int, int, int)[0]),
+                    ("neutral loss scan", 60000, 120000, Mode[2], 0, 1000000, 1020000, new (int, int, int)[0])),
+                i => (Record(RetTime[i], Event[i], i + 1, Mode[Event[i] - 1], 3, 10000, 10200, 10000, 10200, (uint)(10 * (i + 1)), 5, (uint)(20 * (i + 1))),
+                    Event[i], (ulong)(30 * (i + 1))));
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+        }
+
+        /// <summary>The instrument name, an LCMS-8050, in an element of the given name.</summary>
+        internal static void WriteSystemInformation(IStorage root, string element)
+        {
+            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
+                Encoding.Unicode.GetBytes("<" + element + "><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></" + element + ">"));
+        }
+
+        /// <summary>The "TLM Raw Data" storage; scan(i) gives the record, event and TIC of the scan at retTime[i].</summary>
+        internal static void WriteTlm(IStorage root, int[] retTime, int totalTime, DeviceIds device, byte[] parameters,
+            Func<int, (byte[] record, short evt, ulong tic)> scan)
+        {
             var raw = new MemoryStream();
             var index = new MemoryStream();
             var tic = new MemoryStream();
@@ -30,66 +55,59 @@ namespace LabSolutionsIOExample
             using (var wt = new BinaryWriter(tic))
             using (var wr = new BinaryWriter(rt))
             {
-                for (int i = 0; i < RetTime.Length; i++)
+                for (int i = 0; i < retTime.Length; i++)
                 {
-                    byte[] rec = Record(i);
-                    wi.Write((uint)rec.Length); wi.Write(Event[i]); wi.Write((short)0);
+                    var (rec, evt, t) = scan(i);
+                    wi.Write((uint)rec.Length); wi.Write(evt); wi.Write((short)0);
                     wi.Write((ulong)raw.Length); wi.Write(0u); wi.Write(0u);
                     raw.Write(rec, 0, rec.Length);
-                    wt.Write((ulong)(30 * (i + 1)));
-                    wr.Write(RetTime[i]);
+                    wt.Write(t);
+                    wr.Write(retTime[i]);
                 }
             }
             var streams = new Dictionary<string, byte[]>
             {
-                { "Status", Status((uint)RetTime.Length, 120000) },
+                { "Status", Status((uint)retTime.Length, totalTime, device) },
                 { "Retention Time", rt.ToArray() },
                 { "Spectrum Index", index.ToArray() },
                 { "TIC Data", tic.ToArray() },
                 { "MS Raw Data", raw.ToArray() },
-                { "Mass Parameters", Parameters() },
+                { "Mass Parameters", parameters },
             };
-            CompoundFile.CreateStorage(out IStorage root, path);
-            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<SystemInformation><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SystemInformation>"));
             IStorage tlm = CompoundFile.CreateSubStorage(root, "TLM Raw Data");
             foreach (var s in streams)
             {
                 CompoundFile.WriteStream(CompoundFile.OpenWriteStream(tlm, s.Key), s.Value);
             }
-            CompoundFile.CommitStorage(root);
-            CompoundFile.CloseStorage(root);
         }
 
-        // A scan record (format 202): times, event, scan number, mode, then the Q1 and Q3 scan ranges (hundredths of m/z)
-        // and the intensities.
-        private static byte[] Record(int i)
+        // A scan record (format 202): times, event, scan number, mode, then the point count and the points: the Q1 and Q3
+        // scan ranges (hundredths of m/z) and the intensities of a scan, or Q1 and Q3 mass and intensity of each MRM channel.
+        internal static byte[] Record(int retTime, short evt, int scanNo, AcqModes mode, uint points, params uint[] data)
         {
             var ms = new MemoryStream();
             using (var w = new BinaryWriter(ms))
             {
-                w.Write((uint)RetTime[i]); w.Write(0u);
-                w.Write((ushort)Event[i]); w.Write((ushort)0);
-                w.Write(0u); w.Write((uint)i + 1);
-                w.Write((byte)Mode[Event[i] - 1]); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
+                w.Write((uint)retTime); w.Write(0u);
+                w.Write((ushort)evt); w.Write((ushort)0);
+                w.Write(0u); w.Write((uint)scanNo);
+                w.Write((byte)mode); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
                 w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u);
                 w.Write((byte)0); w.Write(new byte[3]);
-                w.Write(3u);
-                w.Write(10000u); w.Write(10200u); w.Write(10000u); w.Write(10200u);
-                w.Write((uint)(10 * (i + 1))); w.Write(5u); w.Write((uint)(20 * (i + 1)));
+                w.Write(points);
+                foreach (uint value in data) w.Write(value);
             }
             return ms.ToArray();
         }
 
-        private static byte[] Status(uint scans, int totalTime)
+        private static byte[] Status(uint scans, int totalTime, DeviceIds device)
         {
             var ms = new MemoryStream();
             using (var w = new BinaryWriter(ms))
             {
                 w.Write((ushort)202); w.Write((ushort)0); w.Write(totalTime); w.Write(scans);
                 w.Write((ushort)1); w.Write((ushort)50); w.Write((ushort)1000);
-                w.Write(new byte[32]); w.Write((short)DeviceIds.MSID_8050); w.Write(0u);
+                w.Write(new byte[32]); w.Write((short)device); w.Write(0u);
                 w.Write((short)1); w.Write((short)0); w.Write((ushort)0); w.Write((ushort)0); w.Write(0L);
                 for (int i = 0; i < 7 + 12 + 4 + 16; i++) w.Write((short)0);
                 w.Write(0u); w.Write(0u);
@@ -99,44 +117,50 @@ namespace LabSolutionsIOExample
             return ms.ToArray();
         }
 
-        // The acquisition parameters: segments and events (time window, mode, polarity 0 = positive, 1 = negative).
-        private static byte[] Parameters()
+        // The acquisition parameters: segments and events 1, 2, ... (time window, mode, polarity 0 = positive, 1 = negative,
+        // Q1 scan range, MRM channels with their collision energies).
+        internal static byte[] Parameters(DeviceIds device,
+            params (string name, int start, int end, AcqModes mode, ushort polarity, int q1Start, int q1End, (int q1, int q3, int ce)[] channels)[] events)
         {
             var ms = new MemoryStream();
             using (var w = new BinaryWriter(ms, Encoding.UTF8))
             {
                 w.Write(Encoding.ASCII.GetBytes("CTLM3030Parameters".PadRight(64, '\0')));
                 w.Write(4u); w.Write(0u);          // compatible version, version
-                w.Write((ushort)DeviceIds.MSID_8050);
+                w.Write((ushort)device);
                 w.Write(0); w.Write((ushort)1); w.Write(230000u); w.Write((ushort)1); w.Write((ushort)1); w.Write(0);
                 w.Write((ushort)0); w.Write((ushort)0); w.Write((short)0);
-                w.Write(4u);                       // next key ID
-                w.Write((short)3);                 // events
-                ParamEvent(w, 1, "Q3 scan", 0, 60000, Mode[0], 0);
-                ParamEvent(w, 2, "precursor ion scan", 0, 60000, Mode[1], 1);
-                ParamEvent(w, 3, "neutral loss scan", 60000, 120000, Mode[2], 0);
+                w.Write((uint)events.Length + 1);  // next key ID
+                w.Write((short)events.Length);
+                for (short id = 1; id <= events.Length; id++)
+                {
+                    var e = events[id - 1];
+                    w.Write(0u);                       // event block, version 0
+                    w.Write(id); w.Write((uint)id);    // event ID, key ID
+                    w.Write(e.name); w.Write(e.start); w.Write(e.end); w.Write((short)e.mode); w.Write(e.polarity);
+                    // scan event, version 0: event parameter, scan range, analog tables, survey condition
+                    w.Write(0u);
+                    EventParam(w, 500);
+                    w.Write(e.q1Start); w.Write(e.q1End); w.Write(0); w.Write(0);
+                    w.Write(0); for (int i = 0; i < 32; i++) w.Write(0);
+                    Analog(w);
+                    w.Write(0u); w.Write((ushort)0); for (int i = 0; i < 4; i++) w.Write((short)0);
+                    // SIM event, version 1: event parameter, SIM parameter, channels, analog tables
+                    w.Write(1u);
+                    EventParam(w, 300);
+                    w.Write((short)0); w.Write((short)0); w.Write(0);
+                    w.Write((short)e.channels.Length);
+                    foreach (var ch in e.channels)
+                    {
+                        w.Write(0u);
+                        w.Write(ch.q1); w.Write(ch.q3); w.Write(1000); w.Write(100); w.Write((short)0);
+                        w.Write(0);
+                        for (int i = 0; i < 32; i++) w.Write(i == 17 ? ch.ce : 0);
+                    }
+                    Analog(w);
+                }
             }
             return ms.ToArray();
-        }
-
-        private static void ParamEvent(BinaryWriter w, short id, string name, int start, int end, AcqModes acqMode, ushort polarity)
-        {
-            w.Write(0u);                       // event block, version 0
-            w.Write(id); w.Write((uint)id);    // event ID, key ID
-            w.Write(name); w.Write(start); w.Write(end); w.Write((short)acqMode); w.Write(polarity);
-            // scan event, version 0: event parameter, scan range, analog tables, survey condition
-            w.Write(0u);
-            EventParam(w, 500);
-            w.Write(1000000); w.Write(1020000); w.Write(0); w.Write(0);
-            w.Write(0); for (int i = 0; i < 32; i++) w.Write(0);
-            Analog(w);
-            w.Write(0u); w.Write((ushort)0); for (int i = 0; i < 4; i++) w.Write((short)0);
-            // SIM event, version 1: event parameter, SIM parameter, no channels, analog tables
-            w.Write(1u);
-            EventParam(w, 300);
-            w.Write((short)0); w.Write((short)0); w.Write(0);
-            w.Write((short)0);
-            Analog(w);
         }
 
         private static void EventParam(BinaryWriter w, int eventTime)

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
-using System.Text;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.Method;
+using LabSolutionsIOExample;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -43,93 +43,23 @@ namespace Calvetix.LabSolutions.IO.Tests
         /// <summary>One scan record: a three-point Q1 scan (event 1) or the two MRM channels (event 2, quantifier and 30 % qualifier); masses in hundredths of m/z.</summary>
         private static byte[] Record(int scan, double height)
         {
-            bool q1 = scan % 2 == 0;
             int rt = scan * Step;
-            var ms = new MemoryStream();
-            using (var w = new BinaryWriter(ms))
-            {
-                w.Write((uint)rt); w.Write(0u);
-                w.Write((ushort)(q1 ? 1 : 2)); w.Write((ushort)0);
-                w.Write(0u); w.Write((uint)scan + 1);
-                w.Write((byte)(q1 ? AcqModes.Q1Scan : AcqModes.MRM)); w.Write(new byte[3]);
-                w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u);
-                w.Write((byte)0); w.Write(new byte[3]);
-                if (q1)
-                {
-                    w.Write(3u);
-                    w.Write(10000u); w.Write(10200u); w.Write(0u); w.Write(0u);
-                    w.Write(10u); w.Write(20u); w.Write(5u);
-                }
-                else
-                {
-                    w.Write(2u);
-                    w.Write(19510u); w.Write(13810u); w.Write(Signal(rt, height));
-                    w.Write(19510u); w.Write(11000u); w.Write(Signal(rt, 0.3 * height));
-                }
-            }
-            return ms.ToArray();
-        }
-
-        private static byte[] Status()
-        {
-            var ms = new MemoryStream();
-            using (var w = new BinaryWriter(ms))
-            {
-                w.Write((ushort)202); w.Write((ushort)0); w.Write((Scans - 1) * Step); w.Write((uint)Scans);
-                w.Write((ushort)1); w.Write((ushort)50); w.Write((ushort)1000);
-                w.Write(new byte[32]); w.Write((short)DeviceIds.MSID_3030); w.Write(0u);
-                w.Write((short)1); w.Write((short)0); w.Write((ushort)0); w.Write((ushort)0); w.Write(0L);
-                for (int i = 0; i < 7 + 12 + 4 + 16; i++) w.Write((short)0);
-                w.Write(0u); w.Write(0u);
-                for (int i = 0; i < 12; i++) w.Write((short)0);
-                w.Write((ushort)0);
-            }
-            return ms.ToArray();
+            return scan % 2 == 0
+                ? MsDataFile.Record(rt, 1, scan + 1, AcqModes.Q1Scan, 3, 10000, 10200, 0, 0, 10, 20, 5)
+                : MsDataFile.Record(rt, 2, scan + 1, AcqModes.MRM, 2, 19510, 13810, Signal(rt, height), 19510, 11000, Signal(rt, 0.3 * height));
         }
 
         /// <summary>Writes an LCMS-8050 data file whose compound has the given height.</summary>
         internal static string WriteMsData(string path, double height)
         {
-            var raw = new MemoryStream();
-            var index = new MemoryStream();
-            var tic = new MemoryStream();
-            var rt = new MemoryStream();
-            using (var wi = new BinaryWriter(index))
-            using (var wt = new BinaryWriter(tic))
-            using (var wr = new BinaryWriter(rt))
-            {
-                for (int i = 0; i < Scans; i++)
-                {
-                    byte[] rec = Record(i, height);
-                    wi.Write((uint)rec.Length); wi.Write((short)(i % 2 == 0 ? 1 : 2)); wi.Write((short)0);
-                    wi.Write((ulong)raw.Length); wi.Write(0u); wi.Write(0u);
-                    raw.Write(rec, 0, rec.Length);
-                    wt.Write((ulong)1000);
-                    wr.Write(i * Step);
-                }
-            }
-            var streams = new Dictionary<string, byte[]>
-            {
-                { "Status", Status() },
-                { "Retention Time", rt.ToArray() },
-                { "Spectrum Index", index.ToArray() },
-                { "TIC Data", tic.ToArray() },
-                { "MS Raw Data", raw.ToArray() },
-                { "Mass Parameters", MassParametersTests.MakeStream() },
-            };
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage tlm = CompoundFile.CreateSubStorage(root, "TLM Raw Data");
-            foreach (var s in streams)
-            {
-                CompoundFile.WriteStream(CompoundFile.OpenWriteStream(tlm, s.Key), s.Value);
-            }
+            MsDataFile.WriteTlm(root, Enumerable.Range(0, Scans).Select(i => i * Step).ToArray(), (Scans - 1) * Step, DeviceIds.MSID_3030,
+                MassParametersTests.MakeStream(), i => (Record(i, height), (short)(i % 2 == 0 ? 1 : 2), 1000UL));
             LSSDataProcJobTests.WriteDelayTimes(root, 0);
             // The processing storage, where the parameters and results go (defaults until set).
             CompoundFile.CreateSubStorage(root, "Mass Data Processing");
             // The system information names the instrument, an LCMS-TQ.
-            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<SI><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SI>"));
+            MsDataFile.WriteSystemInformation(root, "SI");
             Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
             CompoundFile.CloseStorage(root);
             return path;
@@ -191,9 +121,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             string path = Path.Combine(_dir, "m.lcm");
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<SI><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></SI>"));
+            MsDataFile.WriteSystemInformation(root, "SI");
             CompoundFile.CreateSubStorage(root, "Mass Data Processing");
             CompoundFile.CreateSubStorage(root, "Audit Trail");
             Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));

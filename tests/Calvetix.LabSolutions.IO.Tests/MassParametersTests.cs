@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using System.IO;
-using System.Text;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
+using LabSolutionsIOExample;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -14,73 +13,10 @@ namespace Calvetix.LabSolutions.IO.Tests
     [TestFixture]
     public class MassParametersTests
     {
-        private const short Q1SCAN = (short)AcqModes.Q1Scan;
-        private const short MRM = (short)AcqModes.MRM;
-
-        private static void Ints(BinaryWriter w, int count, int value = 0)
-        {
-            for (int i = 0; i < count; i++) w.Write(value);
-        }
-
-        // Version-0 event parameter (event time, Q1/Q3 resolution, parent event, auto MS/MS kind).
-        private static void EventParamV0(BinaryWriter w, int eventTime)
-        {
-            w.Write(eventTime); w.Write((ushort)1); w.Write((ushort)1); w.Write((short)0); w.Write((short)0);
-        }
-
-        // Two version-0 analog-out tables with no entries.
-        private static void AnalogV0(BinaryWriter w)
-        {
-            for (int i = 0; i < 2; i++) { w.Write(0u); w.Write((ushort)0); w.Write((ushort)0); w.Write((short)0); w.Write((short)0); }
-        }
-
-        private static void Event(BinaryWriter w, short id, string name, int start, int end, short acqMode, ushort polarity,
-            int q1StartRaw, int q1EndRaw, (int q1, int q3, int ce)[] channels)
-        {
-            w.Write(0u);                       // event block, version 0
-            w.Write(id); w.Write((uint)id);    // event ID, key ID
-            w.Write(name); w.Write(start); w.Write(end); w.Write(acqMode); w.Write(polarity);
-            // scan event, version 0: event parameter, scan range, analog tables, survey condition
-            w.Write(0u);
-            EventParamV0(w, 500);
-            w.Write(q1StartRaw); w.Write(q1EndRaw); w.Write(0); w.Write(0);
-            w.Write(0); Ints(w, 32);
-            AnalogV0(w);
-            w.Write(0u); w.Write((ushort)0); for (int i = 0; i < 4; i++) w.Write((short)0);
-            // SIM event, version 1: event parameter, SIM parameter, channels, analog tables
-            w.Write(1u);
-            EventParamV0(w, 300);
-            w.Write((short)0); w.Write((short)0); w.Write(0);
-            w.Write((short)channels.Length);
-            foreach (var ch in channels)
-            {
-                w.Write(0u);
-                w.Write(ch.q1); w.Write(ch.q3); w.Write(1000); w.Write(100); w.Write((short)0);
-                w.Write(0);
-                for (int i = 0; i < 32; i++) w.Write(i == 17 ? ch.ce : 0);
-            }
-            AnalogV0(w);
-        }
-
-        internal static byte[] MakeStream()
-        {
-            var ms = new MemoryStream();
-            using (var w = new BinaryWriter(ms, Encoding.UTF8))
-            {
-                w.Write(Encoding.ASCII.GetBytes("CTLM3030Parameters".PadRight(64, '\0')));
-                w.Write(4u); w.Write(0u);          // compatible version, version
-                w.Write((ushort)DeviceIds.MSID_3030);
-                // general parameters
-                w.Write(0); w.Write((ushort)1); w.Write(230000u); w.Write((ushort)1); w.Write((ushort)1); w.Write(0);
-                w.Write((ushort)0); w.Write((ushort)0); w.Write((short)0);
-                w.Write(4u);                       // next key ID
-                w.Write((short)3);                 // events
-                Event(w, 1, "scan", 0, 60000, Q1SCAN, 0, 1000000, 5000000, new (int, int, int)[0]);
-                Event(w, 2, "caffeine", 0, 60000, MRM, 1, 0, 0, new[] { (1951000, 1381000, -20000), (1951000, 1100000, -30000) });
-                Event(w, 3, "late", 60000, 120000, MRM, 0, 0, 0, new[] { (3000000, 2000000, 15000) });
-            }
-            return ms.ToArray();
-        }
+        internal static byte[] MakeStream() => MsDataFile.Parameters(DeviceIds.MSID_3030,
+            ("scan", 0, 60000, AcqModes.Q1Scan, 0, 1000000, 5000000, new (int, int, int)[0]),
+            ("caffeine", 0, 60000, AcqModes.MRM, 1, 0, 0, new[] { (1951000, 1381000, -20000), (1951000, 1100000, -30000) }),
+            ("late", 60000, 120000, AcqModes.MRM, 0, 0, 0, new[] { (3000000, 2000000, 15000) }));
 
         [Test]
         public void Deserialize_GivesEventsSegmentsPolarityAndTransitions()

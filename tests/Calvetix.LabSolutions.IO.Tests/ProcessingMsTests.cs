@@ -12,6 +12,7 @@ using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData.Dummy;
 using Calvetix.LabSolutions.IO.MassRawData.Tlm;
 using Calvetix.LabSolutions.IO.Processing;
+using LabSolutionsIOExample;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -45,56 +46,13 @@ namespace Calvetix.LabSolutions.IO.Tests
         private static TlmRawDataObject WriteTlm(string path, Func<int, double> intensity, out FileObject file)
         {
             int[] rts = Enumerable.Range(0, 121).Select(i => i * 500).ToArray();
-            var raw = new MemoryStream();
-            var index = new MemoryStream();
-            var tic = new MemoryStream();
-            var rt = new MemoryStream();
-            using (var wi = new BinaryWriter(index))
-            using (var wt = new BinaryWriter(tic))
-            using (var wr = new BinaryWriter(rt))
-            {
-                for (int i = 0; i < rts.Length; i++)
-                {
-                    uint top = (uint)Math.Round(intensity(rts[i]));
-                    var rec = new MemoryStream();
-                    using (var w = new BinaryWriter(rec))
-                    {
-                        w.Write((uint)rts[i]); w.Write(0u); w.Write((ushort)1); w.Write((ushort)0); w.Write(0u); w.Write((uint)i + 1);
-                        w.Write((byte)AcqModes.Q1Scan); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
-                        w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u); w.Write((byte)0); w.Write(new byte[3]);
-                        w.Write(3u); w.Write(15100u); w.Write(15300u); w.Write(0u); w.Write(0u); // hundredths of m/z
-                        w.Write(top / 10); w.Write(top); w.Write(top / 20);
-                    }
-                    byte[] bytes = rec.ToArray();
-                    wi.Write((uint)bytes.Length); wi.Write((short)1); wi.Write((short)0); wi.Write((ulong)raw.Length); wi.Write(0u); wi.Write(0u);
-                    raw.Write(bytes, 0, bytes.Length);
-                    wt.Write((ulong)(top + top / 10 + top / 20));
-                    wr.Write(rts[i]);
-                }
-            }
-            var status = new MemoryStream();
-            using (var w = new BinaryWriter(status))
-            {
-                w.Write((ushort)202); w.Write((ushort)0); w.Write(rts.Last()); w.Write((uint)rts.Length);
-                w.Write((ushort)1); w.Write((ushort)50); w.Write((ushort)1000);
-                w.Write(new byte[32]); w.Write((short)DeviceIds.MSID_3030); w.Write(0u);
-                w.Write((short)1); w.Write((short)0); w.Write((ushort)0); w.Write((ushort)0); w.Write(0L);
-                for (int i = 0; i < 7 + 12 + 4 + 16; i++) w.Write((short)0);
-                w.Write(0u); w.Write(0u);
-                for (int i = 0; i < 12; i++) w.Write((short)0);
-                w.Write((ushort)0);
-            }
-            var streams = new Dictionary<string, byte[]>
-            {
-                { "Status", status.ToArray() }, { "Retention Time", rt.ToArray() }, { "Spectrum Index", index.ToArray() },
-                { "TIC Data", tic.ToArray() }, { "MS Raw Data", raw.ToArray() }, { "Mass Parameters", MassParametersTests.MakeStream() },
-            };
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage tlm = CompoundFile.CreateSubStorage(root, "TLM Raw Data");
-            foreach (var stream in streams)
+            MsDataFile.WriteTlm(root, rts, rts.Last(), DeviceIds.MSID_3030, MassParametersTests.MakeStream(), i =>
             {
-                CompoundFile.WriteStream(CompoundFile.OpenWriteStream(tlm, stream.Key), stream.Value);
-            }
+                uint top = (uint)Math.Round(intensity(rts[i]));
+                // hundredths of m/z
+                return (MsDataFile.Record(rts[i], 1, i + 1, AcqModes.Q1Scan, 3, 15100, 15300, 0, 0, top / 10, top, top / 20), (short)1, (ulong)(top + top / 10 + top / 20));
+            });
             CompoundFile.CommitStorage(root);
             CompoundFile.CloseStorage(root);
             file = new FileObject();

@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassRawData.Tlm;
+using LabSolutionsIOExample;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -25,33 +25,9 @@ namespace Calvetix.LabSolutions.IO.Tests
 
         // Q1 scan over 100.0-102.0 u in 3 points, and MRM channels 195.1>138.1 and 195.1>110.0
         // (record masses in hundredths of m/z).
-        private static byte[] Record(int scanIndex)
-        {
-            var ms = new MemoryStream();
-            using (var w = new BinaryWriter(ms))
-            {
-                bool scan = scanIndex % 2 == 0;
-                w.Write((uint)RetTime[scanIndex]); w.Write(0u);
-                w.Write((ushort)(scan ? 1 : 2)); w.Write((ushort)0);
-                w.Write(0u); w.Write((uint)scanIndex + 1);
-                w.Write((byte)(scan ? AcqModes.Q1Scan : AcqModes.MRM)); w.Write((byte)0); w.Write((byte)0); w.Write((byte)0);
-                w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(0u);
-                w.Write((byte)0); w.Write(new byte[3]);
-                if (scan)
-                {
-                    w.Write(3u);
-                    w.Write(10000u); w.Write(10200u); w.Write(0u); w.Write(0u);
-                    w.Write((uint)(10 * (scanIndex + 1))); w.Write((uint)(20 * (scanIndex + 1))); w.Write(0x80000000u | 5u);
-                }
-                else
-                {
-                    w.Write(2u);
-                    w.Write(19510u); w.Write(13810u); w.Write((uint)(100 * scanIndex));
-                    w.Write(19510u); w.Write(11000u); w.Write(7u);
-                }
-            }
-            return ms.ToArray();
-        }
+        private static byte[] Record(int i) => i % 2 == 0
+            ? MsDataFile.Record(RetTime[i], 1, i + 1, AcqModes.Q1Scan, 3, 10000, 10200, 0, 0, (uint)(10 * (i + 1)), (uint)(20 * (i + 1)), 0x80000000u | 5u)
+            : MsDataFile.Record(RetTime[i], 2, i + 1, AcqModes.MRM, 2, 19510, 13810, (uint)(100 * i), 19510, 11000, 7);
 
         // The zlib form of a record: 0xFFFFFFFF, expanded size, size of the zlib data, zlib data.
         private static byte[] Compressed(byte[] record)
@@ -71,60 +47,13 @@ namespace Calvetix.LabSolutions.IO.Tests
             return ms.ToArray();
         }
 
-        private static byte[] Status(uint scans, int totalTime)
-        {
-            var ms = new MemoryStream();
-            using (var w = new BinaryWriter(ms))
-            {
-                w.Write((ushort)202); w.Write((ushort)0); w.Write(totalTime); w.Write(scans);
-                w.Write((ushort)1); w.Write((ushort)50); w.Write((ushort)1000);
-                w.Write(new byte[32]); w.Write((short)DeviceIds.MSID_3030); w.Write(0u);
-                w.Write((short)1); w.Write((short)0); w.Write((ushort)0); w.Write((ushort)0); w.Write(0L);
-                for (int i = 0; i < 7 + 12 + 4 + 16; i++) w.Write((short)0);
-                w.Write(0u); w.Write(0u);
-                for (int i = 0; i < 12; i++) w.Write((short)0);
-                w.Write((ushort)0);
-            }
-            return ms.ToArray();
-        }
-
         [SetUp]
         public void SetUp()
         {
             _path = Path.Combine(Path.GetTempPath(), "tlm-" + Guid.NewGuid().ToString("N") + ".lcd");
-            var raw = new MemoryStream();
-            var index = new MemoryStream();
-            var tic = new MemoryStream();
-            var rt = new MemoryStream();
-            using (var wi = new BinaryWriter(index))
-            using (var wt = new BinaryWriter(tic))
-            using (var wr = new BinaryWriter(rt))
-            {
-                for (int i = 0; i < RetTime.Length; i++)
-                {
-                    byte[] rec = i == 3 ? Compressed(Record(i)) : Record(i);
-                    wi.Write((uint)rec.Length); wi.Write((short)(i % 2 == 0 ? 1 : 2)); wi.Write((short)0);
-                    wi.Write((ulong)raw.Length); wi.Write(0u); wi.Write(0u);
-                    raw.Write(rec, 0, rec.Length);
-                    wt.Write((ulong)(1000 + i));
-                    wr.Write(RetTime[i]);
-                }
-            }
-            var streams = new Dictionary<string, byte[]>
-            {
-                { "Status", Status((uint)RetTime.Length, 3000) },
-                { "Retention Time", rt.ToArray() },
-                { "Spectrum Index", index.ToArray() },
-                { "TIC Data", tic.ToArray() },
-                { "MS Raw Data", raw.ToArray() },
-                { "Mass Parameters", MassParametersTests.MakeStream() },
-            };
             Assert.That(CompoundFile.CreateStorage(out IStorage root, _path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage tlm = CompoundFile.CreateSubStorage(root, "TLM Raw Data");
-            foreach (var s in streams)
-            {
-                CompoundFile.WriteStream(CompoundFile.OpenWriteStream(tlm, s.Key), s.Value);
-            }
+            MsDataFile.WriteTlm(root, RetTime, 3000, DeviceIds.MSID_3030, MassParametersTests.MakeStream(),
+                i => (i == 3 ? Compressed(Record(i)) : Record(i), (short)(i % 2 == 0 ? 1 : 2), (ulong)(1000 + i)));
             CompoundFile.CommitStorage(root);
             CompoundFile.CloseStorage(root);
 
