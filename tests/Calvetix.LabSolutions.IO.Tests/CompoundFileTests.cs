@@ -106,6 +106,21 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void ElementBesideAnOpenStorage_SurvivesThatStoragesFirstChild()
+        {
+            string path = MakeFile("a.lcm");
+            CompoundFile.OpenStorage(out IStorage root, path, false);
+            IStorage trail = CompoundFile.CreateSubStorage(root, "Audit Trail");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(root, "File Property"), Bytes("property"));
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(trail, "Audit Trail Property"), Bytes("log"));
+            Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
+
+            CompoundFile.OpenStorage(out IStorage again, path, true);
+            Assert.That(ReadText(again, "File Property"), Is.EqualTo("property"));
+            Assert.That(ReadText(CompoundFile.OpenChildStorage(again, "Audit Trail"), "Audit Trail Property"), Is.EqualTo("log"));
+        }
+
+        [Test]
         public void ChangesWithoutRootCommit_DoNotReachTheFile()
         {
             string path = MakeFile("a.lcm");
