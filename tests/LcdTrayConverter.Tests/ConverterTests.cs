@@ -91,6 +91,40 @@ namespace LcdTrayConverter.Tests
         }
 
         [Test]
+        public async Task Batch_OnAFileWithItsProcessing_NamesEachEventsTrace_AndSortsByName()
+        {
+            string file = Path.Combine(_dir, "named.lcd");
+            LcdFile.WriteProcessed(file, Path.Combine(_dir, "m.lcm"), Counts);
+
+            ConvertSummary summary = await new ConverterService(_ => { }).ConvertManyToSameFolderAsync(
+                new[] { file }, true, false, 1, null, CancellationToken.None);
+
+            // one trace per event through the reader's own chromatograms, named from the compound table, with the
+            // masses at the instrument's precision (the raw records would give 195.09 > 138.07), sorted by name
+            Assert.That(summary.Success, Is.EqualTo(1));
+            Assert.That(File.ReadAllText(Path.Combine(_dir, "named.txt")), Is.EqualTo(string.Join(Environment.NewLine,
+                "chromatogramList:",
+                "cvParam:",
+                "   index: 0",
+                "   id: Acetaminophen ##Q1=152.05 Q3=110.05 CE=-15",
+                "   binaryDataArray:",
+                "   cvParam: time array, minutes",
+                "   binary: [3] 0.1 0.3 0.5",
+                "   binaryDataArray:",
+                "   cvParam: intensity array, number of detector counts",
+                "   binary: [3] 20 40 0",
+                "cvParam:",
+                "   index: 1",
+                "   id: Caffeine ##Q1=195.1 Q3=138.05 CE=-20",
+                "   binaryDataArray:",
+                "   cvParam: time array, minutes",
+                "   binary: [3] 0 0.2 0.4",
+                "   binaryDataArray:",
+                "   cvParam: intensity array, number of detector counts",
+                "   binary: [3] 10 300 5", "")));
+        }
+
+        [Test]
         public void Batch_Canceled_EndsWithoutASummary()
         {
             string good = Path.Combine(_dir, "good.lcd");

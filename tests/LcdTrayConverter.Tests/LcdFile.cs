@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
+using Calvetix.LabSolutions.IO;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.Method;
 using LabSolutionsIOExample;
 
 namespace LcdTrayConverter.Tests
@@ -11,7 +15,7 @@ namespace LcdTrayConverter.Tests
     /// Writes a small triple-quad data file through the library's own CompoundFile writer and the 034 example's
     /// MsDataFile: MRM event 1 with the transition 195.1 &gt; 138.1 (CE -20), one record per retention time. The
     /// file has no MS processing parameters, so the converter takes its raw-record path, whose record masses are
-    /// in hundredths.
+    /// in hundredths. WriteProcessed makes one that carries them, saved into it by the library itself.
     /// </summary>
     internal static class LcdFile
     {
@@ -64,6 +68,61 @@ namespace LcdTrayConverter.Tests
                 WritePressure(root, pressure);
             CompoundFile.CommitStorage(root);
             CompoundFile.CloseStorage(root);
+        }
+
+        /// <summary>
+        /// Writes a file whose scans take turns between two MRM events, caffeine 195.0877 &gt; 138.0662 (event 1,
+        /// CE -20) and acetaminophen 152.0706 &gt; 110.0600 (event 2, CE -15), with intensities[i] the count at
+        /// RetTime[i]; the records hold the masses in hundredths, while the library reports the set masses at the
+        /// instrument's precision (0.05). The file starts with the (empty) processing
+        /// storage, file property and audit trail of an LCMS data file; the library then loads it under a method
+        /// whose compound table names both transitions and saves it, which writes the method's processing into it.
+        /// </summary>
+        internal static void WriteProcessed(string path, string methodPath, uint[] intensities)
+        {
+            CompoundFile.CreateStorage(out IStorage root, path);
+            MsDataFile.WriteTlm(root, RetTime, 60000, DeviceIds.MSID_3030,
+                MsDataFile.Parameters(DeviceIds.MSID_3030,
+                    ("caffeine", 0, 60000, AcqModes.MRM, 0, 0, 0, new[] { (1950877, 1380662, -20000) }),
+                    ("acetaminophen", 0, 60000, AcqModes.MRM, 0, 0, 0, new[] { (1520706, 1100600, -15000) })),
+                i => (i % 2 == 0
+                    ? MsDataFile.Record(RetTime[i], 1, i + 1, AcqModes.MRM, 1, 19509, 13807, intensities[i])
+                    : MsDataFile.Record(RetTime[i], 2, i + 1, AcqModes.MRM, 1, 15207, 11006, intensities[i]), (short)(1 + i % 2), 0UL));
+            MsDataFile.WriteSystemInformation(root, "SI");
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(root, "File Property"), new byte[0]);
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(root, "Audit Trail"), "Audit Trail Property"), new byte[0]);
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+
+            // the method, an LCMS-8050 one as MassDataProcJobTests makes it, and its compound table
+            CompoundFile.CreateStorage(out root, methodPath);
+            MsDataFile.WriteSystemInformation(root, "SI");
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            CompoundFile.CreateSubStorage(root, "Audit Trail");
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+            var method = new MethodObject();
+            Check(method.IO.LoadMethod(methodPath));
+            Check(method.MS.SetCompoundTable(new List<MassCompoundTable>
+            {
+                new MassCompoundTable { IdNo = 1, KeyId = 1, GroupNo = 1, Name = "Caffeine", EventNo = 1, StartMass = 1950877, EndMass = 1380662, Rt = 12000 },
+                new MassCompoundTable { IdNo = 2, KeyId = 2, GroupNo = 1, Name = "Acetaminophen", EventNo = 2, StartMass = 1520706, EndMass = 1100600, Rt = 18000 },
+            }, -1));
+            Check(method.IO.SaveMethod());
+            method.IO.Close();
+
+            var io = new IoModuleObject();
+            Check(io.IO.LoadMethod(methodPath));
+            Check(io.IO.LoadData(path));
+            Check(io.IO.SaveData("processing"));
+            io.Dispose();
+        }
+
+        private static void Check(IoModuleResult result)
+        {
+            if (result != IoModuleResult.S_OK)
+                throw new InvalidOperationException(result.ToString());
         }
     }
 }
