@@ -136,26 +136,8 @@ namespace Calvetix.LabSolutions.IO.Tests
         public void J4_ZippedDataSet_LoadsTheDataFilesItHoldsInBatchOrder()
         {
             // the batch the data were acquired by, written by the library: b.lcd, then a.lcd
-            string batchPath = Path.Combine(_dir, "batch.lcb");
+            string batchPath = MethodBatchProcFileTests.NewBatchFile(Path.Combine(_dir, "batch.lcb"));
             var batch = new BatchObject();
-            Assert.That(batch.OpenNewFile(batchPath), Is.EqualTo(IoModuleResult.S_OK));
-            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(batch.RootStorage, "Audit Trail"));
-            CompoundFile.CloseStream(CompoundFile.OpenWriteStream(batch.RootStorage, "File Property"));
-            var table = (BatchData)batch.GetLssStgObject(FileObject.LCMSBATCHDATAOBJ);
-            Assert.That(table.CurrentStorage, Is.Not.Null); // opens the table's storage
-            table.BatchTableLineList.Clear();
-            table.BatchSetting1.max_rows = 0;
-            table.BatchExStartUp1 = new BatchData.BatchExStartUp();
-            table.BatchExShutDown1 = new BatchData.BatchExShutDown();
-            table.BatchCustomParameterList = new List<BatchData.BatchCustomParameter>();
-            table.SystemCheckList.Add("");
-            table.BatchProperties = "<Properties/>";
-            table.GetStreamSave("Extended Column ProgID", out IStream progIds);
-            table.CloseStream(progIds);
-            Assert.That(table.SaveProc(), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(batch.SaveRoot(), Is.EqualTo(IoModuleResult.S_OK));
-            batch.IO.Close();
-            batch = new BatchObject();
             Assert.That(batch.IO.LoadBatch(batchPath, false), Is.EqualTo(IoModuleResult.S_OK));
             batch.IO.GetBatchSetting(out BatchSettingObject setting);
             setting.BatchCount = 2;

@@ -58,7 +58,12 @@ namespace Calvetix.LabSolutions.IO.Tests
 
         private string NewBatchFile()
         {
-            string path = Path.Combine(_dir, "empty.lcb");
+            return NewBatchFile(Path.Combine(_dir, "empty.lcb"));
+        }
+
+        /// <summary>An empty batch file at path, written through the library's own batch writer.</summary>
+        internal static string NewBatchFile(string path)
+        {
             var batch = new BatchObject();
             Assert.That(batch.OpenNewFile(path), Is.EqualTo(IoModuleResult.S_OK));
             CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(batch.RootStorage, "Audit Trail"));

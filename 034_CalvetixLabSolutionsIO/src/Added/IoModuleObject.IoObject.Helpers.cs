@@ -43,13 +43,19 @@ namespace Calvetix.LabSolutions.IO
                 {
                     if (_parent._methodObj != null)
                     {
-                        dataObj.Quantitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to MS.ConnectDataProc. Data: " + dataObj.FileName);
-                        dataObj.Quantitative.LSS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to LSS.ConnectDataProc. Data: " + dataObj.FileName);
-                        dataObj.Qualitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to Qualitative.MS.ConnectDataProc. Data: " + dataObj.FileName);
+                        ConnectDataProcToMethod(dataObj);
                     }
                     dataObj.NotifyEvent += dataObj_NotifyEvent;
                 }
                 return dataObj;
+            }
+
+            /// <summary>Connects the MS and LC/GC quantitative and the MS qualitative processing of dataObj to the current method.</summary>
+            private void ConnectDataProcToMethod(DataObject dataObj)
+            {
+                dataObj.Quantitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to MS.ConnectDataProc. Data: " + dataObj.FileName);
+                dataObj.Quantitative.LSS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to LSS.ConnectDataProc. Data: " + dataObj.FileName);
+                dataObj.Qualitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to Qualitative.MS.ConnectDataProc. Data: " + dataObj.FileName);
             }
 
             /// <summary>

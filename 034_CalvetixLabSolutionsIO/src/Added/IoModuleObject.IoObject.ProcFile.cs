@@ -87,9 +87,7 @@ namespace Calvetix.LabSolutions.IO
                     dataObj.FileName = info.DatafilePath;
                     dataObj.ConnectProcFileObject(procFileObj.LendResultsDataObject(index, ProcFileResultsObjectNames));
                     dataObj.InitObjInsteadOfLoad(massType);
-                    dataObj.Quantitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to MS.ConnectDataProc. Data: " + info.DatafilePath);
-                    dataObj.Quantitative.LSS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to LSS.ConnectDataProc. Data: " + info.DatafilePath);
-                    dataObj.Qualitative.MS.ConnectDataProc(_parent._methodObj).IfFailedLogWarning("Failed to Qualitative.MS.ConnectDataProc. Data: " + info.DatafilePath);
+                    ConnectDataProcToMethod(dataObj);
                     dataObj.Quantitative.MS.SetSampleTypeAndLevel((SampleTypeKind)info.SampleTypeValue, info.LevelNo);
                     dataObj.NotifyEvent += dataObj_NotifyEvent;
                     _parent.DataCollection.Add(dataObj);
