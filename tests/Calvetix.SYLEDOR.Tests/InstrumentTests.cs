@@ -117,8 +117,13 @@ namespace Calvetix.SYLEDOR.Tests
                 Assert.That(summary.HeaterResistance.CartridgeHeaterAssy.Result, Is.EqualTo(InspectionResult.Success));
                 Assert.That(summary.HeaterResistance.OverAllResult.IsFailed(), Is.True);
                 // each update time seen changing adds one history entry
-                // (the entries are added by the polling thread: read them until all three stand)
-                Assert.That(() => summary.History.ToArray().Where(h => h != null).Select(h => h.Item).ToArray(),
+                // (the entries are added by the polling thread: read them until all three stand; a read that meets
+                // the list while that thread grows it counts as seeing nothing yet)
+                Assert.That(() =>
+                            {
+                                try { return summary.History.ToArray().Where(h => h != null).Select(h => h.Item).ToArray(); }
+                                catch (ArgumentException) { return new InspectionItem[0]; }
+                            },
                             Is.EquivalentTo(new[] { InspectionItem.CartridgeHeaterAssy, InspectionItem.EsiHeaterAssy, InspectionItem.MainPowerSwitch }).After(3000, 20));
                 Assert.That(summary.SaveToFile(path), Is.True);
 
