@@ -79,6 +79,18 @@ namespace ShimazduFileParser.Tests
         }
 
         [Test]
+        public void GetScansData_Profile_WritesThePointsOfTheScan()
+        {
+            string list = Path.Combine(_dir, "scans.csv");
+            File.WriteAllLines(list, new[] { "Segment,Event,ScanNo,NewEvent,NewScanNo", "1,2,2,2,2" });
+            Assert.That(Main("-getScansData", _lcd, "-", _dir, "-", "n", "-", "2", "-", list, "-", "n"), Is.EqualTo(0));
+
+            string[] lines = File.ReadAllLines(Path.Combine(_dir, "sample_Segment1_Event2.txt"));
+            Assert.That(lines[0], Does.Contain("ScanNo: 2; NewScanNo: 2; MSLevel: 2; Centroid: False;"));
+            Assert.That(lines.Skip(1), Is.EqualTo(new[] { "100\t20", "101\t5", "102\t40", "" }));
+        }
+
+        [Test]
         public void TooFewArguments_Returns1()
         {
             Assert.That(Main("-getScansHeaders"), Is.EqualTo(1));

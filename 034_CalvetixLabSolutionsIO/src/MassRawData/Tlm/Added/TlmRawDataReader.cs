@@ -671,7 +671,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             }
             var points = new SortedDictionary<int, (int q1, long intensity, bool saturated)>();
             AddPoints(points, rec, 1);
-            spectrum = MakeSpectrum(points, 1);
+            spectrum = MakeSpectrum(points, 1, !rec.IsSim);
             spectrum.ScanNo = scanNo;
             spectrum.RawStart = scanNo;
             spectrum.RawEnd = scanNo;
@@ -704,18 +704,26 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             }
         }
 
-        private static MassSpectrumObject MakeSpectrum(SortedDictionary<int, (int q1, long intensity, bool saturated)> points, int scanCount)
+        /// <summary>
+        /// The spectrum of the points: the centroid list holds the points above 0; a scan (profile) also
+        /// gets every point, zeros included, in the profile list.
+        /// </summary>
+        private static MassSpectrumObject MakeSpectrum(SortedDictionary<int, (int q1, long intensity, bool saturated)> points, int scanCount, bool isProfile)
         {
             var spectrum = new MassSpectrumObject();
             long total = 0;
             foreach (var p in points)
             {
                 long value = p.Value.intensity / Math.Max(scanCount, 1);
+                int v = value > int.MaxValue ? int.MaxValue : (int)Math.Max(value, 0);
+                if (isProfile)
+                {
+                    spectrum.ProfileList.Add(new MassSpecMzObject { Mass = p.Key, Q1Mass = p.Value.q1, Intensity = v });
+                }
                 if (value <= 0)
                 {
                     continue;
                 }
-                int v = value > int.MaxValue ? int.MaxValue : (int)value;
                 spectrum.CentroidList.Add(new MassSpecMzObject { Mass = p.Key, Q1Mass = p.Value.q1, Intensity = v });
                 spectrum.SaturateList.Add((byte)(p.Value.saturated ? 1 : 0));
                 total += v;
@@ -752,7 +760,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
                 uint next = GetNextScanNo(scanNo, 1, rec.EventNo);
                 loopTimeList?.Add(next == 0 ? 0 : _retTime[next - 1] - _retTime[scanNo - 1]);
             }
-            spectrum = MakeSpectrum(points, scanNoList.Count);
+            spectrum = MakeSpectrum(points, scanNoList.Count, !first.IsSim);
             spectrum.ScanNo = scanNoList[0];
             spectrum.RawStart = scanNoList.Min();
             spectrum.RawEnd = scanNoList.Max();
@@ -793,17 +801,19 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             {
                 return ret;
             }
+            // scans are subtracted point by point of their profiles, SIM/MRM by their centroid lists
+            bool isProfile = spectrum.ProfileList.Count > 0;
             var points = new SortedDictionary<int, (int q1, long intensity, bool saturated)>();
-            foreach (var p in spectrum.CentroidList)
+            foreach (var p in isProfile ? spectrum.ProfileList : spectrum.CentroidList)
             {
                 points[p.Mass] = (p.Q1Mass, p.Intensity, false);
             }
-            foreach (var p in background.CentroidList)
+            foreach (var p in isProfile ? background.ProfileList : background.CentroidList)
             {
                 points.TryGetValue(p.Mass, out var q);
                 points[p.Mass] = (p.Q1Mass, q.intensity - p.Intensity, false);
             }
-            MassSpectrumObject subtracted = MakeSpectrum(points, 1);
+            MassSpectrumObject subtracted = MakeSpectrum(points, 1, isProfile);
             subtracted.ScanNo = spectrum.ScanNo;
             subtracted.RawStart = spectrum.RawStart;
             subtracted.RawEnd = spectrum.RawEnd;
