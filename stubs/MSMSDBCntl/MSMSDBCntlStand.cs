@@ -4,7 +4,8 @@
 // a plain text file in the open MSP layout: entries of "Name:", optional "CAS#:", "Formula:", "MW:",
 // a "Num Peaks:" line, then "m/z intensity" pairs; the n-th entry has SP_ID n. The search scores
 // every entry of every library handed in against the query spectra (cosine of the intensities of
-// peaks matched within the m/z tolerance band, 0-100) and returns the best hits.
+// peaks matched within the m/z tolerance band, 0-100) and returns the best hits; a slot with an empty
+// path (a method keeps 10) is skipped.
 // Compiled into Calvetix.LabSolutions.IO (see its csproj).
 using System;
 using System.Collections.Generic;
@@ -139,6 +140,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             foreach (S_MASS_MLBFILE file in pAryMlbFile ?? new S_MASS_MLBFILE[0])
             {
                 string path = Text(file.szFilePath);
+                if (path.Length == 0)
+                {
+                    // An empty slot of the method's library list names no library.
+                    continue;
+                }
                 List<Entry> entries = Load(path);
                 if (entries == null)
                 {

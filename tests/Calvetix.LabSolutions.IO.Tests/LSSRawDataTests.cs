@@ -114,7 +114,8 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(none, Is.Null);
         }
 
-        /// <summary>Writes a PDA 3D data file (status, wavelength table, one encoded scan per spectrum) and opens it.</summary>
+        /// <summary>Writes a PDA 3D data file (status, wavelength table, one encoded scan per spectrum; a PDA unit in the
+        /// instrument configuration) and opens it.</summary>
         internal static PDARawDataObject WritePda(string path, int scans, int startTime, int rate, List<int> waves, Func<int, int, int> absorbance)
         {
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
@@ -134,6 +135,8 @@ namespace Calvetix.LabSolutions.IO.Tests
             {
                 Encode(data, true, ref cwb, 1, waves.Select(w => absorbance(scan, w)), scan);
             }
+            // The instrument configuration names a PDA unit, so DataObject takes the file as PDA data.
+            CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "CalvetixPDA.1");
             Assert.That(CompoundFile.CommitStorage(root), Is.EqualTo(IoModuleResult.S_OK));
             CompoundFile.CloseStorage(root);
 
@@ -171,7 +174,27 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(spectrum.WavelengthDataList, Is.EqualTo(waves));
             Assert.That(spectrum.WavelengthDataList[spectrum.SpectrumDataList.IndexOf(spectrum.MaxInt)], Is.EqualTo(33000));
         }
-    
+
+        [Test]
+        public void PdaMaxPlotThroughDataObject_TakesTheLargestAbsorbanceInTheRangeAtEachTime()
+        {
+            const int scans = 60;
+            List<int> waves = Enumerable.Range(0, 51).Select(i => 20000 + 400 * i).ToList(); // 200-400 nm
+            // A tall compound (lambda max 220 nm) at scan 15 and a smaller one (lambda max 300 nm) at scan 40.
+            Func<int, int, int> absorbance = (scan, wave) =>
+                (int)Math.Round(300000 * Math.Exp(-Math.Pow((scan - 15) / 4.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 220) / 10.0, 2))
+                              + 100000 * Math.Exp(-Math.Pow((scan - 40) / 4.0, 2)) * Math.Exp(-Math.Pow((wave / 100.0 - 300) / 10.0, 2)));
+            string path = Path.Combine(_dir, "maxplot.lcd");
+            WritePda(path, scans, 0, 500, waves, absorbance);
+
+            using (var data = new Data.DataObject())
+            {
+                Assert.That(data.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(data.LSSData.PDAChromatogram.GetPDAMaxPlotChromatogram(out LSSChromatogramObject maxPlot, 24000, 32000, 0), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(maxPlot.ChromList, Is.EqualTo(Enumerable.Range(0, scans).Select(s => (double)waves.Where(w => w >= 24000 && w <= 32000).Max(w => absorbance(s, w)))));
+                Assert.That(maxPlot.ChromList[15], Is.EqualTo(absorbance(15, 24000)), "the tall compound counts only from 240 nm up");
+            }
+        }
 
         [Test]
         public void PdaSpectrumLessBackground_TakesTheBaselineDrawnBetweenThePeakEnds()

@@ -113,13 +113,9 @@ namespace Calvetix.LabSolutions.IO.Tests
             }
         }
 
-        /// <summary>
-        /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
-        /// calibrated by external standard on a straight line through levels 1 and 2 (1 and 2 units).
-        /// </summary>
-        private string WriteMethod()
+        /// <summary>A new method file of the LCMS-8050 (empty processing storage) at path, loaded.</summary>
+        internal static MethodObject NewMethod(string path)
         {
-            string path = Path.Combine(_dir, "m.lcm");
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
             MsDataFile.WriteSystemInformation(root, "SI");
             CompoundFile.CreateSubStorage(root, "Mass Data Processing");
@@ -129,6 +125,17 @@ namespace Calvetix.LabSolutions.IO.Tests
 
             var method = new MethodObject();
             Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            return method;
+        }
+
+        /// <summary>
+        /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
+        /// calibrated by external standard on a straight line through levels 1 and 2 (1 and 2 units).
+        /// </summary>
+        private string WriteMethod()
+        {
+            string path = Path.Combine(_dir, "m.lcm");
+            MethodObject method = NewMethod(path);
             var compound = new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
             compound.Conc[0] = 1; compound.Conc[1] = 2;
             Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { compound }, -1), Is.EqualTo(IoModuleResult.S_OK));

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
 using Calvetix.LabSolutions.IO.MassDataProc;
+using Calvetix.LabSolutions.IO.Method;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -75,6 +77,31 @@ namespace Calvetix.LabSolutions.IO.Tests
                 Assert.That(table.BPMass, Is.EqualTo(45.0));
                 Assert.That(agent.IsDBFileOpen(), Is.False, "reading the hits closes the library again");
             }
+        }
+
+        [Test]
+        public void SearchOfADataFileWithAMethodNamingOneLibraryFindsItsBestEntryFirst()
+        {
+            // The method names one library; its other nine library slots stay empty.
+            string methodPath = Path.Combine(_dir, "m.lcm");
+            MethodObject method = MassDataProcJobTests.NewMethod(methodPath);
+            Assert.That(method.MS.GetMlbParameter(out MassMlbParam param), Is.EqualTo(IoModuleResult.S_OK));
+            param.IsUseMlb = true;
+            param.HitMax = 3;
+            Assert.That(method.MS.SetMlbParameter(param), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.SetMlbFileList(new List<MassMlbFile> { new MassMlbFile { FilePath = WriteLibrary(), MinSi = 10, MzTotalBand = 0.5f } }), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+
+            var io = new IoModuleObject();
+            Assert.That(io.IO.LoadMethod(methodPath), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.LoadData(MassDataProcJobTests.WriteMsData(Path.Combine(_dir, "a.lcd"), 10000)), Is.EqualTo(IoModuleResult.S_OK));
+            DataObject data = io.DataCollection.GetAt(0);
+
+            Assert.That(data.MS.Library.MlbSimilaritySearch(out List<MassMlbSIList> hits, Spectrum(31, 550, 45, 1000, 46, 260, 29, 90, 15, 20), false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(hits[0].SpectrumTable.CompName, Is.EqualTo("Beta"));
+            Assert.That(hits[0].LibNo, Is.EqualTo(1));
+            io.Dispose();
         }
 
         [Test]

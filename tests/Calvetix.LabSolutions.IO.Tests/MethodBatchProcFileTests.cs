@@ -210,6 +210,20 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void NewBatchReadsBackWithEmptyUnsetFields()
+        {
+            // The writer marshals a new batch's unset fields (null arrays) into unmanaged memory; they read back empty each time.
+            for (int i = 0; i < 20; i++)
+            {
+                var batch = new BatchObject();
+                Assert.That(batch.IO.LoadBatch(NewBatchFile(Path.Combine(_dir, i + ".lcb")), false), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(batch.IO.GetBatchSetting(out BatchSettingObject setting), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(new[] { setting.DefDataFolder, setting.DefMethodFolder, setting.DefReportFolder }, Is.All.Empty);
+                batch.IO.Close();
+            }
+        }
+
+        [Test]
         public void BatchRowsAreInsertedBeforeAnExistingRowOnly()
         {
             var batch = new BatchObject();

@@ -1187,6 +1187,8 @@ namespace Calvetix.LabSolutions.IO.Batch
 			IntPtr ptr = Marshal.AllocHGlobal(size);
 			try
 			{
+				// AllocHGlobal leaves the memory as it was and a null array field writes nothing: clear it first.
+				Marshal.Copy(bytes, 0, ptr, size);
 				Marshal.StructureToPtr(structure, ptr, true);
 				Marshal.Copy(ptr, bytes, 0, size);
 			}

@@ -183,6 +183,33 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             return GetPDAChromatogram(out lssChrom, Wavelength, BandWidth);
         }
 
+        /// <summary>The max plot: at each scan the largest of the chromatograms (over BandWidth) at the table
+        /// wavelengths from StartWavelength to EndWavelength (at StartWavelength when none lies between).</summary>
+        public override IoModuleResult GetPDAMaxPlotChromatogram(out LSSChromatogramObject lssChrom, int StartWavelength, int EndWavelength, short BandWidth)
+        {
+            lssChrom = null;
+            IoModuleResult ret = Load();
+            if (Tool.Failed(ret))
+            {
+                return ret;
+            }
+
+            foreach (int wave in _foreground.Wavelength.Where(w => w >= StartWavelength && w <= EndWavelength).DefaultIfEmpty(StartWavelength).ToList())
+            {
+                GetPDAChromatogram(out LSSChromatogramObject chrom, wave, BandWidth);
+                lssChrom = lssChrom ?? chrom;
+                lssChrom.ChromList = lssChrom.ChromList.Zip(chrom.ChromList, Math.Max).ToList();
+            }
+            lssChrom.MaxInt = lssChrom.ChromList.Max();
+            lssChrom.MinInt = lssChrom.ChromList.Min();
+            return IoModuleResult.S_OK;
+        }
+
+        public override IoModuleResult GetPDAMaxPlotChromatogram(out LSSChromatogramObject lssChrom, int StartWavelength, int EndWavelength, short BandWidth, bool useDelayTime)
+        {
+            return GetPDAMaxPlotChromatogram(out lssChrom, StartWavelength, EndWavelength, BandWidth);
+        }
+
         /// <summary>The spectrum of the scan nearest to retentionTime.</summary>
         public override IoModuleResult GetPDASpectrum(out PDASpectrumObject pdaSpectrum, int retentionTime, short BackCh)
         {
