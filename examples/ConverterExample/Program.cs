@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Calvetix.Converter;
+using Calvetix.Converter.Mass;
 using Calvetix.Converter.MassSpectrumConverters;
 using Calvetix.Converter.MassSpectrumConvertersByMSPPP;
 
@@ -17,13 +18,15 @@ static class Program
             : Enumerable.Range(0, 120).Select(i => 50 + (uint)(10000 * Math.Exp(-(i - 30.4) * (i - 30.4) / 18.0)
                                                       + 5000 * Math.Exp(-(i - 80.0) * (i - 80) / 18))).ToArray();
         double[] mz = Enumerable.Range(0, profile.Length).Select(i => 100 + i / 10.0).ToArray();
+        // the converters read the saturation flag themselves; peak widths and smoothing take the intensity without it
+        uint[] intensity = profile.Select(x => x & ConstValue.SQCLRAWDATA_MASK_SATURATE).ToArray();
 
         var peaks = ProfileToCentroidConverter.Convert(profile,
             new ProfileToCentroidConverter.ConvertParameter { ProfileThreshold = 100, BaseLevel = 50, IsDecchiage = false });
         Console.WriteLine("centroids (managed converter):");
         foreach (var p in peaks)
         {
-            float fwhm = PeakWidthCalculator.CalculateFWHM(100 + p.Center, mz, profile, new[] { (int)p.CenterIndex }, new[] { p.Intensity }, 50);
+            float fwhm = PeakWidthCalculator.CalculateFWHM(100 + p.Center, mz, intensity, new[] { (int)p.CenterIndex }, new[] { p.Intensity }, 50);
             Console.WriteLine($"  m/z {100 + p.Center:F3}  intensity {p.Intensity}  FWHM {fwhm:F3} u  saturated {p.IsSaturated}");
         }
 
@@ -37,7 +40,7 @@ static class Program
 
         foreach (FilteringMode mode in Enum.GetValues(typeof(FilteringMode)))
         {
-            var smoothed = new ProfileFilteringHelper(mode, 9, 25, 150).FilteringIntensities(profile.Select(x => (double)x).ToList());
+            var smoothed = new ProfileFilteringHelper(mode, 9, 25, 150).FilteringIntensities(intensity.Select(x => (double)x).ToList());
             Console.WriteLine($"smoothed apex ({mode}): {smoothed.Max():F1}");
         }
     }
