@@ -66,7 +66,26 @@ namespace Calvetix.MIVILIA.Tests
             Assert.That(header.BasePeakIntensity, Is.EqualTo(1500));
             Assert.That(header.IsSaturated, Is.True);
         }
-    
+
+        [Test]
+        public void Replication_SpectraSetOnTheServerReachTheClient()
+        {
+            var sim = new SimData();
+            sim.ChannelDataList.Add(new SimCh { Q1Mz10Mu = 6900, Intensity = 500 });
+            var spectra = new CentroidSpectrumDisplayData { EventNoGraph1 = 2 };
+            spectra.SetSpectrum((int)PortType.GRAPH1, sim.GetCentroidSpectrum(0, new EventHeader()));
+            var server = new ReplicationServerToClientRawDataWrapper();
+            var client = new ReplicationServerToClientRawDataWrapper();
+
+            server.SetLatestCentroidSpectra(spectra);
+            client.ParseFromByteArray(server.SerializeToByteArray());
+
+            Assert.That(client.GetCentroidSpectrumDisplayData().GetSpectrum((int)PortType.GRAPH1), Is.EqualTo(spectra.CentroidGraph1));
+            Assert.That(client.GetCentroidSpectrumDisplayData().GetActualEventNo((int)PortType.GRAPH1), Is.EqualTo(2));
+            server.ResetSpectrumList();
+            Assert.That(server.GetCentroidSpectrumDisplayData().CentroidGraph1.HasData(), Is.False);
+        }
+
         [Test]
         public void PeakMonitorData_FindsPeakTopAndCentroidInEachEventSlot()
         {
