@@ -27,7 +27,7 @@ namespace Calvetix.MIVILIA
                 ?.GetValue("Work Path")?.ToString()
                 ?? @"C:\LabSolutions\Work";
 
-            var path = $"{registry}\\{fileName}";
+            var path = System.IO.Path.Combine(registry, fileName);
             // The resolved path is returned alongside the existence flag, so callers read the same
             // file that was checked without rebuilding the path.
             return (System.IO.File.Exists(path), path);

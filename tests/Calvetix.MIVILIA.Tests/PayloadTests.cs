@@ -55,15 +55,14 @@ namespace Calvetix.MIVILIA.Tests
         {
             var cwd = Environment.CurrentDirectory;
             var dir = Path.Combine(Path.GetTempPath(), "mivilia-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            // Without the registry value the work folder is C:\LabSolutions\Work, a relative folder name off Windows.
+            var work = Directory.CreateDirectory(Path.Combine(dir, @"C:\LabSolutions\Work"));
             try
             {
-                // Without the registry value the profile is looked up under the default work
-                // folder, which is relative to the working directory here.
                 Environment.CurrentDirectory = dir;
                 var profile = PeakMonitorParametersExFactory.CreateNarrowPeakMonitorMSNT(PeakMonitorParametersExFactory.MonitorGroup.WaterAir, VoltageTableNumber.CiNotUseCid);
                 profile.PeakMonitorParameters.PeakMonitorEventList.RemoveAt(1);
-                File.WriteAllText(Path.Combine(dir, @"C:\LabSolutions\Work" + "\\PeakMonitorNarrowEventPositive.json"), JsonFormatter.Default.Format(profile));
+                File.WriteAllText(Path.Combine(work.FullName, "PeakMonitorNarrowEventPositive.json"), JsonFormatter.Default.Format(profile));
 
                 var set = PeakMonitorParametersExFactory.CreateNarrowPeakMonitorMSNT(PeakMonitorParametersExFactory.MonitorGroup.PFTBA, VoltageTableNumber.EiNotUseCid, true, null, 5);
 
