@@ -143,6 +143,22 @@ namespace Calvetix.SYLEDOR.Tests
         }
 
         [Test]
+        public void HistoryKeepsEveryResultSetTogether()
+        {
+            var items = new[] { InspectionItem.MainPowerSwitch, InspectionItem.Led, InspectionItem.GasLeak, InspectionItem.AccessoriesWashing,
+                                InspectionItem.FrontPowerSwitch, InspectionItem.SerialNumberPlate, InspectionItem.AppearanceClean, InspectionItem.EsiInterLock };
+            for (int run = 0; run < 20; run++)
+            {
+                var summary = new InspectionResultSummary(true);
+                foreach (var element in new[] { summary.MainPowerSwitch, summary.Led, summary.GasLeak, summary.AccessoriesWashing, summary.FrontPowerSwitch,
+                                                summary.SnOthers.SerialNumberPlate, summary.SnOthers.AppearanceClean, summary.ProtectFunc.EsiInterLock })
+                    element.SetCheckAndResult(true);
+                // the polling thread adds the entries: read them (element by element) until all eight stand
+                Assert.That(() => summary.History.Select(h => h?.Item).ToArray(), Is.EquivalentTo(items.Cast<InspectionItem?>()).After(3000, 20), "run " + run);
+            }
+        }
+
+        [Test]
         public void EngineStatePredicates()
         {
             Assert.That(CommunicationEngineState.NotConnected.IsPortOpened(), Is.False);
