@@ -35,12 +35,12 @@ namespace LabSolutionsIOExample
             CompoundFile.CloseStorage(root);
         }
 
-        /// <summary>The instrument name, an LCMS-8050, in an element of the given name.</summary>
-        internal static void WriteSystemInformation(IStorage root, string element)
+        /// <summary>The instrument name of an LC-MS unit (an LCMS-8050 unless named), in an element of the given name.</summary>
+        internal static void WriteSystemInformation(IStorage root, string element, string unit = "LCMS-8050")
         {
             IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
             CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<" + element + "><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></" + element + ">"));
+                Encoding.Unicode.GetBytes("<" + element + "><SGLI Name=\"LCMS-QP\"><U>" + unit + "</U></SGLI></" + element + ">"));
         }
 
         /// <summary>The "TLM Raw Data" storage; scan(i) gives the record, event and TIC of the scan at retTime[i].</summary>
