@@ -35,12 +35,17 @@ namespace LabSolutionsIOExample
             CompoundFile.CloseStorage(root);
         }
 
-        /// <summary>The instrument name, an LCMS-8050, in an element of the given name.</summary>
-        internal static void WriteSystemInformation(IStorage root, string element)
+        /// <summary>
+        /// The instrument name (an LCMS-8050 unless named, with its kind) in an element of the given name; returns the
+        /// "GUMM_Information" storage.
+        /// </summary>
+        internal static IStorage WriteSystemInformation(IStorage root, string element, string kind = "LCMS-QP", string name = "LCMS-8050")
         {
-            IStorage gumm = CompoundFile.CreateSubStorage(CompoundFile.CreateSubStorage(root, "GUMM_Information"), "GUMMSubStg");
+            IStorage info = CompoundFile.CreateSubStorage(root, "GUMM_Information");
+            IStorage gumm = CompoundFile.CreateSubStorage(info, "GUMMSubStg");
             CompoundFile.WriteStream(CompoundFile.OpenWriteStream(gumm, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<" + element + "><SGLI Name=\"LCMS-QP\"><U>LCMS-8050</U></SGLI></" + element + ">"));
+                Encoding.Unicode.GetBytes("<" + element + "><SGLI Name=\"" + kind + "\"><U>" + name + "</U></SGLI></" + element + ">"));
+            return info;
         }
 
         /// <summary>The "TLM Raw Data" storage; scan(i) gives the record, event and TIC of the scan at retTime[i].</summary>

@@ -80,7 +80,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             IntPtr list = Alloc(blocks, Math.Max(1, components.Count) * size);
             for (int n = 0; n < components.Count; n++)
             {
-                Marshal.StructureToPtr(BuildComponent(components[n], chromData, chroms, points, blocks), list + n * size, false);
+                Marshal.StructureToPtr(BuildComponent(components[n], chromData, chroms, blocks), list + n * size, false);
             }
             Allocations[list] = blocks;
             componentPeakList = list;
@@ -147,7 +147,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             }
         }
 
-        private static ComponentPeakDataCpp BuildComponent(List<Apex> group, S_MASS_CHROM[] chromData, int[][] chroms, int points, List<IntPtr> blocks)
+        private static ComponentPeakDataCpp BuildComponent(List<Apex> group, S_MASS_CHROM[] chromData, int[][] chroms, List<IntPtr> blocks)
         {
             Apex basePeak = group[0];
             int start = group.Min(a => a.Start);
@@ -161,7 +161,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             cp.endScanIndex = end;
             cp.baseModelMz = chromData[basePeak.Chrom].lStartMass;
             cp.modelPeakNum = 1;
-            cp.dataPoints = points;
+            // the model chromatogram's points, from the start scan on (the caller reads their times from startScanIndex)
+            cp.dataPoints = end - start + 1;
             cp.srcSpecIntensity = basePeak.Height;
             cp.leftSubModelMz = chromData[byMz[0].Chrom].lStartMass;
             cp.rightSubModelMz = chromData[byMz[byMz.Count - 1].Chrom].lStartMass;
@@ -171,18 +172,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             cp.mzComponentNum = (short)mzList.Length;
             cp.mzComponentList = CopyInts(mzList, blocks);
 
-            // The model chromatogram: the member chromatograms summed inside the component.
-            int[] model = new int[points];
+            // The model chromatogram: the member chromatograms summed from the component's start to its end.
+            int[] model = new int[cp.dataPoints];
             foreach (Apex a in group)
             {
                 for (int i = start; i <= end; i++)
                 {
-                    model[i] += chroms[a.Chrom][i];
+                    model[i - start] += chroms[a.Chrom][i];
                 }
             }
             cp.modelChromatogram = CopyInts(model, blocks);
 
-            ComponentMassChromatoCpp mc = new ComponentMassChromatoCpp { dataPoints = points, intensityList = cp.modelChromatogram };
+            ComponentMassChromatoCpp mc = new ComponentMassChromatoCpp { dataPoints = cp.dataPoints, intensityList = cp.modelChromatogram };
             cp.massChromatograms = Alloc(blocks, Marshal.SizeOf<ComponentMassChromatoCpp>());
             Marshal.StructureToPtr(mc, cp.massChromatograms, false);
 

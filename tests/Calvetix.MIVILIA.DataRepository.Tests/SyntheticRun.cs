@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Calvetix.MIVILIA;
 using Calvetix.MIVILIA.DataRepository;
@@ -8,8 +9,8 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
 {
     /// <summary>
     /// Writes a synthetic run into a compound file as the acquisition does: a scan event (1) and a SIM
-    /// event (2) in one segment, six loops of 500 ms. Loop k holds scan 2k-1 (event 1, at 500k ms) and
-    /// scan 2k (event 2, at 500k+250 ms).
+    /// event (2) in one segment, six loops of 500 ms (or as many as given, with the scan event's spectra given).
+    /// Loop k holds scan 2k-1 (event 1, at 500k ms) and scan 2k (event 2, at 500k+250 ms).
     /// </summary>
     internal static class SyntheticRun
     {
@@ -35,7 +36,15 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
         public static void Write(string path)
         {
             using (var file = StorageFile.Create(path, StreamSet.GetStreamNameList()))
-            using (var repository = new RawDataRepository(Streams(file), false))
+            {
+                Write(Streams(file), Loops, ScanCentroid);
+            }
+        }
+
+        /// <summary>Writes the run into the streams given: `loops` loops whose scan event k holds scanCentroid(k).</summary>
+        public static void Write(StreamSet streams, int loops, Func<uint, CentroidSpectrum> scanCentroid)
+        {
+            using (var repository = new RawDataRepository(streams, false))
             {
                 repository.SetVersion(1);
                 repository.SetAcquisitionMethod(Method());
@@ -55,9 +64,9 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
                     repository.AddOperationLog(new OperationLogItem { Comment1 = comment });
                 }
 
-                for (uint k = 1; k <= Loops; k++)
+                for (uint k = 1; k <= loops; k++)
                 {
-                    Add(repository, 2 * k - 1, 1, EventAcqMode.Q1Scan, 500 * k, k, ScanCentroid(k),
+                    Add(repository, 2 * k - 1, 1, EventAcqMode.Q1Scan, 500 * k, k, scanCentroid(k),
                         new ScanData { StartMz10Mu = 5000, CountPerDa = 10, Intensities = { k, 2 * k, 3 * k }, IsSaturatedList = { false, false, false } });
                     Add(repository, 2 * k, 2, EventAcqMode.Q1Sim, 500 * k + 250, k, SimCentroid(k), new ScanData());
                     repository.AddAcquisitionStatus(new MSNTAcquisitionStatus { RetentionTimeMsec = 500 * k, IsMonitorTemperatureC = 200 + k });
@@ -103,7 +112,7 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
             return method;
         }
 
-        private static CentroidSpectrum Centroid(params (uint mz10mu, uint intensity, bool saturated)[] peaks)
+        public static CentroidSpectrum Centroid(params (uint mz10mu, uint intensity, bool saturated)[] peaks)
         {
             var centroid = new CentroidSpectrum();
             uint intensity = 0, saturated = 0;
