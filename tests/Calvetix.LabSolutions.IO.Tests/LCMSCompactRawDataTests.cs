@@ -23,7 +23,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "coms-" + Guid.NewGuid().ToString("N") + ".lcd");
             CompoundFile.CreateStorage(out IStorage root, path);
-            MsDataFile.WriteSystemInformation(root, "SystemInformation", "CoMS");
+            MsDataFile.WriteSystemInformation(root, "SystemInformation", name: "CoMS");
             CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Mass Data Processing"));
             CompoundFile.CommitStorage(root);
             CompoundFile.CloseStorage(root);
