@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
+using System.Threading;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
@@ -115,9 +116,10 @@ namespace Calvetix.LabSolutions.IO.Tests
 
         /// <summary>
         /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
-        /// calibrated by external standard on a straight line through levels 1 and 2 (1 and 2 units).
+        /// calibrated by external standard with the given curve function (1 straight line, 3 quadratic) through
+        /// levels of the given concentrations.
         /// </summary>
-        private string WriteMethod()
+        private string WriteMethod(short function, params float[] levels)
         {
             string path = Path.Combine(_dir, "m.lcm");
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
@@ -130,14 +132,31 @@ namespace Calvetix.LabSolutions.IO.Tests
             var method = new MethodObject();
             Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
             var compound = new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
-            compound.Conc[0] = 1; compound.Conc[1] = 2;
+            levels.CopyTo(compound.Conc, 0);
             Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { compound }, -1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
-            quant.Mode = QuantitationMode.ExternalStandard; quant.LevelMax = 2; quant.Function = 1;
+            quant.Mode = QuantitationMode.ExternalStandard; quant.LevelMax = (short)levels.Length; quant.Function = function;
             Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
             method.IO.Close();
             return path;
+        }
+
+        /// <summary>Loads the method and a data file of each height: standards of levels 1, 2, ... and, last, the unknown.</summary>
+        private IoModuleObject LoadRun(string method, params double[] heights)
+        {
+            var io = new IoModuleObject();
+            Assert.That(io.IO.LoadMethod(method), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.LoadData(string.Join("\t", heights.Select((h, i) => WriteMsData(Path.Combine(_dir, i + ".lcd"), h)))),
+                Is.EqualTo(IoModuleResult.S_OK));
+            for (int i = 0; i < heights.Length; i++)
+            {
+                DataObject data = io.DataCollection.GetAt(i);
+                data.SampleInfo.SampleAmount = 1;
+                data.SampleInfo.DilutionFactor = 1;
+                if (i < heights.Length - 1) { data.SampleType = SampleTypeKind.Standard; data.LevelNo = (short)(i + 1); }
+            }
+            return io;
         }
 
         [Test]
@@ -145,17 +164,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             // Standards of levels 1 and 2 (heights 10000 and 20000) and an unknown of height 15000, processed
             // with the method as the program does: peak picking, identification, curve, concentration.
-            var io = new IoModuleObject();
-            Assert.That(io.IO.LoadMethod(WriteMethod()), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(io.IO.LoadData(string.Join("\t", new[] { 10000, 20000, 15000 }.Select((h, i) => WriteMsData(Path.Combine(_dir, i + ".lcd"), h)))),
-                Is.EqualTo(IoModuleResult.S_OK));
-            for (int i = 0; i < 3; i++)
-            {
-                DataObject data = io.DataCollection.GetAt(i);
-                data.SampleInfo.SampleAmount = 1;
-                data.SampleInfo.DilutionFactor = 1;
-                if (i < 2) { data.SampleType = SampleTypeKind.Standard; data.LevelNo = (short)(i + 1); }
-            }
+            var io = LoadRun(WriteMethod(1, 1, 2), 10000, 20000, 15000);
 
             Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
 
@@ -177,6 +186,61 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(results.Select(r => r.Conc).Take(2), Is.EqualTo(new[] { 1.0, 2.0 }).Within(1e-6));
             Assert.That(results[2].Conc, Is.EqualTo((results[2].Area - curve.F0) / curve.F1).Within(1e-9));
             Assert.That(results[2].Conc, Is.EqualTo(1.5).Within(0.5).Percent);
+            io.Dispose();
+        }
+
+        [Test]
+        public void CalculateAll_QuantitatesTheUnknownOnAQuadraticCurve()
+        {
+            // Responses 10000 c + 1000 c^2 at levels 1, 2 and 4; the unknown lies at 3.
+            Func<double, double> height = c => 10000 * c + 1000 * c * c;
+            IoModuleObject io = LoadRun(WriteMethod(3, 1, 2, 4), height(1), height(2), height(4), height(3));
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(io.Quantitative.MS.GetCompoundResult(out MassCompoundResults unknown, 1, 3), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(unknown.Conc, Is.EqualTo(3.0).Within(0.001));
+            Assert.That(unknown.QuError, Is.Zero, "inside the calibrated range");
+            io.Dispose();
+        }
+
+        [Test, Repeat(40)]
+        public void StepByStep_QuantitatesWhileGarbageCollectionsRun()
+        {
+            // A caller's steps (peak picking and identification of each file, the curve, each file's concentration)
+            // while another thread forces collections, so that finalizers run during the raw-data reads.
+            bool done = false;
+            var collector = new Thread(() => { while (!Volatile.Read(ref done)) { GC.Collect(); GC.WaitForPendingFinalizers(); } });
+            collector.Start();
+            IoModuleObject io;
+            try
+            {
+                io = LoadRun(WriteMethod(1, 1, 2), 10000, 20000, 15000);
+                for (int i = 0; i < 3; i++)
+                {
+                    DataObject data = io.DataCollection.GetAt(i);
+                    Assert.That(data.Quantitative.MS.CalculatePeakPick(-1), Is.EqualTo(IoModuleResult.S_OK));
+                    Assert.That(data.Quantitative.MS.CalculateIdentify(-1), Is.EqualTo(IoModuleResult.S_OK));
+                }
+                Assert.That(io.Quantitative.MakeCalibrationCurve(), Is.EqualTo(IoModuleResult.S_OK));
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.That(io.DataCollection.GetAt(i).Quantitative.MS.CalculateConcData(), Is.EqualTo(IoModuleResult.S_OK));
+                }
+            }
+            finally
+            {
+                Volatile.Write(ref done, true);
+                collector.Join();
+            }
+
+            var conc = new double[3];
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.That(io.Quantitative.MS.GetCompoundResult(out MassCompoundResults result, 1, i), Is.EqualTo(IoModuleResult.S_OK));
+                conc[i] = result.Conc;
+            }
+            Assert.That(conc, Is.EqualTo(new[] { 1.0, 2.0, 1.5 }).Within(0.5).Percent);
             io.Dispose();
         }
     }

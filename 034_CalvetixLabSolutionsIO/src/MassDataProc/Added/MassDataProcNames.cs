@@ -332,7 +332,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         internal enum _AMT_CALC_FLAG
         {
-            AMT_CALC_DATA_QUANTITION_EXCLUDE = 0,
+            AMT_CALC_DATA_QUANTITION_EXCLUDE = 1,   // DeFlag 1 leaves a point out of the curve, as CalibrationMs and MassDataProcObject.33.cs read it
         }
         internal enum _AREA_CALC_METHOD
         {

@@ -53,12 +53,17 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
     {
         protected readonly TlmStatus _status = new TlmStatus();
         private readonly TlmSpecIndex _index = new TlmSpecIndex();
-        private readonly RawDataStreamAdapter _adapter;
+        private RawDataStreamAdapter _adapter;
 
         public TlmRawDataMain(FileObject fileObj, MassRawDataObject rawObj) : base(fileObj, rawObj)
         {
-            _adapter = new RawDataStreamAdapter(rawObj);
         }
+
+        /// <summary>
+        /// The raw-data stream, made at the first read: its finalizer closes the raw-data storage, so a reader
+        /// that never reads (TlmRawDataObject's throw-away test for compressed data) must not own one.
+        /// </summary>
+        private RawDataStreamAdapter Adapter => _adapter ?? (_adapter = new RawDataStreamAdapter(_rawObj));
 
         protected override bool IsReadableStatus() => _status.IsReadable();
 
@@ -112,12 +117,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
         {
             STlmSpecIndex entry = _index[scanIndex];
             var acq = new Tlm8030AcqData();
-            IoModuleResult ret = _adapter.OpenRawDataStream();
+            IoModuleResult ret = Adapter.OpenRawDataStream();
             if (Tool.Succeeded(ret))
             {
-                ret = acq.LoadMSRawDataStream(_adapter, _formatVer, entry._size, entry._offset);
+                ret = acq.LoadMSRawDataStream(Adapter, _formatVer, entry._size, entry._offset);
             }
-            _adapter.CloseRawDataStream();
+            Adapter.CloseRawDataStream();
             if (Tool.Failed(ret))
             {
                 return null;
@@ -160,9 +165,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
             return rec;
         }
 
-        public override IoModuleResult OnMemoryRawData() => _adapter.OnMemoryRawData();
+        public override IoModuleResult OnMemoryRawData() => Adapter.OnMemoryRawData();
 
-        public override void OffMemoryRawData() => _adapter.OffMemoryRawData();
+        public override void OffMemoryRawData() => Adapter.OffMemoryRawData();
     }
 
     /// <summary>
