@@ -32,28 +32,22 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
             _myStorageName = STGN_LCMSCOMPACTRAWDATA;
         }
 
-        /// <summary>The repository over the storage's streams, opened at first use; null without them.</summary>
-        private FileRepository Reader
+        /// <summary>Opens the repository over the storage's streams; without all of them there is none.</summary>
+        public override void ConnectFileObj(FileObject fileObj)
         {
-            get
+            base.ConnectFileObj(fileObj);
+            var streamSet = new StreamSet();
+            foreach (string name in StreamSet.GetStreamNameList())
             {
-                if (_reader == null && _fileObj != null)
+                if (GetStream(name, out IStream stream) != IoModuleResult.S_OK)
                 {
-                    var streamSet = new StreamSet();
-                    foreach (string name in StreamSet.GetStreamNameList())
-                    {
-                        if (GetStream(name, out IStream stream) != IoModuleResult.S_OK)
-                        {
-                            CloseStreams();
-                            return null;
-                        }
-                        _streams.Add(stream);
-                        streamSet.AddStream(stream, name);
-                    }
-                    _reader = new FileRepository(streamSet);
+                    CloseStreams();
+                    return;
                 }
-                return _reader;
+                _streams.Add(stream);
+                streamSet.AddStream(stream, name);
             }
+            _reader = new FileRepository(streamSet);
         }
 
         private void CloseStreams()
@@ -63,7 +57,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
             _reader = null;
         }
 
-        internal override bool IsReadable() => Reader != null;
+        internal override bool IsReadable() => _reader != null;
 
         public override void DisconnectFileObj()
         {
@@ -71,22 +65,22 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
             base.DisconnectFileObj();
         }
 
-        public override short GetSegmentMax() => Reader == null ? base.GetSegmentMax() : (short)Reader.GetSegmentCount();
+        public override short GetSegmentMax() => _reader == null ? base.GetSegmentMax() : (short)_reader.GetSegmentCount();
 
-        public override short GetEventCount(short segmentNo) => Reader == null ? base.GetEventCount(segmentNo) : (short)Reader.GetEventCountInSegment(segmentNo);
+        public override short GetEventCount(short segmentNo) => _reader == null ? base.GetEventCount(segmentNo) : (short)_reader.GetEventCountInSegment(segmentNo);
 
-        public override uint GetTotalScanNumber() => Reader == null ? base.GetTotalScanNumber() : Reader.GetExecutedScanCount();
+        public override uint GetTotalScanNumber() => _reader == null ? base.GetTotalScanNumber() : _reader.GetExecutedScanCount();
 
-        public override int GetTotalTime() => Reader == null ? base.GetTotalTime() : Reader.GetLastRetentionTime_ms();
+        public override int GetTotalTime() => _reader == null ? base.GetTotalTime() : _reader.GetLastRetentionTime_ms();
 
-        public override short GetEventNo(short segmentNo, short eventIndex) => Reader == null ? base.GetEventNo(segmentNo, eventIndex) : (short)Reader.GetEventNo(segmentNo, eventIndex);
+        public override short GetEventNo(short segmentNo, short eventIndex) => _reader == null ? base.GetEventNo(segmentNo, eventIndex) : (short)_reader.GetEventNo(segmentNo, eventIndex);
 
         public override uint GetNextScanNo(uint scanNo, short direction, short eventNo)
-            => Reader == null ? base.GetNextScanNo(scanNo, direction, eventNo)
-                : Reader.GetNextScanNo(scanNo, direction < 0 ? Direction.Previous : direction > 0 ? Direction.Next : Direction.Current, (uint)eventNo);
+            => _reader == null ? base.GetNextScanNo(scanNo, direction, eventNo)
+                : _reader.GetNextScanNo(scanNo, direction < 0 ? Direction.Previous : direction > 0 ? Direction.Next : Direction.Current, (uint)eventNo);
 
         /// <summary>The acquisition method that the repository holds (read by LCMSCompactParametersObject).</summary>
-        public override byte[] SerializeMassParameters() => Reader?.GetAcquisitionMethod().ToByteArray();
+        public override byte[] SerializeMassParameters() => _reader?.GetAcquisitionMethod().ToByteArray();
 
         #region chromatograms
 
@@ -116,12 +110,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
 
         public override IoModuleResult GetTIC(MassChromatogramObject chrom, int startRT, int endRT, short eventNo)
         {
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetTIC(chrom, startRT, endRT, eventNo);
             }
             chrom.Transition.Event = eventNo;
-            return Fill(chrom, Reader.GetTIC((uint)eventNo, (uint)startRT, (uint)endRT));
+            return Fill(chrom, _reader.GetTIC((uint)eventNo, (uint)startRT, (uint)endRT));
         }
 
         /// <summary>
@@ -130,7 +124,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         /// </summary>
         public override IoModuleResult GetMC(MassChromatogramObject chrom, int startRT, int endRT, MzTransition mzTrans, bool bSetMassRangeOnMRM = false)
         {
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetMC(chrom, startRT, endRT, mzTrans, bSetMassRangeOnMRM);
             }
@@ -139,7 +133,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
                 return GetTIC(chrom, startRT, endRT, mzTrans.Event);
             }
             chrom.Transition = mzTrans.Clone();
-            return Fill(chrom, Reader.GetMC((uint)mzTrans.Event, mzTrans.Channel, (uint)startRT, (uint)endRT,
+            return Fill(chrom, _reader.GetMC((uint)mzTrans.Event, mzTrans.Channel, (uint)startRT, (uint)endRT,
                 (uint)(mzTrans.StartMass / 100), (uint)(Math.Abs(mzTrans.EndMass) / 100)));
         }
 
@@ -153,7 +147,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         private IoModuleResult GetSpectrum(out MassSpectrumObject spectrum, SpectrumType type, List<uint> scanNoList)
         {
             spectrum = null;
-            IMassSpectrumSYLEDOR source = Reader.GetMassSpectrum(new SpectrumCondition(type, scanNoList));
+            IMassSpectrumSYLEDOR source = _reader.GetMassSpectrum(new SpectrumCondition(type, scanNoList));
             if (source == null)
             {
                 return IoModuleResult.E_INVALIDARG;
@@ -185,7 +179,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         public override IoModuleResult GetSpectrumByScan(out MassSpectrumObject spectrum, uint scanNo, bool bProfile)
         {
             spectrum = null;
-            return Reader == null ? base.GetSpectrumByScan(out spectrum, scanNo, bProfile) : GetSpectrum(out spectrum, SpectrumType.Single, new List<uint> { scanNo });
+            return _reader == null ? base.GetSpectrumByScan(out spectrum, scanNo, bProfile) : GetSpectrum(out spectrum, SpectrumType.Single, new List<uint> { scanNo });
         }
 
         public override IoModuleResult GetSpectrum(out MassSpectrumObject spectrum, int rt, short eventNo, bool bProfile)
@@ -200,12 +194,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
             List<int> retTimeList, List<int> loopTimeList, bool bProfile)
         {
             massSpectrum = null;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetAveragedScanData(out massSpectrum, scanNoList, isCentroid, retTimeList, loopTimeList, bProfile);
             }
-            retTimeList?.AddRange(Reader.ScanNoToRetentionTimeMsec(scanNoList).Select(t => (int)t));
-            loopTimeList?.AddRange(Reader.ScanNoToLoopTime(scanNoList).Select(t => (int)t));
+            retTimeList?.AddRange(_reader.ScanNoToRetentionTimeMsec(scanNoList).Select(t => (int)t));
+            loopTimeList?.AddRange(_reader.ScanNoToLoopTime(scanNoList).Select(t => (int)t));
             return GetSpectrum(out massSpectrum, SpectrumType.Average, scanNoList);
         }
 
@@ -216,22 +210,22 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         public override IoModuleResult ScanToRTime(out int rt, uint scanNo)
         {
             rt = 0;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.ScanToRTime(out rt, scanNo);
             }
-            rt = (int)Reader.ScanNoToRetentionTimeMsec(scanNo);
+            rt = (int)_reader.ScanNoToRetentionTimeMsec(scanNo);
             return IoModuleResult.S_OK;
         }
 
         public override IoModuleResult RTimeToScan(out uint scanNo, int rt, short eventNo)
         {
             scanNo = 0;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.RTimeToScan(out scanNo, rt, eventNo);
             }
-            scanNo = Reader.RetentionTimeMsecToScanNo((uint)Math.Max(rt, 0), (uint)eventNo);
+            scanNo = _reader.RetentionTimeMsecToScanNo((uint)Math.Max(rt, 0), (uint)eventNo);
             return scanNo == 0 ? IoModuleResult.E_FAIL : IoModuleResult.S_OK;
         }
 
@@ -240,12 +234,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         {
             startRT = 0;
             endRT = 0;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.SegmentToRTime(out startRT, out endRT, segmentNo);
             }
             uint start = 0, end = 0;
-            Reader.GetAcquisitionMethod().EventList.GetAnalysisTime(ref start, ref end, segmentNo);
+            _reader.GetAcquisitionMethod().EventList.GetAnalysisTime(ref start, ref end, segmentNo);
             startRT = (int)start;
             endRT = (int)end;
             return IoModuleResult.S_OK;
@@ -253,11 +247,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
 
         public override IoModuleResult GetStartEndRTScanNo(short segmentNo, short eventNo, out int startRT, out int endRT, out uint startScanNo, out uint endScanNo)
         {
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetStartEndRTScanNo(segmentNo, eventNo, out startRT, out endRT, out startScanNo, out endScanNo);
             }
-            Reader.GetStartEndRTScanNoCentroid((uint)eventNo, out uint start, out uint end, out startScanNo, out endScanNo);
+            _reader.GetStartEndRTScanNoCentroid((uint)eventNo, out uint start, out uint end, out startScanNo, out endScanNo);
             startRT = (int)start;
             endRT = (int)end;
             return startScanNo == 0 ? IoModuleResult.E_FAIL : IoModuleResult.S_OK;
@@ -266,22 +260,22 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LCMSCompact
         public override IoModuleResult GetLoopTop(out uint scanNo, int fromRTime)
         {
             scanNo = 0;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetLoopTop(out scanNo, fromRTime);
             }
-            scanNo = Reader.GetLoopTopScanNoFromRetentionTime((uint)Math.Max(fromRTime, 0));
+            scanNo = _reader.GetLoopTopScanNoFromRetentionTime((uint)Math.Max(fromRTime, 0));
             return scanNo == 0 ? IoModuleResult.E_FAIL : IoModuleResult.S_OK;
         }
 
         public override IoModuleResult GetPreNextScanNoInSameEvent(out uint targetScanNo, uint startScanNo, bool previousSearch)
         {
             targetScanNo = 0;
-            if (Reader == null)
+            if (_reader == null)
             {
                 return base.GetPreNextScanNoInSameEvent(out targetScanNo, startScanNo, previousSearch);
             }
-            targetScanNo = Reader.GetPreNextScanNoInSameEvent(startScanNo, previousSearch ? Direction.Previous : Direction.Next);
+            targetScanNo = _reader.GetPreNextScanNoInSameEvent(startScanNo, previousSearch ? Direction.Previous : Direction.Next);
             return targetScanNo == 0 ? IoModuleResult.E_FAIL : IoModuleResult.S_OK;
         }
 
