@@ -650,7 +650,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
                 return IoModuleResult.QLMRAWD_E_RAWDATAERROR;
             }
 
-            SQlmEscanParam escanParam = null;
+            // Outside MixScan the file's mode gives the flags: the SIM bit (8) in SIM mode, none in scan mode.
+            SQlmEscanParam escanParam = new SQlmEscanParam { ProcessFlag = (AcqModes.SIM == msParam.AcqMode) ? 8u : 0u };
             if (AcqModes.MixScan == msParam.AcqMode)
             {
                 escanParam = GetEachParameter(scanGroup, msParam);

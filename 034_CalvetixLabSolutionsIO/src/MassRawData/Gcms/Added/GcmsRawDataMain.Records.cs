@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
@@ -15,6 +16,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
     /// peak layout its type names (1-4; the MRM types 101-104 use the same layouts). Masses are raw
     /// units (1/20 u); the top bit of an intensity marks saturation.
     /// "TIC Data" holds one 32-bit intensity per scan (same saturation bit).
+    /// The single-quad LCMS reader (QlmRawDataMain) reads its records through ReadCentroids and SumWindows.
     /// </summary>
     internal partial class GcmsRawDataMain
     {
@@ -54,11 +56,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
             return peaks;
         }
 
-        /// <summary>Reads the record of a 0-based scan: its scan peaks and its SIM (or MRM) peaks</summary>
-        IoModuleResult ReadRecord(ComTypes.IStream stream, UInt32 scan, UInt32 eor, out GcmsPeaks scanPeaks, out GcmsPeaks simPeaks)
+        /// <summary>Reads the record of a 0-based scan, found by the spectrum index: its scan peaks and its SIM (or MRM) peaks</summary>
+        static IoModuleResult ReadRecord(GcmsSpecIndex specIndex, ComTypes.IStream stream, UInt32 scan, UInt32 eor, out GcmsPeaks scanPeaks, out GcmsPeaks simPeaks)
         {
             scanPeaks = simPeaks = new GcmsPeaks { Mass = new ushort[0], Intensity = new uint[0] };
-            ulong offset = this._gcmsSpecIndex[scan];
+            ulong offset = specIndex[scan];
             const int headSize = 8;
             if (offset + headSize > eor)
             {
@@ -87,18 +89,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
             {
                 return IoModuleResult.E_INVALIDARG;
             }
-            if ((hydrogenCorrection < MIN_HCOMP) || (MAX_HCOMP < hydrogenCorrection))
-            {
-                return IoModuleResult.E_INVALIDARG;
-            }
-
-            GcmsPeaks scanPeaks, simPeaks;
-            IoModuleResult result = this.ReadRecord(stream, scanNo - 1, this.GetEOR(stream), out scanPeaks, out simPeaks);
-            if (Tool.Failed(result))
-            {
-                return result;
-            }
-
             AcqModes mode = msParam.AcqMode;
             if (((AcqModes.MixScan == mode) || (AcqModes.Triple == mode)) && 0 < scanGroup)
             {
@@ -115,6 +105,45 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
             // from the scan array.
             bool sim = (AcqModes.SIM == mode) || (AcqModes.Hpmf == mode) || (AcqModes.MRM == mode) ||
                        (AcqModes.Q3Sim == mode) || (AcqModes.Q1Sim == mode);
+            IoModuleResult result = ReadCentroids(this._gcmsSpecIndex, stream, scanNo - 1, this.GetEOR(stream), sim, hydrogenCorrection, massSpectrum);
+            if (Tool.Failed(result))
+            {
+                return result;
+            }
+
+            Int16 segmentNo = 0;
+            Int16 eventNo = 0;
+            this.GetSegmentEventFromScan(ref segmentNo, ref eventNo, scanNo);
+            Int32 rt;
+            this.get_RT(out rt, scanNo - 1);
+
+            massSpectrum.ScanNo = scanNo;
+            massSpectrum.RawStart = scanNo;
+            massSpectrum.RawEnd = scanNo;
+            massSpectrum.SegmentNo = segmentNo;
+            massSpectrum.EventNo = eventNo;
+            massSpectrum.RetentionTime = rt;
+            massSpectrum.AnalysisMode = mode;
+
+            return result;
+        }
+
+        /// <summary>The centroids of the record of a 0-based scan (its SIM peaks, else its scan peaks), masses divided by
+        /// hydrogenCorrection, in mass order with their saturation flags; its total and base peak</summary>
+        internal static IoModuleResult ReadCentroids(GcmsSpecIndex specIndex, ComTypes.IStream stream, UInt32 scan, UInt32 eor, bool sim,
+                                                     double hydrogenCorrection, MassSpectrumObject massSpectrum)
+        {
+            if ((hydrogenCorrection < MIN_HCOMP) || (MAX_HCOMP < hydrogenCorrection))
+            {
+                return IoModuleResult.E_INVALIDARG;
+            }
+
+            GcmsPeaks scanPeaks, simPeaks;
+            IoModuleResult result = ReadRecord(specIndex, stream, scan, eor, out scanPeaks, out simPeaks);
+            if (Tool.Failed(result))
+            {
+                return result;
+            }
             GcmsPeaks peaks = sim ? simPeaks : scanPeaks;
 
             int count = peaks.Mass.Length;
@@ -149,19 +178,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                 }
             }
 
-            Int16 segmentNo = 0;
-            Int16 eventNo = 0;
-            this.GetSegmentEventFromScan(ref segmentNo, ref eventNo, scanNo);
-            Int32 rt;
-            this.get_RT(out rt, scanNo - 1);
-
-            massSpectrum.ScanNo = scanNo;
-            massSpectrum.RawStart = scanNo;
-            massSpectrum.RawEnd = scanNo;
-            massSpectrum.SegmentNo = segmentNo;
-            massSpectrum.EventNo = eventNo;
-            massSpectrum.RetentionTime = rt;
-            massSpectrum.AnalysisMode = mode;
             massSpectrum.TotalInt = total;
             massSpectrum.BPMass = bpMass;
             massSpectrum.BPInt = bpInt;
@@ -191,30 +207,34 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                                         ComTypes.IStream stream, MassChromatogramObject massChrom, GcmsSpecIndex specIndex, UInt32 eor,
                                         Int16 spcMode, ref int[] tempChromIntList, Int16 scanGroup)
         {
-            int[] intList = massChrom.ChromIntList;
+            return SumWindows(this._gcmsSpecIndex, stream, startScanNo, endScanNo, totalScanNo, eor, READ_FROM_SCAN == spcMode,
+                              mass => mcData.Take(monitors).Any(m => m.startMass <= mass && mass <= m.endMass), massChrom.ChromIntList);
+        }
+
+        /// <summary>Per point of intList, from the 0-based scan startScanNo on in equal steps to endScanNo, the summed
+        /// intensities of the scan (else SIM) peaks whose mass inWindow takes, with the saturation bit of any of them</summary>
+        internal static IoModuleResult SumWindows(GcmsSpecIndex specIndex, ComTypes.IStream stream, UInt32 startScanNo, UInt32 endScanNo,
+                                                  UInt32 totalScanNo, UInt32 eor, bool fromScan, Func<ushort, bool> inWindow, int[] intList)
+        {
             UInt32 step = PointStep(startScanNo, endScanNo, intList.Length);
             UInt32 scan = startScanNo;
             for (int point = 0; point < intList.Length && scan < totalScanNo; point++, scan += step)
             {
                 GcmsPeaks scanPeaks, simPeaks;
-                IoModuleResult result = this.ReadRecord(stream, scan, eor, out scanPeaks, out simPeaks);
+                IoModuleResult result = ReadRecord(specIndex, stream, scan, eor, out scanPeaks, out simPeaks);
                 if (Tool.Failed(result))
                 {
                     return result;
                 }
-                GcmsPeaks peaks = (READ_FROM_SCAN == spcMode) ? scanPeaks : simPeaks;
+                GcmsPeaks peaks = fromScan ? scanPeaks : simPeaks;
                 long sum = 0;
                 uint saturated = 0;
                 for (int i = 0; i < peaks.Mass.Length; i++)
                 {
-                    for (int ch = 0; ch < monitors; ch++)
+                    if (inWindow(peaks.Mass[i]))
                     {
-                        if (mcData[ch].startMass <= peaks.Mass[i] && peaks.Mass[i] <= mcData[ch].endMass)
-                        {
-                            sum += peaks.Intensity[i] & SATURATE_MASK;
-                            saturated |= peaks.Intensity[i] & SATURATE_FLAG;
-                            break;
-                        }
+                        sum += peaks.Intensity[i] & SATURATE_MASK;
+                        saturated |= peaks.Intensity[i] & SATURATE_FLAG;
                     }
                 }
                 intList[point] = (int)((uint)Math.Min(sum, (long)SATURATE_MASK) | saturated);

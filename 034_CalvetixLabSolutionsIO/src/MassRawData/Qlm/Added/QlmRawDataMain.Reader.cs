@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 
 using Calvetix.LabSolutions.IO.Generic;
@@ -15,8 +17,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
     /// Scans of a segment are stored loop by loop, the events of a loop one after the other (scan
     /// group = event of a segment, counted over the run). "Retention Time", "Scan Group Index" and
     /// "Spectrum Index" have the layouts of the GCMS reader's (same stream names); "TIC Data" holds one
-    /// 32-bit intensity per scan. The layout of a record of "MS Raw Data" is not given by the code:
-    /// spectra and mass chromatograms read from records answer E_NOTIMPL.
+    /// 32-bit intensity per scan. The records of "MS Raw Data" are read in the GCMS reader's record
+    /// layout through its record code (GcmsRawDataMain.ReadCentroids, SumWindows): its callers here
+    /// expect what that reader delivers. Profile records (RF axis, point count, calibration) are not
+    /// given anywhere: they answer E_NOTIMPL.
     /// </summary>
     partial class QlmRawDataMain
     {
@@ -631,11 +635,13 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
             return result;
         }
 
-        /// <summary>Intensities of mass windows read from "MS Raw Data" records: their layout is not given</summary>
+        /// <summary>Per point, the summed intensities of the peaks in the mass windows of the "MS Raw Data" records of the
+        /// 0-based scans start..end of the group: their scan peaks (readMode 0) or their SIM peaks (1)</summary>
         IoModuleResult ReadMIC(MassChromatogramObject massChrom, IStream rawStream, short micCount, McData[] mcData,
                                uint startScanNo, uint endScanNo, uint totalScanNo, uint eor, int readMode, short scanGroup)
         {
-            return IoModuleResult.E_NOTIMPL;
+            return GcmsRawDataMain.SumWindows(_qlmSpecIndex, rawStream, startScanNo, endScanNo, totalScanNo, eor, 0 == readMode,
+                                              mass => mcData.Take(micCount).Any(m => m.startMass <= mass && mass <= m.endMass), massChrom.ChromIntList);
         }
 
         /// <summary>Intensities of mass windows read from profile records: their layout is not given</summary>
@@ -677,20 +683,179 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
 
         #region spectra
 
-        /// <summary>Spectra are read from "MS Raw Data" records, whose layout is not given</summary>
+        /// <summary>Spectrum of the event at rt: its scan taken last at or before rt</summary>
         internal IoModuleResult GetSpectrum(MassSpcForm spcForm, double HComp, int rt, MassSpectrumObject spectrum, short eventNo)
         {
-            return IoModuleResult.E_NOTIMPL;
+            uint scanNo;
+            SetDelayTime();
+            IoModuleResult result = RTimeToScan(rt, out scanNo, eventNo);
+            return Tool.Succeeded(result) ? GetSpectrumByScan(spcForm, HComp, scanNo, spectrum) : result;
         }
 
+        /// <summary>Spectrum of a 1-based scan from its record: the SIM peaks of a SIM event, else the scan peaks</summary>
         internal IoModuleResult GetSpectrumByScan(MassSpcForm spcForm, double HComp, uint scanNo, MassSpectrumObject spectrum)
         {
-            return IoModuleResult.E_NOTIMPL;
+            IoModuleResult result = LoadStatus();
+            if (Tool.Succeeded(result)) result = LoadRetTime();
+            if (Tool.Succeeded(result)) result = LoadSpecIndex();
+            if (Tool.Failed(result)) return result;
+            if (0 == scanNo || scanNo > _qlmStatus._total_scan_no)
+            {
+                return IoModuleResult.E_INVALIDARG;
+            }
+            SetDelayTime();
+            short seg, evt;
+            SegmentEventOfGroup(GetGroupNumber(scanNo - 1), out seg, out evt);
+            AcqModes mode = LoadMassParameters()?.GetAcqMode((short)(seg + 1), (short)(evt + 1)) ?? AcqModes.Scan;
+            if (AcqModes.Profile == mode)
+            {
+                return IoModuleResult.E_NOTIMPL;
+            }
+            IStream stream;
+            result = _lssStgObject.GetStream(STMN_MASSRAWDATA, out stream);
+            if (Tool.Succeeded(result))
+            {
+                result = GcmsRawDataMain.ReadCentroids(_qlmSpecIndex, stream, scanNo - 1, GetEOR(stream), AcqModes.SIM == mode, HComp, spectrum);
+            }
+            _lssStgObject.CloseStream(stream);
+            if (Tool.Failed(result)) return result;
+            // masses from the record's unit (1/20 u) to the caller's, as ConvertChromtoFrom05To0001 does
+            spectrum.CentroidList.ForEach(p => p.Mass *= 500);
+            spectrum.BPMass *= 500;
+            spectrum.ScanNo = spectrum.RawStart = spectrum.RawEnd = scanNo;
+            spectrum.SegmentNo = (short)(seg + 1);
+            spectrum.EventNo = (short)(evt + 1);
+            spectrum.RetentionTime = AddDelayTime(_qlmRetensiontime[scanNo - 1]);
+            spectrum.AnalysisMode = mode;
+            return result;
         }
 
+        /// <summary>
+        /// Spectrum of a spectrum-list entry in its event: the scan at its top (RawMode 0) or the mean of the scans of its
+        /// range (RawMode 1), less the background when SubMode is set (3: the mean of the background range, else the
+        /// background top scan); the scans taken and their times go back into spcList
+        /// </summary>
         internal IoModuleResult GetSpcListSpectrum(MassSpcForm spcForm, double HComp, MassSpecListObject spcList, MassSpectrumObject spectrum)
         {
-            return IoModuleResult.E_NOTIMPL;
+            SetDelayTime();
+            var sums = new SortedDictionary<int, long>();
+            var saturated = new HashSet<int>();
+            List<uint> raw, back = null;
+            IoModuleResult result = ListScans(spcList.RawSpc, 1 == spcList.RawMode, spcList.EventNo, out raw);
+            if (Tool.Succeeded(result) && 0 < spcList.SubMode)
+            {
+                result = ListScans(spcList.BackSpc, 3 == spcList.SubMode, spcList.EventNo, out back);
+                if (Tool.Succeeded(result)) result = AddMean(back, HComp, -1, sums, saturated, spectrum);
+            }
+            if (Tool.Succeeded(result)) result = AddMean(raw, HComp, 1, sums, saturated, spectrum);
+            if (Tool.Failed(result)) return result;
+
+            spectrum.CentroidList.Clear();
+            spectrum.SaturateList.Clear();
+            spectrum.BPInt = 0;
+            long total = 0;
+            foreach (KeyValuePair<int, long> p in sums.Where(p => 0 < p.Value))
+            {
+                spectrum.CentroidList.Add(new MassSpecMzObject { Mass = p.Key, Intensity = (int)p.Value });
+                spectrum.SaturateList.Add(saturated.Contains(p.Key) ? (byte)1 : (byte)0);
+                total += p.Value;
+                if (spectrum.BPInt < p.Value)
+                {
+                    spectrum.BPInt = (int)p.Value;
+                    spectrum.BPMass = p.Key;
+                }
+            }
+            spectrum.TotalInt = (int)Math.Min(total, int.MaxValue);
+            spectrum.ScanNo = raw[0];
+            spectrum.RawStart = raw[0];
+            spectrum.RawEnd = raw[raw.Count - 1];
+            int rt;
+            ScanToRTime(out rt, raw[0]);
+            spectrum.RetentionTime = rt;
+            if (0 == spcList.RawMode)
+            {
+                spcList.RawSpc.TopScan = raw[0];
+                spcList.RawSpc.TopRetentionTime = rt;
+            }
+            else
+            {
+                ScanToRTime(out rt, spcList.RawSpc.StartScan = spectrum.RawStart);
+                spcList.RawSpc.StartRetentionTime = rt;
+                ScanToRTime(out rt, spcList.RawSpc.EndScan = spectrum.RawEnd);
+                spcList.RawSpc.EndRetentionTime = rt;
+            }
+            if (back != null && 3 == spcList.SubMode)
+            {
+                ScanToRTime(out rt, spcList.BackSpc.StartScan = spectrum.BackStart = back[0]);
+                spcList.BackSpc.StartRetentionTime = rt;
+                ScanToRTime(out rt, spcList.BackSpc.EndScan = spectrum.BackEnd = back[back.Count - 1]);
+                spcList.BackSpc.EndRetentionTime = rt;
+            }
+            else if (back != null)
+            {
+                ScanToRTime(out rt, spcList.BackSpc.TopScan = spectrum.BackScan = back[0]);
+                spcList.BackSpc.TopRetentionTime = rt;
+            }
+            return result;
+        }
+
+        /// <summary>The 1-based scans of a spectrum range in the event: its top scan (else the scan at its top time, else at its
+        /// start time) or, with isRange, the scans of that event from its start to its end (scan, else the first scan at
+        /// or after its start time and the last at or before its end time)</summary>
+        IoModuleResult ListScans(MassSpecRangeInfoObject range, bool isRange, short eventNo, out List<uint> scans)
+        {
+            scans = new List<uint>();
+            uint start = isRange ? range.StartScan : range.TopScan;
+            uint end = range.EndScan;
+            IoModuleResult result = IoModuleResult.S_OK;
+            if (0 == start)
+            {
+                result = RTimeToScan((isRange || 0 >= range.TopRetentionTime) ? range.StartRetentionTime : range.TopRetentionTime, out start, eventNo);
+            }
+            if (isRange && 0 == end && Tool.Succeeded(result))
+            {
+                result = RTimeToScan(range.EndRetentionTime, out end, eventNo);
+            }
+            if (Tool.Failed(result)) return result;
+            short group = GetGroupNumber(start - 1);
+            uint first, last, step = EventsOfGroup(group);
+            ScanRangeOfGroup(group, out first, out last);
+            if (isRange && 0 == range.StartScan && start <= last && AddDelayTime(_qlmRetensiontime[start - 1]) < range.StartRetentionTime)
+            {
+                start += step;
+            }
+            end = isRange ? Math.Min(end, last + 1) : start;
+            for (uint scan = start; scan == start || scan <= end; scan += step)
+            {
+                scans.Add(scan);
+            }
+            return result;
+        }
+
+        /// <summary>Adds sign times the mean of the spectra of the 1-based scans to sums (saturated masses of the raw
+        /// spectra kept apart)</summary>
+        IoModuleResult AddMean(List<uint> scans, double HComp, int sign, SortedDictionary<int, long> sums, HashSet<int> saturated,
+                               MassSpectrumObject spectrum)
+        {
+            var scanSums = new Dictionary<int, long>();
+            foreach (uint scanNo in scans)
+            {
+                IoModuleResult result = GetSpectrumByScan(null, HComp, scanNo, spectrum);
+                if (Tool.Failed(result)) return result;
+                for (int i = 0; i < spectrum.CentroidList.Count; i++)
+                {
+                    int mass = spectrum.CentroidList[i].Mass;
+                    scanSums.TryGetValue(mass, out long sum);
+                    scanSums[mass] = sum + spectrum.CentroidList[i].Intensity;
+                    if (0 < sign && 0 != spectrum.SaturateList[i]) saturated.Add(mass);
+                }
+            }
+            foreach (KeyValuePair<int, long> p in scanSums)
+            {
+                sums.TryGetValue(p.Key, out long sum);
+                sums[p.Key] = sum + sign * p.Value / scans.Count;
+            }
+            return IoModuleResult.S_OK;
         }
 
         #endregion
