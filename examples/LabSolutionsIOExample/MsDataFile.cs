@@ -35,6 +35,68 @@ namespace LabSolutionsIOExample
             CompoundFile.CloseStorage(root);
         }
 
+        /// <summary>
+        /// Writes a small Q-TOF data file (an LCMS-9030): "QTFL RawData" with its acquisition parameters ("Mass Parameters":
+        /// the 64-byte block and a version-6 QTFLParameters message; event 1 MS, event 2 data-dependent MS/MS, 0-2 min,
+        /// positive) and the scans in the layout of the IOModuleQTFL replacement ("Scan Data"), and "Mass Data Load Format"
+        /// with a MIC page of m/z 200.1 and 400.3 (+-0.1), and an empty "Mass Data Processing". Loop i (0 origin) at QtofRetTime[2i]: the survey scan holds m/z
+        /// 200.1, 300.2 and 400.3 with intensities 10(i+1), 50 and 20(i+1); the dependent scan, precursor m/z 300.2
+        /// (intensity 50, charge 1), holds m/z 100.05 and 150.1 with intensities 5(i+1) and 7.
+        /// </summary>
+        public static void WriteQtof(string path)
+        {
+            CompoundFile.CreateStorage(out IStorage root, path);
+            WriteSystemInformation(root, "SystemInformation", "LCMS-QP", "LCMS-9030");
+            // the (empty) MS processing storage every acquired data file carries
+            CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, "Mass Data Processing"));
+            var method = new QTFL.QTFLParameters { Version = 6, DeviceID = (uint)DeviceIds.MSID_QTFL, IdTable = new QTFL.IDTable(),
+                EventArray = new QTFL.EventArray(), InstParam = new QTFL.InstParam() };
+            for (uint key = 1; key <= 2; key++)
+            {
+                method.IdTable.IdTable.Add(new QTFL.IDTable.Types.ID { KeyID = key, EventNo = key });
+                method.EventArray.EventArray_.Add(new QTFL.EventParam { KeyID = key, PolarityPositive = true, AnalysisStartTime = 0,
+                    AnalysisEndTime = 120000, AcqMode = key == 1 ? QTFL.ACQ_MODE_QTFL.AtypeMs : QTFL.ACQ_MODE_QTFL.AtypeMsms,
+                    DDAParentKeyID = key - 1, StartMz = 100000000000, EndMz = 1000000000000, EventTime = 100,
+                    CollisionEnergy = new QTFL.EventParam.Types.CollisionEnergy() });
+            }
+            var parameters = new MemoryStream();
+            parameters.Write(Encoding.ASCII.GetBytes("QTFLParameters".PadRight(64, '\0')), 0, 64);
+            Google.Protobuf.MessageExtensions.WriteTo(method, parameters);
+            var scans = new MemoryStream();
+            using (var w = new BinaryWriter(scans))
+            {
+                for (int i = 0; i < QtofRetTime.Length; i++)
+                {
+                    bool survey = i % 2 == 0;
+                    int loop = i / 2 + 1;
+                    w.Write(QtofRetTime[i]); w.Write((short)1); w.Write((short)(survey ? 1 : 2));
+                    w.Write(survey ? 0L : 300200000000L); w.Write(survey ? 0 : 50); w.Write((short)(survey ? 0 : 1));
+                    var points = survey ? new[] { (200100000000L, 10 * loop), (300200000000L, 50), (400300000000L, 20 * loop) }
+                                        : new[] { (100050000000L, 5 * loop), (150100000000L, 7) };
+                    w.Write(points.Length);
+                    foreach (var (mz, intensity) in points) { w.Write(mz); w.Write(intensity); }
+                }
+            }
+            IStorage raw = CompoundFile.CreateSubStorage(root, "QTFL RawData");
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "Mass Parameters"), parameters.ToArray());
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "Scan Data"), scans.ToArray());
+            // a MIC page (the LC-MS data load format's): count, page, sub count, TIC use, 64 + 16 ranges (start, end, 8 spare bytes)
+            var mic = new MemoryStream();
+            using (var w = new BinaryWriter(mic))
+            {
+                w.Write((short)2); w.Write((short)1); w.Write((short)0); w.Write((short)0);
+                for (int j = 0; j < 80; j++)
+                {
+                    w.Write(j == 0 ? 2000000 : j == 1 ? 4002000 : 0); w.Write(j == 0 ? 2002000 : j == 1 ? 4004000 : 0); w.Write(0L);
+                }
+            }
+            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(root, "Mass Data Load Format"), "MIC Table"), mic.ToArray());
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+        }
+
+        public static readonly int[] QtofRetTime = { 30000, 30500, 60000, 60500, 90000, 90500 };
+
         /// <summary>The instrument name (an LCMS-8050 unless named, with its kind) in an element of the given name.</summary>
         internal static void WriteSystemInformation(IStorage root, string element, string kind = "LCMS-QP", string name = "LCMS-8050")
         {

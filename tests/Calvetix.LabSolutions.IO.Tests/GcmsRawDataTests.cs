@@ -200,39 +200,4 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
     }
-
-    /// <summary>
-    /// The Q-TOF reader reads through the IOModuleQTFL wrapper assembly, which cannot be had: with
-    /// the storages of a Q-TOF data file present, creating the wrapper fails as the reader says.
-    /// </summary>
-    [TestFixture]
-    public class QtflRawDataTests
-    {
-        [Test]
-        public void CreateWrapper_FailsWithoutTheWrapperAssembly()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "qtfl-" + Guid.NewGuid().ToString("N") + ".lcd");
-            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            foreach (string name in new[] { "QTFL RawData", "LCMSQTOF Tuning", "Mass Data Load Format" })
-            {
-                CompoundFile.CloseStorage(CompoundFile.CreateSubStorage(root, name));
-            }
-            CompoundFile.CommitStorage(root);
-            CompoundFile.CloseStorage(root);
-            var file = new FileObject();
-            try
-            {
-                Assert.That(file.OpenRootStorage(path, true), Is.EqualTo(IoModuleResult.S_OK));
-                IStorage raw = file.GetStorage("QTFL RawData", false);
-                var main = new QtflRawDataMain(file, raw);
-                Assert.That(main.CreateWrapper(), Is.EqualTo(IoModuleResult.E_FAIL));
-                file.CloseStorage(raw);
-            }
-            finally
-            {
-                file.CloseRootStorage();
-                File.Delete(path);
-            }
-        }
-    }
 }

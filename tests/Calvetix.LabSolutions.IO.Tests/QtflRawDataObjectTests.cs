@@ -1,54 +1,85 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Text;
+using System.Linq;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
-using Calvetix.LabSolutions.IO.MassRawData;
-using Calvetix.LabSolutions.IO.MassRawData.Qtfl;
+using LabSolutionsIOExample;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
 {
     /// <summary>
-    /// Q-TOF raw data is read through the wrapper assembly IOModuleQTFL.dll, loaded from beside this library at run
-    /// time; it cannot be had, so the raw-data object of such data answers E_FAIL as the reader says.
+    /// Q-TOF raw data read through DataObject.MS over the IOModuleQTFL replacement (stubs/IOModuleQTFL), on the
+    /// file that the example's writer makes (MsDataFile.WriteQtof): three loops of a survey scan and a dependent scan.
     /// </summary>
     [TestFixture]
     public class QtflRawDataObjectTests
     {
-        [Test]
-        public void QtofData_GetsTheQtflReader_WhichFailsForLackOfTheWrapper()
-        {
-            // a data file whose instrument information names a Q-TOF, with the storages the reader opens
-            string path = Path.Combine(Path.GetTempPath(), "qtfl-" + Guid.NewGuid().ToString("N") + ".lcd");
-            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
-            IStorage gumm = CompoundFile.CreateSubStorage(root, "GUMM_Information");
-            IStorage sub = CompoundFile.CreateSubStorage(gumm, "GUMMSubStg");
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(sub, "SystemInformation"),
-                Encoding.Unicode.GetBytes("<GUMM><SGLI Name=\"LCMS-QP\"><U>LCMS-9030</U></SGLI></GUMM>"));
-            CompoundFile.CreateSubStorage(root, "QTFL RawData");
-            CompoundFile.CreateSubStorage(root, "LCMSQTOF Tuning");
-            CompoundFile.CreateSubStorage(root, "Mass Data Load Format");
-            CompoundFile.CommitStorage(root);
-            CompoundFile.CloseStorage(root);
+        string _path;
+        DataObject _data;
 
-            var data = new DataObject();
-            try
-            {
-                Assert.That(data.OpenRootStorage(path, true), Is.EqualTo(IoModuleResult.S_OK));
-                Assert.That(data.GetMassTypeForPublic(), Is.EqualTo(MassType.LCMSQTOF));
-                var raw = data.GetLssStgObject(MassRawDataObject.FileTag);
-                Assert.That(raw, Is.InstanceOf<QtflRawDataObject>());
-                var qtfl = (QtflRawDataObject)raw;
-                Assert.That(qtfl.GetTIC(new MassChromatogramObject(), 0, 1000, 1), Is.EqualTo(IoModuleResult.E_FAIL));
-                Assert.That(qtfl.ScanToRTime(out int rt, 1), Is.EqualTo(IoModuleResult.E_FAIL));
-                Assert.That(qtfl.GetTotalScanNumber(), Is.Zero);
-            }
-            finally
-            {
-                data.CloseRootStorage();
-                File.Delete(path);
-            }
+        [SetUp]
+        public void Open()
+        {
+            _path = Path.Combine(Path.GetTempPath(), "qtfl-" + Guid.NewGuid().ToString("N") + ".lcd");
+            MsDataFile.WriteQtof(_path);
+            _data = new DataObject();
+            Assert.That(_data.IO.LoadData(_path), Is.EqualTo(IoModuleResult.S_OK));
+        }
+
+        [TearDown]
+        public void Close()
+        {
+            _data.IO.Close();
+            File.Delete(_path);
+        }
+
+        static List<int> Intensities(MassSpectrumObject spectrum) => spectrum.CentroidList.Select(p => p.Intensity).ToList();
+
+        [Test]
+        public void Tic_SumsEachSurveyScan()
+        {
+            Assert.That(_data.MS.Chromatogram.GetTICChromatogram(out MassChromatogramObject tic, 1, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(tic.RetTimeList, Is.EqualTo(new[] { 30000, 60000, 90000 }));
+            Assert.That(tic.ChromIntList, Is.EqualTo(new[] { 80, 110, 140 }));
+        }
+
+        [Test]
+        public void MassChromatogram_SumsTheMassWindow()
+        {
+            var trans = new MzTransition { StartMass = 4002000, EndMass = 4004000, Segment = 1, Event = 1 };
+            Assert.That(_data.MS.Chromatogram.GetMassChromatogram(out MassChromatogramObject mc, 1, 1, trans), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(mc.ChromIntList, Is.EqualTo(new[] { 20, 40, 60 }));
+        }
+
+        [Test]
+        public void SpectrumByScan_ReadsBackTheDependentScan()
+        {
+            Assert.That(_data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, 4), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(spectrum.CentroidList.Select(p => p.Mass), Is.EqualTo(new[] { 1000500, 1501000 }));
+            Assert.That(Intensities(spectrum), Is.EqualTo(new[] { 10, 7 }));
+            Assert.That((spectrum.EventNo, spectrum.RetentionTime, spectrum.AnalysisMode), Is.EqualTo(((short)2, 60500, AcqModes.QtflMsMs)));
+        }
+
+        [Test]
+        public void AveragedSpectrum_AveragesTheSurveyScans()
+        {
+            Assert.That(_data.MS.Spectrum.GetMSAveragedSpectrum(out MassSpectrumObject spectrum, new List<uint> { 1, 3, 5 }, true, false),
+                Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(spectrum.CentroidList.Select(p => p.Mass), Is.EqualTo(new[] { 2001000, 3002000, 4003000 }));
+            Assert.That(Intensities(spectrum), Is.EqualTo(new[] { 20, 50, 40 }));
+        }
+
+        [Test]
+        public void PrecursorList_GivesEachSurveyItsDependentScan()
+        {
+            Assert.That(_data.MS.Spectrum.GetPrecoursorList(new DdaPrecursorFilter(), out PrecursorResultData result), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(result.SurveyList.Select(s => s.RtList[0]), Is.EqualTo(new[] { 30000, 60000, 90000 }));
+            var dependents = result.SurveyList.SelectMany(s => s.DependentList).ToList();
+            Assert.That(dependents.Select(d => d.ScanNoList[0]), Is.EqualTo(new[] { 2, 4, 6 }));
+            Assert.That(dependents.Select(d => (d.PrecursorMass, d.PrecursorIntensity, d.Charge)).Distinct(),
+                Is.EqualTo(new[] { (300200000000L, 50UL, Charges.Charge1) }));
         }
     }
 }

@@ -96,7 +96,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
         private Assembly LoadAssemblyFlat(string searchPath)
         {
             Assembly assembly = null;
-            String dllName = searchPath + @"\IOModuleQTFL.dll";
+            String dllName = Path.Combine(searchPath, "IOModuleQTFL.dll");
             try
             {
                 assembly = Assembly.LoadFrom(dllName);
@@ -118,11 +118,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             Assembly assembly = null;
             if (8 == IntPtr.Size)
             {
-                searchPath += @"\x64\IOModuleQTFL.dll";
+                searchPath = Path.Combine(searchPath, "x64", "IOModuleQTFL.dll");
             }
             else if (4 == IntPtr.Size)
             {
-                searchPath += @"\x86\IOModuleQTFL.dll";
+                searchPath = Path.Combine(searchPath, "x86", "IOModuleQTFL.dll");
             }
             try
             {
@@ -153,10 +153,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
                 // wrapper sees the expanded contents.
                 sd.DeCompressCab(qtflTuning);
 
-                IntPtr tuningStrage = System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(qtflTuning, typeof(IStorage));
+                IntPtr tuningStrage = null == qtflTuning ? IntPtr.Zero : System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(qtflTuning, typeof(IStorage));
 
                 IStorage DataLoadFormat = _fileObj.GetStorage(STGN_MASSDATALOADFORMAT, false);
-                IntPtr dataloadFormatStrage = System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(DataLoadFormat, typeof(IStorage));
+                IntPtr dataloadFormatStrage = null == DataLoadFormat ? IntPtr.Zero : System.Runtime.InteropServices.Marshal.GetComInterfaceForObject(DataLoadFormat, typeof(IStorage));
                 string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 Assembly assembly = null;
                 // The architecture-specific subfolder is tried first, and the flat folder is tried
@@ -176,10 +176,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
                     result = IoModuleResult.S_OK;
                 }
                 // Both auxiliary storages are closed after the wrapper is constructed, whether or
-                // not the DLL was found.
-                _fileObj.CloseStorage(qtflTuning);
+                // not the DLL was found; a missing one was never opened, so it is not closed.
+                if (null != qtflTuning) { _fileObj.CloseStorage(qtflTuning); }
                 qtflTuning = null;
-                _fileObj.CloseStorage(DataLoadFormat);
+                if (null != DataLoadFormat) { _fileObj.CloseStorage(DataLoadFormat); }
                 DataLoadFormat = null;
             }
             return result;
@@ -1478,6 +1478,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
 
             return result;
         }
+
+        internal QtflParametersObject Parameters => LoadMassParameters();
 
         /// <summary>
         /// Load the massparameter

@@ -12,7 +12,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
     /// only the structures and converters QtflRawDataMain uses, as plain counted arrays in native
     /// memory (a count, then a pointer to the elements). The wrapper's own layouts are unknown, so
     /// these are the layouts of this library: To*Struct builds a block for a call, To*Obj reads one
-    /// back, and Release frees a block with its arrays. Without the wrapper no call reaches them.
+    /// back, and Release frees a block with its arrays. stubs/IOModuleQTFL answers in them.
     /// </summary>
     internal static unsafe class QtflCallDll
     {
@@ -185,14 +185,23 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             }
         }
 
-        /// <summary>Precursor surveys found: segment and event of each</summary>
+        /// <summary>Dependent scans found, each with its survey scan: the survey's segment, event, scan and
+        /// time, then the dependent's event, scan, time, precursor mass (nano m/z), intensity and charge</summary>
         [StructLayout(LayoutKind.Sequential)]
         internal struct QTFLLIB_S_PRECURSOR_RESULT
         {
             public int nNum;
             public short* pSegmentNo;
             public short* pEventNo;
-            internal static void Release(ref IntPtr ptr) { ReleaseList(ref ptr, 2); }
+            public int* pSurveyScanNo;
+            public int* pSurveyRetTime;
+            public short* pDependentEventNo;
+            public int* pScanNo;
+            public int* pRetTime;
+            public long* pPrecursorMass;
+            public int* pPrecursorIntensity;
+            public short* pCharge;
+            internal static void Release(ref IntPtr ptr) { ReleaseList(ref ptr, 10); }
         }
 
         internal static IntPtr ToEventNosStruct(IEnumerable<short> eventNos) { return ToList((eventNos ?? new short[0]).ToList()); }
@@ -279,7 +288,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             for (int i = 0; i < spec->nNum; i++)
             {
                 spectrum.CentroidList[i].MassHigh = spec->pMass[i];
-                spectrum.CentroidList[i].Mass = (int)(spec->pMass[i] / 1000000);
+                spectrum.CentroidList[i].Mass = (int)(spec->pMass[i] / 100000);
                 spectrum.CentroidList[i].Intensity = spec->pIntensity[i];
                 spectrum.SaturateList[i] = (null == spec->pSaturate) ? (byte)0 : spec->pSaturate[i];
             }
@@ -287,6 +296,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             spectrum.RetentionTime = spec->retentionTime;
             spectrum.SegmentNo = spec->segmentNo;
             spectrum.EventNo = spec->eventNo;
+            spectrum.Polarity = main.Parameters.GetPolarity(0, spec->eventNo);
+            spectrum.AnalysisMode = main.Parameters.GetAcqMode(0, spec->eventNo);
             spectrum.QTransmissionWidthMz = qTransmissionWidthMz;
             spectrum.IsCenterPrecursorMz = isCenter;
             return IoModuleResult.S_OK;
@@ -310,6 +321,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
                 chrom.MaxInt = chrom.ChromIntList.Max();
                 chrom.MinInt = chrom.ChromIntList.Min();
             }
+            // each point carries its own retention time; the smallest spacing and whether all are equal
+            chrom.IsUseMassChromData = true;
+            var steps = chrom.RetTimeList.Take(Math.Max(0, src->nNum)).Skip(1).Select((rt, i) => rt - chrom.RetTimeList[i]).ToList();
+            chrom.MinInterval = steps.Count > 0 ? (uint)steps.Min() : 0;
+            chrom.IsSameInterval = steps.Count > 0 && steps.All(step => step == steps[0]);
+            chrom.Interval = chrom.IsSameInterval ? chrom.MinInterval : 0;
             return result;
         }
 
@@ -329,9 +346,24 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
         internal static IoModuleResult ToPrecursorResult(IntPtr ptr, PrecursorResultData precursorResultData, QtflRawDataMain main)
         {
             QTFLLIB_S_PRECURSOR_RESULT* src = (QTFLLIB_S_PRECURSOR_RESULT*)ptr;
+            PrecursorSurvey survey = null;
             for (int i = 0; i < src->nNum; i++)
             {
-                precursorResultData.SurveyList.Add(new PrecursorSurvey { SegmentNo = src->pSegmentNo[i], EventNoMySelf = src->pEventNo[i] });
+                if (i == 0 || src->pSurveyScanNo[i] != src->pSurveyScanNo[i - 1])
+                {
+                    survey = new PrecursorSurvey { SegmentNo = src->pSegmentNo[i], EventNoMySelf = src->pEventNo[i],
+                                                   Polarity = main.Parameters.GetPolarity(0, src->pEventNo[i]),
+                                                   AcqMode = main.Parameters.GetAcqMode(0, src->pEventNo[i]) };
+                    survey.RtList.Add(src->pSurveyRetTime[i]);
+                    precursorResultData.SurveyList.Add(survey);
+                }
+                PrecursorDependent dependent = new PrecursorDependent { SegmentNo = src->pSegmentNo[i], EventNo = src->pDependentEventNo[i],
+                    EventNoMySelf = src->pDependentEventNo[i], Polarity = survey.Polarity,
+                    AcqMode = main.Parameters.GetAcqMode(0, src->pDependentEventNo[i]), PrecursorMass = src->pPrecursorMass[i],
+                    PrecursorIntensity = (ulong)src->pPrecursorIntensity[i], Charge = (Charges)src->pCharge[i] };
+                dependent.RtList.Add(src->pRetTime[i]);
+                dependent.ScanNoList.Add(src->pScanNo[i]);
+                survey.DependentList.Add(dependent);
             }
             return IoModuleResult.S_OK;
         }
