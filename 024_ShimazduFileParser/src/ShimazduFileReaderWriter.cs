@@ -846,7 +846,7 @@ namespace ShimazduFileParser
             MsSpectrumInfo msMap = null;
 
             PrecursorResultData precursorList = null;
-            DdaPrecursorFilter filter = null;
+            DdaPrecursorFilter filter = new DdaPrecursorFilter();
             List<PrecursorDependent> dependentList = null;
 
 

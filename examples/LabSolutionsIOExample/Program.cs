@@ -3,13 +3,13 @@ using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using LabSolutionsIOExample;
 
-// Writes a small triple-quadrupole MS data file (MsDataFile), opens it as a data file and prints the spectrum of each scan.
+// Writes a small triple-quadrupole MS data file (MsDataFile; a Q-TOF one with the second argument qtof), opens it as a data file and prints the spectrum of each scan.
 static class Program
 {
     static void Main(string[] args)
     {
         string path = args.Length > 0 ? args[0] : "sample.lcd";
-        MsDataFile.Write(path);
+        if (args.Length > 1 && args[1] == "qtof") MsDataFile.WriteQtof(path); else MsDataFile.Write(path);
 
         var data = new DataObject();
         Console.WriteLine($"{path}: {data.IO.LoadData(path)}");

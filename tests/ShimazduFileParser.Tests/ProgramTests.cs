@@ -91,6 +91,21 @@ namespace ShimazduFileParser.Tests
         }
 
         [Test]
+        public void GetScansHeaders_Qtof_WritesThePrecursorOfEachDependentScan()
+        {
+            // MsDataFile.WriteQtof: survey scans 1, 3, 5 (event 1), dependent scans 2, 4, 6 (event 2) on m/z 300.2
+            string lcd = Path.Combine(_dir, "qtof.lcd");
+            MsDataFile.WriteQtof(lcd);
+            string headers = Path.Combine(_dir, "headers.txt");
+            Assert.That(Main("-getScansHeaders", lcd, "-", headers, "-", "y"), Is.EqualTo(0));
+
+            string[] lines = File.ReadAllLines(headers);
+            Assert.That(lines.Length, Is.EqualTo(6));
+            Assert.That(lines[3], Is.EqualTo("Segment: 1; Event: 2; NewEvent: 0; Retention Time: 1.0083; Precursor Ion: 300.2; Precursor Intensity: 50; "
+                + "Charge State: 1; ScanNo: 4; NewScanNo: 4; MSLevel: 2; Centroid: true; Polarity: Positive; Inst: ; ScanType: QtflMsMs; "));
+        }
+
+        [Test]
         public void TooFewArguments_Returns1()
         {
             Assert.That(Main("-getScansHeaders"), Is.EqualTo(1));
