@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.MassRawData;
 using LabSolutionsIOExample;
 using NUnit.Framework;
 
@@ -69,6 +70,14 @@ namespace Calvetix.LabSolutions.IO.Tests
                 Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(spectrum.CentroidList.Select(p => p.Mass), Is.EqualTo(new[] { 2001000, 3002000, 4003000 }));
             Assert.That(Intensities(spectrum), Is.EqualTo(new[] { 20, 50, 40 }));
+        }
+
+        [Test]
+        public void ConvertToRTimeForSpecifiedEvent_GivesTheTimesOfTheEventInTheSameLoops()
+        {
+            var raw = (MassRawDataObject)_data.GetLssStgObject(MassRawDataObject.FileTag);
+            Assert.That(raw.ConvertToRTimeForSpecifiedEvent(out List<int> times, new List<int> { 30500, 60400 }, 0, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(times, Is.EqualTo(new[] { 30000, 60000 }));
         }
 
         [Test]

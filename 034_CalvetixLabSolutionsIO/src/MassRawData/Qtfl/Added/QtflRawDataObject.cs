@@ -332,16 +332,51 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             return outByteArray;
         }
 
-        #region not supported by this reader (as in TlmRawDataObject)
-
-        /// <summary>Per-event reference ions: the reader has no such call.</summary>
+        /// <summary>The reader takes the reference ions from the list's own scans, so their events are not needed.</summary>
         public override IoModuleResult GetReferenceIonIntensityBySpectrum(MassSpecListObject spcList, int targetMass, int targetEndMass,
             List<int> identMassList, List<int> identEndMassList, List<short> identEventNoList, out double targetInt, out List<double> actIntList)
+            => GetReferenceIonIntensityBySpectrum(spcList, targetMass, targetEndMass, identMassList, identEndMassList, out targetInt, out actIntList);
+
+        /// <summary>Each time becomes that of the scan of the event in the loop of the scan nearest to it (standardRt is not needed).</summary>
+        public override IoModuleResult ConvertToRTimeForSpecifiedEvent(out List<int> newRtList, List<int> rtList, int standardRt, short convertEventNo)
         {
-            targetInt = 0;
-            actIntList = new List<double>();
-            return IoModuleResult.E_NOTIMPL;
+            newRtList = new List<int>(rtList);
+            IoModuleResult hr = Ready ? IoModuleResult.S_OK : IoModuleResult.E_FAIL;
+            for (int i = 0; Tool.Succeeded(hr) && i < rtList.Count; i++)
+            {
+                hr = RTimeToScan(out uint scanNo, rtList[i], 0);
+                if (Tool.Succeeded(hr)) { hr = _qtflRawDataMain.ScanNoToSameLoopScanNo(scanNo, convertEventNo, out scanNo); }
+                if (Tool.Succeeded(hr)) { hr = ScanToRTime(out int rt, scanNo); newRtList[i] = rt; }
+            }
+            return hr;
         }
+
+        /// <summary>Moves shift scans within the scan's event; endActual is 1 when the run or the time limits stop it first.</summary>
+        public override IoModuleResult ShiftScanOnConnectChrom(uint scanSrcNo, int shift, int startLimitRT, int endLimitRT,
+            ref uint scanDstNo, ref int shiftActual, ref short endActual, ref int rtActual)
+        {
+            scanDstNo = scanSrcNo;
+            shiftActual = 0;
+            endActual = 0;
+            rtActual = 0;
+            IoModuleResult hr = Ready ? ScanToRTime(out rtActual, scanSrcNo) : IoModuleResult.E_FAIL;
+            while (Tool.Succeeded(hr) && shiftActual != shift)
+            {
+                _qtflRawDataMain.GetPreNextScanNoInSameEvent(out uint next, scanDstNo, shift < 0);
+                int rt = 0;
+                if (0 == next || Tool.Failed(ScanToRTime(out rt, next)) || rt < startLimitRT || rt > endLimitRT)
+                {
+                    endActual = 1;
+                    break;
+                }
+                scanDstNo = next;
+                rtActual = rt;
+                shiftActual += shift < 0 ? -1 : 1;
+            }
+            return hr;
+        }
+
+        #region not supported by this reader (as in TlmRawDataObject)
 
         internal override IoModuleResult GetDependentScanList(int startRT, int endRT, short eventNo, int precursorMz, out List<uint> dependentScanList)
         {
@@ -352,22 +387,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
         internal override IoModuleResult GetPrecursorListForDependent(int startRT, int endRT, short eventNo, out List<int> precursorMzAry)
         {
             precursorMzAry = new List<int>();
-            return IoModuleResult.E_NOTIMPL;
-        }
-
-        public override IoModuleResult ConvertToRTimeForSpecifiedEvent(out List<int> newRtList, List<int> rtList, int standardRt, short convertEventNo)
-        {
-            newRtList = new List<int>(rtList);
-            return IoModuleResult.E_NOTIMPL;
-        }
-
-        public override IoModuleResult ShiftScanOnConnectChrom(uint scanSrcNo, int shift, int startLimitRT, int endLimitRT,
-            ref uint scanDstNo, ref int shiftActual, ref short endActual, ref int rtActual)
-        {
-            scanDstNo = 0;
-            shiftActual = 0;
-            endActual = 0;
-            rtActual = 0;
             return IoModuleResult.E_NOTIMPL;
         }
 
