@@ -1,31 +1,75 @@
 // STAND-IN, not product code: the GC/MS standard-spectrum messages (namespace Mass.StandardSpectrum) of the
-// vendor GC/MS assembly, which cannot be had and whose schema is nowhere in this project (020_Mass holds other
-// messages of namespace Mass). Only the members that 034's MassDataProc/LabSolutionsGCMSStandardSpectrumIO.cs
-// calls; each fails as the absent assembly does (FileNotFoundException, which that reader passes on).
-using System.IO;
+// vendor GC/MS assembly, which cannot be had. Their schema appears nowhere in this project (020_Mass holds other
+// messages of namespace Mass): the one here is this stand-in's own, every field on a free number. Only the members
+// that 034's MassDataProc/LabSolutionsGCMSStandardSpectrumIO.cs uses (the version-100 "Standard Spectrum Info2"
+// stream after its 20-byte header). Real protobuf messages, hand-written as those of GcmsMessages.cs.
+using Google.Protobuf;
 using Google.Protobuf.Collections;
 using Calvetix.GCMS;
 
 namespace Mass.StandardSpectrum
 {
-    public sealed class GCMSStandardSpectrumTable
+    /// <summary>The standard spectra of a method, by compound table number.</summary>
+    public sealed class GCMSStandardSpectrumTable : GcmsMessage<GCMSStandardSpectrumTable>
     {
-        public GCMSStandardSpectrumTable() => throw Absent.Error();
-        public void MergeFrom(Stream input) => throw Absent.Error();
-        public byte[] ToByteArray() => throw Absent.Error();
-        public MapField<int, GCMSStandardSpectrum> StandardSpectrumForCompound => throw Absent.Error();
+        private static readonly MapField<int, GCMSStandardSpectrum>.Codec MapCodec = new MapField<int, GCMSStandardSpectrum>.Codec(
+            FieldCodec.ForInt32(8), FieldCodec.ForMessage(18, GCMSStandardSpectrum.Parser), 10);
+        public MapField<int, GCMSStandardSpectrum> StandardSpectrumForCompound { get; } = new MapField<int, GCMSStandardSpectrum>();  // 1
+
+        public override void WriteTo(CodedOutputStream output) => StandardSpectrumForCompound.WriteTo(output, MapCodec);
+
+        public override void MergeFrom(CodedInputStream input)
+        {
+            uint tag;
+            while ((tag = input.ReadTag()) != 0)
+            {
+                if (tag == 10) StandardSpectrumForCompound.AddEntriesFrom(input, MapCodec); else input.SkipLastField();
+            }
+        }
     }
 
-    public sealed class GCMSStandardSpectrum
+    /// <summary>A standard spectrum: its peaks.</summary>
+    public sealed class GCMSStandardSpectrum : GcmsMessage<GCMSStandardSpectrum>
     {
-        public GCMSStandardSpectrum() => throw Absent.Error();
-        public RepeatedField<GCMSStandardSpectrumData> Data => throw Absent.Error();
+        private static readonly FieldCodec<GCMSStandardSpectrumData> PeakCodec = Codec<GCMSStandardSpectrumData>(1);
+        public RepeatedField<GCMSStandardSpectrumData> Data { get; } = new RepeatedField<GCMSStandardSpectrumData>();  // 1
+
+        public override void WriteTo(CodedOutputStream output) => Data.WriteTo(output, PeakCodec);
+
+        public override void MergeFrom(CodedInputStream input)
+        {
+            uint tag;
+            while ((tag = input.ReadTag()) != 0)
+            {
+                if (tag == 10) Data.AddEntriesFrom(input, PeakCodec); else input.SkipLastField();
+            }
+        }
     }
 
-    public sealed class GCMSStandardSpectrumData
+    /// <summary>A peak: unit mass and intensity.</summary>
+    public sealed class GCMSStandardSpectrumData : GcmsMessage<GCMSStandardSpectrumData>
     {
-        public GCMSStandardSpectrumData() => throw Absent.Error();
-        public int Mz { get => throw Absent.Error(); set => throw Absent.Error(); }
-        public int Intensity { get => throw Absent.Error(); set => throw Absent.Error(); }
+        public int Mz { get; set; }                                                  // 1
+        public int Intensity { get; set; }                                           // 2
+
+        public override void WriteTo(CodedOutputStream output)
+        {
+            Write(output, 1, Mz);
+            Write(output, 2, Intensity);
+        }
+
+        public override void MergeFrom(CodedInputStream input)
+        {
+            uint tag;
+            while ((tag = input.ReadTag()) != 0)
+            {
+                switch (WireFormat.GetTagFieldNumber(tag))
+                {
+                    case 1: Mz = input.ReadInt32(); break;
+                    case 2: Intensity = input.ReadInt32(); break;
+                    default: input.SkipLastField(); break;
+                }
+            }
+        }
     }
 }
