@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.MassParameters;
+using Calvetix.LabSolutions.IO.Method;
 using Calvetix.LabSolutions.IO.MassRawData;
 using NUnit.Framework;
 
@@ -43,6 +48,75 @@ namespace Calvetix.LabSolutions.IO.Tests
             finally
             {
                 data.CloseRootStorage();
+                File.Delete(path);
+            }
+        }
+
+        [Test]
+        public void AcquisitionParameters_GiveTheSegmentsEventsAndMassRangesThroughDataObjectMs()
+        {
+            // segment 1 (0-1 min): scan of m/z 50-500; segment 2 (1-2 min): SIM of m/z 69, 131 and 219
+            string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgd");
+            LabSolutionsGcmsDataFile.Write(path, LabSolutionsGcmsDataFile.Parameters());
+            var module = new IoModuleObject();
+            try
+            {
+                Assert.That(module.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+                MassParametersObject parameters = module.DataCollection.GetAt(0).MS.Parameters;
+
+                Assert.That(parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(events.Select(e => (e.Segment, e.Event, e.StartRt, e.EndRt, e.Channel, e.AnalysisMode, e.StartMz, e.EndMz)), Is.EqualTo(new[]
+                {
+                    ((short)1, (short)1, 0, 60000, (short)0, AcqModes.Scan, 500000, 5000000),
+                    ((short)2, (short)1, 60000, 120000, (short)1, AcqModes.SIM, 690000, 0),
+                    ((short)2, (short)1, 60000, 120000, (short)2, AcqModes.SIM, 1310000, 0),
+                    ((short)2, (short)1, 60000, 120000, (short)3, AcqModes.SIM, 2190000, 0),
+                }));
+                Assert.That(parameters.GetAnalysisTime(out int start, out int end, 2), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That((start, end), Is.EqualTo((60000, 120000)));
+                int low = 0, high = 0;
+                Assert.That(parameters.GetMassRawRange(ref low, ref high, 2, 1), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That((low, high), Is.EqualTo((69 * 20, 219 * 20)), "the SIM masses, in 1/20 u as stored");
+            }
+            finally
+            {
+                module.Dispose();
+                File.Delete(path);
+            }
+        }
+
+        [Test]
+        public void StandardSpectrum_SavedIntoAGcmsMethod_ReadsBackAsSet()
+        {
+            // a method of the single-quadrupole GC/MS with one compound
+            string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgm");
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            LabSolutionsIOExample.MsDataFile.WriteSystemInformation(root, "SI", "GCMS", "GCMS-QP");
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            CompoundFile.CreateSubStorage(root, "Audit Trail");
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+            var method = new MethodObject();
+            var loaded = new MethodObject();
+            try
+            {
+                Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, EventNo = 1, GroupNo = 1, KeyId = 1 } }, -1),
+                    Is.EqualTo(IoModuleResult.S_OK));
+                var spectrum = new MassStandardSpectrum();
+                spectrum.MzList.Add(new MassStandardSpectrumMz { Mass = 690000, Intensity = 1000 });
+                spectrum.MzList.Add(new MassStandardSpectrumMz { Mass = 1310000, Intensity = 500 });
+                Assert.That(method.MS.SetStandardSpectrum(spectrum, 1), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+                method.IO.Close();
+
+                Assert.That(loaded.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(loaded.MS.GetStandardSpectrum(out MassStandardSpectrum back, 1), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(back.MzList.Select(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (690000, 1000), (1310000, 500) }));
+            }
+            finally
+            {
+                loaded.IO.Close();
                 File.Delete(path);
             }
         }

@@ -235,7 +235,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         private Assembly LoadAssemblyFlat(string searchPath)
         {
             Assembly assembly = null;
-            string fileName = searchPath + "\\IoModuleGCMSParameters.dll";
+            string fileName = Path.Combine(searchPath, "IoModuleGCMSParameters.dll");
             try
             {
                 // Try to locate the DLL in the same folder as this assembly
@@ -257,11 +257,11 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             // Find out what architecture the process is running under
             if (8 == IntPtr.Size)
             {
-                searchPath += "\\x64\\IoModuleGCMSParameters.dll";
+                searchPath = Path.Combine(searchPath, "x64", "IoModuleGCMSParameters.dll");
             }
             else if (4 == IntPtr.Size)
             {
-                searchPath += "\\x86\\IoModuleGCMSParameters.dll";
+                searchPath = Path.Combine(searchPath, "x86", "IoModuleGCMSParameters.dll");
             }
 
             try
