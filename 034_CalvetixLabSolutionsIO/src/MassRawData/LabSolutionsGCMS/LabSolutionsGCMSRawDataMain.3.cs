@@ -19,7 +19,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS {
 
     Assembly LoadAssemblyFlat(string searchPath) {
       Assembly asm = null;
-      string targetAsmPath = searchPath + @"\IoModuleGCMSRawDataRepository.dll";
+      string targetAsmPath = Path.Combine(searchPath, "IoModuleGCMSRawDataRepository.dll");
       try {
         asm = Assembly.LoadFrom(targetAsmPath);
       } catch (FileNotFoundException fne) {
@@ -33,9 +33,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS {
       // IntPtr.Size picks the library matching the process bitness: 8 bytes selects x64, 4 selects
       // x86.
       if (8 == IntPtr.Size) {
-        searchPath += @"\x64\IoModuleGCMSRawDataRepository.dll";
+        searchPath = Path.Combine(searchPath, "x64", "IoModuleGCMSRawDataRepository.dll");
       } else if (4 == IntPtr.Size) {
-        searchPath += @"\x86\IoModuleGCMSRawDataRepository.dll";
+        searchPath = Path.Combine(searchPath, "x86", "IoModuleGCMSRawDataRepository.dll");
       }
       try {
         asm = Assembly.LoadFrom(searchPath);

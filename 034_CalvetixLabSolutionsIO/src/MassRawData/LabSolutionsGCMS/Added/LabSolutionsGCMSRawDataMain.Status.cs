@@ -22,12 +22,36 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             return null == m_pStatus ? 0 : (int)m_pStatus.totalTime();
         }
 
-        // Copies a spectrum object of the vendor GC/MS assembly into the generic spectrum. Which members that
-        // object holds is not known from this code, so the copy is not written; it is reached only after that
-        // assembly was loaded.
+        // Copies a spectrum object of the GC/MS raw-data assembly into the generic spectrum, as the old GC-MS reader's
+        // record code fills its spectra: the peaks in mass order with their saturation flags, then where they came from.
         private IoModuleResult SetGCMSSpec(dynamic gcmsSpec, MassSpectrumObject spectrum)
         {
-            throw new NotSupportedException("Reading spectra of the vendor GC/MS assembly is not supported.");
+            int[] mass = gcmsSpec.vlMass;
+            int[] intensity = gcmsSpec.vlInt;
+            byte[] flag = gcmsSpec.vbyFlag;
+            spectrum.CentroidList.Clear();
+            spectrum.SaturateList.Clear();
+            spectrum.AllocateMassCentroid((uint)mass.Length);
+            for (int i = 0; i < mass.Length; i++)
+            {
+                spectrum.CentroidList[i].Mass = mass[i];
+                spectrum.CentroidList[i].Intensity = intensity[i];
+                spectrum.SaturateList[i] = flag[i];
+            }
+            spectrum.ScanNo = gcmsSpec.dwScanNo;
+            spectrum.RawStart = gcmsSpec.dwRawStart;
+            spectrum.RawEnd = gcmsSpec.dwRawEnd;
+            spectrum.BackScan = gcmsSpec.dwBackScan;
+            spectrum.BackStart = gcmsSpec.dwBackStart;
+            spectrum.BackEnd = gcmsSpec.dwBackEnd;
+            spectrum.SegmentNo = gcmsSpec.nSegment;
+            spectrum.EventNo = gcmsSpec.nEvent;
+            spectrum.RetentionTime = gcmsSpec.lRetTime;
+            spectrum.AnalysisMode = (AcqModes)gcmsSpec.nAnalysisMode;
+            spectrum.TotalInt = gcmsSpec.lTotalInt;
+            spectrum.BPMass = gcmsSpec.lBPMass;
+            spectrum.BPInt = gcmsSpec.lBPInt;
+            return IoModuleResult.S_OK;
         }
     }
 }
