@@ -69,11 +69,11 @@ public class StatusStream : IDisposable
     short _totalSegment;
     readonly List<SegmentInfo> _segments = new List<SegmentInfo>();
 
-    public int Load(GCMSStreamLoader loader)
+    public int Load(object loader)
     {
         try
         {
-            using (BinaryReader r = loader.Reader())
+            using (BinaryReader r = ((GCMSStreamLoader)loader).Reader())
             {
                 _formatVer = r.ReadUInt16();
                 r.ReadUInt16();
@@ -165,10 +165,11 @@ public class RetentionTimeStream : IDisposable
 {
     internal int[] RT = new int[0];
 
-    public int Load(GCMSStreamLoader loader, uint totalScan)
+    public int Load(object loader, uint totalScan)
     {
-        if (loader.Data.Length / 4 < totalScan) return -1;
-        RT = Enumerable.Range(0, (int)totalScan).Select(i => BitConverter.ToInt32(loader.Data, i * 4)).ToArray();
+        byte[] d = ((GCMSStreamLoader)loader).Data;
+        if (d.Length / 4 < totalScan) return -1;
+        RT = Enumerable.Range(0, (int)totalScan).Select(i => BitConverter.ToInt32(d, i * 4)).ToArray();
         return 0;
     }
 
@@ -182,10 +183,11 @@ public class ScanGroupIndexStream : IDisposable
 {
     uint[] _top = new uint[0];
 
-    public int Load(GCMSStreamLoader loader, uint groups)
+    public int Load(object loader, uint groups)
     {
-        if (loader.Data.Length / 4 < groups) return -1;
-        _top = Enumerable.Range(0, (int)groups).Select(i => BitConverter.ToUInt32(loader.Data, i * 4)).ToArray();
+        byte[] d = ((GCMSStreamLoader)loader).Data;
+        if (d.Length / 4 < groups) return -1;
+        _top = Enumerable.Range(0, (int)groups).Select(i => BitConverter.ToUInt32(d, i * 4)).ToArray();
         return 0;
     }
 
@@ -199,9 +201,9 @@ public class SpectrumIndexStream : IDisposable
 {
     internal ulong[] Offset = new ulong[0];
 
-    public int Load(GCMSStreamLoader loader, uint totalScan)
+    public int Load(object loader, uint totalScan)
     {
-        byte[] d = loader.Data;
+        byte[] d = ((GCMSStreamLoader)loader).Data;
         bool wide = d.Length >= 2 && BitConverter.ToInt16(d, 0) != 0;
         int size = wide ? 8 : 4, start = wide ? 2 : 0;
         if ((d.Length - start) / size < totalScan) return -1;
@@ -216,7 +218,7 @@ public class SpectrumIndexStream : IDisposable
 public class TICDataStream : IDisposable
 {
     internal byte[] Data = new byte[0];
-    public int Load(GCMSStreamLoader loader) { Data = loader.Data; return 0; }
+    public int Load(object loader) { Data = ((GCMSStreamLoader)loader).Data; return 0; }
     internal uint this[uint scan] => 4 * (scan + 1) <= Data.Length ? BitConverter.ToUInt32(Data, (int)scan * 4) : 0;
     public void Dispose() { }
 }
@@ -224,7 +226,7 @@ public class TICDataStream : IDisposable
 public class MsRawDataStream : IDisposable
 {
     internal byte[] Data = new byte[0];
-    public int Load(GCMSStreamLoader loader) { Data = loader.Data; return 0; }
+    public int Load(object loader) { Data = ((GCMSStreamLoader)loader).Data; return 0; }
 
     /// <summary>The scan or the SIM peaks of the record of a 0-based scan</summary>
     internal List<KeyValuePair<ushort, uint>> Peaks(SpectrumIndexStream index, uint scan, bool sim)
@@ -301,12 +303,12 @@ public class GcmsMICTable : IDisposable
     public void Dispose() { }
 }
 
-/// <summary>A spectrum: masses (raw unit, hydrogen correction applied), intensities and saturation flags, and where it came from</summary>
+/// <summary>A spectrum: masses (raw unit, hydrogen correction applied), intensities and saturation flags, and its scans</summary>
 public class GcmsSpec : IDisposable
 {
     public uint dwScanNo, dwRawStart, dwRawEnd, dwBackScan, dwBackStart, dwBackEnd;
     public short nSegment, nEvent;
-    public int lRetTime, nAnalysisMode, lTotalInt, lBPMass, lBPInt;
+    public int nAnalysisMode, lTotalInt, lBPMass, lBPInt;
     public int[] vlMass = new int[0];
     public int[] vlInt = new int[0];
     public byte[] vbyFlag = new byte[0];
@@ -405,12 +407,12 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         return floor || rt - rtime.RT[scans[i - 1]] <= rtime.RT[scans[i]] - rt ? i - 1 : i;
     }
 
-    /// <summary>The scans of a group from the one nearest startRT to the one nearest endRT</summary>
+    /// <summary>The scans of a group from the one nearest startRT to the one nearest endRT (both 0: all its scans)</summary>
     static List<uint> WindowScans(StatusStream status, RetentionTimeStream rtime, int startRT, int endRT, short group, out short segment, out short eventNo)
     {
         GroupToSegmentEvent(status, group, out segment, out eventNo);
         List<uint> scans = GroupScans(status, segment, eventNo);
-        if (scans.Count == 0) return scans;
+        if (scans.Count == 0 || (startRT == 0 && endRT == 0)) return scans;
         int first = Nearest(scans, rtime, startRT), last = Nearest(scans, rtime, endRT);
         return scans.GetRange(first, Math.Max(0, last - first + 1));
     }
@@ -526,7 +528,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         return sum;
     }
 
-    static int SetSpec(GcmsSpec spec, StatusStream status, RetentionTimeStream rtime, GCMSParameters prm, uint scan, SortedDictionary<int, double> peaks, SortedDictionary<int, byte> flags)
+    static int SetSpec(GcmsSpec spec, StatusStream status, GCMSParameters prm, uint scan, SortedDictionary<int, double> peaks, SortedDictionary<int, byte> flags)
     {
         spec.vlMass = peaks.Keys.ToArray();
         spec.vlInt = peaks.Values.Select(v => (int)Math.Round(v)).ToArray();
@@ -538,7 +540,6 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         spec.nSegment = status.SegmentOfScan(scan);
         spec.nEvent = status.EventOfScan(scan);
         spec.nAnalysisMode = EventMode(prm, spec.nSegment, spec.nEvent);
-        spec.lRetTime = rtime == null ? 0 : rtime.RT[scan];
         spec.dwScanNo = spec.dwRawStart = spec.dwRawEnd = scan + 1;
         return 0;
     }
@@ -549,7 +550,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         if (scanNo == 0 || scanNo > status.total_scan_no()) return -1;
         var flags = new SortedDictionary<int, byte>();
         var peaks = Spectrum(status, raw, specIndex, Param(prm), new[] { scanNo - 1 }, hComp, false, flags);
-        return SetSpec(spec, status, null, Param(prm), scanNo - 1, peaks, flags);
+        return SetSpec(spec, status, Param(prm), scanNo - 1, peaks, flags);
     }
 
     public int get_msspec_RT(GcmsSpec spec, StatusStream status, MsRawDataStream raw, ScanGroupIndexStream scanIndex, SpectrumIndexStream specIndex,
@@ -560,7 +561,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         if (scans.Count == 0) return -1;
         uint scan = scans[Nearest(scans, rtime, rt)];
         var flags = new SortedDictionary<int, byte>();
-        return SetSpec(spec, status, rtime, Param(prm), scan, Spectrum(status, raw, specIndex, Param(prm), new[] { scan }, hComp, false, flags), flags);
+        return SetSpec(spec, status, Param(prm), scan, Spectrum(status, raw, specIndex, Param(prm), new[] { scan }, hComp, false, flags), flags);
     }
 
     /// <summary>The scans (0-based) of a range: its top scan, else its start to end scans (same event), else its times</summary>
@@ -599,7 +600,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
             if (peaks.ContainsKey(b.Key)) peaks[b.Key] = Math.Max(0, peaks[b.Key] - b.Value);
         }
         foreach (int mass in peaks.Where(x => x.Value <= 0).Select(x => x.Key).ToList()) peaks.Remove(mass);
-        SetSpec(spec, status, rtime, p, scans[0], peaks, flags);
+        SetSpec(spec, status, p, scans[0], peaks, flags);
         spec.dwScanNo = single ? scans[0] + 1 : 0;
         spec.dwRawStart = scans[0] + 1;
         spec.dwRawEnd = scans[scans.Count - 1] + 1;

@@ -23,7 +23,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
         }
 
         // Copies a spectrum object of the GC/MS raw-data assembly into the generic spectrum, as the old GC-MS reader's
-        // record code fills its spectra: the peaks in mass order with their saturation flags, then where they came from.
+        // record code fills its spectra: the peaks in mass order with their saturation flags, then where they came from
+        // (the time of the first scan from the retention times loaded before every spectrum read).
         private IoModuleResult SetGCMSSpec(dynamic gcmsSpec, MassSpectrumObject spectrum)
         {
             int[] mass = gcmsSpec.vlMass;
@@ -46,7 +47,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             spectrum.BackEnd = gcmsSpec.dwBackEnd;
             spectrum.SegmentNo = gcmsSpec.nSegment;
             spectrum.EventNo = gcmsSpec.nEvent;
-            spectrum.RetentionTime = gcmsSpec.lRetTime;
+            spectrum.RetentionTime = m_pRTime.scan_to_RT(gcmsSpec.dwRawStart);
             spectrum.AnalysisMode = (AcqModes)gcmsSpec.nAnalysisMode;
             spectrum.TotalInt = gcmsSpec.lTotalInt;
             spectrum.BPMass = gcmsSpec.lBPMass;
