@@ -93,7 +93,7 @@ public class StatusStream : IDisposable
             }
             return 0;
         }
-        catch (EndOfStreamException)
+        catch (Exception)
         {
             return -1;
         }

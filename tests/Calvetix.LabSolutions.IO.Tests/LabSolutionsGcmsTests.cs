@@ -15,16 +15,16 @@ using NUnit.Framework;
 namespace Calvetix.LabSolutions.IO.Tests
 {
     /// <summary>
-    /// LabSolutions GC/MS raw data is read through the vendor assembly IoModuleGCMSRawDataRepository.dll, loaded
-    /// from beside this library at run time; it cannot be had, so opening such data fails as the reader says.
+    /// LabSolutions GC/MS raw data is read through IoModuleGCMSRawDataRepository.dll, loaded from beside this library at
+    /// run time (its stand-in, stubs/IoModuleGCMSRawDataRepository.Run; its reads are in LabSolutionsGcmsRawDataTests).
     /// </summary>
     [TestFixture]
     public class LabSolutionsGcmsTests
     {
         [Test]
-        public void OpeningRawData_FailsForLackOfTheVendorAssembly()
+        public void OpeningRawData_WithATruncatedStatusGivesNoSegments()
         {
-            // a data file whose instrument information names a single-quadrupole GC/MS, with its raw-data storage
+            // a data file whose instrument information names a single-quadrupole GC/MS, with a status stream too short to read
             string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgd");
             Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
             IStorage gumm = CompoundFile.CreateSubStorage(root, "GUMM_Information");
@@ -41,9 +41,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             {
                 Assert.That(data.OpenRootStorage(path, true), Is.EqualTo(IoModuleResult.S_OK));
                 Assert.That(data.GetMassTypeForPublic(), Is.EqualTo(MassType.LabSolGCMSSQ));
-                var e = Assert.Throws<FileNotFoundException>(() => data.GetLssStgObject(MassRawDataObject.FileTag));
-                Assert.That(e.Message, Is.EqualTo("Loading failed for LabSolutions GC/MS data"));
-                Assert.That(e.FileName, Is.EqualTo("IoModuleGCMSRawDataRepository.dll"));
+                Assert.That(((MassRawDataObject)data.GetLssStgObject(MassRawDataObject.FileTag)).GetSegmentMax(), Is.EqualTo(0));
             }
             finally
             {
