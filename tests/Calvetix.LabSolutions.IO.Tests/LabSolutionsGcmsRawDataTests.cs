@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.MassRawData;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -134,6 +135,22 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That((spectrum.SegmentNo, spectrum.EventNo, spectrum.RetentionTime), Is.EqualTo(((short)1, (short)1, 30000)));
             Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000, 300), (1380, 1020), (2000, 500) }));
             Assert.That(spectrum.SaturateList, Is.EqualTo(new byte[] { 0, 1, 0 }));
+        }
+
+        [Test]
+        public void SpectrumList_AveragesItsScansLessTheBackground()
+        {
+            var raw = (MassRawDataObject)_module.DataCollection.GetAt(0).GetLssStgObject(MassRawDataObject.FileTag);
+            var list = new MassSpecListObject { RawMode = 1, SegmentNo = 1, EventNo = 1, SubMode = 1 };
+            list.RawSpc.StartScan = 2;
+            list.RawSpc.EndScan = 4;
+            list.BackSpc.TopScan = 1;
+            list.BackSpc.TopRetentionTime = 10000;
+            Assert.That(raw.GetSpcListSpectrum(out MassSpectrumObject spectrum, list, false), Is.EqualTo(IoModuleResult.S_OK));
+            // scans 2-4 less scan 1: m/z 50 300 - 100, m/z 69 1020 - 1000; m/z 100 (500 - 500) is left out
+            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000, 200), (1380, 20) }));
+            Assert.That((spectrum.RawStart, spectrum.RawEnd, spectrum.BackScan), Is.EqualTo((2u, 4u, 1u)));
+            Assert.That((list.RawSpc.StartRetentionTime, list.RawSpc.EndRetentionTime), Is.EqualTo((20000, 40000)));
         }
     }
 }
