@@ -55,7 +55,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             // segment 1 (0-1 min): scan of m/z 50-500; segment 2 (1-2 min): SIM of m/z 69, 131 and 219
             string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgd");
-            LabSolutionsGcmsDataFile.Write(path, LabSolutionsGcmsDataFile.Parameters());
+            LabSolutionsGcmsDataFile.Write(path, LabSolutionsGcmsDataFile.Parameters(), LabSolutionsGcmsRawDataTests.WriteRawData);
             var module = new IoModuleObject();
             try
             {
