@@ -14,7 +14,7 @@ using Google.Protobuf;
 
 public class IoModuleGCMSParameters
 {
-    private const int Scan = 0, Sim = 1, Q3Sim = 11, Q1Sim = 13, ProductIonScan = 14, Mrm = 15, PrecursorIonScan = 16, NeutralLossScan = 18;
+    private const int Scan = 0, Sim = 1, MixScan = 5, Triple = 7, Q3Sim = 11, Q1Sim = 13, ProductIonScan = 14, Mrm = 15, PrecursorIonScan = 16, NeutralLossScan = 18;
     private static readonly int[] ScanModes = { 10, 12, ProductIonScan, PrecursorIonScan, NeutralLossScan };
 
     private readonly GCMSParameters _parameters = new GCMSParameters();
@@ -41,7 +41,14 @@ public class IoModuleGCMSParameters
     private EscanParam Event(short segmentNo, short eventNo)
         => eventNo > 0 && eventNo <= GetEventCount(segmentNo) ? _parameters.SegmentPrm[segmentNo - 1].EscanPrm[eventNo - 1] : null;
 
-    public int GetAcqMode(short segmentNo, short eventNo) => Event(segmentNo, eventNo)?.AnalMode ?? -1;
+    // only the mixed runs (MixScan, Triple) have a mode per event; the others have the run's mode for every event
+    private int Mode(EscanParam e) => _parameters.AcqMode == MixScan || _parameters.AcqMode == Triple ? e.AnalMode : _parameters.AcqMode;
+
+    public int GetAcqMode(short segmentNo, short eventNo)
+    {
+        EscanParam e = Event(segmentNo, eventNo);
+        return e == null ? -1 : Mode(e);
+    }
 
     public int GetAnalysisTime(ref int startTime, ref int endTime, short segmentNo)
     {
@@ -89,12 +96,13 @@ public class IoModuleGCMSParameters
         EscanParam e = Event(segmentNo, eventNo);
         if (e == null || startSegmentNo <= 0 || endSegmentNo > GetSegmentMax() || startSegmentNo > endSegmentNo) return -1;
         aryEvent = new short[endSegmentNo - startSegmentNo + 1];
-        bool simType = e.AnalMode == Q3Sim || e.AnalMode == Q1Sim || e.AnalMode == Mrm;
-        if (!simType && e.AnalMode != Scan && e.AnalMode != Sim && !ScanModes.Contains(e.AnalMode)) return -1;
+        int mode = Mode(e);
+        bool simType = mode == Q3Sim || mode == Q1Sim || mode == Mrm;
+        if (!simType && mode != Scan && mode != Sim && !ScanModes.Contains(mode)) return -1;
         for (short seg = startSegmentNo; seg <= endSegmentNo; seg++)
         {
             short found = 0;
-            if (seg == segmentNo || e.AnalMode == Scan || e.AnalMode == Sim)
+            if (seg == segmentNo || mode == Scan || mode == Sim)
             {
                 found = eventNo;
             }
@@ -102,14 +110,14 @@ public class IoModuleGCMSParameters
             {
                 var events = _parameters.SegmentPrm[seg - 1].EscanPrm;
                 bool single = SimTypeCount(segmentNo) == 1 && SimTypeCount(seg) == 1;
-                int index = events.ToList().FindIndex(o => o.AnalMode == e.AnalMode && (single || SameChannels(o, e)));
+                int index = events.ToList().FindIndex(o => Mode(o) == mode && (single || SameChannels(o, e, mode)));
                 found = (short)(index + 1);
             }
             else
             {
                 EscanParam o = Event(seg, eventNo);
-                bool target = e.AnalMode == ProductIonScan || e.AnalMode == PrecursorIonScan || e.AnalMode == NeutralLossScan;
-                found = o != null && o.AnalMode == e.AnalMode && (!target || o.TargetMass == e.TargetMass) ? eventNo : (short)0;
+                bool target = mode == ProductIonScan || mode == PrecursorIonScan || mode == NeutralLossScan;
+                found = o != null && Mode(o) == mode && (!target || o.TargetMass == e.TargetMass) ? eventNo : (short)0;
             }
             aryEvent[seg - startSegmentNo] = found;
         }
@@ -117,9 +125,10 @@ public class IoModuleGCMSParameters
     }
 
     private int SimTypeCount(short segmentNo)
-        => _parameters.SegmentPrm[segmentNo - 1].EscanPrm.Count(o => o.AnalMode == Q3Sim || o.AnalMode == Q1Sim || o.AnalMode == Mrm);
+        => _parameters.SegmentPrm[segmentNo - 1].EscanPrm.Count(o => Mode(o) == Q3Sim || Mode(o) == Q1Sim || Mode(o) == Mrm);
 
-    private static bool SameChannels(EscanParam a, EscanParam b)
-        => a.SimChPrm.Select(c => (c.SimMass, a.AnalMode == Mrm ? c.MrmPrecursorMass : 0, a.AnalMode == Mrm ? c.CollisionEnergy : 0))
-            .SequenceEqual(b.SimChPrm.Select(c => (c.SimMass, b.AnalMode == Mrm ? c.MrmPrecursorMass : 0, b.AnalMode == Mrm ? c.CollisionEnergy : 0)));
+    // the same channel masses in order (and, for MRM, the same precursors and energies)
+    private static bool SameChannels(EscanParam a, EscanParam b, int mode)
+        => a.SimChPrm.Select(c => (c.SimMass, mode == Mrm ? c.MrmPrecursorMass : 0, mode == Mrm ? c.CollisionEnergy : 0))
+            .SequenceEqual(b.SimChPrm.Select(c => (c.SimMass, mode == Mrm ? c.MrmPrecursorMass : 0, mode == Mrm ? c.CollisionEnergy : 0)));
 }

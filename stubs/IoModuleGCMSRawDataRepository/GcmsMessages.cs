@@ -57,7 +57,7 @@ namespace Calvetix.GCMS
             => FieldCodec.ForMessage(WireFormat.MakeTag(field, WireFormat.WireType.LengthDelimited), GcmsMessage<TM>.Parser);
     }
 
-    /// <summary>The acquisition parameters: version (20 is readable), acquisition mode and the segments.</summary>
+    /// <summary>The acquisition parameters: version (20 is readable), the run's acquisition mode (MixScan and Triple: each event's) and the segments.</summary>
     public sealed class GCMSParameters : GcmsMessage<GCMSParameters>
     {
         private static readonly FieldCodec<SegmentParam> SegmentCodec = Codec<SegmentParam>(170);
@@ -120,7 +120,7 @@ namespace Calvetix.GCMS
     }
 
     /// <summary>
-    /// An event of a segment: its acquisition mode (numbered as 034's AcqModes), period (ms), compound name,
+    /// An event of a segment: its acquisition mode in a mixed run (numbered as 034's AcqModes), period (ms), compound name,
     /// scan range and target mass (m/z times 20), collision energy (V times 100), resolutions and SIM/MRM channels.
     /// </summary>
     public sealed class EscanParam : GcmsMessage<EscanParam>
