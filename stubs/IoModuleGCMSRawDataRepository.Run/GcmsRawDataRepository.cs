@@ -12,8 +12,10 @@
 //   Spectrum Index   u32 offsets per scan, or a nonzero i16 version and u64 offsets;   TIC Data  u32 per scan;
 //   MS Raw Data      per scan at its offset: i16 scan peak type, u16 scan peaks, i16 SIM peak type, u16 SIM peaks, then
 //                    the peaks: u16 mass (1/20 u) and an intensity of 1-4 bytes by type; bit 31 of an intensity = saturated.
-// Scans interleave the events of their segment (scan group n = the n-th event counted over the segments). Masses stay in
-// the raw unit, as the reader's spectrum processing takes them. The acquisition parameters come from the GCHandle that
+// Scans interleave the events of their segment (scan group n = the n-th event counted over the segments). Masses cross
+// in the library's unit (1/10000 u, 500 to a raw unit), as the acquisition parameters give them, and are matched in the
+// raw unit with the old reader's windows (scan: -8..+11 raw units times the hydrogen correction; SIM and MRM: the
+// mass itself). The acquisition parameters come from the GCHandle that
 // IoModuleGCMSParameters hands out (a Calvetix.GCMS.GCMSParameters message).
 using System;
 using System.Collections.Generic;
@@ -303,7 +305,7 @@ public class GcmsMICTable : IDisposable
     public void Dispose() { }
 }
 
-/// <summary>A spectrum: masses (raw unit, hydrogen correction applied), intensities and saturation flags, and its scans</summary>
+/// <summary>A spectrum: masses (1/10000 u, hydrogen correction applied), intensities and saturation flags, and its scans</summary>
 public class GcmsSpec : IDisposable
 {
     public uint dwScanNo, dwRawStart, dwRawEnd, dwBackScan, dwBackStart, dwBackEnd;
@@ -357,7 +359,7 @@ public class GcmsSpecList : IDisposable
 public class IoModuleGCMSRawDataRepositoryObject : IDisposable
 {
     const uint SaturateMask = 0x7FFFFFFF, SaturateFlag = 0x80000000;
-    const int MarginLower = 8, MarginHigher = 11;
+    const int MarginLower = 8, MarginHigher = 11, MassUnit = 500;
     // 034's AcqModes: MixScan and Triple take each event's own mode; these modes read the SIM peaks
     static readonly int[] SimModes = { 1, 3, 11, 13, 15 };
     ushort _logFormatVersion;
@@ -462,8 +464,12 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         return (uint)Math.Min(sum, SaturateMask) | saturated;
     }
 
-    static KeyValuePair<int, int> ScanWindow(int start, int end, double hComp) =>
-        new KeyValuePair<int, int>(start <= MarginLower ? 0 : (int)((start - MarginLower) * hComp + 0.5), (int)((end + MarginHigher) * hComp + 0.5));
+    /// <summary>A mass of the library's unit in raw units</summary>
+    static int Raw(int mass) => (int)Math.Round(mass / (double)MassUnit);
+
+    static KeyValuePair<int, int> Window(bool sim, int start, int end, double hComp) => sim
+        ? new KeyValuePair<int, int>(Raw(start), Raw(end))
+        : new KeyValuePair<int, int>(Raw(start) <= MarginLower ? 0 : (int)((Raw(start) - MarginLower) * hComp + 0.5), (int)((Raw(end) + MarginHigher) * hComp + 0.5));
 
     public int get_TIC_RT(GcmsChromatogram chrom, StatusStream status, TICDataStream tic, MsRawDataStream raw, ScanGroupIndexStream scanIndex,
                           SpectrumIndexStream specIndex, RetentionTimeStream rtime, IntPtr prm, int startRT, int endRT, short group)
@@ -479,7 +485,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         int mode = EventMode(Param(prm), seg, ev);
         bool sim = isMRM || SimModes.Contains(mode);
         int target = isMRM ? endMass : startMass;
-        var window = sim ? new KeyValuePair<int, int>(target, target) : ScanWindow(startMass, endMass == 0 ? startMass : endMass, hComp);
+        var window = sim ? Window(true, target, target, hComp) : Window(false, startMass, endMass == 0 ? startMass : endMass, hComp);
         Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), new[] { window }), sim ? 3 : 2, seg, ev, mode);
         chrom.lStartMass = startMass;
         chrom.lEndMass = endMass;
@@ -494,7 +500,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         int mode = EventMode(Param(prm), seg, ev);
         bool sim = SimModes.Contains(mode);
         var windows = micTable.mic_list.Take(micTable.mic_max)
-            .Select(m => sim ? new KeyValuePair<int, int>(m.start_lmass, m.end_lmass) : ScanWindow(m.start_lmass, m.end_lmass, hComp)).ToList();
+            .Select(m => Window(sim, m.start_lmass, m.end_lmass, hComp)).ToList();
         return Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), windows), 1, seg, ev, mode);
     }
 
@@ -519,7 +525,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
             {
                 bool saturated = (p.Value & SaturateFlag) != 0;
                 if (saturated && excludeSaturation) continue;
-                int mass = (int)(p.Key / hComp + 0.5);
+                int mass = (int)(p.Key / hComp + 0.5) * MassUnit;
                 sum[mass] = (sum.TryGetValue(mass, out double v) ? v : 0) + (p.Value & SaturateMask);
                 if (flags != null) flags[mass] = (byte)((flags.TryGetValue(mass, out byte f) ? f : 0) | (saturated ? 1 : 0));
             }

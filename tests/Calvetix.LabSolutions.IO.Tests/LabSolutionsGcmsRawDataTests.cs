@@ -13,7 +13,7 @@ namespace Calvetix.LabSolutions.IO.Tests
     /// LabSolutions GC-MS raw data ("GCMS Raw Data") read through DataObject.MS and the stand-in of the run-time assembly
     /// IoModuleGCMSRawDataRepository.dll, on a data file of LabSolutionsGcmsDataFile's parameters (segment 1: scan, segment 2:
     /// SIM of m/z 69, 131, 219) with raw-data streams in the old GC-MS reader's layouts: scans 1-4 of segment 1 at 10-40 s,
-    /// scans 5-7 of segment 2 at 70-90 s. Masses are the raw unit of this data (1/20 u).
+    /// scans 5-7 of segment 2 at 70-90 s. Records hold masses in 1/20 u; the library reads them in 1/10000 u.
     /// </summary>
     [TestFixture]
     public class LabSolutionsGcmsRawDataTests
@@ -71,7 +71,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                 w.Write((short)2); w.Write((short)1); w.Write((short)0); w.Write((short)0);
                 for (int i = 0; i < 64 + 16; i++)
                 {
-                    int mass = i == 0 ? 1000 : i == 1 ? 1380 : 0;
+                    int mass = i == 0 ? 500000 : i == 1 ? 690000 : 0;
                     w.Write(mass); w.Write(mass); w.Write(0L);
                 }
             }
@@ -111,7 +111,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         public void MassChromatogram_ScanWindowInSegment1AndSimMassInSegment2()
         {
             DataObject data = _module.DataCollection.GetAt(0);
-            Assert.That(data.MS.Chromatogram.GetChromatogrambyEventWithoutSmoothing(out MassChromatogramObject mc, new MzTransition { Event = 1, StartMass = 1380 }),
+            Assert.That(data.MS.Chromatogram.GetChromatogrambyEventWithoutSmoothing(out MassChromatogramObject mc, new MzTransition { Event = 1, StartMass = 690000 }),
                 Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(mc.ChromIntList, Is.EqualTo(new[] { 1000, 1010, 1020, 1030, 280, 350, 420 }));
             Assert.That(mc.SaturateList, Is.EqualTo(new byte[] { 0, 0, 1, 0, 0, 0, 0 }));
@@ -133,7 +133,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             DataObject data = _module.DataCollection.GetAt(0);
             Assert.That(data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, 3), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That((spectrum.SegmentNo, spectrum.EventNo, spectrum.RetentionTime), Is.EqualTo(((short)1, (short)1, 30000)));
-            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000, 300), (1380, 1020), (2000, 500) }));
+            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (500000, 300), (690000, 1020), (1000000, 500) }));
             Assert.That(spectrum.SaturateList, Is.EqualTo(new byte[] { 0, 1, 0 }));
         }
 
@@ -148,7 +148,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             list.BackSpc.TopRetentionTime = 10000;
             Assert.That(raw.GetSpcListSpectrum(out MassSpectrumObject spectrum, list, false), Is.EqualTo(IoModuleResult.S_OK));
             // scans 2-4 less scan 1: m/z 50 300 - 100, m/z 69 1020 - 1000; m/z 100 (500 - 500) is left out
-            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (1000, 200), (1380, 20) }));
+            Assert.That(spectrum.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (500000, 200), (690000, 20) }));
             Assert.That((spectrum.RawStart, spectrum.RawEnd, spectrum.BackScan), Is.EqualTo((2u, 4u, 1u)));
             Assert.That((list.RawSpc.StartRetentionTime, list.RawSpc.EndRetentionTime), Is.EqualTo((20000, 40000)));
         }
