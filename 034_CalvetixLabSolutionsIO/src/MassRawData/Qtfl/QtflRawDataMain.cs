@@ -486,8 +486,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
 
         /// <summary>
         /// Scan numbers start at 1, so 0 is rejected. The event is resolved from the scan first,
-        /// because polarity and Q1 width depend on it. If that lookup fails (no such scan), the
-        /// method returns E_INVALIDARG with spectrum still null.
+        /// because polarity and Q1 width depend on it. If that lookup fails, the method returns
+        /// S_OK with spectrum still null.
         /// </summary>
         public unsafe IoModuleResult GetSpectrumByScan(out MassSpectrumObject spectrum, UInt32 scanNo, bool bProfile)
         {
@@ -541,10 +541,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
                         Marshal.FreeHGlobal(ptr2);
                         ptr2 = IntPtr.Zero;
                     }
-                }
-                else
-                {
-                    result = IoModuleResult.E_INVALIDARG;
                 }
                 // The event number buffer is freed on every path once the allocation itself
                 // succeeded.
