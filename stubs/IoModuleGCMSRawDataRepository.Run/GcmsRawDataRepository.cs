@@ -419,7 +419,11 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         return scans.GetRange(first, Math.Max(0, last - first + 1));
     }
 
-    static int Fill(GcmsChromatogram chrom, List<uint> scans, RetentionTimeStream rtime, Func<uint, uint> value, int chromType, short segment, short eventNo, int mode)
+    /// <summary>The loop time of a segment (ms): the periods of its events added up, as the old reader's get_interval</summary>
+    static uint LoopTime(GCMSParameters prm, short segment)
+        => segment <= prm.SegmentPrm.Count ? (uint)prm.SegmentPrm[segment - 1].EscanPrm.Sum(e => e.Period) : 0u;
+
+    static int Fill(GcmsChromatogram chrom, List<uint> scans, RetentionTimeStream rtime, Func<uint, uint> value, int chromType, short segment, short eventNo, int mode, uint interval)
     {
         int n = scans.Count;
         chrom.SetDetectorID(17);
@@ -428,7 +432,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         chrom.nEvent = eventNo;
         chrom.nAnalysisMode = mode;
         chrom.dwPoints = chrom.dwTotalPoints = (uint)n;
-        chrom.dwInterval = 0;
+        chrom.dwInterval = interval;
         chrom.vlChromInt = new int[n];
         chrom.vbyFlag = new byte[n];
         chrom.vMassChromData = new GcmsChromatogram.MassChromData[n];
@@ -475,7 +479,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
                           SpectrumIndexStream specIndex, RetentionTimeStream rtime, IntPtr prm, int startRT, int endRT, short group)
     {
         List<uint> scans = WindowScans(status, rtime, startRT, endRT, group, out short seg, out short ev);
-        return Fill(chrom, scans, rtime, s => tic[s], 0, seg, ev, EventMode(Param(prm), seg, ev));
+        return Fill(chrom, scans, rtime, s => tic[s], 0, seg, ev, EventMode(Param(prm), seg, ev), LoopTime(Param(prm), seg));
     }
 
     public int get_MC_RT(GcmsChromatogram chrom, StatusStream status, MsRawDataStream raw, ScanGroupIndexStream scanIndex, SpectrumIndexStream specIndex,
@@ -486,7 +490,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         bool sim = isMRM || SimModes.Contains(mode);
         int target = isMRM ? endMass : startMass;
         var window = sim ? Window(true, target, target, hComp) : Window(false, startMass, endMass == 0 ? startMass : endMass, hComp);
-        Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), new[] { window }), sim ? 3 : 2, seg, ev, mode);
+        Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), new[] { window }), sim ? 3 : 2, seg, ev, mode, LoopTime(Param(prm), seg));
         chrom.lStartMass = startMass;
         chrom.lEndMass = endMass;
         chrom.nChannel = (short)Math.Max((short)0, channel);
@@ -501,7 +505,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         bool sim = SimModes.Contains(mode);
         var windows = micTable.mic_list.Take(micTable.mic_max)
             .Select(m => Window(sim, m.start_lmass, m.end_lmass, hComp)).ToList();
-        return Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), windows), 1, seg, ev, mode);
+        return Fill(chrom, scans, rtime, s => Sum(raw.Peaks(specIndex, s, sim), windows), 1, seg, ev, mode, LoopTime(Param(prm), seg));
     }
 
     public int get_BPC_RT(GcmsChromatogram chrom, StatusStream status, MsRawDataStream raw, ScanGroupIndexStream scanIndex, SpectrumIndexStream specIndex,
@@ -510,7 +514,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         List<uint> scans = WindowScans(status, rtime, startRT, endRT, group, out short seg, out short ev);
         int mode = EventMode(Param(prm), seg, ev);
         bool sim = SimModes.Contains(mode);
-        return Fill(chrom, scans, rtime, s => raw.Peaks(specIndex, s, sim).Select(p => p.Value).DefaultIfEmpty(0u).OrderBy(v => v & SaturateMask).Last(), 31, seg, ev, mode);
+        return Fill(chrom, scans, rtime, s => raw.Peaks(specIndex, s, sim).Select(p => p.Value).DefaultIfEmpty(0u).OrderBy(v => v & SaturateMask).Last(), 31, seg, ev, mode, LoopTime(Param(prm), seg));
     }
 
     /// <summary>Spectrum of one 0-based scan, or the mean of several (saturated peaks left out when asked), as mass to intensity</summary>

@@ -17,11 +17,11 @@ namespace Calvetix.LabSolutions.IO.Tests
     /// </summary>
     public static class LabSolutionsGcmsDataFile
     {
-        /// <summary>Segment 1 (0-1 min): a scan of m/z 50-500 (300 ms); segment 2 (1-2 min): SIM of m/z 69, 131 and 219 (200 ms).</summary>
+        /// <summary>Segment 1 (0-1 min): a scan of m/z 50-500; segment 2 (1-2 min): SIM of m/z 69, 131 and 219; each event every 10 s.</summary>
         public static GCMSParameters Parameters()
         {
-            var scan = new EscanParam { AnalMode = (int)AcqModes.Scan, Period = 300, CompName = "scan", LowerLimitMass = 50 * 20, UpperLimitMass = 500 * 20 };
-            var sim = new EscanParam { AnalMode = (int)AcqModes.SIM, Period = 200, CompName = "sim" };
+            var scan = new EscanParam { AnalMode = (int)AcqModes.Scan, Period = 10000, CompName = "scan", LowerLimitMass = 50 * 20, UpperLimitMass = 500 * 20 };
+            var sim = new EscanParam { AnalMode = (int)AcqModes.SIM, Period = 10000, CompName = "sim" };
             foreach (uint mz in new uint[] { 69, 131, 219 })
             {
                 sim.SimChPrm.Add(new SimChParam { SimMass = mz * 20 });

@@ -100,7 +100,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         public void Tic_OfEvent1OverBothSegments()
         {
             DataObject data = _module.DataCollection.GetAt(0);
-            Assert.That(data.MS.Chromatogram.GetChromatogrambyEventWithoutSmoothing(out MassChromatogramObject tic, new MzTransition { Event = 1 }),
+            Assert.That(data.MS.Chromatogram.GetChromatogrambyEvent(out MassChromatogramObject tic, new MzTransition { Event = 1 }),
                 Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(tic.RetTimeList, Is.EqualTo(RetTime));
             Assert.That(tic.ChromIntList, Is.EqualTo(Enumerable.Range(0, 7).Select(s => (int)Peaks(s).Sum(p => p.Intensity & 0x7FFFFFFF))));
