@@ -184,11 +184,15 @@ namespace IOModuleQTFL
             return points;
         }
 
-        /// <summary>The scans from start to end of the event of the first (a range with start 0 is empty).</summary>
+        /// <summary>The scans from start to end of the event of the first; without a start, the top scan alone (if any).</summary>
         IEnumerable<uint> Range(uint top, uint start, uint end)
         {
             short ev = At(top != 0 ? top : start)?.Event ?? 0;
-            return start == 0 ? Enumerable.Empty<uint>() : Numbers.Where(n => n >= start && n <= Math.Max(start, end) && At(n).Event == ev);
+            if (start == 0)
+            {
+                return At(top) == null ? Enumerable.Empty<uint>() : new[] { top };
+            }
+            return Numbers.Where(n => n >= start && n <= Math.Max(start, end) && At(n).Event == ev);
         }
 
         int AveragedOut(out IntPtr spec, out IntPtr retTime, out IntPtr loopTime, uint[] scans, uint[] subtract, bool max)
@@ -240,7 +244,8 @@ namespace IOModuleQTFL
 
         public int QTFLRawData_GetMC(out IntPtr p, int startRT, int endRT, int startMass, int endMass, short eventNo, ushort polarity, short channel)
         {
-            p = Chrom(InRange(startRT, endRT, eventNo), s => Sum(s, startMass, endMass));
+            // one m/z when endMass is 0, else the range to |endMass| (as the triple-quad reader takes a transition)
+            p = Chrom(InRange(startRT, endRT, eventNo), s => Sum(s, startMass, endMass == 0 ? startMass : Math.Abs((long)endMass)));
             return S_OK;
         }
 

@@ -47,10 +47,14 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
-        public void MassChromatogram_SumsTheMassWindow()
+        public void MassChromatogram_SumsTheMassWindowOrTheOneMass()
         {
             var trans = new MzTransition { StartMass = 4002000, EndMass = 4004000, Segment = 1, Event = 1 };
             Assert.That(_data.MS.Chromatogram.GetMassChromatogram(out MassChromatogramObject mc, 1, 1, trans), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(mc.ChromIntList, Is.EqualTo(new[] { 20, 40, 60 }));
+            // one m/z: EndMass 0
+            trans = new MzTransition { StartMass = 4003000, Segment = 1, Event = 1 };
+            Assert.That(_data.MS.Chromatogram.GetMassChromatogram(out mc, 1, 1, trans), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(mc.ChromIntList, Is.EqualTo(new[] { 20, 40, 60 }));
         }
 
@@ -70,6 +74,19 @@ namespace Calvetix.LabSolutions.IO.Tests
                 Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(spectrum.CentroidList.Select(p => p.Mass), Is.EqualTo(new[] { 2001000, 3002000, 4003000 }));
             Assert.That(Intensities(spectrum), Is.EqualTo(new[] { 20, 50, 40 }));
+        }
+
+        [Test]
+        public void SpectrumList_AveragesItsRangeLessTheBackgroundTopScan()
+        {
+            var raw = (MassRawDataObject)_data.GetLssStgObject(MassRawDataObject.FileTag);
+            var list = new MassSpecListObject { RawMode = 1, SegmentNo = 1, EventNo = 1, SubMode = 1 };
+            list.RawSpc.StartScan = 3;
+            list.RawSpc.EndScan = 5;
+            list.BackSpc.TopScan = 1;
+            Assert.That(raw.GetSpcListSpectrum(out MassSpectrumObject spectrum, list, false), Is.EqualTo(IoModuleResult.S_OK));
+            // scans 3 and 5 (20/50/40, 30/50/60) averaged, less scan 1 (10/50/20); m/z 300.2 (50 - 50) is left out
+            Assert.That(spectrum.CentroidList.Select(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (2001000, 15), (4003000, 30) }));
         }
 
         [Test]
