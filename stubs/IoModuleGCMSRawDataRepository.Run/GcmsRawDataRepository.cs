@@ -698,7 +698,7 @@ public class IoModuleGCMSRawDataRepositoryObject : IDisposable
         int first = loopTops.FindIndex(l => rtime.RT[l.Value] >= startLimitRT);
         int last = loopTops.FindLastIndex(l => rtime.RT[l.Value] <= endLimitRT);
         if (first < 0 || last < first) return -1;
-        int target = Math.Max(first, Math.Min(last, current + shift));
+        int target = (int)Math.Max(first, Math.Min(last, (long)current + shift));   // the caller shifts by int.MaxValue to go as far as the limits allow
         KeyValuePair<short, uint> loop = loopTops[target];
         eventActual = Math.Min(eventNo, status.Segment(loop.Key).nTotalGroup);
         scanDstNo = loop.Value + (uint)eventActual;

@@ -138,6 +138,18 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void ShiftScan_AsFarAsTheLimitsAllow()
+        {
+            var raw = (MassRawDataObject)_module.DataCollection.GetAt(0).GetLssStgObject(MassRawDataObject.FileTag);
+            uint scan = 0;
+            int shift = 0, rt = 0;
+            short endActual = 0;
+            // from scan 2 (20 s) as far as possible within 0-35 s: scan 3 (30 s), one loop on
+            Assert.That(raw.ShiftScanOnConnectChrom(2, int.MaxValue, 0, 35000, ref scan, ref shift, ref endActual, ref rt), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That((scan, shift, rt), Is.EqualTo((3u, 1, 30000)));
+        }
+
+        [Test]
         public void SpectrumList_AveragesItsScansLessTheBackground()
         {
             var raw = (MassRawDataObject)_module.DataCollection.GetAt(0).GetLssStgObject(MassRawDataObject.FileTag);
