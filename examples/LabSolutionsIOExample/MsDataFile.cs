@@ -80,19 +80,25 @@ namespace LabSolutionsIOExample
             IStorage raw = CompoundFile.CreateSubStorage(root, "QTFL RawData");
             CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "Mass Parameters"), parameters.ToArray());
             CompoundFile.WriteStream(CompoundFile.OpenWriteStream(raw, "Scan Data"), scans.ToArray());
-            // a MIC page (the LC-MS data load format's): count, page, sub count, TIC use, 64 + 16 ranges (start, end, 8 spare bytes)
+            WriteMicPage(root, (2000000, 2002000), (4002000, 4004000));
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+        }
+
+        /// <summary>"Mass Data Load Format" with page 1 of the MIC table (the LC-MS data load format's layout): count, page,
+        /// sub count, TIC use, then 64 + 16 ranges of start and end (1/10000 m/z) and 8 spare bytes.</summary>
+        internal static void WriteMicPage(IStorage root, params (int Start, int End)[] ranges)
+        {
             var mic = new MemoryStream();
             using (var w = new BinaryWriter(mic))
             {
-                w.Write((short)2); w.Write((short)1); w.Write((short)0); w.Write((short)0);
-                for (int j = 0; j < 80; j++)
+                w.Write((short)ranges.Length); w.Write((short)1); w.Write((short)0); w.Write((short)0);
+                for (int j = 0; j < 64 + 16; j++)
                 {
-                    w.Write(j == 0 ? 2000000 : j == 1 ? 4002000 : 0); w.Write(j == 0 ? 2002000 : j == 1 ? 4004000 : 0); w.Write(0L);
+                    w.Write(j < ranges.Length ? ranges[j].Start : 0); w.Write(j < ranges.Length ? ranges[j].End : 0); w.Write(0L);
                 }
             }
             CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(root, "Mass Data Load Format"), "MIC Table"), mic.ToArray());
-            CompoundFile.CommitStorage(root);
-            CompoundFile.CloseStorage(root);
         }
 
         public static readonly int[] QtofRetTime = { 30000, 30500, 60000, 60500, 90000, 90500 };

@@ -65,17 +65,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             LabSolutionsGcmsDataFile.Write(path, LabSolutionsGcmsDataFile.Parameters(), WriteRawData);
             CompoundFile.OpenStorage(out IStorage root, path, false);
             LSSDataProcJobTests.WriteDelayTimes(root, 0);
-            var mic = new MemoryStream();
-            using (var w = new BinaryWriter(mic))
-            {
-                w.Write((short)2); w.Write((short)1); w.Write((short)0); w.Write((short)0);
-                for (int i = 0; i < 64 + 16; i++)
-                {
-                    int mass = i == 0 ? 500000 : i == 1 ? 690000 : 0;
-                    w.Write(mass); w.Write(mass); w.Write(0L);
-                }
-            }
-            CompoundFile.WriteStream(CompoundFile.OpenWriteStream(CompoundFile.CreateSubStorage(root, "Mass Data Load Format"), "MIC Table"), mic.ToArray());
+            LabSolutionsIOExample.MsDataFile.WriteMicPage(root, (500000, 500000), (690000, 690000));
             CompoundFile.CommitStorage(root);
             CompoundFile.CloseStorage(root);
         }
