@@ -138,14 +138,12 @@ namespace Calvetix.MIVILIA.DataRepository
             bool isAscending = direction == Direction.Forward;
             int isAscendingDirection = isAscending ? 1 : -1;
             int nowIndex = startIndex;
-            // Backward loops stop while index > 0, so index 0 is never visited unless the start
-            // adjustment below applies.
+            // Backward loops run while index >= 0, so index 0 is always visited.
             int end = isAscending ? list.Count : 0;
             if (nowIndex == end)
             {
-                // When the start equals the end bound, the bound moves one step further. Backward
-                // from 0 this lets index 0 be visited, and forward from Count the loop still does
-                // not run.
+                // When the start equals the end bound, the bound moves one step further. Only the
+                // forward loop reads it, and forward from Count the loop still does not run.
                 end += isAscendingDirection;
             }
 
@@ -171,7 +169,7 @@ namespace Calvetix.MIVILIA.DataRepository
             }
             else
             {
-                for (int index = nowIndex; index > end; index = index - 1)
+                for (int index = nowIndex; index >= 0; index = index - 1)
                 {
                     // A backward start must be at most Count - 1, or Get throws
                     // IndexOutOfRangeException.
@@ -242,11 +240,11 @@ namespace Calvetix.MIVILIA.DataRepository
                         return (ok, valueOK);
                 }
             }
-            else if (ng < 0)
+            else if (ng < 0 && 0 < list.Count)
             {
                 return (0, list.Get(0));
             }
-            else if (list.Count <= ok)
+            else if (0 < list.Count && list.Count <= ok)
             {
                 return (list.Count - 1, list.Get(list.Count - 1));
             }

@@ -98,8 +98,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             var _startIndex = startIndex;
             var _stopIndex = isForward ? list.Count : 0;
             // When the start already sits on the stop bound, the bound is moved one step further
-            // so that element is still visited. Going backward, the loop otherwise stops before
-            // index 0, so index 0 is only reached when startIndex is 0.
+            // so that element is still visited. Only the forward loop reads it; going backward,
+            // the loop runs while index >= 0, so index 0 is always visited.
             _stopIndex = _startIndex == _stopIndex ? _stopIndex + (isForward ? 1 : -1) : _stopIndex;
 
             if (isForward)
@@ -123,7 +123,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             }
             else
             {
-                for (var index = _startIndex; index > _stopIndex; index--)
+                for (var index = _startIndex; index >= 0; index--)
                 {
                     var item = list.Get(index);
 
@@ -212,7 +212,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         {
             endIndex = endIndex < 0 ? list.Count - 1 : endIndex;
 
-            if (startIndex >= 0 && endIndex < list.Count)
+            if (startIndex >= 0 && endIndex < list.Count && 0 < list.Count)
             {
                 while (startIndex <= endIndex)
                 {
