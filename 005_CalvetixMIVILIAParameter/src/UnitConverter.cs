@@ -223,9 +223,9 @@ namespace Calvetix.MIVILIA.Parameter
         public static bool HasValueAfterDecimalPoint(double value)
         {
             const double EPSILON = 1E-10;
-            // True when the fractional part exceeds 1e-10 in magnitude, so values that are whole
-            // numbers only after floating error, such as 2.9999999999, count as whole.
-            return EPSILON < Math.Abs(value % 1);
+            // True when the distance to the nearest whole number exceeds 1e-10, so values that are whole
+            // numbers only after floating error, such as 2.99999999999, count as whole.
+            return EPSILON < Math.Abs(value - Math.Round(value));
         }
 
         /// <summary>
