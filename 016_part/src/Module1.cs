@@ -1045,10 +1045,13 @@ internal partial class Module1
         {
             switch (units)
             {
+                case DataUnits.AbsorbanceUnits:
                 case DataUnits.Volts:
                     return 1.0;
+                case DataUnits.MilliAbsorbanceUnits:
                 case DataUnits.MilliVolts:
                     return 0.001;
+                case DataUnits.MicroAbsorbanceUnits:
                 case DataUnits.MicroVolts:
                     return 1E-6;
             }
