@@ -244,6 +244,9 @@ namespace FeatureFinder.Domain
             
             var halfMax = Interpolation.Interpolate(startTime) / 2;
             var medianTimeDifference = GetMedianTimeDifference(spectraDictionary);
+            if (double.IsNaN(medianTimeDifference)) {
+                return 0.0;
+            }
             double right = 0;
             double left = 0;
             var tries = 0;
