@@ -1155,7 +1155,7 @@ internal partial class Module1
     {
         ulong* result;
         // When the values are equal, _Left is returned.
-        if (((ulong)(*(long*)_Right)) >= (ulong)(*(long*)_Left))
+        if (((ulong)(*(long*)_Left)) >= (ulong)(*(long*)_Right))
         {
             result = _Left;
         }
