@@ -51,6 +51,7 @@ namespace TestIoModule
                 // empty string, which RunMethodTest drops.
                 ParamsList = column[0].Substring(column[0].IndexOf("(") + 1, column[0].IndexOf(")") - column[0].IndexOf("(") - 1).Split(',');
                 string[] paramList = ParamsList.Select(s => s.Trim()).ToArray();
+                ParamsList = paramList;
                 DataSourcePath = Path.Combine(rootPath, column[1].Trim());
                 // Cells from the third on hold expected outputs; cells 0 and 1 are the call and
                 // the data path.
@@ -67,7 +68,7 @@ namespace TestIoModule
                         string value;
                         // Three colon parts means "->x, name: value" form: the name is the text
                         // before the last comma of the middle part.
-                        if (s.Split(':').Length == 3)
+                        if (s.Split(':').Length == 3 && s.Split(':')[1].Contains(","))
                         {
                             name = s.Split(':')[1].Substring(0, s.Split(':')[1].LastIndexOf(',')).Trim();
                             value = s.Split(':')[2].Trim();
@@ -230,15 +231,15 @@ namespace TestIoModule
             string seperater = ",";
             if (obj is IDictionary i)
             {
-                // TryParse leaves 0 on failure, so a non-numeric key is looked up as a string; a
-                // key that is literally "0" is tried as a short first.
-                if (StringToShort(propertyName) >= 0)
+                // A key that parses as a non-negative short or int is looked up as that number,
+                // short first; any other key is looked up as a string.
+                if (short.TryParse(propertyName, out short shortKey) && shortKey >= 0)
                 {
-                    return i[StringToShort(propertyName)].ToString();
+                    return i[shortKey].ToString();
                 }
-                else if (StringToInt(propertyName) >= 0)
+                else if (int.TryParse(propertyName, out int intKey) && intKey >= 0)
                 {
-                    return i[StringToInt(propertyName)].ToString();
+                    return i[intKey].ToString();
                 }
                 else
                 {
