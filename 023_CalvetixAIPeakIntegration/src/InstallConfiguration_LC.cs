@@ -8,7 +8,7 @@ namespace Calvetix.AIPeakIntegration
         public InstallConfiguration_LC()
         {
             registrySubKey = @"SOFTWARE\CALVETIX\PeakintelligenceLC";
-            defaultUrl = @"http://127.0.0.1:6010/v1";
+            defaultUrl = @"http://127.0.0.1:6010";
             defaultModulePath = @"C:\Program Files (x86)\Calvetix\PeakintelligenceLC\api\PeakintelligenceLC.exe";
             defaultLogPath = @"C:\ProgramData\Calvetix\PeakintelligenceLC\log";
             startWaitTime = TimeSpan.FromSeconds(10);
