@@ -7,17 +7,17 @@ namespace ShimazduFileParser
     class Program
     {
         /// <summary>
-        /// Returns 1 when fewer than two arguments are given; every other path ends with 0 because
-        /// flagResult is reset before returning.
+        /// Returns 1 when fewer than four arguments are given, when the option is not recognized or
+        /// when the option has too few arguments; otherwise returns 0.
         /// </summary>
         static int Main(string[] args)
         {
 
             Debug.Listeners.Clear();
             int flagResult = 0;
-            // Only the count of one or fewer is checked here, yet args[2] and args[3] are read
-            // below, so the first option needs six arguments and the second needs twelve.
-            if (args.Length <= 1)
+            // At least four arguments are required here, since args[2] and args[3] are read
+            // below; the first option needs six arguments and the second needs twelve.
+            if (args.Length <= 3)
             {
                 Console.WriteLine("Please check for the correct options: " + (args.Length > 0 ? args[0] : "") + " analysis1");
                 flagResult = 1;
@@ -37,7 +37,12 @@ namespace ShimazduFileParser
        
                 
                 ShimazduFileReaderWriter calvetixReaderWriter = new ShimazduFileReaderWriter();
-                if (option.Equals(SCANS_HEADER))
+                if (option.Equals(SCANS_HEADER) && args.Length < 6)
+                {
+                    Console.WriteLine("Please check for the correct options: " + option + " needs six arguments, got " + args.Length);
+                    flagResult = 1;
+                }
+                else if (option.Equals(SCANS_HEADER))
                 {
                     Console.WriteLine("Usage: Option-1 >> " + option);
                     string isToCleanData = args[4];
@@ -52,6 +57,11 @@ namespace ShimazduFileParser
                     // The yes/no flag from args[5] is passed in as isQtofFile, so it decides
                     // whether the file is treated as QTOF.
                     calvetixReaderWriter.readWriteHeaderInfo(inputFileLocation, outputFileLocation, isToWriteZeroDataBool);
+                }
+                else if (option.Equals(SCANS_DATA) && args.Length < 12)
+                {
+                    Console.WriteLine("Please check for the correct options: " + option + " needs twelve arguments, got " + args.Length);
+                    flagResult = 1;
                 }
                 else if (option.Equals(SCANS_DATA))
                 {
@@ -91,8 +101,6 @@ namespace ShimazduFileParser
                 }
            
             calvetixReaderWriter = null;
-            // Overwrites the 1 set by the unknown-option branch.
-            flagResult = 0;
             }
             return flagResult;
         }
