@@ -100,7 +100,7 @@ namespace LcdTrayConverter
                         Event = evInfo.Event,
                         StartMass = evInfo.StartMz,
                         StartMassRaw = startRaw,
-                        EndMass = -evInfo.EndMz,
+                        EndMass = evInfo.EndMz,
                         EndMassRaw = endRaw,
                         Channel = evInfo.Channel
                     };
@@ -141,16 +141,15 @@ namespace LcdTrayConverter
                     }
                 }
 
-                // The TIC is read before the raw-trace fallback and given the ID equal to the
-                // count of transition compounds at that moment, which is the next free ID after
-                // them.
-                var ticCompound = includeTicAndPressure
-                    ? ReadTicChromatogram(dataObj, eventInfos, compounds.Count)
-                    : null;
                 // The raw-trace fallback runs only when no transition chromatogram was produced,
                 // so the two sources never mix within one sample.
                 if (compounds.Count == 0)
                     compounds.AddRange(ReadTlmChromatograms(dataObj));
+                // The TIC is read after the raw-trace fallback and given the ID equal to the
+                // count of compounds at that moment, which is the next free ID after them.
+                var ticCompound = includeTicAndPressure
+                    ? ReadTicChromatogram(dataObj, eventInfos, compounds.Count)
+                    : null;
 
                 if (includeTicAndPressure)
                 {
