@@ -40,7 +40,11 @@ namespace Calvetix.AIPeakIntegration
         {
             try
             {
-                Trace.Assert((await LoginAsync().ConfigureAwait(false)).IsSucess());
+                var loginRes = await LoginAsync().ConfigureAwait(false);
+                if (!loginRes.IsSucess())
+                {
+                    throw new InvalidOperationException($"Failed to login AIPeakIntegration. : {loginRes.rcode}, {loginRes.category}, {loginRes.message}");
+                }
                 var ret = new List<PeakPickingResponse>();
                 foreach (var onePickTask in DevidePeakPickRequest(request))
                 {

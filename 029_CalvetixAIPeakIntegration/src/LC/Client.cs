@@ -40,7 +40,11 @@ namespace Calvetix.AIPeakIntegration.LC
         {
             try
             {
-                Trace.Assert((await LoginAsync().ConfigureAwait(false)).IsSuccess());
+                var loginRes = await LoginAsync().ConfigureAwait(false);
+                if (!loginRes.IsSuccess())
+                {
+                    throw new InvalidOperationException($"Failed to login AIPeakIntegration. : {loginRes.rcode}, {loginRes.category}, {loginRes.message}");
+                }
                 var ret = new List<PeakPickingResponse>();
                 foreach (var onePickTask in DevidePeakPickRequest(request))
                 {
