@@ -141,9 +141,10 @@ namespace Calvetix.Converter.MassSpectrumConverters
             if (xMaxIndex < xMinIndex)
                 throw new ArgumentException("Centroid Peak was Not Found.");
 
-            // ピークトップのうち最大のプロファイル強度を持つものと、そのピークトップ配列におけるインデックス
+            // 範囲内のピークトップのうち最大のプロファイル強度を持つものと、そのピークトップ配列におけるインデックス
             var maxPeakTop = peakTopProfileIndexList
                 .Select((value, index) => (intensity: profileIntensities[value], index: index))
+                .Where(x => xMinIndex <= x.index && x.index <= xMaxIndex)
                 .Max();
 
             uint maxProfilePeakTopIntensity = maxPeakTop.intensity;
