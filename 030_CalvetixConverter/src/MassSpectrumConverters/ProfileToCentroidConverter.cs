@@ -358,7 +358,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                             // The cut is interpolated inside the outermost step. click is added to
                             // the area and to the moment as a partial point at its interpolated
                             // offset.
-                            tmpLeftCut += (float)click / (float)leftValue;
+                            tmpLeftCut += (float)click / (float)leftInnerValue;
                             sumOfIntensity += click * (leftInnerValue - click) / leftInnerValue;
                             sum_m -= (int)(click * (leftInnerValue - click) * (leftInnerValue - click) / leftInnerValue / leftInnerValue);
                             sum_m += (int)((click * (leftInnerValue - click) / leftInnerValue) * (leftIndex + 1 - indexOfMaxIntensity));
@@ -429,7 +429,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                         }
                         if (rightValue < click)
                         {
-                            tmpRightCut += (float)click / (float)rightInnerValue;
+                            tmpRightCut -= (float)click / (float)rightInnerValue;
                             sumOfIntensity += click * (rightInnerValue - click) / rightInnerValue;
                             sum_m += (int)(click * (rightInnerValue - click) * (rightInnerValue - click) / rightInnerValue / rightInnerValue);
                             sum_m += (int)(click * (rightInnerValue - click) / rightInnerValue) * (rightIndex - 1 - indexOfMaxIntensity);
