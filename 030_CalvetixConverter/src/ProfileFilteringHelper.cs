@@ -89,7 +89,7 @@ namespace Calvetix.Converter
             {
                 double value = 0.0d;
                 double weightSum = 0.0d;
-                for (int j = i - halfLength, weightIndex = 0; j <= i + halfLength; j++, weightIndex++)
+                for (int j = i - halfLength, weightIndex = 0; j <= i + halfLength && weightIndex < FilteringPoint; j++, weightIndex++)
                 {
                     // Near the ends the out-of-range neighbours are skipped and the sum is
                     // renormalised by the weights actually used, so edge points get a partial,
@@ -158,7 +158,7 @@ namespace Calvetix.Converter
         {
             // The target count may not exceed the array length; 0 means the whole array.
             Trace.Assert(targetPointCount <= intensities.Count);
-            if (Mode == FilteringMode.None) return;
+            if ((Mode == FilteringMode.None) || (FilteringPoint == 0)) return;
             // 対象となるサンプル数の指定がない場合はすべてのサンプルを利用して計算する
             if (targetPointCount == 0) targetPointCount = intensities.Count;
 
@@ -300,14 +300,14 @@ namespace Calvetix.Converter
             // its limit at j = 0, which would otherwise divide by zero.
             for (j = linearCoefficient; j > 0; j--)
             {
-                hList[i] = ((double)_samplingFrequency / (2 * Math.PI * j * _cutOffFrequency)) * (1 / (Math.PI * j))
+                hList[i] = (1 / (Math.PI * j))
                            * Math.Sin(2 * Math.PI * j * _cutOffFrequency / (double)_samplingFrequency);
                 i++;
             }
             hList[i++] = ((double)2 * _cutOffFrequency) / (double)_samplingFrequency;
             for (j = 1; i < FilteringPoint; j++)
             {
-                hList[i] = ((double)_samplingFrequency / (2 * Math.PI * j * _cutOffFrequency)) * (1 / (Math.PI * j))
+                hList[i] = (1 / (Math.PI * j))
                            * Math.Sin(2 * Math.PI * j * _cutOffFrequency / (double)_samplingFrequency);
                 i++;
             }

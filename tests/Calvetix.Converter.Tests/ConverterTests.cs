@@ -66,9 +66,9 @@ namespace Calvetix.Converter.Tests
         [Test]
         public void LowPassIsTheUnwindowedSinc()
         {
-            // Half window 4 points, cut-off 25 of 150: h(j) = sin(2 pi j fc/fs) / (pi j) * fs / (2 pi j fc) normalised.
+            // Half window 4 points, cut-off 25 of 150: h(j) = sin(2 pi j fc/fs) / (pi j) normalised.
             var h = Enumerable.Range(-4, 9).Select(Math.Abs).Select(j => j == 0 ? 2 * 25 / 150.0
-                : 150.0 / (2 * Math.PI * j * 25) / (Math.PI * j) * Math.Sin(2 * Math.PI * j * 25 / 150.0)).ToArray();
+                : 1 / (Math.PI * j) * Math.Sin(2 * Math.PI * j * 25 / 150.0)).ToArray();
             var impulse = new double[9];
             impulse[4] = 1;
 
