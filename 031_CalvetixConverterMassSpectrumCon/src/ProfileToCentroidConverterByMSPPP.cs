@@ -244,9 +244,9 @@ namespace Calvetix.Converter.MassSpectrumConvertersByMSPPP
         /// </summary>
         private static float GetMzValue10Mu(float countPerDa, float firstMz10Mu, float centre)
         {
-            // This computes center × 10 × countPerDa + firstMz. For example, center 25, countPerDa
-            // 10 and firstMz 1000 give 3500.
-            return centre * MassDivisionFactorOfMz * countPerDa + firstMz10Mu;
+            // This computes center × 100 + firstMz, the inverse of how Center is derived. For
+            // example, center 25 and firstMz 1000 give 3500.
+            return centre * 100f + firstMz10Mu;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Calvetix.MIVILIA
     {
         private static float GetMzValue10mu(ScanData scanData, float centre)
         {
-            return centre * ProfileToCentroidConverterByMSPPP.MassDivisionFactorOfMz * (float)scanData.CountPerDa + scanData.StartMz10Mu;
+            return centre * 100f + scanData.StartMz10Mu;
         }
 
         /// <summary>
