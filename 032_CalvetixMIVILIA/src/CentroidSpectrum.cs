@@ -37,14 +37,15 @@ namespace Calvetix.MIVILIA {
         }
 
         /// <summary>
-        /// The m/z lookup array is left as is, so range lookups keep using the m/z values read
-        /// before the clear.
+        /// The m/z lookup array is dropped as well, so range lookups read the m/z values again
+        /// after the clear.
         /// </summary>
         public void Clear() {
             AccumulatedIntensityList.Clear();
             AccumulatedSaturatedList.Clear();
             AccumulatedDecchiageList.Clear();
             Mz10MuList.Clear();
+            mz10Mus = null;
         }
 
         /// <summary>
@@ -199,7 +200,7 @@ namespace Calvetix.MIVILIA {
         /// </summary>
         public System.Collections.Generic.List<int> MzRangeToIndices(uint startMz10mu, uint endMz10mu) {
             // The m/z array is copied once, on the first lookup, and then reused by all three
-            // range methods. Later edits to Mz10MuList are not seen. A clone starts without the
+            // range methods. Later edits to Mz10MuList are not seen until Clear. A clone starts without the
             // copy.
             if (mz10Mus == null) {
                 mz10Mus = Mz10MuList.ToArray();
