@@ -151,7 +151,7 @@ namespace Calvetix.MIVILIA.Device {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) SensorStatus);
       }
       if (PressurePa != 0F) {
-        size += 1 + 4;
+        size += 2 + 4;
       }
       return size;
     }
@@ -429,7 +429,7 @@ namespace Calvetix.MIVILIA.Device {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ConnectionStatus);
       }
       if (PressurePa != 0F) {
-        size += 1 + 4;
+        size += 2 + 4;
       }
       if (GridVoltageV != 0F) {
         // 2 tag bytes plus 4 for the float.
