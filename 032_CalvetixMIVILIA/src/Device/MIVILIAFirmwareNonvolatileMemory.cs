@@ -15,10 +15,14 @@ namespace Calvetix.MIVILIA.Device {
     public sealed partial class NonVolatileMemoryMSNT : pb::IMessage<NonVolatileMemoryMSNT> {
     /// <summary>
     /// The parser builds each message through the public constructor, so parsing starts from the
-    /// defaults set in OnConstruction, including the single backup entry, and stream data is merged
-    /// into them.
+    /// defaults set in OnConstruction, except that the default backup entry is removed, and stream
+    /// data is merged into them.
     /// </summary>
-    private static readonly pb::MessageParser<NonVolatileMemoryMSNT> _parser = new pb::MessageParser<NonVolatileMemoryMSNT>(() => new NonVolatileMemoryMSNT());
+    private static readonly pb::MessageParser<NonVolatileMemoryMSNT> _parser = new pb::MessageParser<NonVolatileMemoryMSNT>(() => {
+      var message = new NonVolatileMemoryMSNT();
+      message.voltageTableBuckup_.Clear();
+      return message;
+    });
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pb::MessageParser<NonVolatileMemoryMSNT> Parser { get { return _parser; } }
 
