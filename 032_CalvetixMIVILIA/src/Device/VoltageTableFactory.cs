@@ -387,20 +387,6 @@ namespace Calvetix.MIVILIA.Device
                 Mz10MuList = {6900, 13100 ,21900 ,41400 ,50200 ,61400 },
                 VoltageVList =
                 {
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                    new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue },
-                }
-            });
-            v2.VoltageTableDependedMzList.Add(new VoltageTable_Depended_Mz
-            {
-                ArraySize = 6,
-                Mz10MuList = {6900, 13100 ,21900 ,41400 ,50200 ,61400 },
-                VoltageVList =
-                {
                     new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue - 2},
                     new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue - 2 },
                     new UnionType_32bit{ FloatType = (float)ParameterRanges.MainrodBias_V.DefaultValue - 2 },
