@@ -82,12 +82,21 @@ namespace Calvetix.MIVILIA {
       if (MaxEventNum != other.MaxEventNum) return false;
       if (AnalysisStartTimeMsec != other.AnalysisStartTimeMsec) return false;
       if (AnalysisEndTimeMsec != other.AnalysisEndTimeMsec) return false;
-      if(!KeyId2DataPoints.Equals(other.KeyId2DataPoints)) return false;
+      if(!DataPointsEqual(KeyId2DataPoints, other.KeyId2DataPoints)) return false;
+      return true;
+    }
+
+    private static bool DataPointsEqual(System.Collections.Generic.Dictionary<int,uint> a, System.Collections.Generic.Dictionary<int,uint> b) {
+      if (a.Count != b.Count) return false;
+      foreach (var pair in a) {
+        uint value;
+        if (!b.TryGetValue(pair.Key, out value) || value != pair.Value) return false;
+      }
       return true;
     }
 
     /// <summary>
-    /// Zero-valued and null fields add nothing to the hash. The dictionary's own hash is always
+    /// Zero-valued and null fields add nothing to the hash. The dictionary's entry count is always
     /// mixed in.
     /// </summary>
     public override int GetHashCode() {
@@ -98,7 +107,7 @@ namespace Calvetix.MIVILIA {
       if (MaxEventNum != 0) hash ^= MaxEventNum.GetHashCode();
       if (AnalysisStartTimeMsec != 0) hash ^= AnalysisStartTimeMsec.GetHashCode();
       if (AnalysisEndTimeMsec != 0) hash ^= AnalysisEndTimeMsec.GetHashCode();
-      hash ^= KeyId2DataPoints.GetHashCode();
+      hash ^= KeyId2DataPoints.Count.GetHashCode();
       return hash;
     }
   }
