@@ -14,7 +14,7 @@ namespace Calvetix.MIVILIA {
     }
 
     public LoopTimeParamListMIVILIA(LoopTimeParamListMIVILIA other) : this() {
-      loopTimeParam_ = new System.Collections.Generic.List<LoopTimeParamMIVILIA>(other.loopTimeParam_);
+      loopTimeParam_ = other.loopTimeParam_.ConvertAll(item => item == null ? null : item.Clone());
     }
 
     public LoopTimeParamListMIVILIA Clone() {
@@ -32,13 +32,15 @@ namespace Calvetix.MIVILIA {
       if (ReferenceEquals(other, this)) {
         return true;
       }
-      if(!loopTimeParam_.Equals(other.loopTimeParam_)) return false;
+      if(!System.Linq.Enumerable.SequenceEqual(loopTimeParam_, other.loopTimeParam_)) return false;
       return true;
     }
 
     public override int GetHashCode() {
       int hash = 1;
-      hash ^= loopTimeParam_.GetHashCode();
+      foreach (var item in loopTimeParam_) {
+        hash = unchecked(hash * 31 + (item == null ? 0 : item.GetHashCode()));
+      }
       return hash;
     }
 
