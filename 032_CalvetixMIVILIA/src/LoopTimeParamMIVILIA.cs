@@ -64,7 +64,7 @@ namespace Calvetix.MIVILIA {
       }
       if (StartTimeMsec != other.StartTimeMsec) return false;
       if (EndTimeMsec != other.EndTimeMsec) return false;
-      if(!keyIdList_.Equals(other.keyIdList_)) return false;
+      if(!System.Linq.Enumerable.SequenceEqual(keyIdList_, other.keyIdList_)) return false;
       if (LoopTimeMsec != other.LoopTimeMsec) return false;
       // Exact double comparison: sampling rates that differ only by rounding make two entries
       // unequal.
@@ -74,13 +74,13 @@ namespace Calvetix.MIVILIA {
     }
 
     /// <summary>
-    /// Fields at zero add nothing to the hash. The key-ID list's hash is always mixed in.
+    /// Fields at zero add nothing to the hash. The hash of every key ID in the list is always mixed in.
     /// </summary>
     public override int GetHashCode() {
       int hash = 1;
       if (StartTimeMsec != 0) hash ^= StartTimeMsec.GetHashCode();
       if (EndTimeMsec != 0) hash ^= EndTimeMsec.GetHashCode();
-      hash ^= keyIdList_.GetHashCode();
+      foreach (uint keyId in keyIdList_) hash = (hash * 31) ^ keyId.GetHashCode();
       if (LoopTimeMsec != 0) hash ^= LoopTimeMsec.GetHashCode();
       if (SamplingRate != 0D) hash ^= SamplingRate.GetHashCode();
       if (DataPoints != 0) hash ^= DataPoints.GetHashCode();
