@@ -292,9 +292,11 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
         /// 設定項目をすべてクリアする
         /// </summary>
         public void Clear() {
-            // Only Rf and Temperature are cleared; Filament and Det are left as they are.
+            // Rf and Temperature are cleared; Filament and Det return to null as after construction.
             Rf.Clear();
             Temperature.Clear();
+            Filament = null;
+            Det = null;
         }
 
         /// <summary>
@@ -616,21 +618,21 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
 
         #region Constructors
         /// <summary>
-        /// These constructors skip OnConstruction, and result must not be null. Date is assigned,
-        /// not cloned, so it refers to the same DateTimeFW as result.UpdateDateTime.
+        /// These constructors skip OnConstruction, and result must not be null. Date is a clone,
+        /// so it does not share the DateTimeFW with result.UpdateDateTime.
         /// </summary>
         public ResultUpdateLog(RFInspectionResult result, InspectionItem item) {
             Result = result.Result;
-            Date = result.UpdateDateTime;
+            Date = result.UpdateDateTime?.Clone();
             Item = item;
         }
         /// <summary>
-        /// Same rules as the RFInspectionResult overload: no OnConstruction, and Date shares
-        /// result.UpdateDateTime.
+        /// Same rules as the RFInspectionResult overload: no OnConstruction, and Date is a clone
+        /// of result.UpdateDateTime.
         /// </summary>
         public ResultUpdateLog(HeaterInspectionResult result, InspectionItem item) {
             Result = result.Result;
-            Date = result.UpdateDateTime;
+            Date = result.UpdateDateTime?.Clone();
             Item = item;
         }
         #endregion

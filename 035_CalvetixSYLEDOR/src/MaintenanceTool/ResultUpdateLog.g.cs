@@ -23,43 +23,43 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
   public ResultUpdateLog(CheckResultElement result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(ValueResultElement result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(RangeValueResultElement result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(GasInspectionResult result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(RFInspectionResult result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(HeaterInspectionResult result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
   public ResultUpdateLog(TemperatureInspectionResult result, InspectionItem item)
   {
       this.Result = result.Result;
-      this.Date   = result.UpdateDateTime;
+      this.Date   = result.UpdateDateTime?.Clone();
       this.Item   = item;
   }
 
