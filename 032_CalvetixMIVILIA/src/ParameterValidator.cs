@@ -411,7 +411,7 @@ namespace Calvetix.MIVILIA
       {
       }
       // 型変換に失敗したら初期値にする
-      return Activator.CreateInstance( range.MemberType );
+      return range == null ? null : Activator.CreateInstance( range.MemberType );
     }
 
     private static int GetDecimalPlaces( string value )
