@@ -128,8 +128,8 @@ namespace Calvetix.MIVILIA
 
         /// <summary>
         /// Replaces the reading and recomputes all derived data under the shared lock. Axes are
-        /// rebuilt only when range, point count or points-per-mass change, or when the intensity
-        /// count differs from the point count.
+        /// rebuilt only when range, margins, point count or points-per-mass change, or when the
+        /// intensity count differs from the point count.
         /// </summary>
         public void SetByteString(ByteString bytes, BaseLevelData baseLevel, bool isDecchiage)
         {
@@ -145,10 +145,12 @@ namespace Calvetix.MIVILIA
                    _peakMonitorData.EndMz10Mu != xPeakMonitorData.EndMz10Mu ||
                    _peakMonitorData.MeasurementPoint != xPeakMonitorData.MeasurementPoint ||
                    _peakMonitorData.MeasurementPoint != xPeakMonitorData.IntensityList.Count ||
-                   _peakMonitorData.MeasurementPointPerMass != xPeakMonitorData.MeasurementPointPerMass;
+                   _peakMonitorData.MeasurementPointPerMass != xPeakMonitorData.MeasurementPointPerMass ||
+                   _peakMonitorData.FrontMzMargin10Mu != xPeakMonitorData.FrontMzMargin10Mu ||
+                   _peakMonitorData.BehindMzMargin10Mu != xPeakMonitorData.BehindMzMargin10Mu;
                 _peakMonitorData = xPeakMonitorData;
 
-                if (needsCreateList)
+                if (needsCreateList || _peakMonitorData.StartMz10Mu == _peakMonitorData.EndMz10Mu)
                 {
                     // With equal start and end m/z there is no axis to build. The x axis becomes
                     // point indices, intensities are only flag-masked, and no peaks are searched.
@@ -161,6 +163,26 @@ namespace Calvetix.MIVILIA
                         ProfileIntensityList = null;
                         ProfileIntensityList = new uint[_peakMonitorData.MeasurementPoint];
                         ProfileMzList_10mu = Enumerable.Range(0, (int)_peakMonitorData.MeasurementPoint).Select(n => (double)(n)).ToArray();
+                        ProfileMzList_u = ProfileMzList_10mu.Select(x => x * 0.01).ToArray();
+                        IsSaturatedList = new bool[0];
+                        IsSaturatedListWithMargin = new bool[0];
+                        IsAnyPointSaturated = false;
+                        MaxPeakTopProfile = (0.0, 0);
+                        CentroidMzList_u.Clear();
+                        CentroidIntensityList.Clear();
+                        PeakTopProfileIndexList.Clear();
+                        PeakTopProfileList.Clear();
+                        MaxAreaValueCentroid = (0.0, 0);
+                        MaxPeakTopCentroid = (0.0, 0);
+                        NearestTargetCentroid = (0.0, 0);
+                        FullWidthAtHalfMaximum.Clear();
+                        PeakShapeEvaluationFactor.Clear();
+                        MaxPeakTopIntensityFWHM = 0;
+                        MaxPeakTopIntensityPSEF = 0;
+                        MaxAreaValuePeakFWHM = 0;
+                        MaxAreaValuePeakPSEF = 0;
+                        NearestTargetPeakFWHM = 0;
+                        NearestTargetPeakPSEF = 0;
 
                         ProfileIntensityList = _peakMonitorData.IntensityList.Select((x, index) => x & ConstValue.GMNTRAWDATA_MASK_SATURATE)
                             .ToArray();
@@ -436,7 +458,8 @@ namespace Calvetix.MIVILIA
         };
         /// <summary>
         /// Static, so the last positive base level is shared by all instances. It is reused when a
-        /// later reading brings a base level of zero or less.
+        /// later reading brings a base level of zero or less; before any positive one, the reading's
+        /// own base level is used.
         /// </summary>
         private static BaseLevelData _baseLevel;
         public PeakMonitorDataMSNTWrapper()
@@ -460,7 +483,7 @@ namespace Calvetix.MIVILIA
                 {
                     Data[eventNo - 1].SetByteString(
                         peakMonitorDataSet.EventList[num].Data.ToByteString(),
-                        _baseLevel,
+                        _baseLevel ?? baseLevel,
                         isDecchiage);
                 }
                 else
