@@ -17,7 +17,7 @@ namespace Calvetix.MIVILIA
         {
             FieldDescriptor fd = msg.Descriptor.FindFieldByName(ToFieldName(fieldName));
 
-            return fd?.Accessor.GetValue(msg).ToString() ?? "";
+            return fd?.Accessor.GetValue(msg)?.ToString() ?? "";
         }
 
         private static string ToFieldName(string fieldFullName)

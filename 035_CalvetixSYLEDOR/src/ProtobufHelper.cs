@@ -15,7 +15,7 @@ namespace Calvetix.SYLEDOR
             var fd = msg.Descriptor.FindFieldByName(ToFieldName(fieldName));
             if (fd != null)
             {
-                return fd.Accessor.GetValue(msg).ToString();
+                return fd.Accessor.GetValue(msg)?.ToString() ?? "";
             }
             return "";
         }
