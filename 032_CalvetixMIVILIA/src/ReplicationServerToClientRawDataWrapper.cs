@@ -26,6 +26,10 @@ namespace Calvetix.MIVILIA
         /// シリアライズされたバイト配列
         /// </summary>
         private ReplicationServerToClientRawData _data = new ReplicationServerToClientRawData();
+        /// <summary>
+        /// _dataへのアクセスを排他するためのロックオブジェクト
+        /// </summary>
+        private readonly object _dataLock = new object();
 
         /// <summary>
         /// シリアライズメソッド
@@ -33,7 +37,7 @@ namespace Calvetix.MIVILIA
         /// <returns></returns>
         public byte[] SerializeToByteArray()
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 // A message with every field at its default serializes to zero bytes, and that is
                 // the case this check reports.
@@ -51,7 +55,7 @@ namespace Calvetix.MIVILIA
         /// <param name="bytes"></param>
         public void ParseFromByteArray(byte[] bytes)
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 DebugLog.OutputErrorAndThrowExIfFalse(bytes.Length != 0,
                     "Replication data length is zero", new ArgumentOutOfRangeException());
@@ -68,7 +72,7 @@ namespace Calvetix.MIVILIA
         /// <returns>マススペクトルの入力データ</returns>
         public CentroidSpectrumDisplayData GetCentroidSpectrumDisplayData()
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 // Unlike the chromatogram getters, this getter takes no Clone.
                 return _data.CentroidSpectrumDisplayData;
@@ -82,7 +86,7 @@ namespace Calvetix.MIVILIA
         /// <returns>クロマトグラムの入力データのクローン(対象の表示データが無かったらnull)</returns>
         public Chromatogram GetChromatogramDisplayData(int eventNo, int columnIndex)
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 // eventNo is 1-based: event 1 is element 0.
                 if (eventNo < 1)
@@ -118,7 +122,7 @@ namespace Calvetix.MIVILIA
         /// <returns>クロマトグラムの入力データのクローン</returns>
         public System.Collections.Generic.IEnumerable<ChromatogramDisplayData> GetChromatogramDisplayData()
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 // The whole list is cloned while the lock is held.
                 return _data.ChromatogramDisplayData.Clone();
@@ -148,7 +152,7 @@ namespace Calvetix.MIVILIA
         /// <param name="centroidSpectra"></param>
         public void SetLatestCentroidSpectra(CentroidSpectrumDisplayData centroidSpectra)
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 _data.CentroidSpectrumDisplayData.SetSpectrum(centroidSpectra);
             }
@@ -159,7 +163,7 @@ namespace Calvetix.MIVILIA
         /// </summary>
         public void ResetSpectrumList()
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 _data.CentroidSpectrumDisplayData.ResetCentroidSpectrum();
             }
@@ -173,7 +177,7 @@ namespace Calvetix.MIVILIA
         public void AdjustCentroidSpectrumDisplayDataMemory(CentroidSpectrumDisplayParameter oldParam,
             CentroidSpectrumDisplayParameter newParam)
         {
-            var oldData = _data.CentroidSpectrumDisplayData;
+            var oldData = _data.CentroidSpectrumDisplayData.Clone();
 
             // 更新後パラメータに合わせてData入れ替え
             for (int newDispIndex = 0; newDispIndex < newParam.EventNoList.Count; newDispIndex++)
@@ -326,7 +330,7 @@ namespace Calvetix.MIVILIA
         /// <param name="chromatoDispDataList">クロマトグラムのデータ</param>
         public void AddChromatogramPoint(IEnumerable<ChromatogramDisplayData> chromatoDispDataList)
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 // Input is matched to stored data by position. The stored buffer must already hold
                 // at least as many events and columns as the input, as sized by
@@ -352,7 +356,7 @@ namespace Calvetix.MIVILIA
         /// </summary>
         public void ResetChromatoDispData()
         {
-            lock (_data)
+            lock (_dataLock)
             {
                 _data.ChromatogramDisplayData.Clear();
             }
@@ -385,100 +389,103 @@ namespace Calvetix.MIVILIA
             IEnumerable<ChromatogramDisplayParameter> oldParam,
             IEnumerable<ChromatogramDisplayParameter> newParam)
         {
-            var oldData = _data.ChromatogramDisplayData;
-
-            // 更新前パラメータと更新前Dataのイベントは一致しているか確認
-            if (oldData.Count != oldParam.Count())
+            lock (_dataLock)
             {
-                // Columns are carried over by position below, so the old data must have the same
-                // shape as oldParam.
-                throw new ArgumentException("Event number of data and display paramter are not equal");
-            }
+                var oldData = _data.ChromatogramDisplayData;
 
-            // 更新前パラメータと更新前Dataのカラムは一致しているか確認
-            for (int eventIndex = 0; eventIndex < oldData.Count; eventIndex++)
-            {
-                if (oldData.ElementAt(eventIndex).EveryColumn.Count !=
-                    oldParam.ElementAt(eventIndex).EveryColumn.Count)
+                // 更新前パラメータと更新前Dataのイベントは一致しているか確認
+                if (oldData.Count != oldParam.Count())
                 {
-                    throw new ArgumentException("Column number of data and display paramter are not equal");
-                }
-            }
-
-            // Eventの数が足りなかったら足す
-            while (newParam.Count() > _data.ChromatogramDisplayData.Count)
-            {
-                // 更新後Paramに合わせた数のカラムを確保する
-                int newColumncount = newParam.ElementAt(_data.ChromatogramDisplayData.Count).EveryColumn.Count;
-                // New events get newParam's column count, so the rewrite loop below can leave them
-                // alone.
-                _data.ChromatogramDisplayData.Add(new ChromatogramDisplayData());
-                for (int columnIndex = 0; columnIndex < newColumncount; columnIndex++)
-                {
-                    _data.ChromatogramDisplayData.Last().EveryColumn.Add(new Chromatogram());
-                }
-            }
-
-            // 更新前Dataを丸ごと書き換え
-            for (int eventIndex = 0; eventIndex < newParam.Count(); eventIndex++)
-            {
-                // Events past oldParam's count are the ones just added above, which are already
-                // sized to newParam.
-                if (oldParam.Count() - 1 < eventIndex)  // 正しくない処理なので抜ける
-                {
-                    break;
-                }
-                var newEventParam = newParam.ElementAt(eventIndex).EveryColumn;
-                var targetEvent = _data.ChromatogramDisplayData[eventIndex].EveryColumn;
-
-                // 更新前Dataのカラム数が足りなかったら足す
-                while (newEventParam.Count > targetEvent.Count)
-                {
-                    targetEvent.Add(new Chromatogram());
+                    // Columns are carried over by position below, so the old data must have the same
+                    // shape as oldParam.
+                    throw new ArgumentException("Event number of data and display paramter are not equal");
                 }
 
-                for (int newColumnIndex = 0; newColumnIndex < newEventParam.Count; newColumnIndex++)
+                // 更新前パラメータと更新前Dataのカラムは一致しているか確認
+                for (int eventIndex = 0; eventIndex < oldData.Count; eventIndex++)
                 {
-                    var oldColumnParam = oldParam.ElementAt(eventIndex).EveryColumn; // 古いParam先取り
-
-                    // 同じインデックスのカラムが更新前Paramの範囲を超えていたら検索対象
-                    if (oldColumnParam.Count - 1 < newColumnIndex)
+                    if (oldData.ElementAt(eventIndex).EveryColumn.Count !=
+                        oldParam.ElementAt(eventIndex).EveryColumn.Count)
                     {
-                        // Columns inside the old range keep their data by index. Only columns
-                        // beyond it are looked up in oldParam by EqualsContent.
-                        bool isExistColumn = false;
-
-                        // Eventが一致するものを検索
-                        var matchedIndexes = oldColumnParam.Select((item, index) => new { Index = index, Value = item })
-                                     .Where(x => x.Value.EqualsContent(newEventParam[newColumnIndex]))
-                                     .Select(item1 => item1.Index);
-                        // The matched index is always below the old column count, and this loop
-                        // writes only at indexes at or past that count. So the source column still
-                        // holds its pre-change data, and Clone keeps the source and target
-                        // independent.
-                        if (0 < matchedIndexes.Count())
-                        {
-                            // 除外したデータに一致するものがあり
-                            // 一致するインデックスのカラムを移す
-                            targetEvent[newColumnIndex] = oldData.ElementAt(eventIndex).EveryColumn[matchedIndexes.First()].Clone();
-                            isExistColumn = true;
-                        }
-
-                        // 除外したデータに一致するものがない場合
-                        if (!isExistColumn)
-                        {
-                            // 以前のデータを無効化
-                            targetEvent[newColumnIndex].Clear();
-                        }
+                        throw new ArgumentException("Column number of data and display paramter are not equal");
                     }
                 }
 
-                // 更新前Dataのカラム数が多かったら引く
-                while (targetEvent.Count > newEventParam.Count)
+                // Eventの数が足りなかったら足す
+                while (newParam.Count() > _data.ChromatogramDisplayData.Count)
                 {
-                    // Surplus columns are removed from the end, so the trailing columns are the
-                    // ones dropped.
-                    targetEvent.RemoveAt(targetEvent.Count - 1);
+                    // 更新後Paramに合わせた数のカラムを確保する
+                    int newColumncount = newParam.ElementAt(_data.ChromatogramDisplayData.Count).EveryColumn.Count;
+                    // New events get newParam's column count, so the rewrite loop below can leave them
+                    // alone.
+                    _data.ChromatogramDisplayData.Add(new ChromatogramDisplayData());
+                    for (int columnIndex = 0; columnIndex < newColumncount; columnIndex++)
+                    {
+                        _data.ChromatogramDisplayData.Last().EveryColumn.Add(new Chromatogram());
+                    }
+                }
+
+                // 更新前Dataを丸ごと書き換え
+                for (int eventIndex = 0; eventIndex < newParam.Count(); eventIndex++)
+                {
+                    // Events past oldParam's count are the ones just added above, which are already
+                    // sized to newParam.
+                    if (oldParam.Count() - 1 < eventIndex)  // 正しくない処理なので抜ける
+                    {
+                        break;
+                    }
+                    var newEventParam = newParam.ElementAt(eventIndex).EveryColumn;
+                    var targetEvent = _data.ChromatogramDisplayData[eventIndex].EveryColumn;
+
+                    // 更新前Dataのカラム数が足りなかったら足す
+                    while (newEventParam.Count > targetEvent.Count)
+                    {
+                        targetEvent.Add(new Chromatogram());
+                    }
+
+                    for (int newColumnIndex = 0; newColumnIndex < newEventParam.Count; newColumnIndex++)
+                    {
+                        var oldColumnParam = oldParam.ElementAt(eventIndex).EveryColumn; // 古いParam先取り
+
+                        // 同じインデックスのカラムが更新前Paramの範囲を超えていたら検索対象
+                        if (oldColumnParam.Count - 1 < newColumnIndex)
+                        {
+                            // Columns inside the old range keep their data by index. Only columns
+                            // beyond it are looked up in oldParam by EqualsContent.
+                            bool isExistColumn = false;
+
+                            // Eventが一致するものを検索
+                            var matchedIndexes = oldColumnParam.Select((item, index) => new { Index = index, Value = item })
+                                         .Where(x => x.Value.EqualsContent(newEventParam[newColumnIndex]))
+                                         .Select(item1 => item1.Index);
+                            // The matched index is always below the old column count, and this loop
+                            // writes only at indexes at or past that count. So the source column still
+                            // holds its pre-change data, and Clone keeps the source and target
+                            // independent.
+                            if (0 < matchedIndexes.Count())
+                            {
+                                // 除外したデータに一致するものがあり
+                                // 一致するインデックスのカラムを移す
+                                targetEvent[newColumnIndex] = oldData.ElementAt(eventIndex).EveryColumn[matchedIndexes.First()].Clone();
+                                isExistColumn = true;
+                            }
+
+                            // 除外したデータに一致するものがない場合
+                            if (!isExistColumn)
+                            {
+                                // 以前のデータを無効化
+                                targetEvent[newColumnIndex].Clear();
+                            }
+                        }
+                    }
+
+                    // 更新前Dataのカラム数が多かったら引く
+                    while (targetEvent.Count > newEventParam.Count)
+                    {
+                        // Surplus columns are removed from the end, so the trailing columns are the
+                        // ones dropped.
+                        targetEvent.RemoveAt(targetEvent.Count - 1);
+                    }
                 }
             }
         }
