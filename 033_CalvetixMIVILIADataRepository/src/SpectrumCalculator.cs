@@ -165,7 +165,7 @@ namespace Calvetix.MIVILIA.DataRepository
         /// </summary>
         public static MassSpectrumDataPoint[] SubtractProfileSpectrum(IList<MassSpectrumDataPoint> foreground, IList<MassSpectrumDataPoint> background)
         {
-            var resultSpectrum = new List<MassSpectrumDataPoint>(foreground);
+            var resultSpectrum = foreground.Select(x => new MassSpectrumDataPoint { Mz_0_0001u = x.Mz_0_0001u, Intensity = x.Intensity, IsSaturate = x.IsSaturate, IsDecchiage = x.IsDecchiage }).ToList();
             var enumerator = resultSpectrum.GetEnumerator();
             var fgEnumerator = foreground.GetEnumerator();
             var bgEnumerator = background.GetEnumerator();

@@ -116,9 +116,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
         public static IEnumerable<MassSpectrumDataPoint> SubtractProfileSpectrum(IEnumerable<MassSpectrumDataPoint> foreground, IEnumerable<MassSpectrumDataPoint> background)
         {
-            // The copied list holds the same point objects, so setting Intensity below also
-            // changes the foreground items when they are reference types.
-            var newSpectrum = new List<MassSpectrumDataPoint>(foreground);
+            // The points are copied, so setting Intensity below leaves the foreground items alone.
+            var newSpectrum = foreground.Select(x => new MassSpectrumDataPoint { Mz_0_0001u = x.Mz_0_0001u, Intensity = x.Intensity, IsSaturate = x.IsSaturate, IsDecchiage = x.IsDecchiage }).ToList();
             var enumFg = newSpectrum.GetEnumerator();
             var enumSgSpectrum = foreground.GetEnumerator();
             var enumBgSpectrum = background.GetEnumerator();
