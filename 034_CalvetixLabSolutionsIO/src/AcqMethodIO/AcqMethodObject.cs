@@ -93,7 +93,14 @@ namespace Calvetix.LabSolutions.IO.AcqMethodIO
                 {
                     //メソッドから取得したパラメータをTLMのものに変換して複製する
                     tlmParam = massParameters as TlmParametersObject;
-                    tlmParameters = new TlmParametersObject(tlmParam);
+                    if (tlmParam == null)
+                    {
+                        result = IoModuleResult.E_UNSUPPORTEDFILE;
+                    }
+                    else
+                    {
+                        tlmParameters = new TlmParametersObject(tlmParam);
+                    }
                 }
 
                 // The event list comes from the loaded parameters, while the new unique-event list
