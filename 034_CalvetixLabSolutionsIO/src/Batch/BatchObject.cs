@@ -528,10 +528,9 @@ namespace Calvetix.LabSolutions.IO.Batch
                 _batchSetting.BatchCount--;
                 _batchTableLineList.RemoveAt(rowNumber);
             }
-            // When removal leaves exactly one row, that row is replaced by a blank one as well.
-            // For example, removing row 0 from two rows leaves a single empty row, not the former
-            // row 1.
-            if (_batchSetting.BatchCount == 1) { RemoveAllRow(); }
+            // When the table had only one row, that row is replaced by a blank one.
+            // For example, removing row 0 from two rows leaves the former row 1.
+            else { RemoveAllRow(); }
 
             return IoModuleResult.S_OK;
         }

@@ -210,7 +210,7 @@ namespace Calvetix.LabSolutions.IO.Batch
             /// </returns>
             public IoModuleResult RemoveRow(int rowNum)
             {
-                // Removing from a one-row or two-row table leaves a single blank row.
+                // Removing the only row of a table leaves a single blank row.
                 return _batchObj.RemoveRow(rowNum);
             }
 
