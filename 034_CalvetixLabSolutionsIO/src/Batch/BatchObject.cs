@@ -426,6 +426,7 @@ namespace Calvetix.LabSolutions.IO.Batch
             _batchData.DataFileNameList.Clear();
             _batchData.BatchActionList.Clear();
             _batchData.BatchCustomParameterList.Clear();
+            _batchData.ExColumnContentList = Enumerable.Repeat("", _batchData.BatchSetting1.max_tableexcolumn).ToList();
             for (int i = 0; i < _batchTableLineList.Count; i++)
             {
                 _batchTableLineList[i].SetBatchTableLineFromStructure(_batchData, i);

@@ -631,9 +631,8 @@ namespace Calvetix.LabSolutions.IO.Batch
             }
             batchDataWrapper.BatchCustomParameterList.Add(batchCustomParameter);
 
-            // The extended column size array is always 100 entries, padded with zeros; the sizes
-            // are taken before the loop below updates ExtendedSize, so they reflect the values as
-            // they were on entry.
+            // The extended column size array is always 100 entries, padded with zeros; the loop
+            // below replaces each column's size with the length of the text actually written.
             batchTableLine.excolumn_size = MakeUpArray(100, this.ExtendedSize.ToList()).ToArray();
 
             // The row is padded with empty columns up to the batch's column count so that every
@@ -648,14 +647,16 @@ namespace Calvetix.LabSolutions.IO.Batch
                 // Sizes are recomputed from the actual text so that reading back slices each row
                 // at the right offsets.
                 ExtendedSize[ i ] = ( uint )ExtendedColumnData[ i ].Length;
-                batchTableLine.excolumn_size = batchTableLine.excolumn_size.ToArray();
+                batchTableLine.excolumn_size[ i ] = ExtendedSize[ i ];
                 // The column text is appended to the shared per-column string; the reader splits
                 // these strings by the per-row sizes, so the order of rows has to match.
                 batchDataWrapper.ExColumnContentList[i] +=  this.ExtendedColumnData[i];
             }
 
             batchDataWrapper.SystemCheckList.Add(this.SystemCheck);
-            this.SystemCheckSize = (uint)this.SystemCheck.Length;
+            // The writer ends each check with a zero byte, so the stored size counts it too.
+            this.SystemCheckSize = (uint)this.SystemCheck.Length + 1;
+            batchTableLine.system_check_size = this.SystemCheckSize;
             // One 32-bit BitArray is built from the flags and then cast to short, so only bits 0
             // to 15 survive; all flag positions used lie within them.
             BitArray tmpBA = new BitArray(new int[1]);
