@@ -493,13 +493,13 @@ namespace Calvetix.LabSolutions.IO.Batch
                     }
 
                     // Success is set only after every section was read. An exception from a short
-                    // stream is swallowed by the empty catch, and the method returns the result of
-                    // GetStream or E_FAIL.
+                    // stream makes the method return E_FAIL.
                     hr = IoModuleResult.S_OK;
                 }
             }
             catch (System.Exception)
             {
+                hr = IoModuleResult.E_FAIL;
             }
             finally
             {
@@ -678,7 +678,7 @@ namespace Calvetix.LabSolutions.IO.Batch
                         int i_SizeOfActionData_def = i_SizeOfActionData;
                         // If the stream is not exactly count × marshalled record size, each record
                         // is treated as 536 bytes. The extra bytes past the declared struct are
-                        // skipped after each row's records.
+                        // skipped after each record.
                         if (i_BatchActionNumMax * i_SizeOfActionData != i_SizeActionStream)
                         {
                             // ストリームのサイズから逆算
@@ -693,18 +693,16 @@ namespace Calvetix.LabSolutions.IO.Batch
                                 for (short action_index = 0; action_index < batchTableLine.action_num; action_index++)
                                 {
                                     // Each record is read at the marshalled struct size. Any
-                                    // per-record padding is made up only after the row's actions,
-                                    // which keeps the offset right at row boundaries.
+                                    // per-record padding is skipped right after each record.
                                     S_BATCH_ACTION sBatchActionLine = BytesToStructure<S_BATCH_ACTION>(br);
 
                                     batchActionLine.Add(this.CreateBatchAction(sBatchActionLine));
-                                }
-                                //構造体の可変長対応
-                                //ここでActionCount分のStreamを読み込み
-                                int i_SizeDifference = (i_SizeOfActionData_def - i_SizeOfActionData) * batchTableLine.action_num;
-                                if (i_SizeDifference > 0)
-                                {
-                                    br.ReadBytes(i_SizeDifference);
+                                    //構造体の可変長対応
+                                    int i_SizeDifference = i_SizeOfActionData_def - i_SizeOfActionData;
+                                    if (i_SizeDifference > 0)
+                                    {
+                                        br.ReadBytes(i_SizeDifference);
+                                    }
                                 }
                                 // One list is added per row, even with zero actions, so
                                 // BatchActionList lines up with BatchTableLineList by index.
@@ -717,6 +715,7 @@ namespace Calvetix.LabSolutions.IO.Batch
             }
             catch (System.Exception)
             {
+                hr = IoModuleResult.E_FAIL;
             }
             finally
             {
@@ -725,10 +724,10 @@ namespace Calvetix.LabSolutions.IO.Batch
 
             // A missing, empty or unreadable action stream still leaves one empty action list per
             // line. Code that runs actions by row index needs that list present.
-            if (this.BatchActionList.Count == 0)
+            if (this.BatchActionList.Count < _batchLineNumber)
             {
                 // ストリーム空だとしても、行数分必要（アクションキックの処理）
-                for (int i = 0; i < _batchLineNumber; i++)
+                for (int i = this.BatchActionList.Count; i < _batchLineNumber; i++)
                 {
                     this.BatchActionList.Add(new List<BatchAction>());
                 }
