@@ -56,7 +56,10 @@ namespace Calvetix.LabSolutions.IO.Batch
 
 			// Batch
 			ioRet = this.GetStream(LcmsBatchData.STMN_BATCHTABLE, out stream);
-			this.LoadBatchTableFromStream(stream);
+			if (Tool.Succeeded(ioRet))
+			{
+				ioRet = this.LoadBatchTableFromStream(stream);
+			}
 			this.CloseStream(stream);
 			this._fileObj.SetLastError(ioRet);
 
@@ -317,7 +320,7 @@ namespace Calvetix.LabSolutions.IO.Batch
 				}
 				catch
 				{
-					;
+					retVal = IoModuleResult.E_FAIL;
 				}
 			}
 
@@ -443,14 +446,13 @@ namespace Calvetix.LabSolutions.IO.Batch
 			int rowNum = batchStructure.BatchSetting1.max_rows;
 			var k = 0;
 			// Actions are stored as one flat run. They are handed out in row order, each row
-			// taking the number of actions given by its action_num. The total of action_num over
-			// all rows must not exceed ActionList.Count, or the index at ActionList[k] goes out of
-			// range.
+			// taking the number of actions given by its action_num. Once ActionList is used up,
+			// the remaining rows receive no further actions.
 			for (int i = 0; i < rowNum; ++i)
 			{
 				var actionNum = batchStructure.BatchTableLineList[i].action_num;
 				var act = new List<BatchAction>();
-				for (int j = 0; j < actionNum; ++j)
+				for (int j = 0; j < actionNum && k < ActionList.Count; ++j)
 				{
 					act.Add(ActionList[k]);
 					k = k + 1;
@@ -641,7 +643,7 @@ namespace Calvetix.LabSolutions.IO.Batch
 			}
 
 			// update batch ex column
-			for (int i = 0; i < this.BatchSetting1.max_tableexcolumn; ++i)
+			for (int i = this.ExColumnContentList.Count; i <= columnIndex; ++i)
 			{
 				this.ExColumnContentList.Add("");
 			}
@@ -962,9 +964,9 @@ namespace Calvetix.LabSolutions.IO.Batch
 				{
 					var systemCheckByteList = new List<byte>();
 
-					// Aggregate throws on an empty list, and the catch then returns E_FAIL. When
-					// every entry is empty, a zero-length stream is written.
-					if (SystemCheckList.Aggregate((string total, string next) => total + next).Length > 0)
+					// When the list is empty or every entry is empty, a zero-length stream is
+					// written.
+					if (SystemCheckList.Aggregate("", (string total, string next) => total + next).Length > 0)
 					{
 
 						foreach (var systemCheck in SystemCheckList)

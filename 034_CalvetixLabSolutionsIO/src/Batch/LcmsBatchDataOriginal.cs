@@ -45,10 +45,12 @@ namespace Calvetix.LabSolutions.IO.Batch
             //Load Batch Table
             tmpResult = GetStream(STMN_BATCHTABLE, out targetStream);
 
-            // The result of this parse is not kept, so a failure here does not stop the later
-            // steps; this step must still come first because it sets BatchSetting1, the row list
-            // and _batchLineNumber that all later steps read.
-            this.LoadBatchTableFromStream(targetStream);
+            // A failure here stops the later steps; this step must come first because it sets
+            // BatchSetting1, the row list and _batchLineNumber that all later steps read.
+            if (Tool.Succeeded(tmpResult))
+            {
+                tmpResult = this.LoadBatchTableFromStream(targetStream);
+            }
 
             CloseStream(targetStream);
             this._fileObj.SetLastError(tmpResult);
@@ -208,6 +210,7 @@ namespace Calvetix.LabSolutions.IO.Batch
                 }
                 catch
                 {
+                    tmpResult = IoModuleResult.E_FAIL;
                 }
             }
 
