@@ -602,9 +602,9 @@ namespace Calvetix.LabSolutions.IO.Batch
             {
                 tmpResult = IoModuleResult.S_FALSE;
             }
-            // Appends max_tableexcolumn empty entries on every call, after the one content entry
-            // read from the stream.
-            for (int i = 0; i < BatchSetting1.max_tableexcolumn; i++)
+            // Appends one empty entry when no content was read, so every call adds exactly one
+            // entry and column indexes stay aligned.
+            if (tmpResult != IoModuleResult.S_OK)
             {
                 ExColumnContentList.Add("");
             }
