@@ -432,7 +432,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             //	感度点情報
             if ((GroupingMode.On == quantParam.GroupingMode) ||
-                (MakeCalcurveMethods.On == massGroupTblList[0].MakeCalCurve))
+                (Tool.Succeeded(retc) && null != massGroupTblList && 0 < massGroupTblList.Count &&
+                 MakeCalcurveMethods.On == massGroupTblList[0].MakeCalCurve))
             {
                 //全濃度分取得する
                 retc = GetCalInfoRefGroup(out calPeakList, -1, groupId);
@@ -840,9 +841,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             iPt = (short)(massCompTbl.IdNoIs - 1);
                         }
 
-                        // An out-of-range reference fails only for a named compound; an unnamed
-                        // one falls back to the first Is or IsRef entry in the table, and keeps
-                        // the bad index if none exists.
+                        // An out-of-range reference fails for a named compound; an unnamed
+                        // one falls back to the first Is or IsRef entry in the table, and fails
+                        // if none exists.
                         if (0 > iPt || compNum <= iPt)
                         {
                             if (0 < massCompTbl.Name.Length)
@@ -861,6 +862,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         iPt = (short)j;
                                         break;
                                     }
+                                }
+                                if (0 > iPt || compNum <= iPt)
+                                {
+                                    return IoModuleResult.QUANTI_E_NOTEXISTSTDCOMP;
                                 }
                             }
                         }
