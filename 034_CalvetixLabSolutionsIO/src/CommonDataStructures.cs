@@ -925,7 +925,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 		/// <summary>
 		/// Data4 is marshalled inline as 8 bytes after Data2 and Data3.
 		/// </summary>
-		public ulong Data1;
+		public uint Data1;
 		public ushort Data2;
 		public ushort Data3;
 
@@ -1153,7 +1153,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 		// Parameters:
 		//   clsid:
 		//     Reference CLSID to be assigned to the storage object.
-		void SetClass(Guid clsid);
+		void SetClass([MarshalAs(UnmanagedType.LPStruct)] Guid clsid);
 		//
 		// Summary:
 		//     Stores 32 bits of state information within the storage object.
