@@ -219,6 +219,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
             else
             {
                 hr = IoModuleResult.E_FAIL;
+                return hr;
             }
 
             _massDataProcObj = (MassDataProc.MassDataProcObject)_fileObj.GetLssStgObject("Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject");
@@ -229,6 +230,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
             if (Tool.Failed(hr))
             {
                 hr = IoModuleResult.E_FAIL;
+                return hr;
             }
             hr = _massDataProcObj.GetQuantitativeParameters(out QuantitationParam quant);
             if (Tool.Failed(hr))
@@ -407,6 +409,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     var nTargetPeakNum = 0;
                     Int16 nRefIonPeakNum = 0;
+                    peakData_ISTD = null;
                     if (Tool.Succeeded(hr) && qurList != null)
                     {
                         hr = _massDataProcObj.GetTargetPeaks(out ushort wTargetPeakNum, num);
@@ -586,7 +589,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                     if (Tool.Succeeded(hr) && (cmpTable[0].IdNoIs > 0) && qurList != null)
                     {
-                        hr = _massDataProcObj.GetTargetIdentifiedResult(out peakData_ISTD, cmpTableIS[0].IdNoIs);
+                        hr = _massDataProcObj.GetTargetIdentifiedResult(out peakData_ISTD, cmpTable[0].IdNoIs);
                         // An IS peak that was not identified is not an error. The row is written
                         // without IS area and height.
                         if (IoModuleResult.QUANTI_E_NOIDENTIFIED == hr)
@@ -614,6 +617,12 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                     {
 
                         MassPeakTable peakDataTemp = pPeakData[i];
+                        if (peakDataTemp == null)
+                        {
+                            // An empty slot keeps its column at the initial empty values.
+                            dataCount++;
+                            continue;
+                        }
                         string pszwork = "";
 
                         if (Tool.Succeeded(hr))
@@ -893,8 +902,13 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                     {
                         instrumentType = "GCMS";
                     }
-                    // Throws if no FilePropertyObject was loaded, because _getProperty is only
-                    // null-checked further up.
+                    // Without a FilePropertyObject there is no acquisition date, so no table is
+                    // written.
+                    if (_getProperty == null)
+                    {
+                        hr = IoModuleResult.E_FAIL;
+                        return hr;
+                    }
                     DateTime dateAcquired = _getProperty.GetFilePropTag().GeneratedDateTime;
 
                     hr = resultTableXML.SetResultInfo(out xmlDoc, fileName, systemName, instrumentType, dateAcquired, idmax, MAX_RESIST_BUFFER_COUNT, psaStrTableValue,
@@ -2529,7 +2543,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 // Relative Rt
                 if ((0x04 != (peakDataTemp.CalcFlag & 0x04)) ||
-                    ((0x80 == (peakDataTemp.ColchkErrFlag[0] & 0x80))) || (0 == colperformParam.RelativeRtFlag))
+                    ((0x80 == (peakDataTemp.ColchkErrFlag[0] & 0x80))) || bColPerformAllOff || (0 == colperformParam.RelativeRtFlag))
                 {
                     pnDoubleTableValueEnable[index] = 2;
                 }
