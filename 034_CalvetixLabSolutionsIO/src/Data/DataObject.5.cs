@@ -174,7 +174,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     }
                     else if (1 == type)
                     {
-                        LcmsBatchData batchDataOriginal = (LcmsBatchData)_dataObj.GetLssStgObject("Calvetix.LabSolutions.IO.Batch.BatchData");
+                        LcmsBatchData batchDataOriginal = (LcmsBatchData)_dataObj.GetLssStgObject("Calvetix.LabSolutions.IO.Batch.LcmsBatchData");
                         if (batchDataOriginal != null)
                         {
                             result = batchDataOriginal.OpenStorage();
