@@ -205,6 +205,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 PeakData = null;
                 IdentPeak = null;
                 Library = null;
+                DataLoadFormat = null;
             }
 
             /// <summary>
