@@ -523,10 +523,14 @@ namespace Calvetix.LabSolutions.IO.Data
 
                 if (lSSDataProcObject != null)
                 {
-                    // compId is 1-based: compId 1 reads Rows[0], compId 3 reads Rows[2]. Only
-                    // values of zero or below are rejected above, so a compId past the row count,
-                    // or a detId with no detector, is not caught here.
-                    LSSCompoundResultTable.Row row = lSSDataProcObject.GetDetector((int)detId).CompoundResults.Rows[compId - 1];
+                    // compId is 1-based: compId 1 reads Rows[0], compId 3 reads Rows[2]. A compId
+                    // past the row count, or a detId with no detector, is rejected here.
+                    var detector = lSSDataProcObject.GetDetector((int)detId);
+                    if (detector == null || compId > detector.CompoundResults.Rows.Count)
+                    {
+                        return _fileObj.SetLastError(IoModuleResult.E_INVALIDARG);
+                    }
+                    LSSCompoundResultTable.Row row = detector.CompoundResults.Rows[compId - 1];
                     LSSCompoundResultData data = new LSSCompoundResultData();
                     data.SetData(row);
 
