@@ -116,10 +116,10 @@ namespace Calvetix.LabSolutions.IO.Data
                 {
                     // The PDA detector is looked up directly by its fixed number, whatever
                     // detector is selected elsewhere.
-                    var rt = dataProc.GetDetector(DetectorNumber.PDA).CompoundResults; //LSSCompoundResultTable
+                    var rt = dataProc.GetDetector(DetectorNumber.PDA)?.CompoundResults; //LSSCompoundResultTable
                     // The row count is narrowed to short. A count above short.MaxValue, for
                     // example 40000, would wrap to a negative value.
-                    count = (short)rt.Rows.Count;
+                    count = (short)(rt?.Rows.Count ?? 0);
                     ret = IoModuleResult.S_OK;
                 }
 
@@ -147,7 +147,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 var ret = IoModuleResult.E_FAIL;
 
                 var dataProc = _dataObj.LSSData.GetDataProcObject();
-                if (dataProc != null)
+                if (dataProc?.GetDetector(DetectorNumber.PDA) != null)
                 {
                     var rt = dataProc.GetDetector(DetectorNumber.PDA).CompoundResults;
                     // compId is one-based: compId 1 reads row 0. Results and compound table rows
@@ -196,7 +196,7 @@ namespace Calvetix.LabSolutions.IO.Data
 
             private LSSRawDataObject GetRawDataObject()
             {
-                if (_selectedDataProcDetector.IsPDA)
+                if (_selectedDataProcDetector?.IsPDA == true)
                 {
                     return _dataObject.GetLssStgObject(typeof(PDARawDataObject).FullName) as PDARawDataObject;
                 }
