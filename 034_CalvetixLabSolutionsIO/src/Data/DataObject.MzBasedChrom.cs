@@ -340,6 +340,10 @@ namespace Calvetix.LabSolutions.IO.Data
                     var massRawData = (MassRawDataObject)(_fileObj.GetLssStgObject(MassRawDataObject.FileTag));
 
                     var massParam = (MassParametersObject)(_fileObj.GetLssStgObject(MassParametersObject.FileTag));
+                    if (massParam == null)
+                    {
+                        return IoModuleResult.E_FAIL;
+                    }
                     if (!massParam.IsExistSegmentEvent(segmentNo, eventNo))
                     {
                         return IoModuleResult.E_INVALIDARG;
