@@ -305,7 +305,7 @@ namespace Calvetix.LabSolutions.IO.Data
             get {
                 Generic.IoModuleLogger.Verbose("Info:(Property)DataObject.FilePropTag", "C:\\GitHub\\IoModule\\IoModule\\DataObj\\DataObj.cs", 431, "MethodFilePropTag");
                 // The method-file tag comes from the method file property storage, not the data
-                // file property, and is cached until the instance is discarded.
+                // file property, and is cached until CloseInnerObjectRef clears it.
                 if (null == this._methodFilePropTagObj) {
                     MethodFilePropertyObject wl_MethodFilePropObj = (MethodFilePropertyObject)this.GetLssStgObject(FileObject.METHODFILEPROPERTYOBJ);
                     if (wl_MethodFilePropObj != null) {
@@ -630,7 +630,10 @@ namespace Calvetix.LabSolutions.IO.Data
                 FileName = filePath;
                 _fileKind = Generic.Tool.GetFileKind(filePath);
                 //データロードフォーマットの読込
-                this.MS.OnLoadData(this);
+                try{
+                    this.MS.OnLoadData(this);
+                }catch(Exception){
+                }
                 this.LSSData.OnLoadData(this);
             }
 
@@ -700,8 +703,10 @@ namespace Calvetix.LabSolutions.IO.Data
         /// </summary>
         internal void CloseInnerObjectRef() {
             // Clears only the lazily cached property objects so the next access rereads them from
-            // the storage. The method-file tag and sample info option caches are left untouched.
+            // the storage, including the method-file tag and sample info option caches.
             _sampleInfoObj = null;
+            _methodFilePropTagObj = null;
+            _sampleInfoOption = null;
             _sampleInfoFileObj = null;
             _filePropTagObj = null;
             _dataFilePropTagObj = null;
