@@ -299,7 +299,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                                 this._sampleInfoMng.SerializeBinary(writer);
                                 this._sampleInfoFileMng.SerializeBinary(writer);
                                 this._sampleInfoOptionMng.SerializeBinary(writer);
-                                CompoundFile.WriteStream(stream, memoryStream.ToArray());
+                                hr = CompoundFile.WriteStream(stream, memoryStream.ToArray());
                             }
                         }
 
@@ -314,7 +314,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             }
             
             // The comment is kept in its own stream, so an unchanged comment is never rewritten.
-            if (isChangedCommentData)
+            if (isChangedCommentData && Tool.Succeeded(hr))
             {
                 IStream stream;
                 hr = GetStreamSave(GcmsFilePropertyObject.STMN_FILECOMMENT, out stream);
