@@ -327,7 +327,10 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                             using (var writer = new BinaryWriter(memoryStream))
                             {
                                 hr = this._filePropTagMng.SerializeFileComment(writer);
-                                CompoundFile.WriteStream(stream, memoryStream.ToArray());
+                                if (Tool.Succeeded(hr))
+                                {
+                                    hr = CompoundFile.WriteStream(stream, memoryStream.ToArray());
+                                }
                             }
                         }
 

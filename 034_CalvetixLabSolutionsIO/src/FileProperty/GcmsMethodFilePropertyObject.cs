@@ -209,9 +209,8 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             if (isModifiedPropTagMngFlag || isModifiedMethodPropTagMngFlag)
             {
                 IStream stream;
-                // Saving always writes "File Property" and "File Comment", whatever
-                // SwitchTargetStream selected, while loading reads the switched names.
-                ret = GetStreamSave(STMN_FILEPROPERTY, out stream);
+                // Saving writes the same stream names that SwitchTargetStream selected for loading.
+                ret = GetStreamSave(this._modifiableStmnFileProperty, out stream);
                 if (Tool.Succeeded(ret))
                 {
                     try
@@ -241,10 +240,10 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             // The comment belongs to the file property tag, so it is rewritten only when that
             // manager changed; a change to the method tag alone leaves the comment stream
             // untouched.
-            if (isModifiedPropTagMngFlag)
+            if (isModifiedPropTagMngFlag && Tool.Succeeded(ret))
             {
                 IStream stream;
-                ret = GetStreamSave(STMN_FILECOMMENT, out stream);
+                ret = GetStreamSave(_modifiableStmnFileComment, out stream);
                 if (Tool.Succeeded(ret))
                 {
                     try
@@ -252,10 +251,12 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                         using (var memstream = new MemoryStream())
                         using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(memstream))
                         {
-                            // ret takes the serialize result; the WriteStream result in the next
-                            // line is not checked.
+                            // ret takes the serialize result, then the WriteStream result.
                             ret = _filePropTagMng.SerializeFileComment(bw);
-                            CompoundFile.WriteStream(stream, memstream.ToArray());
+                            if (Tool.Succeeded(ret))
+                            {
+                                ret = CompoundFile.WriteStream(stream, memstream.ToArray());
+                            }
                         }
                     }
                     catch (System.Exception)
@@ -269,8 +270,8 @@ namespace Calvetix.LabSolutions.IO.FileProperty
 
             #endregion
 
-            // Only the result of the last save step is returned, so a failed property write can be
-            // hidden by a later comment write that succeeds.
+            // The comment step runs only after a successful property write, so the first failure
+            // is the result returned.
             return ret;
         }
 
