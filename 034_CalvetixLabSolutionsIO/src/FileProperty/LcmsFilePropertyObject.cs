@@ -241,9 +241,9 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             bool isModifiedSampleInfoFileMng = (this._sampleInfoFileMng != null && this._sampleInfoFileMng.IsModified);
             bool isModifiedSniO = (this._sampleInfoOptionMng != null && this._sampleInfoOptionMng.IsModified);
 
-            // The stream is rewritten only when the file property tag or a sample section changed;
-            // a change to the data file tag or the option section alone does not trigger a save.
-            if (isModifiedPropTagMngFlag || isModifiedSampleInfoMng || isModifiedSampleInfoFileMng)
+            // The stream is rewritten when any of the file property tag, the data file tag, a
+            // sample section or the option section changed.
+            if (isModifiedPropTagMngFlag || isModifiedDataFliePropTagMngFlag || isModifiedSampleInfoMng || isModifiedSampleInfoFileMng || isModifiedSniO)
             {
                 List<string> contents;
                 ret = LoadStreamContents(out contents);
@@ -254,8 +254,8 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                     contents = new List<string>();
                 }
 
-                IStream stream;
-                ret = GetStreamSave(STMN_FILEPROPERTY, out stream);
+                IStream stream = null;
+                ret = contents == null ? IoModuleResult.E_FAIL : GetStreamSave(STMN_FILEPROPERTY, out stream);
                 if (Tool.Succeeded(ret))
                 {
                     // Each manager updates its own entries inside the list it was read from, so
@@ -304,12 +304,14 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                     }
                     catch
                     {
+                        ret = IoModuleResult.E_FAIL;
                     }
                 }
 
                 CloseStream(stream);
                 stream = null;
 
+                IoModuleResult propertyRet = ret;
                 // ファイルコメントの保存
                 ret = GetStreamSave(STMN_FILECOMMENT, out stream);
                 if (Tool.Succeeded(ret))
@@ -320,6 +322,10 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                 }
 
                 stream = null;
+                if (Tool.Failed(propertyRet))
+                {
+                    ret = propertyRet;
+                }
             }
 
 
