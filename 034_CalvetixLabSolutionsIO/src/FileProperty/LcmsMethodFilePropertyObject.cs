@@ -170,9 +170,18 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                 // The existing fragments are read back first so that an unchanged fragment
                 // survives the rewrite. Only the modified ones are replaced in the list.
                 retFunc = LoadStreamContents(out infoList);
-                // A missing stream is treated as an empty list. The result code from the load is
-                // overwritten on the next line.
-                if (infoList == null) infoList = new List<string>();
+                // A missing stream is treated as an empty list. A stream that exists but could not
+                // be read stops the save. Otherwise the result code from the load is overwritten below.
+                if (infoList == null)
+                {
+                    IStream existing = GetFilePropertyStream();
+                    if (existing != null)
+                    {
+                        CloseStream(existing); existing = null;
+                        return IoModuleResult.E_FAIL;
+                    }
+                    infoList = new List<string>();
+                }
 
                 IStream com;
                 retFunc = GetStreamSave(_modifiable_STMN_FILEPROPERTY, out com);
@@ -186,9 +195,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                     String info = String.Join(XML_DELIMITER, infoList);
 
 
-                    // Serialization or write exceptions are swallowed. In that case retFunc keeps
-                    // the GetStreamSave result, and the caller may see success even though nothing
-                    // was written.
+                    // Exceptions while converting or writing make the save fail.
                     try
                     {
                         byte[] infoBin = Tool.StringToBytes(info);
@@ -204,6 +211,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
                     }
                     catch
                     {
+                        retFunc = IoModuleResult.E_FAIL;
                     }
                 }
                 // This closes the stream on both the success and the failure path of
@@ -436,9 +444,9 @@ namespace Calvetix.LabSolutions.IO.FileProperty
 
             if (isNeededFileComment)
             {
-                // This opens this object's own comment stream, not the one on
-                // methodFilePropertyObj, while the close below goes through methodFilePropertyObj.
-                from = GetFileCommentStream();
+                // This opens the comment stream on methodFilePropertyObj, which also closes it below.
+                LcmsMethodFilePropertyObject source = methodFilePropertyObj as LcmsMethodFilePropertyObject;
+                from = (source != null) ? source.GetFileCommentStream() : null;
                 if (from != null)
                 {
                     GetStreamSave(_modifiable_STMN_FILECOMMENT, out to);
