@@ -134,7 +134,15 @@ namespace Calvetix.LabSolutions.IO.Generic
                 bool bRetVal = false;
                 if (targetObj != null)
                 {
-                    if (FileKinds.Data == _fileObj.FileKind)
+                    if (_fileObj == null && _parentStorage != null)
+                    {
+                        // _fileObjがnullのとき：AU、EDなどのInformation以下のObject
+                        if ((targetObj.DataFileMode & 0x0004) != 0)
+                        {
+                            bRetVal = true;
+                        }
+                    }
+                    else if (FileKinds.Data == _fileObj.FileKind)
                     {
                         // Bit 0x0004 in the mode word requires a reason to be entered. This is
                         // separate from bit 0x0001, the recording flag.
@@ -157,9 +165,12 @@ namespace Calvetix.LabSolutions.IO.Generic
             set
             {
                 AuditTrailProrpety targetObj = GetAuditTrailPropertyRef();
+                if (targetObj == null)
+                {
+                    return;
+                }
 
-                // This setter does not check whether the property could be loaded, and it does not
-                // check _fileObj for null.
+                // This setter does not check _fileObj for null.
                 if (FileKinds.Data == _fileObj.FileKind)
                 {
                     // データファイルの場合
@@ -523,7 +534,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             if(!isNotCopyResult)
             { 
                 _auditTrailMng.ClearAuditTrailTable();
-                SetAuditTrailStream(targetObj);
+                ioRetVal = SetAuditTrailStream(targetObj);
             }
 
             // Only the property flag is cleared. Any contents copied above are still written as
