@@ -91,7 +91,14 @@ namespace Calvetix.LabSolutions.IO.Generic
                     storage.OpenStorage(node, null, (uint)(STGM.READWRITE | STGM.SHARE_EXCLUSIVE), IntPtr.Zero, 0, out subStorage);
                 }
                 catch
-                { }
+                {
+                    try
+                    {
+                        storage.OpenStorage(node, null, (uint)(STGM.READ | STGM.SHARE_EXCLUSIVE), IntPtr.Zero, 0, out subStorage);
+                    }
+                    catch
+                    { }
+                }
             }
             return subStorage;
         }
@@ -171,7 +178,14 @@ namespace Calvetix.LabSolutions.IO.Generic
                 storage.OpenStream(streamName, IntPtr.Zero, (uint)(STGM.READWRITE | STGM.SHARE_EXCLUSIVE), 0, out stream);
             }
             catch (Exception)
-            { }
+            {
+                try
+                {
+                    storage.OpenStream(streamName, IntPtr.Zero, (uint)(STGM.READ | STGM.SHARE_EXCLUSIVE), 0, out stream);
+                }
+                catch (Exception)
+                { }
+            }
             return stream;
         }
 
