@@ -543,9 +543,9 @@ namespace Calvetix.LabSolutions.IO.Generic
 
             uint dataDiskOffset = (uint)Marshal.SizeOf(typeof(S_LCRAWHEADER));
 
-            // Seek is absolute and ignores cwb.Offset, so this data always starts at the first
+            // Seek adds cwb.Offset, so this data starts right after this chromatogram's
             // header.
-            stream.Seek(dataDiskOffset, 0, System.IntPtr.Zero);
+            stream.Seek(cwb.Offset + dataDiskOffset, 0, System.IntPtr.Zero);
 
             int nSize = (int)len * 8;
             byte[] data = new byte[nSize];
