@@ -274,6 +274,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             }
             catch (Exception)
             {
+                ret = IoModuleResult.E_FAIL;
             }
 
             return ret;
