@@ -334,9 +334,16 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// <returns>Success or error code</returns>
         public IoModuleResult GetStreamAudittrail(string streamName, out IStream stream)
         {
-            // Always reads from this object, not from AudittrailSourceObj, whatever source object
-            // is connected.
-            return GetStream(streamName, out stream);
+            // Reads from AudittrailSourceObj, which is this object when no source object is
+            // connected. Callers close the stream through this object, so the open is counted here.
+            LssStgObject source = AudittrailSourceObj;
+            IoModuleResult ret = source.GetStream(streamName, out stream);
+            if (stream != null && source != this)
+            {
+                source._openedStorageStreamCountInStgObject--;
+                _openedStorageStreamCountInStgObject++;
+            }
+            return ret;
         }
 
         /// <summary>
