@@ -191,11 +191,12 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// <returns>複製したインスタンス</returns>
         public PDASpectrumObject Clone()
         {
-            // RT2 is not copied, so the copy has RT2 0. The lists are new copies, but both must be
+            // RT2 is copied along with RT. The lists are new copies, but both must be
             // non-null or List's constructor throws.
             PDASpectrumObject obj = new PDASpectrumObject();
             obj.SpecType = SpecType;
             obj.RT = RT;
+            obj.RT2 = RT2;
             obj.TotalPoints = TotalPoints;
             obj.StartWave = StartWave;
             obj.EndWave = EndWave;
