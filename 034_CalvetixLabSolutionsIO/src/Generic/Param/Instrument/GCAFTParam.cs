@@ -283,7 +283,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             get
             {
                 float? setValue = null;
-                if (this.AftType == AFT_AFTType.Divider && IsAvailableApcSlot)
+                if (this.AftType == AFT_AFTType.Divider && IsAvailableApcSlot && this.BackFlush == true)
                 {
                     LSSParamData.LSSParameterValue value;
                     if (this.ParamDictionary.TryGetValue(new LSSParamData.LSSParameterKey(METHODSTREAM, BACKFLUSHAPCPRESS), out value))
