@@ -122,7 +122,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
         private const string TERMINALAIRGAP = "TermAG";
         private const string PLUNGERWASHINGSPEED = "PlunWaSp";
         private const string WASHINGVOLUME = "WaVol";
-        private const string SYRINGESUCTIONPOS = "SyrSucSp";
+        private const string SYRINGESUCTIONPOS = "SyrSucPos";
         private const string SYRINGEINJECTIONPOS = "SyrInjPos";
         private const string SOLVENTSELECTION = "SolSel";
         private const string VIALCAPACITY = "VialCap";
