@@ -14,9 +14,9 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
         /// <summary> 値のタイプ： 加熱炉温度 </summary>
         private const string OVENTEMP = @"M10$OvT";
         /// <summary> 値のタイプ： サンプルライン温度 </summary>
-        private const string SAMPLELINETEMP = @"M10$TrfT";
+        private const string SAMPLELINETEMP = @"M10$SplT";
         /// <summary> 値のタイプ： トランスファーライン温度 </summary>
-        private const string TRANSFERLINETEMP = @"M10$SplT";
+        private const string TRANSFERLINETEMP = @"M10$TrfT";
         /// <summary> 値のタイプ： ガス加圧圧力 </summary>
         private const string PRESSURIZEGASPRESSURE = @"M10$PressGP";
         /// <summary> 値のタイプ： 振とうレベル </summary>
