@@ -381,9 +381,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
                                 case GC_FlowUnitType.AFC_WBI: // WBI
                                     injType = GC_InjectorType.WBI; break;
                                 case GC_FlowUnitType.AFC_PrecutInj: // OCI, OCI(new)
-                                    // PCUTINJ has no entry in InvalidParamListDic, so list-checked
-                                    // getters return null for this result.
-                                    injType = GC_InjectorType.PCUTINJ; break;
+                                    injType = GC_InjectorType.OCI; break;
                                 case GC_FlowUnitType.DAFC: // SINJ
                                     injType = GC_InjectorType.SINJ; break;
                                 default:
