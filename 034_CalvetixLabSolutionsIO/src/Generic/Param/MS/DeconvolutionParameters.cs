@@ -130,7 +130,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             switch (deconvType)
             {
                 // None leaves the object empty, so OmitMz stays null and Copy from such an object
-                // throws on ToList.
+                // copies that null.
                 case DeconvolutionType.None:
                     break;
                 case DeconvolutionType.PeakIDEA:
@@ -187,8 +187,8 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             this.StartRT = rhs.StartRT;
             this.EndRT = rhs.EndRT;
             // ToList makes a new list, so later edits to rhs.OmitMz do not reach this object. A
-            // null OmitMz in rhs throws here.
-            this.OmitMz = rhs.OmitMz.ToList();
+            // null OmitMz in rhs is copied as null.
+            this.OmitMz = rhs.OmitMz == null ? null : rhs.OmitMz.ToList();
         }
     }
 }
