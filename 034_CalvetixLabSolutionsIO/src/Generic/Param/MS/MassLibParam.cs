@@ -217,6 +217,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
                 (this.StartRi != trgParam.StartRi) ||
                 (this.EndRi != trgParam.EndRi) ||
                 (this.BasePeak != trgParam.BasePeak) ||
+                (this.CompName != trgParam.CompName) ||
                 (this.CheckUpperLower != trgParam.CheckUpperLower) ||
                 (this.ReverseSearch != trgParam.ReverseSearch) ||
                 (this.RetIndexMinus != trgParam.RetIndexMinus) ||
