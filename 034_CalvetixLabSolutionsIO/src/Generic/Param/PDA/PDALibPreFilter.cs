@@ -285,9 +285,10 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// <returns>Clone object</returns>
         public PDALibPreFilter Clone()
         {
-            // This is a shallow copy, so the copy shares the LambdaMaxWavelengths array with the
-            // original.
-            return (PDALibPreFilter)MemberwiseClone();
+            // The copy gets its own LambdaMaxWavelengths array, separate from the original.
+            var clone = (PDALibPreFilter)MemberwiseClone();
+            clone.LambdaMaxWavelengths = (int[])LambdaMaxWavelengths?.Clone();
+            return clone;
         }
 
         /// <summary>
