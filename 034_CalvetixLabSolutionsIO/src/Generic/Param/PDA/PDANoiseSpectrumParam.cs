@@ -45,7 +45,14 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         }
         /// <summary>[C#] Copy を実現する。(MSDN の記載から流用)
         /// 参考：http://msdn.microsoft.com/ja-jp/library/ms233788.aspx </summary>
-        public PDANoiseSpectrumParam Clone() => (PDANoiseSpectrumParam)this.MemberwiseClone();
+        public PDANoiseSpectrumParam Clone()
+        {
+            var copy = (PDANoiseSpectrumParam)this.MemberwiseClone();
+            copy.EnableRange = (Int16[])this.EnableRange?.Clone();
+            copy.StartMin = (Int32[])this.StartMin?.Clone();
+            copy.EndMin = (Int32[])this.EndMin?.Clone();
+            return copy;
+        }
         /// <summary>
         /// This returns true on a difference. It indexes trgParam using this instance's array
         /// lengths, so both instances need arrays at least that long.
