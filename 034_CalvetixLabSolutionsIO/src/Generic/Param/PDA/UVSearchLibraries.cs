@@ -31,9 +31,11 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// </summary>
         public UVSearchLibraries Clone()
         {
-            // Shallow copy: the clone shares the same _fileNames list, so a change made through
-            // one is seen by the other.
-            return (UVSearchLibraries)this.MemberwiseClone();
+            // The clone gets its own copy of _fileNames, so a change made through one is not seen
+            // by the other.
+            UVSearchLibraries clone = new UVSearchLibraries();
+            clone._fileNames.AddRange(_fileNames);
+            return clone;
         }
 
         /// <summary>
