@@ -145,6 +145,8 @@ namespace Calvetix.LabSolutions.IO.Generic
             // this path, and IsInsideDecompDir compares against it as a prefix.
             _decompDir = new StringBuilder(_tempPath).Append(uuid.ToString("B")).Append(Path.DirectorySeparatorChar).ToString();
             DirectoryInfo di = Directory.CreateDirectory(_decompDir);
+            _decompFileCount = 0;
+            _decompFileList.Clear();
 
             // 解凍する
             if (!FDICopy(hdfi, tempFileName, _tempPath, 0, Marshal.GetFunctionPointerForDelegate(_extract), IntPtr.Zero,
@@ -189,9 +191,12 @@ namespace Calvetix.LabSolutions.IO.Generic
                 result = CompoundFile.WriteStream(strm, rdbuf);
                 if (result != IoModuleResult.S_OK)
                 {
-                    // On a write failure the loop stops, but the result is then overwritten by the
-                    // RemoveSubElement call below.
-                    break;
+                    // On a write failure the compressed stream is kept and the failure is returned.
+                    CompoundFile.CloseStream(strm);
+                    fs.Close();
+                    di.Delete(true);
+                    File.Delete(tempFilePath);
+                    return result;
                 }
                 CompoundFile.CloseStream(strm);
                 fs.Close();
