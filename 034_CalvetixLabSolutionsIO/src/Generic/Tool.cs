@@ -2102,7 +2102,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 // sample name, and otherwise segment 3 is used.
                 filenameAndDNo = GetItemFromStringArray(ary, 17);
                 projectName = GetItemFromStringArray(ary, 19);
-                string[] dataNoAry = filenameAndDNo.Split(new char[1] { '-' });
+                string[] dataNoAry = (filenameAndDNo ?? string.Empty).Split(new char[1] { '-' });
                 if (dataNoAry.Length == 3)
                 {
                     sampleName = GetItemFromStringArray(dataNoAry, 2);
