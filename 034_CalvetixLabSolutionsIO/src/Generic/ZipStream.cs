@@ -98,9 +98,11 @@ namespace Calvetix.LabSolutions.IO.Generic
         public void CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten)
         {
             LazyLoad();
-            // The whole count cb is buffered at once and is cast to int for the read.
-            var buffer = new byte[cb];
-            var actualReadSize = _ms.Read(buffer, 0, (int) cb);
+            // The count cb, read as unsigned (all ones asks for everything) and limited to the bytes
+            // left in the stream, is buffered at once.
+            var size = (int) Math.Min((ulong) cb, (ulong) Math.Max(0, _ms.Length - _ms.Position));
+            var buffer = new byte[size];
+            var actualReadSize = _ms.Read(buffer, 0, size);
             // The target reports the bytes it wrote through unmanaged memory, which is freed after
             // it is read.
             var ptrToWrittenSize = Marshal.AllocHGlobal(4);
