@@ -295,6 +295,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                         // UTF-16 little-endian decode before XML parsing.
                         String s = Encoding.Unicode.GetString(baStreamData);
                         XmlDocument xmlDoc = new XmlDocument();
+                        xmlDoc.XmlResolver = null;
                         xmlDoc.LoadXml(s);
 
                         //装置情報取得

@@ -340,6 +340,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                         // The stream is decoded as UTF-16 little-endian before XML parsing.
                         String s = Encoding.Unicode.GetString(baStreamData);
                         XmlDocument xmlDoc = new XmlDocument();
+                        xmlDoc.XmlResolver = null;
                         xmlDoc.LoadXml(s);
 
                         //装置情報取得

@@ -254,6 +254,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                     byte[] tmpbuf = CompoundFile.ReadStream(systemInfom);
                     string strmethod = Encoding.Unicode.GetString(tmpbuf);
                     XmlDocument xmlMethod = new XmlDocument();
+                    xmlMethod.XmlResolver = null;
                     xmlMethod.LoadXml(strmethod);
                     XmlNodeList nlVal = xmlMethod.SelectNodes("//GUD[@Type='SI']/IN");
                     if (0 < nlVal.Count)

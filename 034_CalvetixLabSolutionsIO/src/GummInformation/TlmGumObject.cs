@@ -572,6 +572,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                         byte[] xmlByte = CompoundFile.ReadStream(sysInfoSt);
                         string xmlString = Encoding.Unicode.GetString(xmlByte);
                         XmlDocument xmlDoc = new XmlDocument();
+                        xmlDoc.XmlResolver = null;
                         xmlDoc.LoadXml(xmlString);
 
                         XmlNodeList nodeList = xmlDoc.SelectNodes("//GUD[@Type='SI']/IN");
