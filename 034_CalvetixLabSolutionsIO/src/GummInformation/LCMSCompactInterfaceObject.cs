@@ -29,8 +29,8 @@ namespace Calvetix.LabSolutions.IO.GummInformation
         internal InterfaceType IonizationType { get; set; }
 
         /// <summary>
-        /// Nothing in this class sets the version, so it stays -1 and IsReadable always returns
-        /// false.
+        /// The version is set when parameters are deserialized; until then it stays -1 and IsReadable
+        /// returns false.
         /// </summary>
         private int _streamVersion = -1;
 
@@ -69,6 +69,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                 UseHeatingGas = (ushort)(mthd.Interface.UseHeatingGasFlow ? 1 : 0);
                 DesolvationTempC = (short)mthd.Interface.DesolvationTempC;
                 CdlTemp = (ushort)mthd.Interface.DlTempC;
+                _streamVersion = MASSINTERFACEPARAM_CURRENT_VERSION;
                 result = IoModuleResult.S_OK;
             }
 
