@@ -293,6 +293,8 @@ namespace Calvetix.LabSolutions.IO.GummInformation
 
             byte[] bytes = lhsGumObj.ReadStreamData("LHS_ConfigStream");
 
+            try
+            {
             if (bytes != null)
             {
                 // The config stream is stored as UTF-16 text.
@@ -331,6 +333,11 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                 }
             }
             else
+            {
+                ret = IoModuleResult.E_UNSUPPORTEDFILE;
+            }
+            }
+            catch (Exception)
             {
                 ret = IoModuleResult.E_UNSUPPORTEDFILE;
             }
