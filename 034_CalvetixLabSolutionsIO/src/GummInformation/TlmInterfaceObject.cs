@@ -159,6 +159,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                         // Stored in thousandths, so 15000 stands for 15.000.
                         HeatingFlow = 15000; // 15.000
                     }
+                    result = IoModuleResult.S_OK;
                 }
             }
             catch
@@ -166,8 +167,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                 // 読み込み失敗。LSS version 3.60以前のファイル
             }
 
-            // The result is never changed after initialization, so callers always receive
-            // E_UNSUPPORTEDFILE, even after a successful read.
+            // The result stays E_UNSUPPORTEDFILE unless the whole read succeeds.
             return result;
         }
 
