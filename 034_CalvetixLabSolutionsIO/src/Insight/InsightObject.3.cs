@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
@@ -784,11 +785,10 @@ namespace Calvetix.LabSolutions.IO.Insight
 
             double param = 0d;
 
-            // double.TryParse without a format provider uses the current culture. A file written
-            // with "." as the decimal separator may fail to parse, or parse differently, under a
-            // culture that uses ",".
+            // Parsed with the invariant culture, so "." is the decimal separator whatever the
+            // running culture.
             if (null != node && 
-                double.TryParse(node.InnerXml,
+                double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture,
                                 out param))
             {
                 spectrum.CollisionEnergy = param;
@@ -1150,10 +1150,10 @@ namespace Calvetix.LabSolutions.IO.Insight
 
             double param = 0d;
 
-            // Parsed with the current culture, so the decimal separator in the file must match the
+            // Parsed with the invariant culture, so "." is the decimal separator whatever the
             // running culture.
             if (null != node && 
-                double.TryParse(node.InnerXml,
+                double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture,
                                 out param))
             {
                 spectrum.StartCE = param;
@@ -1179,7 +1179,7 @@ namespace Calvetix.LabSolutions.IO.Insight
             double param = 0d;
 
             if (null != node && 
-                double.TryParse(node.InnerXml,
+                double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture,
                                 out param))
             {
                 massMergedSpecObject.StartCE = param;
@@ -1204,9 +1204,9 @@ namespace Calvetix.LabSolutions.IO.Insight
 
             double param = 0d;
 
-            // Parsed with the current culture, as with StartCE.
+            // Parsed with the invariant culture, as with StartCE.
             if (null != node && 
-                double.TryParse(node.InnerXml, out param))
+                double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out param))
             {
                 spectrum.EndCE = param;
                 ret = true;
@@ -1231,7 +1231,7 @@ namespace Calvetix.LabSolutions.IO.Insight
             double param = 0d;
 
             if (null != node && 
-                double.TryParse(node.InnerXml,
+                double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture,
                                 out param))
             {
                 massMergedSpecObject.EndCE = param;

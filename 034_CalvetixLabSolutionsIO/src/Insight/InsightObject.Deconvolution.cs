@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using Calvetix.LabSolutions.IO.Generic;
@@ -569,9 +570,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         double dblOut;
-                        // double.TryParse here uses the current culture. A value such as "2.5" can
-                        // parse differently, or fail, under a locale that uses a decimal comma.
-                        if (double.TryParse(node.InnerXml, out dblOut) == true)
+                        // double.TryParse here uses the invariant culture, as the value is written,
+                        // so "2.5" reads the same under a locale that uses a decimal comma.
+                        if (double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out dblOut) == true)
                         {
                             this.SnFilter = dblOut;
                             loaded = true;
@@ -700,9 +701,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         double dblOut;
-                        // This is parsed with the current culture, the same as the other double
+                        // This is parsed with the invariant culture, the same as the other double
                         // fields.
-                        if (double.TryParse(node.InnerXml, out dblOut) == true)
+                        if (double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out dblOut) == true)
                         {
                             this.WidthIntensityThreshold = dblOut;
                             loaded = true;
@@ -753,9 +754,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         double dblOut;
-                        // This is parsed with the current culture, the same as the other double
+                        // This is parsed with the invariant culture, the same as the other double
                         // fields.
-                        if (double.TryParse(node.InnerXml, out dblOut) == true)
+                        if (double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out dblOut) == true)
                         {
                             this.SharpnessThreshold = dblOut;
                             loaded = true;
@@ -806,9 +807,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         double dblOut;
-                        // This is parsed with the current culture, the same as the other double
+                        // This is parsed with the invariant culture, the same as the other double
                         // fields.
-                        if (double.TryParse(node.InnerXml, out dblOut) == true)
+                        if (double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out dblOut) == true)
                         {
                             this.ModelPeakSharpnessThreshold = dblOut;
                             loaded = true;
@@ -840,9 +841,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         double dblOut;
-                        // This is parsed with the current culture, the same as the other double
+                        // This is parsed with the invariant culture, the same as the other double
                         // fields.
-                        if (double.TryParse(node.InnerXml, out dblOut) == true)
+                        if (double.TryParse(node.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out dblOut) == true)
                         {
                             this.OtherComponentThreshold = dblOut;
                             loaded = true;

@@ -2,6 +2,7 @@ using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
 using SIM = Calvetix.LabSolutions.IO.Generic;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -185,9 +186,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                 if (wNode != null)
                 {
                     float wNum = 0f;
-                    // This parses with the current culture, so a decimal separator other than the
-                    // running culture's can fail or give a different value.
-                    if (float.TryParse(wNode.InnerXml, out wNum))
+                    // This parses with the invariant culture, as the value is written, whatever
+                    // the running culture.
+                    if (float.TryParse(wNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out wNum))
                     {
                         this.TargetRetentionIndex = wNum;
                         wResult = true;
@@ -604,8 +605,8 @@ namespace Calvetix.LabSolutions.IO.Insight
                 if (wNode != null)
                 {
                     double wNum = 0;
-                    // This uses the current culture, as with the retention index above.
-                    if (double.TryParse(wNode.InnerXml, out wNum))
+                    // This uses the invariant culture, as with the retention index above.
+                    if (double.TryParse(wNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out wNum))
                     {
                         this.StartHeight = wNum;
                         wResult = true;
@@ -622,7 +623,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 if (wNode != null)
                 {
                     double wNum = 0;
-                    if (double.TryParse(wNode.InnerXml, out wNum))
+                    if (double.TryParse(wNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out wNum))
                     {
                         this.EndHeight = wNum;
                         wResult = true;
