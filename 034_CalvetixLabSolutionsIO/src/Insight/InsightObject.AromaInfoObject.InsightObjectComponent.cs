@@ -104,9 +104,9 @@ namespace Calvetix.LabSolutions.IO.Insight
             var isSucceed = false;
             var targetNode = massHitListObjectNode.SelectSingleNode(RetIndexTag);
             float readValue;
-            // This parse uses the current culture, so a decimal separator written under another
-            // culture may fail to parse or read as a different number.
-            if (targetNode != null && float.TryParse(targetNode.InnerXml, out readValue))
+            // This parse uses the invariant culture, so the value reads the same whatever the
+            // machine's regional settings.
+            if (targetNode != null && float.TryParse(targetNode.InnerXml, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out readValue))
             {
                 massHitListObject.RetIndex = readValue;
                 isSucceed = true;
