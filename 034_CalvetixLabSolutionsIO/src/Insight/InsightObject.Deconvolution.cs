@@ -908,12 +908,12 @@ namespace Calvetix.LabSolutions.IO.Insight
                     }
 
                     // Lists of equal length compare as 0 only when every element matches at the
-                    // same index. Any mismatch returns -1 whichever side holds the larger value.
+                    // same index. At the first mismatch, the list with the smaller value sorts first.
                     for (int index = 0; index < p1.Count; index++)
                     {
                         if (p1[index] != p2[index])
                         {
-                            return -1;
+                            return p1[index].CompareTo(p2[index]);
                         }
                     }
 
