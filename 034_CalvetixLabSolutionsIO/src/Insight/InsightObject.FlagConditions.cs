@@ -93,14 +93,10 @@ namespace Calvetix.LabSolutions.IO.Insight
                         return false;
                     }
                     // HashSet order is not guaranteed to match between two sets with equal
-                    // contents, so this positional walk can return false for the same flags added
-                    // in a different order.
-                    for (int i = 0; i < left.Flags.Count; i++)
+                    // contents, so the flags are compared as sets regardless of order.
+                    if (!left.Flags.SetEquals(right.Flags))
                     {
-                        if (left.Flags.ElementAt(i) != right.Flags.ElementAt(i))
-                        {
-                            return false;
-                        }
+                        return false;
                     }
 
                     return true;
