@@ -376,9 +376,12 @@ namespace Calvetix.LabSolutions.IO.Insight
                         foreach (var flaggedErrorCache in flaggedErrors)
                         {
                             // Compound-cache inner lists are null after loading until they are
-                            // filled by copying from the sample cache, and AddRange throws on
-                            // null.
-                            compoundFlaggedErrors.AddRange(flaggedErrorCache.Value);
+                            // filled by copying from the sample cache, so null lists are
+                            // skipped.
+                            if (flaggedErrorCache.Value != null)
+                            {
+                                compoundFlaggedErrors.AddRange(flaggedErrorCache.Value);
+                            }
                         }
                     }
                 }
