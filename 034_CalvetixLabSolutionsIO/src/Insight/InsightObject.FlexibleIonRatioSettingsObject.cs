@@ -105,6 +105,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 // Values are reset before loading so that sections absent from older files read as
                 // empty instead of keeping values from a previously loaded project.
                 InitializeAbsoluteAndRelative();
+                UseFlexibleIonRatio = false;
                 LoadFlexibleIonRatioSettingsAbsolute();
                 LoadUseFlexibleIonRatios();
                 LoadFlexibleIonRatioSettingsRelative();
@@ -175,8 +176,8 @@ namespace Calvetix.LabSolutions.IO.Insight
             /// </summary>
             private void LoadUseFlexibleIonRatios()
             {
-                // The Use flag exists only in version 10 and later. For older files it keeps its
-                // current value, since it is not reset on load.
+                // The Use flag exists only in version 10 and later. For older files it stays false,
+                // since it is reset on load.
                 if (_parentInsightObj.DamlProjectFileVersion > 9)
                 {
                     XmlNode node = _parentInsightObj.GetNode("flexible_ion_ratio/use_flexible_ion_ratio_settings");
@@ -184,8 +185,8 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (node != null)
                     {
                         bool useFlexibleIonRatio;
-                        // An unparsable value reads as false. If the node is missing, the current
-                        // value stays.
+                        // An unparsable value reads as false. If the node is missing, the flag
+                        // stays false.
                         if (bool.TryParse(node.InnerXml, out useFlexibleIonRatio))
                         {
                             UseFlexibleIonRatio = useFlexibleIonRatio;
