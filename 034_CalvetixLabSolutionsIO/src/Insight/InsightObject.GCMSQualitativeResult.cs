@@ -2,6 +2,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Insight.Utilities.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -36,7 +37,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 bool ret = false;
 
                 XmlNode childNode = node.SelectSingleNode(LibRetentionIndexDiffTag);
-                if ((childNode != null) && float.TryParse(childNode.InnerXml, out float value))
+                if ((childNode != null) && float.TryParse(childNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
                 {
                     LibRetentionIndexDiff = value;
                     ret = true;
@@ -50,7 +51,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 bool ret = false;
 
                 XmlNode childNode = node.SelectSingleNode(AreaTag);
-                if ((childNode != null) && double.TryParse(childNode.InnerXml, out double value))
+                if ((childNode != null) && double.TryParse(childNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
                 {
                     Area = value;
                     ret = true;
@@ -64,7 +65,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 bool ret = false;
 
                 XmlNode childNode = node.SelectSingleNode(AreaPercentTag);
-                if ((childNode != null) && double.TryParse(childNode.InnerXml, out double value))
+                if ((childNode != null) && double.TryParse(childNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
                 {
                     AreaPercent = value;
                     ret = true;
@@ -78,7 +79,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 bool ret = false;
 
                 XmlNode childNode = node.SelectSingleNode(HeightTag);
-                if ((childNode != null) && double.TryParse(childNode.InnerXml, out double value))
+                if ((childNode != null) && double.TryParse(childNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out double value))
                 {
                     Height = value;
                     ret = true;

@@ -492,9 +492,8 @@ namespace Calvetix.LabSolutions.IO.Insight
                 XmlNode retentionIndexNode = node.SelectSingleNode(RetentionIndexTag);
 
                 float retentionIndex;
-                // This parse uses the current culture, while OnGetData writes with the invariant
-                // culture.
-                if (retentionIndexNode != null && float.TryParse(retentionIndexNode.InnerXml, out retentionIndex))
+                // This parse uses the invariant culture, matching how OnGetData writes the value.
+                if (retentionIndexNode != null && float.TryParse(retentionIndexNode.InnerXml, NumberStyles.Float, CultureInfo.InvariantCulture, out retentionIndex))
                 {
                     RetentionIndex = retentionIndex;
                     result = true;
