@@ -288,7 +288,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                                     var dataFileFullPath = dataFileFullPathNode.InnerText.UnescapeTextForXML();
                                     // Zero and negative values other than -1 are refused. For
                                     // example "3" and "-1" load, while "0" or "-2" throw.
-                                    if (short.TryParse(matrixSpikeGroupNode.InnerText.UnescapeTextForXML(), out short matrixSpikeGroup) && (matrixSpikeGroup == MatrixSpikeGroupNotSet || matrixSpikeGroup > 0))
+                                    if (short.TryParse(matrixSpikeGroupNode.InnerText.UnescapeTextForXML(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out short matrixSpikeGroup) && (matrixSpikeGroup == MatrixSpikeGroupNotSet || matrixSpikeGroup > 0))
                                     {
                                         // Add throws on a duplicate path, so a file that lists the
                                         // same path twice fails to load.
@@ -320,9 +320,9 @@ namespace Calvetix.LabSolutions.IO.Insight
                     {
                         _parentInsightObj.ProjectWriter.WriteStartElement(MatrixSpikeGroupSettingTag);
                         _parentInsightObj.ProjectWriter.WriteElementString(DataFileFullPathTag, item.Key);
-                        // Short.ToString uses the current culture; the invariant culture is not
-                        // passed here as it is in the library hit writer.
-                        _parentInsightObj.ProjectWriter.WriteElementString(MatrixSpikeGroupTag, item.Value.ToString());
+                        // Short.ToString uses the invariant culture here, as it does in the
+                        // library hit writer.
+                        _parentInsightObj.ProjectWriter.WriteElementString(MatrixSpikeGroupTag, item.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         _parentInsightObj.ProjectWriter.WriteEndElement();
                     }
                     _parentInsightObj.ProjectWriter.WriteEndElement();
