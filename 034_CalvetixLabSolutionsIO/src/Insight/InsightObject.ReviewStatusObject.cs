@@ -766,7 +766,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 }   // end of if _statusesLoaded
 
                 // check for new statuses that didn't previously exist
-                if (_statuses != null && !currentReviewStatusModified)
+                if (_statuses != null)
                 {
                     foreach (KeyValuePair<string, SampleReviewStatus> s in _statuses)
                     {
