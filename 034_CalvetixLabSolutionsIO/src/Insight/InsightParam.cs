@@ -1787,7 +1787,8 @@ namespace Calvetix.LabSolutions.IO.Insight
                 // The setting is duplicated through its copy constructor, so the copy does not
                 // share it with rhs. Equals still finds them equal because QuantFlagSetting
                 // compares by value.
-                this._quantFlagSetting = new QuantFlagSetting(rhs._quantFlagSetting);
+                this._quantFlagSetting = (rhs._quantFlagSetting == null) ?
+                    null : new QuantFlagSetting(rhs._quantFlagSetting);
                 this.SampleFilename = rhs.SampleFilename;
                 this.SampleType = rhs.SampleType;
                 this.CompoundName = rhs.CompoundName;
@@ -1949,10 +1950,10 @@ namespace Calvetix.LabSolutions.IO.Insight
                     this._maxValue == null ? string.Empty : this._maxValue,
                     CultureInfo.InvariantCulture);
                 return
-                    this._quantFlagSetting.GetHashCode() ^
-                    this.SampleFilename.GetHashCode() ^
-                    this.SampleType.GetHashCode() ^
-                    this.CompoundName.GetHashCode() ^
+                    (this._quantFlagSetting == null ? 0 : this._quantFlagSetting.GetHashCode()) ^
+                    (this.SampleFilename == null ? 0 : this.SampleFilename.GetHashCode()) ^
+                    (this.SampleType == null ? 0 : this.SampleType.GetHashCode()) ^
+                    (this.CompoundName == null ? 0 : this.CompoundName.GetHashCode()) ^
                     this.FlagField.GetHashCode() ^
                     this.AdditionalInfo.GetHashCode() ^
                     errorValue.GetHashCode() ^
@@ -2805,7 +2806,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 }
                 else if (_quantFlag.Type == typeof(long))
                 {
-                    return SetLongValue(Convert.ToInt32(value, format), format);
+                    return SetLongValue(Convert.ToInt64(value, format), format);
                 }
                 else if (_quantFlag.Type == typeof(float))
                 {
