@@ -610,9 +610,11 @@ namespace Calvetix.LabSolutions.IO
                 dataObj.IO.Close();
                 dataObj.IO.CloseInnerObjectRef();
 
-                // This archive is opened separately from the check above and is not added to
-                // _zipArchives, so Close with LrdzFile does not dispose it.
-                ZipStorage zipStorage = new ZipStorage(ZipFile.OpenRead(lrdzDirName));
+                // This archive is opened separately from the check above and is added to
+                // _zipArchives, so Close with LrdzFile disposes it.
+                var zipArchive = ZipFile.OpenRead(lrdzDirName);
+                _zipArchives.Add(zipArchive);
+                ZipStorage zipStorage = new ZipStorage(zipArchive);
                 IStorage productDataStorage;
                 zipStorage.OpenStorage(dataName, null, 0, IntPtr.Zero, 0, out productDataStorage);
                 var result = dataObj.IO.LoadDataFromLrdzFile(productDataStorage, lrdzDirName, dataName);
@@ -649,7 +651,7 @@ namespace Calvetix.LabSolutions.IO
                     }
                 }
 
-                return IoModuleResult.S_OK;
+                return result;
             }
 
             private static bool IsLrdzFile(string filename)
