@@ -98,16 +98,18 @@ namespace Calvetix.LabSolutions.IO
                 }
                 IoModuleLogger.CheckErrorCode(retCode);
 
-                // This loop is not gated on success: it runs whenever a list came back, even if
-                // the parameter read failed and quantitationParam is still null. Only the code of
-                // the last item is kept, so an earlier item's failure is overwritten by a later
-                // success.
-                if (null != compResults)
+                // This loop runs only when the earlier steps succeeded and a list came back. It
+                // stops at the first item whose calculation fails, and that failure is returned.
+                if (Tool.Succeeded(retCode) && null != compResults)
                 {
                     short compID = compId;
                     foreach (var result in compResults)
                     {
                         retCode = PerformExtraCompoundResultCalculations(massProc, pdat, quantitationParam, result, compID);
+                        if (Tool.Failed(retCode))
+                        {
+                            break;
+                        }
                         compID++;
                     }
                 }
