@@ -114,6 +114,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataLoadFormat
             targetObject.PeakThreshold = this.PeakThreshold;
             targetObject.UnitMode = this.UnitMode;
             targetObject.ViewMode = this.ViewMode;
+            targetObject.AlignPeak = this.AlignPeak;
         }
     }
 }
