@@ -263,6 +263,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 groupingParam = null;
 
                 // デバイスから取得したチャンネルを定量演算した結果で置き換え
+                int pdaCount = 0;
                 for (int i = 0; Tool.Succeeded(result) && i < calcChs.Count; ++i)
                 {
                     if (!this.IsPDA)
@@ -277,14 +278,20 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                     else
                     {
-                        // Entries equal to 17 are left untouched.
+                        // Entries 0 and missing channels have no input table, so they take no
+                        // output index. Entries equal to 17 are left untouched.
+                        if (calcChs[i] == 0 || this.GetChannel((int)calcChs[i]) == null)
+                        {
+                            continue;
+                        }
+                        var pdaIndex = pdaCount++;
                         if (17 != calcChs[i])
                         {
                             var ch = this.GetChannel((int)calcChs[i]);
                             var outPDATbl = new PDAPeakTable();
                             // The original rows are reused only when the output has the same peak
                             // count. Otherwise the channel ends up with an empty PDAPeakTable.
-                            if (outPdaTables[i] != null && ch.PDAPeakTable != null && outPdaTables[i].Table.Count == ch.PDAPeakTable.Table.Count)
+                            if (outPdaTables[pdaIndex] != null && ch.PDAPeakTable != null && outPdaTables[pdaIndex].Table.Count == ch.PDAPeakTable.Table.Count)
                             {
                                 outPDATbl = ch.PDAPeakTable.Clone();
                             }
@@ -293,7 +300,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             {
                                 // Only peak_data is replaced; the other per-row fields come from
                                 // the existing table.
-                                outPDATbl.Table[k].peak_data = outPdaTables[i].Table[k].Clone();
+                                outPDATbl.Table[k].peak_data = outPdaTables[pdaIndex].Table[k].Clone();
                             }
 
                             if (ch.PDAPeakTable != null)
@@ -642,8 +649,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         peakData.conc_calc_flag &= Tool.BitReverse((byte)16);   //10<-基準ビットのデータを反転してる
                         peakData.detect_limit = 0;
                         // A height of 0 or less would make the division meaningless, so the limit
-                        // stays 0 and bit 16 stays clear.
-                        if (peakData.height > 0 && peakData.id_no > 0)
+                        // stays 0 and bit 16 stays clear; so too on a channel without HakeiParam.
+                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel((int)calcChs[i]).HakeiParam != null)
                         {
                             peakData.conc_calc_flag |= 16; //基準ビットを上げる。
                             // Example: conc 10, DetectLimitCoef 3, noise 0.5, height 100 gives
@@ -653,7 +660,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                         peakData.conc_calc_flag &= Tool.BitReverse((byte)32);    //20<-基準ビットのデータを反転してる
                         peakData.quant_limit = 0;
-                        if (peakData.height > 0 && peakData.id_no > 0)
+                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel((int)calcChs[i]).HakeiParam != null)
                         {
                             peakData.conc_calc_flag |= 32;  //基準ビットを上げる。
                             // Same formula as the detection limit but with QuantLimitCoef. For
