@@ -1153,8 +1153,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
 
             List<Peak> peaks = new List<Peak>();
-            // Loops indexes from 0, the same values that are passed to FindPeakID.
-            for (short i = 0; i < this._IDTable.Count; i++)
+            // Loops ids from 1, the same values that are passed to FindPeakID.
+            for (short i = 1; i <= this._IDTable.Count; i++)
             {
                 PeakID id = null;
                 if (this._IDTable.FindPeakID(i, ref id) && id != null)
@@ -1203,7 +1203,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             for (short i = 0; i < this._compoundResult.Results.Count; i++)
             {
                 PeakID id = null;
-                if (this._IDTable.FindPeakID(i, ref id) && id != null)
+                if (this._IDTable.FindPeakID((short)(i + 1), ref id) && id != null)
                 {
                     var result = this._compoundResult.Results[i];
                     result.CompoundData.id_no = id.LSSCompoundData.id_no;
