@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic; 
 using System.Linq;
+using System.Globalization;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
 {
@@ -262,9 +263,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                         {
                             num = (UVLIB_SPCCOMPONENTNAMELEN * UVLIB_MAXCOMPNAMEINDEX) - 1;
                         }
-                        // Unlike the owner line, this keeps everything up to the "\n", so a CRLF
-                        // file leaves a trailing "\r" in the name.
-                        compName = jcampText.Substring(index, num);
+                        // This keeps everything up to the "\n", except the "\r" that ends a
+                        // CRLF line.
+                        compName = jcampText.Substring(index, num).TrimEnd('\r');
                     }
                 }
                 else
@@ -335,7 +336,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                     // Wavelengths are stored as nm * 100, rounded half up: "254.5" gives 25450.5,
                     // truncated to 25450, and "254.567" gives 25457. A negative value cast to uint
                     // does not give a meaningful wavelength.
-                    description.StartWv = (uint)(float.Parse(temp) * 100.0 + 0.5);
+                    description.StartWv = (uint)(float.Parse(temp, CultureInfo.InvariantCulture) * 100.0 + 0.5);
                 }
             }
             else
@@ -351,7 +352,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                 if (0 < num)
                 {
                     string temp = jcampText.Substring(index, num);
-                    description.EndWv = (uint)(float.Parse(temp) * 100.0 + 0.5);
+                    description.EndWv = (uint)(float.Parse(temp, CultureInfo.InvariantCulture) * 100.0 + 0.5);
                 }
             }
             else
@@ -413,14 +414,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                     // trailing space makes IndexOf return -1 and Substring throw.
                     num = jcampText.IndexOf(',', index) - index;
                     string temp = jcampText.Substring(index, num);
-                    waveLength.Add((int)(float.Parse(temp) * 100.0 + 0.5));
+                    waveLength.Add((int)(float.Parse(temp, CultureInfo.InvariantCulture) * 100.0 + 0.5));
                     index += num + 1;
 
                     num = jcampText.IndexOf(' ', index) - index;
                     temp = jcampText.Substring(index, num);
                     // Intensity is scaled by 1e6 into the internal unit: 0.0125 becomes 12500.0.
                     // Export divides by the same factor.
-                    intensity.Add(double.Parse(temp) * 1000000);
+                    intensity.Add(double.Parse(temp, CultureInfo.InvariantCulture) * 1000000);
                     index += num + 1;
 
                     //改行文字が来たら改行分だけ index 増加
@@ -769,12 +770,12 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             }
 
             // The format uses "/" as the separator, which Import's date parser relies on.
-            temp = timeUTC.UtcDateTime.ToString("yyyy/MM/dd");
+            temp = timeUTC.UtcDateTime.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
             destStr += JCAMP_STRING_DATE;                       //Date
             destStr += temp;
             destStr += "\r\n";
 
-            temp = timeUTC.UtcDateTime.ToString("HH:mm:ss");
+            temp = timeUTC.UtcDateTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
             destStr += JCAMP_STRING_TIME;                       //Time
             destStr += temp;
 
@@ -796,16 +797,16 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             }
 
             destStr += JCAMP_STRING_RETENTION_TIME;                 //保持時間
-            // "No" writes RtTime as it stands, and Import reads that back. Any other value divides
-            // by 60000 with integer division, so 150000 becomes 2; a value under 60000 gives 0,
-            // which "#.###" writes as an empty value.
+            // "No" writes RtTime as it stands, and Import reads that back. Any other value is
+            // written in minutes with up to three decimals, so 150000 becomes 2.5; a value under
+            // 60000 keeps its leading 0.
             if (JCAMPMinute == JCAMP_DATA_RT_MINUTE)
             {
                 CompName = string.Format("{0}", description.RtTime);
             }
             else
             {
-                CompName = string.Format("{0:#.###}", description.RtTime / 60000);
+                CompName = string.Format(CultureInfo.InvariantCulture, "{0:0.###}", description.RtTime / 60000.0);
             }
             destStr += CompName;
             destStr += "\r\n";
@@ -833,24 +834,24 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_FIRSTX;                     //Xの最初
-            CompName = string.Format("{0:f6}", (double)description.StartWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.StartWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_LASTX;                      //Xの最後
-            CompName = string.Format("{0:f6}", (double)description.EndWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.EndWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_MINX;                       //Xの最小
             // MINX and MAXX repeat FIRSTX and LASTX, which holds only when StartWv is not greater
             // than EndWv.
-            CompName = string.Format("{0:f6}", (double)description.StartWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.StartWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_MAXX;                       //Xの最大
-            CompName = string.Format("{0:f6}", (double)description.EndWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.EndWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
@@ -867,12 +868,12 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             destStr += JCAMP_STRING_MINY;                       //Yの最小
             // The internal unit is divided by 1e6, the inverse of Import's scaling: 12500 becomes
             // "0.012500".
-            CompName = string.Format("{0:f6}", (double)minY / 1000000.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)minY / 1000000.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_MAXY;                       //Yの最大
-            CompName = string.Format("{0:f6}", (double)maxY / 1000000.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)maxY / 1000000.0);
             destStr += CompName;
             destStr += "\r\n";
 
@@ -883,7 +884,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_YFACTOR;                    //Yの係数（個別データだからデフォルト1.0にしよう）
-            CompName = string.Format("{0:f6}", (double)1.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)1.0);
             destStr += CompName;
             destStr += "\r\n";
 
@@ -908,11 +909,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                     val = intensity[lp];                //吸光度（実数 μV単位）
 
                     // The value is divided as a double first, so 25457 becomes "254.570000".
-                    CompName = string.Format("{0:f6}", (double)(key / 100.0));
+                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)(key / 100.0));
                     destStr += CompName;
                     destStr += ",";
 
-                    CompName = string.Format("{0:f6}", (double)(val / 1000000.0));
+                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)(val / 1000000.0));
                     // A negative value so small that rounding to six places prints it without a
                     // sign gets an explicit "-" prefix, so its sign is kept. A value whose text
                     // already starts with "-" is left alone.
