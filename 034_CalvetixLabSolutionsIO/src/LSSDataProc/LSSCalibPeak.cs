@@ -125,24 +125,35 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         // override object.GetHashCode
         public override int GetHashCode()
         {
-            // Array members are hashed by reference here while Equals compares them element-wise,
-            // so this hash only groups instances that share the same array objects.
+            // Array members are hashed by their elements, matching the element-wise comparison
+            // in Equals.
             return unchecked(((((((((((((((1928996637
               * -1521134295 + de_flag.GetHashCode())
               * -1521134295 + peak_info.GetHashCode())
               * -1521134295 + id_no.GetHashCode())
               * -1521134295 + level_no.GetHashCode())
               * -1521134295 + av_smpl_amount.GetHashCode())
-              * -1521134295 + EqualityComparer<float[]>.Default.GetHashCode(smpl_amount))
+              * -1521134295 + SequenceHash(smpl_amount))
               * -1521134295 + conc_calculated.GetHashCode())
               * -1521134295 + conc.GetHashCode())
               * -1521134295 + conc_std.GetHashCode())
               * -1521134295 + av_area_raw.GetHashCode())
-              * -1521134295 + EqualityComparer<double[]>.Default.GetHashCode(area_raw))
+              * -1521134295 + SequenceHash(area_raw))
               * -1521134295 + av_area_ratio.GetHashCode())
-              * -1521134295 + EqualityComparer<double[]>.Default.GetHashCode(area_ratio))
-              * -1521134295 + EqualityComparer<double[]>.Default.GetHashCode(area_is))
-              * -1521134295 + EqualityComparer<LSSCalibPeakInfo[]>.Default.GetHashCode(PeakInfo));
+              * -1521134295 + SequenceHash(area_ratio))
+              * -1521134295 + SequenceHash(area_is))
+              * -1521134295 + SequenceHash(PeakInfo));
+        }
+
+        private static int SequenceHash<T>(IEnumerable<T> seq)
+        {
+            if (seq == null) return 0;
+            int hash = 17;
+            foreach (var item in seq)
+            {
+                hash = unchecked(hash * 31 + EqualityComparer<T>.Default.GetHashCode(item));
+            }
+            return hash;
         }
 
         #endregion
@@ -674,7 +685,18 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
               * -1521134295 + instrument_id.GetHashCode())
               * -1521134295 + data_2d.GetHashCode())
               * -1521134295 + line.GetHashCode())
-              * -1521134295 + EqualityComparer<ushort[]>.Default.GetHashCode(reserved));
+              * -1521134295 + SequenceHash(reserved));
+        }
+
+        private static int SequenceHash<T>(IEnumerable<T> seq)
+        {
+            if (seq == null) return 0;
+            int hash = 17;
+            foreach (var item in seq)
+            {
+                hash = unchecked(hash * 31 + EqualityComparer<T>.Default.GetHashCode(item));
+            }
+            return hash;
         }
 
         #endregion
