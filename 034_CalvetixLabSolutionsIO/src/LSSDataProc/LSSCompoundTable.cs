@@ -391,9 +391,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
 
             /// <summary>
-            /// Fields are compared one by one. The conc arrays are compared by reference, so two
-            /// rows whose concentrations are equal but held in separate arrays, such as a row and
-            /// its clone, are not equal.
+            /// Fields are compared one by one. The conc arrays are compared element by element, so
+            /// two rows whose concentrations are equal but held in separate arrays, such as a row
+            /// and its clone, are equal.
             /// </summary>
             public override bool Equals(object obj)
             {
@@ -423,7 +423,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         (this.recovery_blank_conc == row.recovery_blank_conc) &&
                         (this.name == row.name) &&
                         (this.unit == row.unit) &&
-                        (EqualityComparer<float[]>.Default.Equals(this.conc, row.conc)) &&
+                        (this.conc.SequenceEqual(row.conc)) &&
                         (this.additive == row.additive) &&
                         (this.channel == row.channel) &&
                         (this.peak_select == row.peak_select) &&
@@ -441,7 +441,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
 
             /// <summary>
-            /// Takes in the same fields as Equals, with conc hashed by reference, so rows that are
+            /// Takes in the same fields as Equals, with conc hashed by its contents, so rows that are
             /// equal also hash the same.
             /// </summary>
             public override int GetHashCode()
@@ -471,7 +471,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 hashCode = hashCode * -1521134295 + recovery_blank_conc.GetHashCode();
                 hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(name);
                 hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(unit);
-                hashCode = hashCode * -1521134295 + EqualityComparer<float[]>.Default.GetHashCode(conc);
+                hashCode = hashCode * -1521134295 + conc.Aggregate(0, (h, c) => h * 31 + c.GetHashCode());
                 hashCode = hashCode * -1521134295 + additive.GetHashCode();
                 hashCode = hashCode * -1521134295 + channel.GetHashCode();
                 hashCode = hashCode * -1521134295 + peak_select.GetHashCode();
