@@ -165,7 +165,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                             // When the stream has no points, or the point read failed, a flat
                             // default spectrum is substituted. The read parameter block is kept.
-                            if (IsExistNoiseSpectrumData() == false)
+                            if (_pdaNoiseSpectrumData == null || _pdaNoiseSpectrumData.dwTotalPoints == 0)
                             {
                                 UVSpectrumData noiseSpecData;
                                 CalcDefaultNoiseSpectrum(out noiseSpecData);
