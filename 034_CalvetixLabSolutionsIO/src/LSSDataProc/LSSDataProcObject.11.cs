@@ -50,9 +50,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     IoModuleLogger.Error($"Invalid argument: {nameof(nLevel)} is not positive: {nLevel}");
                     return IoModuleResult.E_INVALIDARG;
                 }
-                // A zero nTime passes here and means every repetition of the level; a negative
-                // value fails the lookup below unless it is also caught, since only zero is
-                // rejected here. nLevel is checked first so the av_times index is in range.
+                // A zero nTime is rejected here; a negative value selects every repetition of the
+                // level, as in EnablePoints. nLevel is checked first so the av_times index is in
+                // range.
                 if (nTime == 0 || nTime > CalibDataFile.av_times[nLevel - 1])
                 {
                     IoModuleLogger.Error($"Invalid argument: {nameof(nTime)} is out of range: {nTime}");
@@ -846,7 +846,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         row.recovery_blank_conc = 0.0;
                     }
                     // In the clear path this returns before the modified check below, so the
-                    // zeroed values are not flagged through SetModifiedFlag.
+                    // zeroed values are flagged here through SetModifiedFlag.
+                    if (modified)
+                    {
+                        this.GroupingTableParam.SetModifiedFlag();
+                    }
                     return IoModuleResult.S_OK;
                 }
 
