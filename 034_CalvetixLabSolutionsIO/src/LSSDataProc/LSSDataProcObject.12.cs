@@ -853,7 +853,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                     else
                     {
-                        PDAPeakTable pdaPeakTable = GetChannel((int)channels[i]).PDAPeakTable.Clone();
+                        PDAPeakTable pdaPeakTable = Channels.ElementAt(i).PDAPeakTable.Clone();
 
                         if (pkTblListRet != null)
                         {
@@ -872,7 +872,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                 }
                             }
 
-                            GetChannel((int)channels[i]).PDAPeakTable = pdaPeakTable.Clone();
+                            Channels.ElementAt(i).PDAPeakTable = pdaPeakTable.Clone();
                         }
                     }
 
