@@ -73,6 +73,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         accuracyValue.Add(accu);
                         perDevValue.Add(per_dev);
                         deviation.Add(dev);
+                        accuracy.Add(true);
+                        perDev.Add(true);
                     }
                     else
                     {
@@ -81,8 +83,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         accuracyValue.Add(double.MaxValue);
                         perDevValue.Add(double.MaxValue);
                         deviation.Add(double.MaxValue);
-                        // The bool lists grow only for skipped rows, so their length is the count
-                        // of skipped rows, not the row count, and they cannot be indexed by row.
+                        // The bool lists grow by one for every row, skipped or not, so they can be
+                        // indexed by row.
                         accuracy.Add(true);
                         perDev.Add(true);
                     }
@@ -287,6 +289,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         accuracyValue.Add(accu);
                         perDevValue.Add(per_dev);
+                        accuracy.Add(true);
+                        perDev.Add(true);
                     }
                     else
                     {
