@@ -634,7 +634,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             private LSSChromatogramObject GetChromatogram2D()
             {
                 var lcgc = LSSDataProc._fileObj.GetLssStgObject("Calvetix.LabSolutions.IO.LSSRawData.LCGCRawDataObject") as LSSRawDataObject;
-                if (lcgc == null) return null;
+                if (lcgc == null || GUD2DDataItemInfo == null) return null;
 
                 LSSChromatogramObject chrom;
                 if (lcgc.GetLSSChromatoByConventionalChannelID(out chrom, GUD2DDataItemInfo.ConventionalChannelID).Failed())

@@ -332,7 +332,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             ret = IoModuleResult.S_OK;
                             break;
                         case HakeiNoiseData.Background:
-                            ret = rawData.GetBackGroundChromato(GUD2DDataItemInfo.ConventionalChannelID, out LSSChromatogramObject gotChrom);
+                            // A channel without data item info has no background chromatogram to read.
+                            LSSChromatogramObject gotChrom = null;
+                            ret = GUD2DDataItemInfo == null ? IoModuleResult.E_FAIL
+                                : rawData.GetBackGroundChromato(GUD2DDataItemInfo.ConventionalChannelID, out gotChrom);
                             if (ret.Succeeded())
                             {
                                 chrom = gotChrom;
