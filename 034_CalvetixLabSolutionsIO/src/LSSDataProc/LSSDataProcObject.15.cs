@@ -480,7 +480,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 var result = IoModuleResult.S_OK;
                 // Only the LC AI algorithms go through the AI service. Other algorithms use
                 // conventional integration with unchanged inputs.
-                if (Generic.PeakPickAlgorithm.IsPeakIntelligenceForLC(hakeiParam.PeakPickAlgorithm))
+                if (chromatogram != null && Generic.PeakPickAlgorithm.IsPeakIntelligenceForLC(hakeiParam.PeakPickAlgorithm))
                 {
                     // installしていないならエラーとして進行を中断する。
                     if (!new AIPeakIntegration.InstallConfiguration_LC().IsInstalled)
