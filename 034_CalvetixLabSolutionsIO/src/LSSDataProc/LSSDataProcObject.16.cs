@@ -59,7 +59,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                 System.Collections.Generic.List<LSSPeakTable> calcLSSPeakTableList = null;
                 // When the compound table cannot be built, identification is skipped and
-                // calcLSSPeakTableList stays null for the loop below.
+                // the failure code is returned before the loop below.
                 if (Tool.Succeeded(retVal))
                 {
                     retVal = LSSDataProcObject.Calc_PeakIdentification(sampleInfo, quant, lssPeakTableList, newCompoundTable, null, null, null, ref calcLSSPeakTableList);
@@ -74,6 +74,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         
                 }
 
+
+                if (!Tool.Succeeded(retVal))
+                    return retVal;
 
                 // See if there is a peak that meets the condition that the ID No of the result table equals 1
                 retVal = IoModuleResult.S_FALSE;
