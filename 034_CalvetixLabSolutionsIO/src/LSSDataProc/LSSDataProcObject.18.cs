@@ -615,11 +615,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// <returns></returns>
         internal bool Compare(PDAMultiCRTableObject trgParam)
         {
-            if (!Object.ReferenceEquals(this._multiCRTable, trgParam._multiCRTable))
+            if (this._multiCRTable == null || trgParam._multiCRTable == null
+                ? !Object.ReferenceEquals(this._multiCRTable, trgParam._multiCRTable)
+                : this._multiCRTable.Compare(trgParam._multiCRTable))
             {
                 return true; // 差異を検出
             }
-            if (!Object.ReferenceEquals(this._PDARefWaveParam, trgParam._PDARefWaveParam))
+            if (this._PDARefWaveParam.Compare(trgParam._PDARefWaveParam))
             {
                 return true; // 差異を検出
             }
