@@ -345,7 +345,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
                 if (nPurityNoiseSpecMode >= 1)
                 {
-                    if (CurrentPDASpecData != null)
+                    if (CurrentPDASpecData != null && CurrentPDASpecData.Count == currDataCount)
                     {
                         for (int k = 0; k < currDataCount; k++)
                         {

@@ -285,7 +285,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
         if (nPurityNoiseSpecMode >= 1) //copy chrom data from the extracted list
         {
-          if (specChromList != null)
+          if (specChromList != null && specChromList.Count == cntChromTotalPts)
           {
             for (var j = 0; j < cntChromTotalPts; j++) chromForSpectra.ChromList[j] = specChromList[j][wi];
           }
