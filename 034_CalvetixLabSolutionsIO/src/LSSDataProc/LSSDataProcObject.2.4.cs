@@ -42,13 +42,16 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         detectorProc._retentionIndexParamSerializer.Load(false);
 
                         // Compare is used as a changed flag: a true result marks the serializer as
-                        // modified, so the stream is written on save.
-                        bool isModified = detectorProc._retentionIndexParamSerializer.RetentionIndexParam.Compare(value);
+                        // modified, so the stream is written on save. The cached object given back
+                        // may have been edited, so it counts as changed, and a pending change is
+                        // never cleared here.
+                        bool isModified = ReferenceEquals(detectorProc._retentionIndexParamSerializer.RetentionIndexParam, value)
+                            || detectorProc._retentionIndexParamSerializer.RetentionIndexParam.Compare(value);
 
                         // The incoming object is stored as is, without a copy, so later edits by
                         // the caller reach the serializer.
                         detectorProc._retentionIndexParamSerializer.RetentionIndexParam = value;
-                        detectorProc._retentionIndexParamSerializer.IsModified = isModified;
+                        detectorProc._retentionIndexParamSerializer.IsModified |= isModified;
                     }
                 }
             }

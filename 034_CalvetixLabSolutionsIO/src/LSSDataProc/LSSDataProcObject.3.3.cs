@@ -50,10 +50,12 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         detectorProc._pdaDeconvolutionTableSerializer.PDADeconvolutionTable = value;
 
                         // oldPDADeconvolutionTable is taken before the assignment, so the change
-                        // flag compares the old value with the new one.
-                        bool isModified = oldPDADeconvolutionTable.Compare(value);
+                        // flag compares the old value with the new one. The same object given back
+                        // may have been edited, so it counts as changed.
+                        bool isModified = ReferenceEquals(oldPDADeconvolutionTable, value)
+                            || oldPDADeconvolutionTable.Compare(value);
 
-                        detectorProc._pdaDeconvolutionTableSerializer.IsModified = isModified;
+                        detectorProc._pdaDeconvolutionTableSerializer.IsModified |= isModified;
                     }
                 }
             }
