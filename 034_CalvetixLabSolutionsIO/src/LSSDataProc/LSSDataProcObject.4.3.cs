@@ -42,14 +42,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 ///② 標準スペクトル削除
                 if (nID > 0)
                 {
-                    // Only the last result is returned, so a failed delete is overwritten by the
-                    // result of clearing the channels.
+                    // The DeleteStdSpc result is kept, because the ClearIdentifyResult
+                    // return values are ignored.
                     enRet = UVStdSpectrumTable.DeleteStdSpc(nID, bDelRow);
 
                     ///③ 定性計算結果の消去
                     foreach (Channel channel in Channels)
                     {
-                        enRet = channel.ClearIdentifyResult();
+                        channel.ClearIdentifyResult();
                     }
 
                     ///④ 標準スペクトルデータをデータファイルに保存する為、標準スペクトルシリアライザにフラグを立てる。
