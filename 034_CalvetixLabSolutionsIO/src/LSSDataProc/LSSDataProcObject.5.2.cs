@@ -107,8 +107,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
             PDASpectrumTableData specList;
             float simValue;
-            // The display count is read once before the loop and never updated. Every peak in this
-            // call is therefore compared against the original count for the 64-row limit.
+            // The display count is read once before the loop and incremented for each displayed row
+            // added, so the 64-row limit also covers the peaks added in this call.
             int iOldCount = this._pdaSpectrumTableSerializer.PDASpecTable.GetDisplaySpectrumCount();
             int oldTableSize = this._pdaSpectrumTableSerializer.PDASpecTable.Table.Count;
 
@@ -133,6 +133,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     if ((iOldCount + 1) <= 64)
                     {
                         specList.DispMode = (int)SPECTABLE_DISP_MODE.SP_DISP;
+                        iOldCount++;
                     }
                     else
                     {
