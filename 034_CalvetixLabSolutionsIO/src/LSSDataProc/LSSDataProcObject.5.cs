@@ -77,7 +77,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
                 else
                 {
-                    totalPeaks += channelItem.PDAPeakTable.Table.Count;
+                    totalPeaks += channelItem.PDAPeakTable?.Table.Count ?? 0;
                 }
             }
 
