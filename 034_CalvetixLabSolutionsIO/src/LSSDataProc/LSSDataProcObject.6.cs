@@ -116,9 +116,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
 
                     // NDピークは識別対象外として、処理用のピーク情報には含まれないようにする。
-                    ch.PDAPeakTable.DeleteNDPeaksPDA();
+                    var pdaPeakTable = ch.PDAPeakTable.Clone();
+                    pdaPeakTable.DeleteNDPeaksPDA();
                     var peakTableElement = new LSSPeakTable();
-                    foreach (var elems in ch.PDAPeakTable.Table)
+                    foreach (var elems in pdaPeakTable.Table)
                     {
                         peakTableElement.Table.Add(elems.peak_data);
                     }
@@ -128,7 +129,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     peakTableList[reportChannels[cn] - 1] = peakTableElement.Clone();
                     // Counted after ND peaks are removed, so a channel holding only ND peaks adds
                     // zero.
-                    peakCount += ch.PDAPeakTable.Table.Count;
+                    peakCount += pdaPeakTable.Table.Count;
                 }
             }
 
@@ -256,7 +257,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         // PDAPeakTableのインスタンスを作成する
                         var newPdaTable = new PDAPeakTable();
                         // PDAPeakTableのテーブルにそれぞれデータをセット
-                        newPdaTable.Table = detector.GetChannel(reportChannels[cn]).PDAPeakTable.Table;
+                        newPdaTable.Table = detector.GetChannel(reportChannels[cn]).PDAPeakTable.Clone().Table;
+                        newPdaTable.DeleteNDPeaksPDA();
                         var newLssTable = newPeakTables[reportChannels[cn] - 1];
                         // Relies on the identified table having no more rows than the PDA table
                         // after ND removal; the indexes must line up one to one.
@@ -270,7 +272,12 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         {
                             // A failed ND insert for any channel is returned to the caller, but
                             // later channels are still written.
-                            ret = newPdaTable.InsertNDPeaksPDA(compTblParam, reportChannels[cn]);
+                            var ndRet = newPdaTable.InsertNDPeaksPDA(compTblParam, reportChannels[cn]);
+                            if (ndRet != IoModuleResult.S_OK &&
+                                (ret == IoModuleResult.S_OK || ret == IoModuleResult.QUANTI_S_CORRECTRTINIDTABLE))
+                            {
+                                ret = ndRet;
+                            }
                         }
 
                         detector.GetChannel(reportChannels[cn]).PDAPeakTable = newPdaTable.Clone();
@@ -824,8 +831,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             // --比較結果に応じてピークテーブルをクリアする
             var channelNumber = nID == 0 ? PDAMultiCRTable.PDA_DTPROC_MCRTABLE_MAX : nID;
-            // CheckMCRTableID accepts nID equal to PDA_DTPROC_MCRTABLE_MAX, which is one past the
-            // last index of a table that holds that many entries.
+            // CheckMCRTableID accepts nID below PDA_DTPROC_MCRTABLE_MAX, the number of entries
+            // the table holds.
             if (PDAMultiCRTable.Table[(int)nID].Compare(pMultiChromList))
             {
                 var channel = GetDetectorChannel(this.PDADetectorNumber, channelNumber);
@@ -852,8 +859,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         private bool CheckMCRTableID(short nID)
         {
             var ret = true;
-            // Accepts 0 up to and including PDA_DTPROC_MCRTABLE_MAX.
-            if ((nID > PDAMultiCRTable.PDA_DTPROC_MCRTABLE_MAX) || (nID < 0))
+            // Accepts 0 up to but not including PDA_DTPROC_MCRTABLE_MAX.
+            if ((nID >= PDAMultiCRTable.PDA_DTPROC_MCRTABLE_MAX) || (nID < 0))
             {
                 ret = false;
             }
