@@ -126,10 +126,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             PDASpectrumTable table = _pdaSpectrumTableSerializer.PDASpecTable.Clone();
 
-            // This range check compares nID with the total row count, not with the number of
-            // displayed rows. An nID that passes here but has no matching displayed row maps to
-            // row 0.
-            if (nID - 1 < 0 || nID - 1 >= table.Table.Count())
+            // This range check compares nID with the number of displayed rows, so every nID that
+            // passes here has a matching displayed row.
+            if (nID - 1 < 0 || nID - 1 >= table.Table.Count(r => r.DispMode == 1))
             {
                 return IoModuleResult.E_INVALIDARG;
             }
