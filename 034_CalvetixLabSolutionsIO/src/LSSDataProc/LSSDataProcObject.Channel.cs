@@ -420,9 +420,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 {
                     if (IsStreamModified)
                     {
-                        // Slice data is saved under the base StreamName, while loading uses the
-                        // resolved new and old names.
-                        using (var wrapper = DetectorChannel.OpenStreamForSaving(StreamName))
+                        // Slice data is saved under the resolved NewStreamName, the same name
+                        // loading tries first.
+                        using (var wrapper = DetectorChannel.OpenStreamForSaving(NewStreamName))
                         {
                             if (wrapper.IsOpened)
                             {
