@@ -432,7 +432,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                                 S_LSS_CAL_PEAK.Converter.DeserializeTo(reader, null, true)).ToList();
                                 }
 
-                                if (!_isGrouping)
+                                if (!_isGrouping &&
+                                    Detector.CalibDataFile != null && Detector.CompoundTable != null)
                                     ReconstructByStandardId();
                             }
                             else
