@@ -840,9 +840,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 return IoModuleResult.E_FAIL;
             }
 
-            // This reads through ParamProc, but the info is taken from this object's own
-            // _lssDetChInfoObj.
-            result = LoadDetChInfo(false);
+            // The info is loaded into and taken from this object's own _lssDetChInfoObj, from
+            // which its detectors were built, also when it is connected to a method object.
+            result = LoadDetChInfo(true);
             if (Tool.Succeeded(result))
             {
                 result = _lssDetChInfoObj.GetDetChInfo(out lssDetChInfo);
