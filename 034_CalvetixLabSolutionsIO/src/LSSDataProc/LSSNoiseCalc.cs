@@ -1266,10 +1266,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             if (0 < _lssChromatogramObject.Interval)
             {
                 // datatype.h	:	int _start, int _stop	...ポイント数
-                nstart = (int)(_noiseFrom / (_lssChromatogramObject.Interval / 60000.0));
+                nstart = Math.Max(0, (int)((_noiseFrom - _delayTime) / (_lssChromatogramObject.Interval / 60000.0)));
                 // The stop is the last point before _noiseTo. For example, 1.0 min at 500 ms gives
                 // point 119.
-                nstop = (int)(_noiseTo / (_lssChromatogramObject.Interval / 60000.0)) - 1;
+                nstop = (int)((_noiseTo - _delayTime) / (_lssChromatogramObject.Interval / 60000.0)) - 1;
             }
 
             float noiseResult;
