@@ -47,7 +47,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         /// <summary>
         /// True once LoadPeakTable has created the table, even when the stream was null, empty or
-        /// failed to parse.
+        /// of an unknown version; a load that throws clears it.
         /// </summary>
         public bool IsLoading
         {
@@ -62,7 +62,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         /// <summary>
-        /// True once LoadPDAPeakTable has created the table, whatever the outcome of the read.
+        /// True once LoadPDAPeakTable has created the table, unless the read threw.
         /// </summary>
         public bool IsLoadingPDA
         {
@@ -148,8 +148,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
 
         /// <summary>
-        /// The table is created before reading, so a second call returns success without rereading
-        /// even after a failed or partial load.
+        /// The table is created before reading, so a second call returns success without rereading,
+        /// unless the earlier load threw.
         /// </summary>
         internal IoModuleResult LoadPeakTable(IStream stream)
         {
@@ -319,6 +319,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 catch
                 {
                     // ここに入ってきたら何かしら失敗してるけど…
+                    _lssPeakTable = null;
+                    returnValue = IoModuleResult.COMMON_E_FILEREADERROR;
                 }
             }
 
@@ -331,7 +333,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// </summary>
         internal IoModuleResult LoadPDAPeakTable(IStream stream)
         {
-            // The PDA table is created before reading, so later calls never reread it.
+            // The PDA table is created before reading, so later calls reread it only after a load that threw.
             if ( this.IsLoadingPDA ) { return IoModuleResult.S_OK; }
 
             IoModuleResult returnValue = IoModuleResult.S_OK;
@@ -522,6 +524,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 catch
                 {
                     // ここに入ってきたら何かしら失敗してるけど…
+                    this._pdaPeakTable = null;
+                    returnValue = IoModuleResult.COMMON_E_FILEREADERROR;
                 }
             }
 
@@ -537,7 +541,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             peakTable = null;
 
-            // Fails only if the load was never attempted; a table that loaded empty still succeeds
+            // Fails only if the load was never attempted or threw; a table that loaded empty still succeeds
             // with no rows.
             if ( null == this._lssPeakTable ) { return IoModuleResult.E_FAIL; }
 
@@ -561,7 +565,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         /// <summary>
-        /// Ch is not used; E_FAIL only when LoadPDAPeakTable has never run.
+        /// Ch is not used; E_FAIL only when LoadPDAPeakTable has never run or threw.
         /// </summary>
         internal IoModuleResult GetWholePDAPeakTable( short Ch, out PDAPeakTable pdaPeakTable )
         {
