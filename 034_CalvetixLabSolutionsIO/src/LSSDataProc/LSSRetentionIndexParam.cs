@@ -154,10 +154,20 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                 }
 
-                t = RetentionIndices[(loop + 1)].RetentionTime - RetentionIndices[loop].RetentionTime;
-                i = RetentionIndices[(loop + 1)].RetentionIndex - RetentionIndices[loop].RetentionIndex;
-                t0 = RetentionIndices[loop].RetentionTime;
-                i0 = RetentionIndices[loop].RetentionIndex;
+                if (1 == submitCount)
+                {
+                    t = RetentionIndices[0].RetentionTime;
+                    i = RetentionIndices[0].RetentionIndex;
+                    t0 = RetentionIndices[0].RetentionTime;
+                    i0 = RetentionIndices[0].RetentionIndex;
+                }
+                else
+                {
+                    t = RetentionIndices[(loop + 1)].RetentionTime - RetentionIndices[loop].RetentionTime;
+                    i = RetentionIndices[(loop + 1)].RetentionIndex - RetentionIndices[loop].RetentionIndex;
+                    t0 = RetentionIndices[loop].RetentionTime;
+                    i0 = RetentionIndices[loop].RetentionIndex;
+                }
             }
 
             float retentionIndex = 0F; //Return value
@@ -272,10 +282,20 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                 }
 
-                t = RetentionIndices[(loop + 1)].RetentionTime - RetentionIndices[loop].RetentionTime;
-                i = RetentionIndices[(loop + 1)].RetentionIndex - RetentionIndices[loop].RetentionIndex;
-                t0 = RetentionIndices[loop].RetentionTime;
-                i0 = RetentionIndices[loop].RetentionIndex;
+                if (1 == RetentionIndices.Count)
+                {
+                    t = RetentionIndices[0].RetentionTime;
+                    i = RetentionIndices[0].RetentionIndex;
+                    t0 = RetentionIndices[0].RetentionTime;
+                    i0 = RetentionIndices[0].RetentionIndex;
+                }
+                else
+                {
+                    t = RetentionIndices[(loop + 1)].RetentionTime - RetentionIndices[loop].RetentionTime;
+                    i = RetentionIndices[(loop + 1)].RetentionIndex - RetentionIndices[loop].RetentionIndex;
+                    t0 = RetentionIndices[loop].RetentionTime;
+                    i0 = RetentionIndices[loop].RetentionIndex;
+                }
             }
 
             int retentionTimne = 0; //RT RIから計算したRT
