@@ -836,7 +836,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         // skipped and the list is left unchanged.
                         int elementCount = (int?)sourceContainer.Element(this._elementCountElementName) ?? 0;
 
-                        foreach (XElement sourceSubElement in sourceContainer.Elements())
+                        foreach (XElement sourceSubElement in sourceContainer.Elements(this.SourceElementName))
                         {
                             // Child elements without the numbering attribute, such as the count
                             // element itself, are ignored.
