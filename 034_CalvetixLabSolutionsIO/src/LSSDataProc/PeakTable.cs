@@ -289,9 +289,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             int MinCount = Math.Min(srcTbl.Table.Count, PeakList.Count);
             if (MinCount < PeakList.Count)
             {
-                // This branch runs only when the source is shorter than PeakList, removing
-                // PeakList.Count - MinCount rows starting at MinCount - 1.
-                srcTbl.Table.RemoveRange(MinCount - 1, PeakList.Count - MinCount);
+                // This branch runs only when the source is shorter than PeakList, so no source
+                // rows are removed here.
+                srcTbl.Table.RemoveRange(MinCount, srcTbl.Table.Count - MinCount);
             }
 
             for (int cnt = 0; cnt < MinCount; cnt++)
@@ -306,7 +306,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             int MinCount = Math.Min(srcTbl.Table.Count, PeakList.Count);
             if (MinCount < PeakList.Count)
             {
-                srcTbl.Table.RemoveRange(MinCount - 1, PeakList.Count - MinCount);
+                srcTbl.Table.RemoveRange(MinCount, srcTbl.Table.Count - MinCount);
             }
 
             for (int cnt = 0; cnt < MinCount; cnt++)
@@ -322,7 +322,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             int MinCount = Math.Min(srcTbl.Table.Count, PeakList.Count);
             if (MinCount < PeakList.Count)
             {
-                srcTbl.Table.RemoveRange(MinCount - 1, PeakList.Count - MinCount);
+                srcTbl.Table.RemoveRange(MinCount, srcTbl.Table.Count - MinCount);
             }
             for (int i = 0; i < MinCount; i++)
             {
