@@ -194,10 +194,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // slot.
                 if (0 <= index && index < STDSPCTBL_INDEXMAX)
                 {
-                    // Positions follow list order. For example, the third entry for compound 7
-                    // sets index[6] = 3, pointing at the third spectrum added.
-                    stdSpcTbl.index[index] = (short)(i + 1);
+                    // Positions follow the order spectra are added. For example, the third spectrum
+                    // added, for compound 7, sets index[6] = 3.
                     stdSpcTbl.StdSpecData.Add(spcData.StdSpcData.Clone());
+                    stdSpcTbl.index[index] = (short)stdSpcTbl.StdSpecData.Count;
                 }
             }
 
