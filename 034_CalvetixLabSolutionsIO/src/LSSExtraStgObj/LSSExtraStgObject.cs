@@ -105,6 +105,7 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
             // The info list is rebuilt from the file, so entries added earlier by
             // InitializeStreamInfo are dropped here.
             _listStreamInfo.Clear();
+            _listStreamData.Clear();
             GetStream(STMN_LSS_EXTRASTGOBJ_DISPNAMEINFO, out stream);
             if (stream != null)
             {
@@ -125,10 +126,9 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
                     st.IdIndex = _listStreamInfo.Count;
                     st.StreamName = tmpName;
                     st.DispName = tmpDisp;
-                    // CLSIDs are paired with name blocks by position, so the Callback CLSID stream
-                    // must hold at least as many entries as there are name blocks or this indexing
-                    // throws.
-                    st.CLSID = listCLSID[cls_create_count]; 
+                    // CLSIDs are paired with name blocks by position; a block without a matching
+                    // entry in the Callback CLSID stream gets an empty GUID.
+                    st.CLSID = cls_create_count < listCLSID.Count ? listCLSID[cls_create_count] : Guid.Empty; 
                     _listStreamInfo.Add(st);
                     cls_create_count = cls_create_count + 1;
                     index = nextBlockIndex;
@@ -138,8 +138,7 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
             }
 
             // Data is appended in the same order as the info list, so data index i belongs to info
-            // i only while every named stream exists; a missing stream adds no data entry and
-            // shifts later ones.
+            // i; a missing stream adds an empty data entry.
             for (int i = 0; i < _listStreamInfo.Count; i++)
             {
                 string streamName = _listStreamInfo[i].StreamName;
@@ -150,11 +149,10 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
                     byte[] buf = CompoundFile.ReadStream(stream);
                     dataBytes.AddRange(buf);
 
-                    _listStreamData.Add(dataBytes);
-
                     CloseStream(stream);
                     stream = null;
                 }
+                _listStreamData.Add(dataBytes);
             }
         }
 
@@ -173,10 +171,10 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
             dispName = string.Empty;
 
             int index = startIndex;
-            do
+            while (index + 1 < buf.Length)
             {
-                // Characters are read two bytes at a time in the platform's byte order, so an
-                // odd-length tail would throw when reading past the buffer.
+                // Characters are read two bytes at a time in the platform's byte order; an
+                // odd-length tail byte is not read as part of the name.
                 Char one = BitConverter.ToChar(buf, index);
                 index += 2;
                 // Tracks the position just past the last byte consumed, so the caller resumes at
@@ -187,11 +185,11 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
                     break;
                 }
                 streamName = string.Concat(streamName, one);
-            } while (index < buf.Length);
+            }
 
             int dispStartIndex = index;
             int dispLen = 0;
-            do
+            while (index < buf.Length)
             {
                 byte one = buf[index];
                 index += 1;
@@ -204,7 +202,7 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
                     break;
                 }
                 dispLen++;
-            } while (index < buf.Length);
+            }
 
         }
 
@@ -251,6 +249,10 @@ namespace Calvetix.LabSolutions.IO.LSSExtraStgObj
                 sti.DispName = dispName;
                 sti.CLSID = clsCallbackConnector;
                 _listStreamInfo.Add(sti);
+                while (_listStreamData.Count < _listStreamInfo.Count)
+                {
+                    _listStreamData.Add(new List<byte>());
+                }
             }
         }
 
