@@ -269,11 +269,8 @@ namespace Calvetix.LabSolutions.IO.LSSParameters
                     }
                 }
 
-                // LCDetectorAParamData and LCDetectorBParamData are dereferenced without a null
-                // check. A method without detector 1 or detector 2 throws here and returns
-                // E_UNSUPPORTEDFILE, even though every device before this point was already
-                // filled.
-                if(LCDetectorAParamData._lcCDDParam != null)
+                // The CDD pump flow is applied only to the detector units present in the method.
+                if(LCDetectorAParamData != null && LCDetectorAParamData._lcCDDParam != null)
                 {
                     // The CDD flow is taken from the pump settings, so a detector with CDD
                     // parameters also needs a pump unit 1. Without one this line throws.
@@ -282,7 +279,7 @@ namespace Calvetix.LabSolutions.IO.LSSParameters
 
                 }
 
-                if (LCDetectorBParamData._lcCDDParam != null)
+                if (LCDetectorBParamData != null && LCDetectorBParamData._lcCDDParam != null)
                 {
                     LCDetectorBParamData._lcCDDParam.SetPumpFlow((LCCDDParam.PUMP_MODE)this.LCPumpParamData.Mode,
                         this.LCPumpParamData.AFlow, this.LCPumpParamData.BFlow, this.LCPumpParamData.CFlow, this.LCPumpParamData.TotalFlow);
