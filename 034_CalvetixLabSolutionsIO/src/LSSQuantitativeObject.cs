@@ -208,9 +208,9 @@ namespace Calvetix.LabSolutions.IO
                             return result;
                         }
 
-                        // Calibration peak info is written only for standard samples, using the
-                        // level and AveTime stored on the data object.
-                        if (dataObj.SampleType == SampleTypeKind.Standard)
+                        // Calibration peak info is written only for standard samples that have a
+                        // matching method detector, using the level and AveTime stored on the data object.
+                        if (dataObj.SampleType == SampleTypeKind.Standard && methodDetector != null)
                         {
                             result = SetCalPeakInfo(
                                 (short)methodDetector.No,
