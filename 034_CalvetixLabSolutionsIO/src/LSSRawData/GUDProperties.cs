@@ -28,7 +28,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 {
                     XmlNode vtnode = child.Attributes.GetNamedItem(PROPMAP_ATRB_VARTYPE_KEY);
                     string value = vtnode.Value;
-                    _propertiesMap[vtnode.Name] = value;
+                    _propertiesMap[child.Name] = value;
                 }
             }
         }
