@@ -507,6 +507,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         // The reference data is taken from the storage object of this same type
                         // held by dataObj; a missing object or wrong type gives null here.
                         var gcBackgroundRawdataObj = dataObj.GetLssStgObject(typeof(LCGCRawDataObject).ToString()) as LCGCRawDataObject;
+                        if (gcBackgroundRawdataObj == null) return IoModuleResult.E_FAIL;
                         var backAccess = gcBackgroundRawdataObj.GetLSSRawDataAccess();
                         result = backAccess.LoadRawDataInfo();
                         result.IfFailedLogError("Failed to load raw data info.");
