@@ -331,9 +331,12 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                             }
                         }
                         // The read handle is closed even when the LC or GC load failed. That
-                        // failure result is then replaced by the close result, so a partly filled
-                        // LSSChrom can come back with success.
-                        ret = cvt.convraw_close_chrmt_read(pStream, ref crb);
+                        // failure result is kept; otherwise the close result is returned.
+                        IoModuleResult retClose = cvt.convraw_close_chrmt_read(pStream, ref crb);
+                        if (Tool.Succeeded(ret))
+                        {
+                            ret = retClose;
+                        }
                     }
                     catch (System.Exception)
                     {
@@ -983,14 +986,21 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 return IoModuleResult.RAWDATA_S_NOLCCHRMTDATA;
             }
 
+            short itemIndex = Get2DDataItemIndexFromRawDataChannelID(LSSChromagtogramKind.Chromagtogram, ChannelNumber);
             switch (chromType)
             {
                 case CHROMMANAGE_TYPE_RAWCHROM:
-                    // This lookup uses ChannelNumber − 1 as the array position.
-                    lssChrmt = this._LSSChromatogramArray[ChannelNumber - 1];
+                    // This lookup uses the item's position in the 2D data-item list.
+                    if (itemIndex >= 0)
+                    {
+                        lssChrmt = this._LSSChromatogramArray[itemIndex];
+                    }
                     break;
                 case CHROMMANAGE_TYPE_BACKCHROM:
-                    lssChrmt = this._LSSBackGroundChromatogramArray[ChannelNumber - 1];
+                    if (itemIndex >= 0)
+                    {
+                        lssChrmt = this._LSSBackGroundChromatogramArray[itemIndex];
+                    }
                     break;
                 default:
                     IoModuleLogger.Error("[Failed: GetChromatogramData] InvalidArgument.");
@@ -1015,16 +1025,16 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             }
             else if (chromType == CHROMMANAGE_TYPE_BACKCHROM)
             {
-                // The background is stored at ChannelNumber − 1, while the rebuilt raw trace is
-                // stored at the item's index in the 2D list.
-                this._LSSBackGroundChromatogramArray[ChannelNumber - 1] = lssChrmt;
-
+                // The background and the rebuilt raw trace are both stored at the item's index
+                // in the 2D list.
                 short DataKindIndex = Get2DDataItemIndexFromRawDataChannelID(LSSChromagtogramKind.Chromagtogram, ChannelNumber);
                 if (DataKindIndex < 0)
                 {
                     IoModuleLogger.Error("[Failed: SetChromatogramData] InvalidArgument.");
                     return IoModuleResult.RAWDATA_E_RAWDATA_NODATA;
                 }
+
+                this._LSSBackGroundChromatogramArray[DataKindIndex] = lssChrmt;
 
                 short DataType = _GUD2DDataItem[DataKindIndex].DataType;
                 short ConventionalChannelID = _GUD2DDataItem[DataKindIndex].ConventionalChannelID;
@@ -1507,9 +1517,9 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
 
         #region MiscInfo
         /// <summary>
-        /// When the conversion type changes, every chromatogram is recomputed from the cached trace
-        /// and cached background with the new rounding and lookup rules. The same value again does
-        /// nothing.
+        /// When the conversion type changes, every chromatogram with a cached background is read
+        /// again from its stream and that background subtracted with the new rounding and lookup
+        /// rules. The same value again does nothing.
         /// </summary>
         internal IoModuleResult SetMiscInfo(uint convertType)
         {
@@ -1523,18 +1533,15 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     if (LSSChromagtogramKind.Chromagtogram == _GUD2DDataItem[i].DataKind)
                     {
                         short nChannel = _GUD2DDataItem[i].RawDataChannel;
-                        LSSChromatogramObject lssChrmtSubtracted;
-                        // This uses nChannel − 1 for both arrays, and SubtractChromatogram clones
-                        // the trace passed in. The cached entries at those positions must
-                        // therefore be loaded.
-                        if (Tool.Succeeded(SubtractChromatogram(
-                            _GUD2DDataItem[i].RawDataChannel,
-                            _LSSChromatogramArray[nChannel - 1],
-                            _LSSBackGroundChromatogramArray[nChannel - 1],
-                            out lssChrmtSubtracted)))
+                        // The raw trace is read again from its stream and the cached background
+                        // at this item's position is subtracted from it. Items without a cached
+                        // background are left as they are.
+                        LSSChromatogramObject lssBackChrom = (_LSSBackGroundChromatogramArray != null) ? _LSSBackGroundChromatogramArray[i] : null;
+                        if (lssBackChrom != null
+                            && Tool.Succeeded(SetChromatogramData(lssBackChrom, nChannel, CHROMMANAGE_TYPE_BACKCHROM))
+                            && _UseDelayTime)
                         {
-
-                            _LSSChromatogramArray[nChannel - 1] = lssChrmtSubtracted;
+                            ShiftChromatoWithDelayTime(ref _LSSChromatogramArray[i], GetConvDetID(_GUD2DDataItem[i].ConventionalChannelID));
                         }
                     }
                 }
@@ -1704,9 +1711,13 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     ret = SaveChromatogramGC(stream, nChannel, nChromType, chromKind, nGUDDataType, resumePoint, ref cwb);
                 }
 
-                // The stream is closed even after a failed write. The write result is replaced by
-                // the close result.
-                ret = convCh.convraw_close_chrmt_write(stream, ref cwb);
+                // The stream is closed even after a failed write. A failed write result is kept;
+                // otherwise the close result is returned.
+                IoModuleResult retClose = convCh.convraw_close_chrmt_write(stream, ref cwb);
+                if (Tool.Succeeded(ret))
+                {
+                    ret = retClose;
+                }
 
                 if (Tool.Failed(ret))
                 {
@@ -1795,7 +1806,10 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     bw.Write(st.c_fact);
                     bw.Write(st.g_fact);
                     bw.Write(st.dfViewFactor);
-                    bw.Write(st.szUnit);
+                    byte[] unitBytes = new byte[8 * 2];
+                    byte[] unitEncoded = System.Text.Encoding.GetEncoding(932).GetBytes(st.szUnit);
+                    Array.Copy(unitEncoded, unitBytes, Math.Min(unitEncoded.Length, unitBytes.Length));
+                    bw.Write(unitBytes);
                     bw.Write(st.fWave);
                     bw.Write(st.nRFWaveEx);
                     bw.Write(st.nRFWaveEm);
@@ -1890,7 +1904,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             ConvertChromato convertChromato = new ConvertChromato();
             // Writes the GC doubles as one block. The count excludes the synthetic leading point,
             // so a reread gives the same stored length.
-            return convertChromato.convraw_put_chrmt_dt_gc(pStream, lssChrmt.ChromList.ToArray(), (uint)(lssChrmt.TotalPoints - resumePoint), ref pCwb);
+            return convertChromato.convraw_put_chrmt_dt_gc(pStream, lssChrmt.ChromList.Skip(resumePoint).ToArray(), (uint)(lssChrmt.TotalPoints - resumePoint), ref pCwb);
         }
 
 
