@@ -657,34 +657,43 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             if (Tool.Succeeded(hr))
             {
                 hr = _lssStgObject.GetStream(STMN_LSS_PDABAKSTATUS, out pStm);
-                hr = WriteStatus(pStm, wkPDABuff.Status);
-                _lssStgObject.CloseStream(pStm);
+                if (Tool.Succeeded(hr) && pStm != null)
+                {
+                    hr = WriteStatus(pStm, wkPDABuff.Status);
+                    _lssStgObject.CloseStream(pStm);
+                }
             }
             if (Tool.Succeeded(hr))
             {
                 hr = _lssStgObject.GetStream(STMN_LSS_PDABAKWAVELENGTHTABLE, out pStm);
-                if (wkPDABuff.Wavelength.Count() > 0)
+                if (Tool.Succeeded(hr) && pStm != null)
                 {
-                    hr = WriteWavelengthTable(pStm, wkPDABuff.Wavelength);
+                    if (wkPDABuff.Wavelength.Count() > 0)
+                    {
+                        hr = WriteWavelengthTable(pStm, wkPDABuff.Wavelength);
+                    }
+                    else
+                    {
+                        hr = ZeroStream(pStm);
+                    }
+                    _lssStgObject.CloseStream(pStm);
                 }
-                else
-                {
-                    hr = ZeroStream(pStm);
-                }
-                _lssStgObject.CloseStream(pStm);
             }
             if (Tool.Succeeded(hr))
             {
                 hr = _lssStgObject.GetStream(STMN_LSS_PDABAKRAWDATA, out pStm);
-                if (wkPDABuff.Wavelength.Count() > 0)
+                if (Tool.Succeeded(hr) && pStm != null)
                 {
-                    hr = Write3DRawData(wkPDABuff, pStm);
+                    if (wkPDABuff.Wavelength.Count() > 0)
+                    {
+                        hr = Write3DRawData(wkPDABuff, pStm);
+                    }
+                    else
+                    {
+                        hr = ZeroStream(pStm);
+                    }
+                    _lssStgObject.CloseStream(pStm);
                 }
-                else
-                {
-                    hr = ZeroStream(pStm);
-                }
-                _lssStgObject.CloseStream(pStm);
             }
             return hr;
         }
@@ -771,7 +780,11 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     byte bFlag = GetOverFlowFlag(nowData);
                     hr = convChro.convraw_put_chrmt_dt(stream, (int)(pDt[j]), ref chrExt, bFlag);
                 }
-                hr = convChro.convraw_close_chrmt_write(stream, ref chrExt);
+                var hrClose = convChro.convraw_close_chrmt_write(stream, ref chrExt);
+                if (Tool.Succeeded(hr))
+                {
+                    hr = hrClose;
+                }
             }
 
             return hr;
