@@ -343,6 +343,11 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
                 }
             }
 
+            if (this._refIonResultTableList != null)
+            {
+                data._refIonResultTableList = new System.Collections.Generic.List<RefIonResultTable>(this._refIonResultTableList);
+            }
+
             return data;
             
         }
