@@ -188,6 +188,10 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
                 if (this._maxMicTablePages < micPageId)
                 {
                     this._maxMicTablePages = micPageId;
+                    while (this._massMicTableList.Count < this._maxMicTablePages)
+                    {
+                        InitializeMicTableGcms((Int16)this._massMicTableList.Count);
+                    }
                     for (int i = 0; i < this._maxMicTablePages; i++)
                     {
                         this._massMicTableList[i].MicPageNo = (short)(i + 1);
@@ -324,6 +328,8 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
             result = LoadMicTable();
             if (Tool.Succeeded(result))
             {
+                // Callers pass the MIC selector of a transition's StartMass, 0xFFFFFFFF - page + 1
+                // (-page as an int), so this gives the page back.
                 Int16 iCurPage = (Int16)(Math.Abs(uint.MaxValue - micPageId) + 1);
 
                 // Page numbers below one are treated as an invalid argument. Numbers beyond the
