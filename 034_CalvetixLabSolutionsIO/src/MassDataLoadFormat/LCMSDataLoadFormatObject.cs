@@ -202,8 +202,10 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 			{
 				res = _massSpcFormObject.LoadSpcFormLcms(objStream);
 
-				ConvertTo2dps(_massSpcFormObject.StartMass, _massSpcFormObject.EndMass, _massSpcFormObject.StartMassRaw, _massSpcFormObject.EndMassRaw);
-				ConvertTo2dps(_massSpcFormObject.MagStart, _massSpcFormObject.MagEnd, _massSpcFormObject.MagStartRaw, _massSpcFormObject.MagEndRaw);
+				_massSpcFormObject.StartMass = ConvertTo2dps(_massSpcFormObject.StartMass, _massSpcFormObject.StartMassRaw);
+				_massSpcFormObject.EndMass = ConvertTo2dps(_massSpcFormObject.EndMass, _massSpcFormObject.EndMassRaw);
+				_massSpcFormObject.MagStart = ConvertTo2dps(_massSpcFormObject.MagStart, _massSpcFormObject.MagStartRaw);
+				_massSpcFormObject.MagEnd = ConvertTo2dps(_massSpcFormObject.MagEnd, _massSpcFormObject.MagEndRaw);
 			} 
 			else if (res.Succeeded())
 			{
@@ -307,7 +309,8 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 									micTable.StartMass = micTable.StartMassRaw;
 									micTable.EndMass = micTable.EndMassRaw;
 
-									ConvertTo2dps(micTable.StartMass, micTable.EndMass, micTable.StartMassRaw, micTable.EndMassRaw);
+									micTable.StartMass = ConvertTo2dps(micTable.StartMass, micTable.StartMassRaw);
+									micTable.EndMass = ConvertTo2dps(micTable.EndMass, micTable.EndMassRaw);
 
 									reader.ReadBytes(8);
 									objMicTable.MicList[j] = micTable ;	
@@ -321,7 +324,8 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 										micTable.StartMass = micTable.StartMassRaw;
 										micTable.EndMass = micTable.EndMassRaw;
 
-										ConvertTo2dps(micTable.StartMass, micTable.EndMass, micTable.StartMassRaw, micTable.EndMassRaw);
+										micTable.StartMass = ConvertTo2dps(micTable.StartMass, micTable.StartMassRaw);
+										micTable.EndMass = ConvertTo2dps(micTable.EndMass, micTable.EndMassRaw);
 
 										reader.ReadBytes(8);
 										objMicTable.MicListSub[j] = micTable ;	
@@ -351,18 +355,17 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 		/// <summary>
 		/// Convert mass to 2 dps mass
 		/// </summary>
-		/// <param name="StartMass">Start mass after converted</param>
-		/// <param name="EndMass">End mass after converted</param>
-		/// <param name="StartMassRaw">Raw start mass</param>
-		/// <param name="EndMassRaw">Raw end mass</param>
-		private void ConvertTo2dps(int StartMass, int EndMass, int StartMassRaw, int EndMassRaw)
+		/// <param name="mass">Current mass</param>
+		/// <param name="massRaw">Raw mass</param>
+		/// <returns>Converted mass, or the current mass when no conversion applies</returns>
+		private int ConvertTo2dps(int mass, int massRaw)
 		{
 			MassType massType = _fileObj.GetMassType();
 
 			switch (massType)
 			{
 				case (MassType.None):
-					return;
+					return mass;
 
 				case (MassType.LCMS2020):
 				case (MassType.LCMS80XX):
@@ -370,10 +373,10 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 					break;
 
 				case (MassType.LCMSQTOF):
-					return;
+					return mass;
 
 				case (MassType.GCMS):
-					return;
+					return mass;
 
 				case(MassType.LabSolGCMSSQ):
 				case(MassType.LCMSCompact):
@@ -386,11 +389,10 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 					break ;
 
 				default:
-					return;
+					return mass;
 			}
 
-			StartMass = (int)Tool.ConvertToInstPrecisionMass(StartMassRaw, massType);
-			EndMass = (int)Tool.ConvertToInstPrecisionMass(EndMassRaw, massType);
+			return (int)Tool.ConvertToInstPrecisionMass(massRaw, massType);
 		}
 
 		/// <summary>
@@ -407,6 +409,8 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 			res = LoadMicTable() ;
 			if( res.Succeeded() )
 			{
+				// Callers pass the MIC selector of a transition's StartMass, 0xFFFFFFFF - page + 1
+				// (-page as an int), so this gives the page back.
 				short rectSegNum = (short)(Math.Abs(UInt32.MaxValue - micPageId) + 1);
 				if( rectSegNum <  1 )
 				{
