@@ -272,26 +272,26 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			                                             m_Coef[(int)Las.WL_CURVE.COEF_2ND],
 			                                             m_Coef[(int)Las.WL_CURVE.COEF_1ST]);
 			Int32 iRet = c2ndPoly.GetRealSolution(tY, ref x1, ref x2);
-			// With two roots, the signs of the quadratic and linear coefficients pick the root.
+			// With two roots, the signs of the quadratic coefficient and of the slope a1y pick the root.
 			// The four sign cases are exclusive and cover every combination, so exactly one of
 			// them assigns.
 			if (iRet == (int)Las.GET_REAL_SOLUTION.MULTIPLE_SOLUTIONS)
 			{
 				// 定量下限を正しく求められない場合のチェック
 				// a2y≧0 の場合、定量下限は x2 をとる
-				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] >= 0) && (m_Coef[(int)Las.WL_CURVE.COEF_2ND] >= 0))
+				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] >= 0) && (a1y >= 0))
 					ptXValue = x2;
 				
 				// a2y≧0 かつ a1y＜０ の場合、定量下限は x1 をとる
-				if ( (m_Coef[(int)Las.WL_CURVE.COEF_3RD] >= 0.0) && (m_Coef[(int)Las.WL_CURVE.COEF_2ND] < 0.0) )
+				if ( (m_Coef[(int)Las.WL_CURVE.COEF_3RD] >= 0.0) && (a1y < 0.0) )
 					ptXValue = x1;
 
 				// a2y＜０ かつ a1y≧０ の場合，定量下限は x1 をとる
-				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] < 0) && (m_Coef[(int)Las.WL_CURVE.COEF_2ND] >= 0))
+				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] < 0) && (a1y >= 0))
 					ptXValue = x1;
 				
 				// a2y＜０ かつ a1y＜０ の場合，定量下限は x2 をとる
-				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] < 0) && (m_Coef[(int)Las.WL_CURVE.COEF_2ND] < 0))
+				if ((m_Coef[(int)Las.WL_CURVE.COEF_3RD] < 0) && (a1y < 0))
 					ptXValue = x2;
 			}
 			else if (iRet == (int)Las.GET_REAL_SOLUTION.ONE_REAL_SOLUTION)
