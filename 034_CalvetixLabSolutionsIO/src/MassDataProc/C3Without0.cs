@@ -405,9 +405,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
         /// <returns>Y→X変換処理の戻り値。</returns>
         public override int GetDetectionLimit(double kSigma, ref double ptXValue) {
 
-            // This does not evaluate to the slope at any point: m_Coef[3] is squared and the x
-            // factors are missing. Its sign is simply used as the direction of the curve.
-            double kiko2 = 3.0 * m_Coef[3] * m_Coef[3] + 2.0 * m_Coef[2] + m_Coef[1];
+            // This is the slope of the curve at X = 1 (3a + 2b + c), as in C2Without0. Its sign
+            // is used as the direction of the curve.
+            double kiko2 = 3.0 * m_Coef[3] + 2.0 * m_Coef[2] + m_Coef[1];
 
             //傾きの正負でkσを加減する
             double tmp_y = 0;
