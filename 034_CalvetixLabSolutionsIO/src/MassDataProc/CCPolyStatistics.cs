@@ -529,7 +529,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         2.201,	2.179,	2.160,	2.145,	2.131,
                                         2.120,	2.110,	2.101,	2.093,	2.086,
                                         2.080,	2.074,	2.069,	2.064,	2.060,
-                                        2.050,	2.052,	2.048,	2.045,	1.960};
+                                        2.056,	2.052,	2.048,	2.045,	2.042};
             if (DegFreedom < 1)			return false;
 
             double tConstant		= 0;
