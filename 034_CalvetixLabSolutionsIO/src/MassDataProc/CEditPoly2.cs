@@ -51,11 +51,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			else
 			{
 				//  two roots
+				Int32 SolFlag = m_SolFlag;
 				if (0 >= m_k2)	//Because this function is a upper-upward-convex
-					m_SolFlag = SOL_SELECTMIN;
+					SolFlag = SOL_SELECTMIN;
 
 				//  selected
-				if (m_SolFlag == SOL_SELECTMIN)
+				if (SolFlag == SOL_SELECTMIN)
 					ptXValue = x1;
 				else
 					ptXValue = x2;
