@@ -23,9 +23,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns></returns>
         public override int YtotY(double YValue, ref double ptYValue)
         {
-            // Zero passes this check and gives negative infinity from Log10, while CreateCCYAxis
-            // rejects zero.
-            if (YValue				< 0)		return -6;
+            // Zero or negative Y is outside the domain of Log10, and CreateCCYAxis
+            // rejects zero as well.
+            if (YValue				<= 0)		return -6;
 
             ptYValue = Math.Log10(YValue);
 
