@@ -373,7 +373,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// </summary>
         public static int CalcMS_ColumnPerformanceForCSharp(
             ref S_LSS_COLPERFORM_PARAM pColPerform,
-            [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeParamIndex = 2)]
+            [In, Out, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeParamIndex = 2)]
                 S_MASS_PEAK_DATA[] pPeakData,
             long lPeakMax,
             bool bIDPeak)
@@ -545,7 +545,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             lssColPerfParam.user_per_resolution = colPerformParam.UserPerResolution;
             lssColPerfParam.user_coe_resolution = colPerformParam.UserCoeResolution;
 
-            lssColPerfParam.relative_rt_flag = colPerformParam.RelativeRtRefrtFlag;
+            lssColPerfParam.relative_rt_flag = colPerformParam.RelativeRtFlag;
             lssColPerfParam.relative_rt_refrt_flag = colPerformParam.RelativeRtRefrtFlag;
             lssColPerfParam.relative_rt_unretainedpeaktime_flag = colPerformParam.RelativeRtUnretainedpeaktimeFlag;
             lssColPerfParam.relative_rt_peakID = colPerformParam.RelativeRtPeakID;
@@ -725,7 +725,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             lssColPerformParam.user_per_resolution = colPerformParam.UserPerResolution;
             lssColPerformParam.user_coe_resolution = colPerformParam.UserCoeResolution;
 
-            lssColPerformParam.relative_rt_flag = colPerformParam.RelativeRtRefrtFlag;
+            lssColPerformParam.relative_rt_flag = colPerformParam.RelativeRtFlag;
             lssColPerformParam.relative_rt_refrt_flag = colPerformParam.RelativeRtRefrtFlag;
             lssColPerformParam.relative_rt_unretainedpeaktime_flag = colPerformParam.RelativeRtUnretainedpeaktimeFlag;
             lssColPerformParam.relative_rt_peakID = colPerformParam.RelativeRtPeakID;
@@ -1004,7 +1004,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // whole deconvolution. When GetMC itself succeeded, ret still holds its
                     // success code.
                     if (Tool.Failed(ret) || massChromatogram.TotalPoints < MIN_CHROMATO_POINTS)
+                    {
+                        ReleaseMassChroms(massChords);
                         return ret;
+                    }
 
                     //total chromを作るときに使うため。
                     if (minInt > massChromatogram.MinInt)
@@ -1021,7 +1024,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // The TIC must also reach MIN_CHROMATO_POINTS. Its point count sets the length of the
             // scan/RT table that every component index is later looked up in.
             if (Tool.Failed(ret) || totalMassChromatogram.TotalPoints < MIN_CHROMATO_POINTS)
+            {
+                ReleaseMassChroms(massChords);
                 return ret;
+            }
 
             // An m/z of 0 in OmitMz leaves the TIC out of the input set. The TIC is still read,
             // because its start point and point count drive the scan/RT table below.
@@ -1042,7 +1048,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 int retentionTime;
                 ret = massRawDataObject.ScanToRTime(out retentionTime, scanNo);
                 if (Tool.Failed(ret))
+                {
+                    ReleaseMassChroms(massChords);
                     return ret;
+                }
 
                 scanNoRTimeArray[i] = Tuple.Create(scanNo, retentionTime);
                 // The next scan is found with the event filter, so successive entries follow only
@@ -1086,6 +1095,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // The deconvolution return code is the result even if it reports failure. Any
             // partially converted components remain in componentPeakList.
             return (IoModuleResult)res;
+        }
+
+        private static void ReleaseMassChroms(List<S_MASS_CHROM> chroms)
+        {
+            foreach (S_MASS_CHROM chrom in chroms)
+            {
+                chrom.Release();
+            }
         }
 
         #region "Marshal PeakIDEA Structure"
