@@ -299,9 +299,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             {
                                 compResult = new MassCompoundResults();
                                 // An ID missing from the main map gets a placeholder result so the
-                                // record can still be consumed. The placeholder has MlbTargetHitNo
-                                // as read, so it can be saved again if that value is positive.
-                                _massCompundResultMap[compID] = compResult;
+                                // record can still be consumed. The placeholder is not added to the
+                                // map, so it is not saved again.
                             }
 
                             
@@ -589,7 +588,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         // This slot is skipped on load; tentPeaksForGcms decides how many
                         // tentative records are read back.
-                        writer.Write((short)_massCompundResultTentMap.Count);
+                        writer.Write((short)(_massCompundResultTentMap != null ? _massCompundResultTentMap.Count : 0));
 
                         // The version is always written as 2, whatever version was loaded, so
                         // older files are upgraded when they are saved.
@@ -606,7 +605,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             ToWriterCompoundResults(writer, a.Value);
                         }
 
-                        foreach (KeyValuePair<short, MassCompoundResults> a in _massCompundResultTentMap)
+                        foreach (KeyValuePair<short, MassCompoundResults> a in _massCompundResultTentMap ?? new Dictionary<short, MassCompoundResults>())
                         {
                             ToWriterCompoundResults(writer, a.Value);
                         }
