@@ -2028,12 +2028,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             _massCompundTableMap[table.IdNo] = table;
                         }
                     }
-                    // If reading throws partway through, the empty catch keeps lRslt at S_OK and
+                    // If reading throws partway through, the catch sets lRslt to E_FAIL and
                     // leaves the map holding only the records read so far.
                     lRslt = IoModuleResult.S_OK;
                 }
                 catch
                 {
+                    lRslt = IoModuleResult.E_FAIL;
                 }
             }
 
