@@ -2,6 +2,7 @@ using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;
 
@@ -120,25 +121,25 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // A, B, C. An empty or missing field leaves the string empty.
                             this._customParamList[i].Title = this.GetSeparatedString(readBuf, ref readoffset);
                             this._customParamList[i].Formula = this.GetSeparatedString(readBuf, ref readoffset);
-                            // A constant defaults to 1.0 when its field is empty; parsing uses the
-                            // current culture, matching the culture-dependent "F6" output on save.
+                            // A constant defaults to 1.0 when its field is empty; parsing tries the
+                            // invariant culture first, matching the invariant "F6" output on save.
                             this._customParamList[i].ConstantA = 1.0d;
                             string constStr = this.GetSeparatedString(readBuf, ref readoffset);
                             if (constStr != "")
                             {
-                                this._customParamList[i].ConstantA = Double.Parse(constStr);
+                                this._customParamList[i].ConstantA = ParseConstant(constStr);
                             }
                             this._customParamList[i].ConstantB = 1.0d;
                             constStr = this.GetSeparatedString(readBuf, ref readoffset);
                             if (constStr != "")
                             {
-                                this._customParamList[i].ConstantB = Double.Parse(constStr);
+                                this._customParamList[i].ConstantB = ParseConstant(constStr);
                             }
                             this._customParamList[i].ConstantC = 1.0d;
                             constStr = this.GetSeparatedString(readBuf, ref readoffset);
                             if (constStr != "")
                             {
-                                this._customParamList[i].ConstantC = Double.Parse(constStr);
+                                this._customParamList[i].ConstantC = ParseConstant(constStr);
                             }
                         }
 
@@ -171,6 +172,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             /* 結果を返す */
             Tool.Failed(result);
             return result;
+        }
+
+        private static double ParseConstant(string constStr)
+        {
+            double value;
+            if (Double.TryParse(constStr, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            {
+                return value;
+            }
+            return Double.Parse(constStr);
         }
 
         private string GetSeparatedString(byte[] readBuf, ref short offset)
@@ -259,11 +270,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             totalCustomParam += (Tool.StringToBytes(this._customParamList[i].Formula)).Length + 1;
                             // "F6" always writes six decimals, so the round trip through
                             // Double.Parse keeps at most six decimal places.
-                            str = this._customParamList[i].ConstantA.ToString("F6");
+                            str = this._customParamList[i].ConstantA.ToString("F6", CultureInfo.InvariantCulture);
                             totalCustomParam += str.Length + 1;
-                            str = this._customParamList[i].ConstantB.ToString("F6");
+                            str = this._customParamList[i].ConstantB.ToString("F6", CultureInfo.InvariantCulture);
                             totalCustomParam += str.Length + 1;
-                            str = this._customParamList[i].ConstantC.ToString("F6");
+                            str = this._customParamList[i].ConstantC.ToString("F6", CultureInfo.InvariantCulture);
                             totalCustomParam += str.Length + 1;
                         }
 
@@ -288,21 +299,21 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             customParamBuf[customOffset] = CUSTOMPARAM_DELIMITER;
                             customOffset++;
 
-                            str = this._customParamList[i].ConstantA.ToString("F6");
+                            str = this._customParamList[i].ConstantA.ToString("F6", CultureInfo.InvariantCulture);
                             title = Tool.StringToBytes(str);
                             title.CopyTo(customParamBuf, customOffset);
                             customOffset += title.Length;
                             customParamBuf[customOffset] = CUSTOMPARAM_DELIMITER;
                             customOffset++;
 
-                            str = this._customParamList[i].ConstantB.ToString("F6");
+                            str = this._customParamList[i].ConstantB.ToString("F6", CultureInfo.InvariantCulture);
                             title = Tool.StringToBytes(str);
                             title.CopyTo(customParamBuf, customOffset);
                             customOffset += title.Length;
                             customParamBuf[customOffset] = CUSTOMPARAM_DELIMITER;
                             customOffset++;
 
-                            str = this._customParamList[i].ConstantC.ToString("F6");
+                            str = this._customParamList[i].ConstantC.ToString("F6", CultureInfo.InvariantCulture);
                             title = Tool.StringToBytes(str);
                             title.CopyTo(customParamBuf, customOffset);
                             customOffset += title.Length;
