@@ -384,11 +384,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             _massGroupTableMap[groupTbl.GroupId] = groupTbl;
                         }
                     }
-                    // Any exception during reading is swallowed and the method still returns S_OK,
+                    // Any exception during reading makes the method return E_FAIL,
                     // leaving whatever groups were read before the failure in the map.
                     ret = IoModuleResult.S_OK;
                 }
-                catch (Exception) { }
+                catch (Exception) { ret = IoModuleResult.E_FAIL; }
             }
 
             return ret;
