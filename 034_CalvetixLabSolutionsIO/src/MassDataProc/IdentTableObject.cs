@@ -923,9 +923,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     byte[] data = ms.ToArray();
 
                     IStream writeStream;
-                    stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE, out writeStream);
+                    IoModuleResult ret = stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE, out writeStream);
+                    if (writeStream == null)
+                    {
+                        return IoModuleResult.E_FAIL;
+                    }
 
-                    CompoundFile.WriteStream(writeStream, data);
+                    ret = CompoundFile.WriteStream(writeStream, data);
+                    if (!Tool.Succeeded(ret))
+                    {
+                        stg.CloseStream(writeStream);
+                        return ret;
+                    }
 
                     // This truncates the stream to the new data length, so a shorter table leaves
                     // no trailing bytes from an earlier, longer one.
@@ -979,9 +988,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     byte[] data = ms.ToArray();
 
                     IStream writeStream;
-                    stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE_V410, out writeStream);
+                    IoModuleResult ret = stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE_V410, out writeStream);
+                    if (writeStream == null)
+                    {
+                        return IoModuleResult.E_FAIL;
+                    }
 
-                    CompoundFile.WriteStream(writeStream, data);
+                    ret = CompoundFile.WriteStream(writeStream, data);
+                    if (!Tool.Succeeded(ret))
+                    {
+                        stg.CloseStream(writeStream);
+                        return ret;
+                    }
 
                     writeStream.SetSize(data.Length);   // ストリームのサイズを調節
                     stg.CloseStream(writeStream);
@@ -1031,9 +1049,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     byte[] data = ms.ToArray();
 
                     IStream writeStream;
-                    stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE_OLD, out writeStream);
+                    IoModuleResult ret = stg.GetStreamSave(IdentTableObject.STMN_IDENTPEAKTABLE_OLD, out writeStream);
+                    if (writeStream == null)
+                    {
+                        return IoModuleResult.E_FAIL;
+                    }
 
-                    CompoundFile.WriteStream(writeStream, data);
+                    ret = CompoundFile.WriteStream(writeStream, data);
+                    if (!Tool.Succeeded(ret))
+                    {
+                        stg.CloseStream(writeStream);
+                        return ret;
+                    }
 
                     writeStream.SetSize(data.Length);   // ストリームのサイズを調節
                     stg.CloseStream(writeStream);
@@ -1508,6 +1535,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (this.IsModified)
             {
                 S_IDENT_TBL identTable = ConvertFromDictionary(this._massIdentTableMap, compoundTable);
+                if (identTable == null)
+                {
+                    return IoModuleResult.E_FAIL;
+                }
 
                 // All three layouts are written on every save, so readers of each stream name find
                 // current data. All three writes are attempted, and the result is the first
