@@ -409,9 +409,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 {
                                     intensity = 0;
                                 }
-                                // The assignment also rewrites the spectrum's own mass into unit
-                                // form, and the cast value is what goes into the message.
-                                int mass = (int)(stdSpectrum.MzList[i].Mass = stdSpectrum.MzList[i].Mass / 10000);
+                                // The mass is converted to unit form without changing the
+                                // spectrum, and the cast value is what goes into the message.
+                                int mass = (int)(stdSpectrum.MzList[i].Mass / 10000);
                                 Mass.StandardSpectrum.GCMSStandardSpectrumData peakdata = new Mass.StandardSpectrum.GCMSStandardSpectrumData();
                                 peakdata.Mz = (int)mass;
                                 peakdata.Intensity = (int)intensity;
