@@ -279,8 +279,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // MSMSDBCntl.dll で確保したポインタはrelease しなければならない(dll 側でポインタ変数を初期化)
             if (null != searchResult.pstSrchRes)
             {
-                // The result pointers belong to the dll and are released through it. They are
-                // nulled afterwards so they are not released twice.
+                // The result pointers belong to the dll and are released through it: a null buffer
+                // releases the search results it holds. They are nulled afterwards so they are not
+                // released twice.
                 MSMSDBCntl_Release(this._msdbCntlPtr, null);
                 searchResult.pstSrchRes = null;
             }
@@ -420,9 +421,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             var indexParam = indexTbl.IndexParam;
 
-            // Rows are written starting at slot count, so the first count slots are left as
-            // default rows.
-            int paramIndex = count;
+            // Rows are written starting at slot 0, one per enabled criterion.
+            int paramIndex = 0;
 
             // The native side expects the case-sensitivity flag as an int, and every text row
             // carries it in lParam1.
@@ -697,7 +697,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 paramIndex++;
             }
 
-            // The final row count is the PostId bit count plus every row appended above. It must
+            // The final row count is the number of rows appended above. It must
             // not exceed MAX_MLB_INDEX_PARAM (26), because the rows are written into a fixed
             // array.
             indexTbl.nParamLine = paramIndex;
