@@ -1295,6 +1295,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (true == massChrom.IsUseMassChromData &&
                 true != massChrom.IsSameInterval)
             {
+                if (2 > uiTotalPoint)
+                {
+                    return IoModuleResult.S_OK;
+                }
                 UnfixedWidthData    calcData = new UnfixedWidthData(uiTotalPoint, massChrom);
 
                 UInt32  uiIndex = 0;
