@@ -20,7 +20,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             MaskChrmSaturate( massChrom1 );
             MaskChrmSaturate( massChrom2 );
 
-           ushort sepNum = 0;
+           uint sepNum = 0;
 
            int startRT, endRT, rt;
             // The time step comes from massChrom1 only. massChrom2 is sampled at massChrom1's grid
@@ -133,7 +133,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // survives only in tmpChromBuf until the copy finishes. If allocation fails, the
             // method returns that failure, and massChrom1 has already had its saturation flags
             // cleared.
-            hResult = massChrom1.AllocatePoint(sepNum);
+            hResult = massChrom1.AllocatePoint((int)sepNum);
             if(Tool.Succeeded(hResult)) {
                 massChrom1.StartRT = startRT;
                 massChrom1.EndRT = endRT;
@@ -329,8 +329,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 int ti2;
                 long rt2;
 
-                // Stops before the last point. An rt equal to the final time is in range but is
-                // never matched, so it returns true with intensity 0.
+                // Stops before the last point. An rt equal to the final time is matched after
+                // the loop.
                 for (int i = 0; i < massChrom.TotalPoints - 1; i++)
                 {
                     ti1 = massChrom.ChromIntList[i];
@@ -352,6 +352,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         bRet = true;
                         break;
                     }
+                }
+
+                if (massChrom.TotalPoints > 0 && massChrom.RetTimeList[massChrom.TotalPoints - 1] == rt)
+                {
+                    intensity = massChrom.ChromIntList[massChrom.TotalPoints - 1];
                 }
             }
             return bRet;
