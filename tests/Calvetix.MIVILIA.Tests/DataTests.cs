@@ -51,6 +51,24 @@ namespace Calvetix.MIVILIA.Tests
         }
 
         [Test]
+        public void ScanProfile_AtTwentyPointsPerDa_GivesThePeaksMz()
+        {
+            var acqEvent = AcquisitionEventFactoryMIVILIA.CreateScanEvent();
+            acqEvent.ScanEvent.StartMz00001Unit = MzConverter.To10000u(50);
+            acqEvent.ScanEvent.EndMz00001Unit = MzConverter.To10000u(300);
+            var scan = new ScanData { StartMz10Mu = 5000, EndMz10Mu = 30000, CountPerDa = 20 };
+            for (int i = 0; i <= 5000; i++)
+            {
+                scan.Intensities.Add((uint)Math.Round(10000 * Math.Exp(-Math.Pow((50 + i * 0.05 - 69) / 0.15, 2) / 2)));
+                scan.IsSaturatedList.Add(false);
+            }
+
+            var centroid = scan.GetCentroidSpectrum(new BaseLevelData { BaseLevelAverage = 0, BaseLevelDeviation = 1 }, acqEvent, new EventHeader(), 0);
+
+            Assert.That(centroid.Mz10MuList.Select(x => (int)x), Is.EqualTo(new[] { 6900 }).Within(10));
+        }
+
+        [Test]
         public void SimData_DecodesEveryChannel()
         {
             var sim = new SimData();
