@@ -142,6 +142,13 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
         }
 
         [Test]
+        public void FirstLoopsTopIsItsFirstScan()
+        {
+            // Scan 2 (750 ms) is the second scan of loop 1, whose top is scan 1.
+            Assert.That(_repository.GetLoopTopScanNoFromRetentionTime(750), Is.EqualTo(1));
+        }
+
+        [Test]
         public void LogsAndStatusCurvesReadBack()
         {
             Assert.That(_repository.GetErrorLogList().Single().SwErrorCode, Is.EqualTo(42));
