@@ -110,5 +110,12 @@ namespace ShimazduFileParser.Tests
         {
             Assert.That(Main("-getScansHeaders"), Is.EqualTo(1));
         }
+
+        [Test]
+        public void UnknownOptionOrTooFewArgumentsForTheOption_Returns1()
+        {
+            Assert.That(Main("-getScans", _lcd, "-", _dir), Is.EqualTo(1));
+            Assert.That(Main("-getScansData", _lcd, "-", _dir, "-", "y"), Is.EqualTo(1));
+        }
     }
 }
