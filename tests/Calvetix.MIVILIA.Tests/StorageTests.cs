@@ -51,6 +51,19 @@ namespace Calvetix.MIVILIA.Tests
         }
 
         [Test]
+        public void WhiteBoard_RestoresTheGaugePressures()
+        {
+            Environment.CurrentDirectory = _dir;
+            var status = new InstrumentStatusMSNT { Vacuum = new VacuumStatusMSNT { PiraniGauge = new PGStatusMSNT { PressurePa = 12.34f }, IonGauge = new IGStatusMSNT { PressurePa = 0.0025f } } };
+
+            Assert.That(new WhiteBoard(status, new InstrumentConfigurationMSNT()).Dump("SN2"), Is.True);
+            var restored = new WhiteBoard();
+            Assert.That(restored.RestoreFromDump(Path.Combine(_dir, @"C:\LabSolutions\Log", "Debug", "MIVILIA", "InstStatus_Log_SN2_0001.dat")), Is.True);
+
+            Assert.That(restored.InstrumentStatus.Vacuum, Is.EqualTo(status.Vacuum));
+        }
+
+        [Test]
         public void NonVolatileMemory_BacksUpAndRestores()
         {
             var memory = new NonVolatileMemoryMSNT();
