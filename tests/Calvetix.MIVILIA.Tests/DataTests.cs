@@ -127,5 +127,18 @@ namespace Calvetix.MIVILIA.Tests
             set.EventList[0].EventHeader.EventNo = 9;
             Assert.Throws<IndexOutOfRangeException>(() => new PeakMonitorDataMSNTWrapper(set, new BaseLevelData(), false));
         }
+
+        [Test]
+        public void PeakMonitorData_ReadsASingleMzWindowAgain()
+        {
+            // Start and end at 69.00 u: the points have no m/z axis, and the same reading arrives twice.
+            var data = new PeakMonitorData { StartMz10Mu = 6900, EndMz10Mu = 6900, MeasurementPointPerMass = 10, MeasurementPoint = 3, IntensityList = { 10, 20, 30 } };
+            var slot = new PeakMonitorDataSetMSNTWrapper();
+
+            slot.SetByteString(Google.Protobuf.MessageExtensions.ToByteString(data), new BaseLevelData(), false);
+            slot.SetByteString(Google.Protobuf.MessageExtensions.ToByteString(data), new BaseLevelData(), false);
+
+            Assert.That(slot.ProfileIntensityList, Is.EqualTo(new uint[] { 10, 20, 30 }));
+        }
     }
 }
