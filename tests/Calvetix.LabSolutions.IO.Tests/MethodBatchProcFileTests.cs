@@ -61,8 +61,8 @@ namespace Calvetix.LabSolutions.IO.Tests
             return NewBatchFile(Path.Combine(_dir, "empty.lcb"));
         }
 
-        /// <summary>An empty batch file at path, written through the library's own batch writer.</summary>
-        internal static string NewBatchFile(string path)
+        /// <summary>An empty batch file at path, written through the library's own batch writer, with exColumns extended columns.</summary>
+        internal static string NewBatchFile(string path, int exColumns = 0)
         {
             var batch = new BatchObject();
             Assert.That(batch.OpenNewFile(path), Is.EqualTo(IoModuleResult.S_OK));
@@ -77,6 +77,9 @@ namespace Calvetix.LabSolutions.IO.Tests
             table.BatchExShutDown1 = new BatchData.BatchExShutDown();
             table.BatchCustomParameterList = new List<BatchData.BatchCustomParameter>();
             table.SystemCheckList.Add("");
+            table.BatchSetting1.max_tableexcolumn = (short)exColumns;
+            table.ExColumnTitleList.AddRange(Enumerable.Repeat("Column", exColumns));
+            table.ExColumnContentList.AddRange(Enumerable.Repeat("", exColumns));
             table.BatchProperties = "<Properties/>";
             Assert.That(table.GetStreamSave("Extended Column ProgID", out IStream progIds), Is.EqualTo(IoModuleResult.S_OK));
             table.CloseStream(progIds);
@@ -207,6 +210,41 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(rows.Select(r => r.InjVol), Is.EqualTo(new[] { 5f, 10f }));
             Assert.That(rows[0].Level, Is.EqualTo(1));
             loaded.IO.Close();
+        }
+
+        [Test]
+        public void BatchSavedTwiceKeepsEditedExtendedColumnsAndSystemChecks()
+        {
+            var batch = new BatchObject();
+            Assert.That(batch.IO.LoadBatch(NewBatchFile(Path.Combine(_dir, "empty.lcb"), 2), false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.IO.GetBatchSetting(out BatchSettingObject setting), Is.EqualTo(IoModuleResult.S_OK));
+            setting.BatchCount = 2;
+            Assert.That(batch.IO.SetBatchSetting(setting), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.IO.SetBatchTable(new List<BatchTableLineObject>
+            {
+                new BatchTableLineObject { SampleName = "Standard 1", ExtendedColumnData = new List<string> { "a1", "b1" }, ExtendedSize = new List<uint> { 2, 2 }, SystemCheck = "check 1" },
+                new BatchTableLineObject { SampleName = "Unknown", ExtendedColumnData = new List<string> { "a22", "b22" }, ExtendedSize = new List<uint> { 3, 3 }, SystemCheck = "check 2" },
+            }), Is.EqualTo(IoModuleResult.S_OK));
+            string path = Path.Combine(_dir, "batch.lcb");
+            Assert.That(batch.IO.SaveAsBatch(path), Is.EqualTo(IoModuleResult.S_OK));
+            batch.IO.Close();
+
+            var loaded = new BatchObject();
+            Assert.That(loaded.IO.LoadBatch(path, false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(loaded.IO.GetBatchTable(out var rows), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(rows.Select(r => r.ExtendedColumnData), Is.EqualTo(new[] { new[] { "a1", "b1" }, new[] { "a22", "b22" } }));
+            Assert.That(rows.Select(r => r.SystemCheck), Is.EqualTo(new[] { "check 1", "check 2" }));
+            rows[0].ExtendedColumnData = new List<string> { "a1", "longer b1" };
+            Assert.That(loaded.IO.SetBatchTable(rows), Is.EqualTo(IoModuleResult.S_OK));
+            string path2 = Path.Combine(_dir, "batch2.lcb");
+            Assert.That(loaded.IO.SaveAsBatch(path2), Is.EqualTo(IoModuleResult.S_OK));
+            loaded.IO.Close();
+
+            var again = new BatchObject();
+            Assert.That(again.IO.LoadBatch(path2, false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(again.IO.GetBatchTable(out rows), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(rows.Select(r => r.ExtendedColumnData), Is.EqualTo(new[] { new[] { "a1", "longer b1" }, new[] { "a22", "b22" } }));
+            again.IO.Close();
         }
 
         [Test]
