@@ -262,6 +262,23 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void RemovingOneOfTwoBatchRowsKeepsTheOther()
+        {
+            var batch = new BatchObject();
+            Assert.That(batch.IO.LoadBatch(NewBatchFile(), false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.IO.GetBatchSetting(out BatchSettingObject setting), Is.EqualTo(IoModuleResult.S_OK));
+            setting.BatchCount = 2;
+            Assert.That(batch.IO.SetBatchSetting(setting), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.IO.SetBatchTable(new List<BatchTableLineObject> { new BatchTableLineObject { SampleName = "First" }, new BatchTableLineObject { SampleName = "Second" } }),
+                Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(batch.IO.RemoveRow(0), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(batch.IO.GetBatchTable(out var rows), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(rows.Select(r => r.SampleName), Is.EqualTo(new[] { "Second" }));
+            batch.IO.Close();
+        }
+
+        [Test]
         public void BatchRowsAreInsertedBeforeAnExistingRowOnly()
         {
             var batch = new BatchObject();
