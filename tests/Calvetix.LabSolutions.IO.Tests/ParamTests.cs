@@ -151,6 +151,24 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void GcHs10_SampleAndTransferLineTemperatures_AreReadFromTheirOwnKeys()
+        {
+            byte[] config = Gud(Up("SYSTEM", "UI=\"1\" LI=\"0\"",
+                P("CFG$TP$DevID", 17, ((uint)GC_DeviceID_SystemController.GC2010).ToString()),
+                I("LNI$LN$LnExst#1", 1), I("LNI$LN$Aoc#1", (int)GC_UnitNo.HS_10)));
+            byte[] method = Gud(
+                Up("SYSTEM", "UI=\"1\" LI=\"1\""),
+                Up("HS10", "UI=\"1\" LI=\"0\"", F("M10$SplT", 150f), F("M10$TrfT", 160f)));
+
+            var gc = new GCParametersObject();
+            Assert.That(gc.SetConfigStreamData(config), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(gc.SetMethodStreamData(method), Is.EqualTo(IoModuleResult.S_OK));
+
+            gc.GetGCHS10Parameters(1, out GCHS10Param hs);
+            Assert.That((hs.SampleLineTemp, hs.TransferLineTemp), Is.EqualTo(((double?)150, (double?)160)));
+        }
+
+        [Test]
         public void GcStreams_UnsupportedSystemOrMethodBeforeConfig_AreUnsupported()
         {
             Assert.That(new GCParametersObject().SetMethodStreamData(Gud(Up("SYSTEM", "UI=\"1\" LI=\"1\""))),
