@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 using Calvetix.LabSolutions.IO.LSSDataProc;
@@ -103,6 +105,42 @@ namespace Calvetix.LabSolutions.IO.Tests
                 Assert.That(library.GetUVSpectrumData(0, out UVSpectrumData imported), Is.EqualTo(IoModuleResult.S_OK));
                 Assert.That(imported.plWavelength, Is.EqualTo(original.plWavelength));
                 Assert.That(imported.lRT, Is.EqualTo(90000));
+                Assert.That(imported.pdSpecInt, Is.EqualTo(original.pdSpecInt).Within(1.0));
+            }
+        }
+
+        [Test]
+        public void ExportUnderADecimalCommaCulture_ImportsTheSameSpectrum()
+        {
+            string path = Path.Combine(_dir, "lib.llb");
+            string jcamp = Path.Combine(_dir, "spectrum.jdx");
+            var original = Band(280, 750000);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // JCAMP-DX numbers take "." whatever the culture; "," separates X from Y.
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                using (var library = new Library())
+                {
+                    library.New(path);
+                    library.Load(path, Library.FileOpenMode.ReadWrite);
+                    Assert.That(Add(library, original, "Caffeine"), Is.EqualTo(IoModuleResult.S_OK));
+                    Assert.That(library.Export(jcamp, 0, ConvJCAMP.JCAMP_DATA_RT_MINUTE), Is.EqualTo(IoModuleResult.S_OK));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            string second = Path.Combine(_dir, "second.llb");
+            using (var library = new Library())
+            {
+                library.New(second);
+                library.Load(second, Library.FileOpenMode.ReadWrite);
+                Assert.That(library.Import(jcamp), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(library.GetUVSpectrumData(0, out UVSpectrumData imported), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(imported.plWavelength, Is.EqualTo(original.plWavelength));
                 Assert.That(imported.pdSpecInt, Is.EqualTo(original.pdSpecInt).Within(1.0));
             }
         }
