@@ -1,3 +1,4 @@
+using System;
 using Calvetix.LabSolutions.IO.MassDataProc;
 using NUnit.Framework;
 
@@ -87,6 +88,41 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(f.Get95Confidence(3.5, ref fUp, ref fLow), Is.EqualTo(0));
             // t(0.975; 4) = 2.776 against sqrt(2 F(0.95; 2, 4)) = sqrt(2 * 6.9443) = 3.7267
             Assert.That((fUp - fLow) / (tUp - tLow), Is.EqualTo(3.7267 / 2.776).Within(1e-3));
+        }
+
+        [Test]
+        public void TBandOfThirtyDegreesOfFreedomTakesTheTableValue()
+        {
+            double[] conc = new double[32], area = new double[32];
+            for (int i = 0; i < 32; i++) { conc[i] = i + 1; area[i] = 100 * (i + 1) + (i % 3 - 1) * 4; }
+            CNormalPolyTemplate t = Curve(new C1Without0(), conc, area);
+            CNormalPolyTemplate f = new CNormalPolyTemplate();
+            f.SetDistributionType(CBasePolyTemplate.DISTRIBUTION_F);
+            f.Initialize(new C1Without0(), null, null);
+            for (int i = 0; i < conc.Length; i++) f.AddStandard(conc[i], area[i], 1.0);
+            Assert.That(f.UpdateWorkingCurve(), Is.EqualTo(0));
+
+            double tUp = 0, tLow = 0, fUp = 0, fLow = 0;
+            Assert.That(t.Get95Confidence(10.5, ref tUp, ref tLow), Is.EqualTo(0));
+            Assert.That(f.Get95Confidence(10.5, ref fUp, ref fLow), Is.EqualTo(0));
+            // t(0.975; 30) = 2.042 against sqrt(2 F(0.95; 2, 30)) = sqrt(2 * 3.3158) = 2.5752
+            Assert.That((fUp - fLow) / (tUp - tLow), Is.EqualTo(2.5752 / 2.042).Within(1e-3));
+        }
+
+        [Test]
+        public void QuadraticDetectionLimitTakesTheRootOnTheRisingSide()
+        {
+            // area = 3 conc^2 - 2 conc + 50: rising over the standards though the linear coefficient is negative
+            double[] conc = { 1.0, 2.0, 4.0, 8.0 };
+            double[] area = new double[conc.Length];
+            for (int i = 0; i < conc.Length; i++) area[i] = 3 * conc[i] * conc[i] - 2 * conc[i] + 50;
+            var trans = new C2Without0();
+            Curve(trans, conc, area);
+
+            // 10 above the intercept: 3 x^2 - 2 x - 10 = 0, whose positive root is the limit
+            double limit = 0;
+            Assert.That(trans.GetDetectionLimit(10.0, ref limit), Is.EqualTo(0));
+            Assert.That(limit, Is.EqualTo((2 + Math.Sqrt(124)) / 6).Within(1e-6));
         }
     }
 }
