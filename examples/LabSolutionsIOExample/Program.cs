@@ -13,7 +13,7 @@ static class Program
 
         var data = new DataObject();
         Console.WriteLine($"{path}: {data.IO.LoadData(path)}");
-        for (uint scan = 1; data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, scan) == IoModuleResult.S_OK; scan++)
+        for (uint scan = 1; data.MS.Spectrum.GetMSSpectrumByScan(out MassSpectrumObject spectrum, scan) == IoModuleResult.S_OK && spectrum != null; scan++)
         {
             Console.Write($"scan {scan}: segment {spectrum.SegmentNo} event {spectrum.EventNo} {spectrum.AnalysisMode} {spectrum.Polarity} {spectrum.RetentionTime} ms:");
             foreach (var p in spectrum.CentroidList)
