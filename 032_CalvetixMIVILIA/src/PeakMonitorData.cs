@@ -127,6 +127,32 @@ namespace Calvetix.MIVILIA
         }
 
         /// <summary>
+        /// Clears the saturation flags and every peak value derived from a reading.
+        /// </summary>
+        private void ClearPeaks()
+        {
+            IsSaturatedList = new bool[0];
+            IsSaturatedListWithMargin = new bool[0];
+            IsAnyPointSaturated = false;
+            MaxPeakTopProfile = (0.0, 0);
+            CentroidMzList_u.Clear();
+            CentroidIntensityList.Clear();
+            PeakTopProfileIndexList.Clear();
+            PeakTopProfileList.Clear();
+            MaxAreaValueCentroid = (0.0, 0);
+            MaxPeakTopCentroid = (0.0, 0);
+            NearestTargetCentroid = (0.0, 0);
+            FullWidthAtHalfMaximum.Clear();
+            PeakShapeEvaluationFactor.Clear();
+            MaxPeakTopIntensityFWHM = 0;
+            MaxPeakTopIntensityPSEF = 0;
+            MaxAreaValuePeakFWHM = 0;
+            MaxAreaValuePeakPSEF = 0;
+            NearestTargetPeakFWHM = 0;
+            NearestTargetPeakPSEF = 0;
+        }
+
+        /// <summary>
         /// Replaces the reading and recomputes all derived data under the shared lock. Axes are
         /// rebuilt only when range, margins, point count or points-per-mass change, or when the
         /// intensity count differs from the point count.
@@ -164,25 +190,7 @@ namespace Calvetix.MIVILIA
                         ProfileIntensityList = new uint[_peakMonitorData.MeasurementPoint];
                         ProfileMzList_10mu = Enumerable.Range(0, (int)_peakMonitorData.MeasurementPoint).Select(n => (double)(n)).ToArray();
                         ProfileMzList_u = ProfileMzList_10mu.Select(x => x * 0.01).ToArray();
-                        IsSaturatedList = new bool[0];
-                        IsSaturatedListWithMargin = new bool[0];
-                        IsAnyPointSaturated = false;
-                        MaxPeakTopProfile = (0.0, 0);
-                        CentroidMzList_u.Clear();
-                        CentroidIntensityList.Clear();
-                        PeakTopProfileIndexList.Clear();
-                        PeakTopProfileList.Clear();
-                        MaxAreaValueCentroid = (0.0, 0);
-                        MaxPeakTopCentroid = (0.0, 0);
-                        NearestTargetCentroid = (0.0, 0);
-                        FullWidthAtHalfMaximum.Clear();
-                        PeakShapeEvaluationFactor.Clear();
-                        MaxPeakTopIntensityFWHM = 0;
-                        MaxPeakTopIntensityPSEF = 0;
-                        MaxAreaValuePeakFWHM = 0;
-                        MaxAreaValuePeakPSEF = 0;
-                        NearestTargetPeakFWHM = 0;
-                        NearestTargetPeakPSEF = 0;
+                        ClearPeaks();
 
                         ProfileIntensityList = _peakMonitorData.IntensityList.Select((x, index) => x & ConstValue.GMNTRAWDATA_MASK_SATURATE)
                             .ToArray();
@@ -201,26 +209,7 @@ namespace Calvetix.MIVILIA
                     ProfileIntensityList = new uint[0];
                     ProfileIntensityListWithMargin = new uint[0];
                     ProfileIntensityIncludeFlagListWithMargin = new uint[0];
-                    IsSaturatedList = new bool[0];
-                    IsSaturatedListWithMargin = new bool[0];
-                    IsAnyPointSaturated = false;
-                    MaxPeakTopProfile = (0.0, 0);
-
-                    CentroidMzList_u.Clear();
-                    CentroidIntensityList.Clear();
-                    PeakTopProfileIndexList.Clear();
-                    PeakTopProfileList.Clear();
-                    MaxAreaValueCentroid = (0.0, 0);
-                    MaxPeakTopCentroid = (0.0, 0);
-                    NearestTargetCentroid = (0.0, 0);
-                    FullWidthAtHalfMaximum.Clear();
-                    PeakShapeEvaluationFactor.Clear();
-                    MaxPeakTopIntensityFWHM = 0;
-                    MaxPeakTopIntensityPSEF = 0;
-                    MaxAreaValuePeakFWHM = 0;
-                    MaxAreaValuePeakPSEF = 0;
-                    NearestTargetPeakFWHM = 0;
-                    NearestTargetPeakPSEF = 0;
+                    ClearPeaks();
                     return;
                 }
 
