@@ -145,7 +145,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
               * -1521134295 + SequenceHash(PeakInfo));
         }
 
-        private static int SequenceHash<T>(IEnumerable<T> seq)
+        internal static int SequenceHash<T>(IEnumerable<T> seq)
         {
             if (seq == null) return 0;
             int hash = 17;
@@ -685,18 +685,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
               * -1521134295 + instrument_id.GetHashCode())
               * -1521134295 + data_2d.GetHashCode())
               * -1521134295 + line.GetHashCode())
-              * -1521134295 + SequenceHash(reserved));
-        }
-
-        private static int SequenceHash<T>(IEnumerable<T> seq)
-        {
-            if (seq == null) return 0;
-            int hash = 17;
-            foreach (var item in seq)
-            {
-                hash = unchecked(hash * 31 + EqualityComparer<T>.Default.GetHashCode(item));
-            }
-            return hash;
+              * -1521134295 + LSSCalibPeak.SequenceHash(reserved));
         }
 
         #endregion
