@@ -1088,10 +1088,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             // Each chromatogram handed to native code via ToMassChrom owns memory that Release
             // frees. This includes the TIC entry when it was added.
-            foreach (S_MASS_CHROM chrom in massChords)
-            {
-                chrom.Release();
-            }
+            ReleaseMassChroms(massChords);
             // The deconvolution return code is the result even if it reports failure. Any
             // partially converted components remain in componentPeakList.
             return (IoModuleResult)res;
