@@ -620,6 +620,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             QuantitationParam quantParam;
             ret = GetQuantitativeParameters(out quantParam);
+            if (Tool.Failed(ret))
+            {
+                return ret;
+            }
 
             // 化合物テーブルリストの取得
             List<MassCompoundTable> compTableList;
