@@ -557,6 +557,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             continue;
                         }
 
+                        if ((calCurve.CalPoint & (1L << nLevel)) == 0)
+                        {
+                            continue;
+                        }
+
                         if (calList[index].AvAreaRatio < 0)
                         {
                             continue;

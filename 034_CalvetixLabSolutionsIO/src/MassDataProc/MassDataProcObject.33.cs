@@ -391,7 +391,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						// This pass must pick the same levels in the same order as the collection
 						// loop, so that concCalc[pointCount] is written to the peak it was fitted
 						// from. It repeats the same level-present, Conc >= 0, DeFlag and ratio
-						// tests.
+						// tests, and skips the levels left out of CalPoint, such as the offset level.
 						for (short cLevel = 0; cLevel < quantParam.LevelMax; cLevel++)
 						{
 							ii = 0;
@@ -405,6 +405,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 							if ((ii != grcnt) && (allGroupTbl[index].Conc[cLevel] >= 0))
 							{
 								if (calPeakRef[ii].DeFlag == 1)
+								{
+									continue;
+								}
+								if ((calibCurve.CalPoint & ((long)0x0001 << cLevel)) == 0)
 								{
 									continue;
 								}
