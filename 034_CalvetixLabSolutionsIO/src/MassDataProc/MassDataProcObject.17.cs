@@ -946,7 +946,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         ret = _peakTableObject.ComplementDataForGcms((MassRawDataObject)_fileObj.GetLssStgObject(typeof(MassRawDataObject).FullName));
                     }
                     //｛Compound Peak Info2 Scnadata / Chart / Clmt｝オブジェクトの読み込み
-                    ret = SetPeakDataForGcms();
+                    if (Tool.Succeeded(ret))
+                    {
+                        ret = SetPeakDataForGcms();
+                    }
 
                     CloseStream(stream1);
                     stream1 = null;
@@ -1000,7 +1003,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     IStream stream2 = null;
                     IStream stream3;
                     // All four GC/MS streams must open before anything is saved; the save call's
-                    // own result is not checked.
+                    // own result is returned.
                     ret = GetStreamSave(STMN_GCMS_COMPOUNDPEAKINFO, out stream3);
                     if (Tool.Succeeded(ret))
                     {
@@ -1017,7 +1020,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     }
                     if (Tool.Succeeded(ret))
                     {
-                        _peakTableObject.SavePeakDataForGcms(stream3, stream0, stream1, stream2, compMax);
+                        ret = _peakTableObject.SavePeakDataForGcms(stream3, stream0, stream1, stream2, compMax);
                     }
 
                     CloseStream(stream3);
