@@ -1088,8 +1088,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (Tool.Succeeded(ret) && qurParam != null)
             {
-                // The QC flags are collected only when the IdNotFound bit is set in IdError.
-                if ((qurParam.IdError & (int)QuantResult.EIDError.IdNotFound) != 0)
+                // The QC flags are collected only when the IdNotFound bit is clear in IdError.
+                if ((qurParam.IdError & (int)QuantResult.EIDError.IdNotFound) == 0)
                 {
                     if ((qurParam.ConcCalcFlag & (int)QuantResult.EConcCalcFlag.IsOverCriterionOfAccuracy) != 0)
                     {

@@ -243,21 +243,21 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         internal enum EConcCalcFlag
         {
-            IsOverCriterionOfAccuracy = 1,
-            IsOverCriterionOfPeakDev = 2,
+            IsOverCriterionOfAccuracy = (int)QCRESULT_QUANTERRORFLG.QR_CONC_REFUSE,   // 8 and 32 as the concentration code sets them
+            IsOverCriterionOfPeakDev = (int)QCRESULT_QUANTERRORFLG.QR_CCONC_REFUSE,
         }
         internal enum EIDError
         {
             AbnormalReferenceForced = 1,
             AbnormalReferenceSuccessFlag = 2,
-            IdNotFound = 4,
+            IdNotFound = (int)Tool.IdErrorBitValue.ePeakOutOfRange,   // the identification's result when no peak lies in the window
         }
         internal enum EQuError
         {
-            IsLessMinHighConc = 1,
-            IsLessMinLowConc = 2,
-            IsOverQuantRangeHigh = 4,
-            IsOverQuantRangeLow = 8,
+            IsLessMinHighConc = Tool.RESULT_QUERROR_NOINTERCEPTHIGH,   // the QuError bits Tool.Tool_GetJudgementString reads
+            IsLessMinLowConc = Tool.RESULT_QUERROR_NOINTERCEPTLOW,
+            IsOverQuantRangeHigh = Tool.RESULT_QUERROR_RANGEHIGH,
+            IsOverQuantRangeLow = Tool.RESULT_QUERROR_RANGELOW,
         }
     }
 
