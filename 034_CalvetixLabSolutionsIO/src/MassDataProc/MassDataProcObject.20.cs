@@ -498,7 +498,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // On GC-MS a new event number requires the key id to be recomputed from
                         // the segment containing the row's Rt. A segment of 0 or less leaves the
                         // key id unchanged.
-                        if (compTblList[i].EventNo != compTblOld.EventNo)
+                        if (compTblOld == null || compTblList[i].EventNo != compTblOld.EventNo)
                         {
                             GcmsParametersObject paramObj = (GcmsParametersObject)_fileObj.GetLssStgObject(typeof(GcmsParametersObject).ToString());
                             List<short> segment;
@@ -802,17 +802,20 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 ParamProc._compoundTableObj.SetISTD();
             }
 
-            ConvertTo2dps(ParamProc._compoundTableObj);
-            ConvertTo2dps(ParamProc._identTableObj);
+            if (Tool.Succeeded(result))
+            {
+                ConvertTo2dps(ParamProc._compoundTableObj);
+                ConvertTo2dps(ParamProc._identTableObj);
 
-            ParamProc._compoundTableObj.SetModifiedFlag();
+                ParamProc._compoundTableObj.SetModifiedFlag();
 
-            ClearCalcurve(false, idNo, calcurveId, deleteIdentity);
+                ClearCalcurve(false, idNo, calcurveId, deleteIdentity);
 
-            // The highest calibration data id follows the new compound count.
-            ParamProc._calibrationObj.SetCalDataIdMax((short)compCount);
+                // The highest calibration data id follows the new compound count.
+                ParamProc._calibrationObj.SetCalDataIdMax((short)compCount);
 
-            CompoundResultsClear(idNo, calcurveId, deleteIdentity);
+                CompoundResultsClear(idNo, calcurveId, deleteIdentity);
+            }
 
             // キャッシュクリア
             ClearAllCompChromatogramCache();
