@@ -450,7 +450,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 QuantitationParam quantParam;
                 json_rc = GetQuantitativeParameters(out quantParam);
 
-                if (quantParam.KeepManualIdentification == (int)QuantitationParamObject.KeepManualIdentificationParam.KEEPED)
+                if (Tool.Succeeded(json_rc) && quantParam.KeepManualIdentification == (int)QuantitationParamObject.KeepManualIdentificationParam.KEEPED)
                 {
                     MassCompoundResults compResults = null;
 
@@ -473,14 +473,18 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     {
                                         List<MassPeakTable> peakDataList;
                                         json_rc = GetPeakDataFromCompTbl(out peakDataList, (short)(idx + 1), (short)0);
+                                        if (Tool.Failed(json_rc))
+                                        {
+                                            break;
+                                        }
 
                                         int offset = GetOffsetById(GetCompPeakOffsetDic(), (short)(idx + 1), (short)0);
                                         // PeakTblNo is a table-wide peak number; subtracting this
                                         // compound's offset gives its 1-based position in the
-                                        // compound's own peak list. A negative index means the
-                                        // stored results do not match the peak table.
+                                        // compound's own peak list. An index outside the list means
+                                        // the stored results do not match the peak table.
                                         int pos = compResults.PeakTblNo - offset + 1;
-                                        if ((pos - 1) < 0)
+                                        if ((pos - 1) < 0 || peakDataList.Count < pos)
                                         {
                                             json_rc = IoModuleResult.E_DATAFILEINCONSISTENCY;
                                             // This leaves the loop early; later compounds are not
@@ -754,7 +758,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         int offset = GetOffsetById(GetCompPeakOffsetDic(), compId, (short)0);
                         int pos = results.PeakTblNo - offset + 1;
-                        if ((pos - 1) < 0)
+                        if ((pos - 1) < 0 || peakDataList.Count < pos)
                         {
                             result = IoModuleResult.E_DATAFILEINCONSISTENCY;
                         }
@@ -885,6 +889,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             AIPeakIntegrationAdapter.ToTimeProg(aiPeaks);
                         // AI peaks are appended to the time program so IntegrateQPID treats them
                         // as extra events.
+                        timeProg = (null != timeProg) ? new List<TimeProg>(timeProg) : new List<TimeProg>();
                         timeProg.AddRange(aiTimeProgList);
                     }
 
