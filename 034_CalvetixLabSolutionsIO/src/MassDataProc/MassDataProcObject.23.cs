@@ -677,7 +677,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                   }
                }
             }
-            userIntegEnabled = ((CheckResultIntegrate.None == checkResultIntegrate) ? false : true);
+            userIntegEnabled = ((CheckResultIntegrate.On == checkResultIntegrate) ? true : false);
             /*-----------------------------------------*/
 
             for (Int16 progCount = 0; progCount <= peakPickProgList.Count; progCount++)
