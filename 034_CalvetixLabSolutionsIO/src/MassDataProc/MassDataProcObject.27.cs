@@ -935,9 +935,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     int t2 = p.T2;
                     var baseline = new BaselineSegment(t1, t2, p.H1PreBS, p.H2PreBS);
 
-                    // If no point reaches t1, secondPointStart stays 0, so the filter range below
-                    // is empty and the scan for the next peak restarts from index 0.
-                    int secondPointStart = 0;
+                    // If no point reaches t1, secondPointStart stays at the point count, so the
+                    // filter below runs to the end of the chromatogram.
+                    int secondPointStart = retTimeList.Count;
                     for (int j = startPoint; j < retTimeList.Count; j++)
                     {
                         if (retTimeList[j] >= t1)
@@ -947,9 +947,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         }
                     }
 
-                    // If no point lies after t2, secondPointEnd stays 0. No points are then
-                    // subtracted for this peak, and startPoint falls back to 0 for the next peak.
-                    int secondPointEnd = 0;
+                    // If no point lies after t2, secondPointEnd stays at the point count, so the
+                    // peak's points run to the end of the chromatogram.
+                    int secondPointEnd = retTimeList.Count;
                     for (int j = secondPointStart; j < retTimeList.Count; j++)
                     {
                         if (retTimeList[j] > t2)
