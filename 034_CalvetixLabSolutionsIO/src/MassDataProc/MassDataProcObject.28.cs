@@ -167,12 +167,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     firstPeak.SnRatio = -1.0;
                 }
 
-                // In the reuse path, every peak gets the first peak's S/N, not its own
-                // Height/Noise, and NoiseStartTime, NoiseEndTime and the mode are left as they
+                // In the reuse path, every peak gets its own Height divided by the first peak's
+                // Noise, and NoiseStartTime, NoiseEndTime and the mode are left as they
                 // were.
                 for (var peakCount = 0; peakCount < massPeakTableList.Count; peakCount++)
                 {
-                    massPeakTableList[peakCount].SnRatio = firstPeak.SnRatio;
+                    massPeakTableList[peakCount].SnRatio = 0 < firstPeak.Noise
+                                                               ? massPeakTableList[peakCount].Height / firstPeak.Noise
+                                                               : -1.0;
                     massPeakTableList[peakCount].Noise = firstPeak.Noise;
                 }
             }
@@ -292,7 +294,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                 for (var count = 0; count < massPeakTableList.Count; count++)
                 {
-                    // Unlike the reuse path, here each peak gets its own Height divided by the
+                    // As in the reuse path, here each peak gets its own Height divided by the
                     // shared noise.
                     massPeakTableList[count].SnRatio = firstPeak.Noise != 0
                                                             ? massPeakTableList[count].Height / firstPeak.Noise
