@@ -745,9 +745,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 return IoModuleResult.E_FAIL;
             }
-            var filePaths = libFileList.Select(libFile => libFile.FilePath);
-            // A single missing path fails the whole call. Blank paths count as missing, because
-            // File.Exists returns false for them.
+            var filePaths = libFileList.Select(libFile => libFile.FilePath).Where(path => !string.IsNullOrWhiteSpace(path));
+            // A single missing path fails the whole call. Blank paths are unused slots and are
+            // skipped.
             if (filePaths.Any(path => !File.Exists(path)))
             {
                 return IoModuleResult.E_FAIL;
