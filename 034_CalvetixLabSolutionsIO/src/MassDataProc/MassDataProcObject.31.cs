@@ -55,9 +55,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 if (calPeakList[j].IdNo == compId)
                 {
                     // A negative level concentration marks that level as unused, so its point is
-                    // dropped. The check only runs when Conc has more entries than the level
-                    // number.
-                    if (compTbl.Conc.Length > calPeakList[j].LevelNo && compTbl.Conc[calPeakList[j].LevelNo - 1] < 0f)
+                    // dropped. The check only runs when Conc has at least as many entries as the
+                    // level number.
+                    if (compTbl.Conc.Length >= calPeakList[j].LevelNo && compTbl.Conc[calPeakList[j].LevelNo - 1] < 0f)
                     { continue; }
                     if (calPeakList[j].DeFlag == (int)Types._AMT_CALC_FLAG.AMT_CALC_DATA_QUANTITION_EXCLUDE)
                     { continue; }
