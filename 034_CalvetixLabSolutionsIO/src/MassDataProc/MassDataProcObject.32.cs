@@ -447,8 +447,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         #region << Retention Index Param >>
 
         /// <summary>
-        /// A null retention-index object gives S_FALSE. Callers that check with Tool.Succeeded will
-        /// then skip any further use of the object.
+        /// A null retention-index object gives S_FALSE. Tool.Succeeded counts S_FALSE as success,
+        /// so callers check the object for null before using it.
         /// </summary>
         internal IoModuleResult LoadRetentionIndexParam(bool loadMine = false)
         {
@@ -479,6 +479,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             IoModuleResult ret = LoadRetentionIndexParam();
 
+            if (ParamProc._retentionIndexParamObject == null) return ret;
+
             if (Tool.Succeeded(ret))
             {
                 // Overwrite Retention Index Param
@@ -499,14 +501,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             IoModuleResult ret = LoadRetentionIndexParam();
 
-            if (Tool.Succeeded(ret))
+            if (Tool.Succeeded(ret) && ParamProc._retentionIndexParamObject != null)
             {
                 ret = ParamProc._retentionIndexParamObject.GetRetentionIndexParam(out retentionIndexParam);
             }
             else
             {
-                // When loading does not succeed, the caller still gets a default object instead of
-                // null. The failing code is still returned.
+                // When loading does not succeed or the object is absent, the caller still gets a
+                // default object instead of null. The load's code is still returned.
                 retentionIndexParam = new RetentionIndexParam();
             }
             return ret;
