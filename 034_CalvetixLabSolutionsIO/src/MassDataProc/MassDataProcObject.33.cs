@@ -277,7 +277,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 									{
 										conc[pointCount] = allGroupTbl[index].Conc[level];
 									}
-									if (quantParam.Method == 3)
+									if (qMethod == 3)
 									{
 										int idIs = 0;
 										idIs = allGroupTbl[index].IsIdNo - 1;
@@ -602,7 +602,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
 			//「未同定」のフラグは、レポート生成で参照される為、
 			//定量結果生成のループ退出後、最後（ここまで行えた時点でのみの許可）に行う
-			if ((dataFile != null) && !_compoundResultObj.IsIdentify) //（カレント設定により）同定処理の実行が無効とされていた、または、同定不可で終わったかどうか
+			if (Tool.Succeeded(ret) && (dataFile != null) && !_compoundResultObj.IsIdentify) //（カレント設定により）同定処理の実行が無効とされていた、または、同定不可で終わったかどうか
 			{
 				// This replaces a success result with the not-identified status, but only when a
 				// data file was processed.

@@ -9,15 +9,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal static class GroupingMode
     {
-        internal const short GROUP_CALCULATE = 0;
-        internal const short GROUP_NOT_USED = 1;
-        internal const short GROUP_SINGLE_LEVEL = 2;
-        internal const short On = 3;
+        // As QuantitationParamObject.ConvertToS_QUANT's case comments number them; On is batch calibration
+        // (MakeCalCurve 1 makes the group curve), as the twin CalibrationMs.6.cs:174 and MethodObject.cs:1266 read it.
+        internal const short GROUP_CALCULATE = 2;
+        internal const short GROUP_NOT_USED = 0;
+        internal const short GROUP_SINGLE_LEVEL = 1;
+        internal const short On = 1;
     }
 
     internal static class MakeCalcurveMethods
     {
-        internal const short On = 0;
+        internal const short On = 1;    // as MassDataProcObject.31/.32.cs and CalibrationMs.6.cs:174 read MakeCalCurve
     }
 
     internal static class SwitchType
@@ -197,7 +199,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpClusterToDataflag
     {
-        GroupingProcess = 0,
+        GroupingProcess = 2,    // DeleteGroupingprocess 2 groups, as MassDataProcObject.29.cs:420 and twin CalibrationMs.5.cs:366 read it
     }
 
     internal enum Qmethod
@@ -213,7 +215,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpUseDilfactor
     {
-        YES = 0,
+        YES = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC,   // as MassDataProcObject.32/.33.cs and twin CalibrationMs.4.cs read it
     }
 
     internal enum PeakDataError
@@ -248,8 +250,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
         internal enum EIDError
         {
-            AbnormalReferenceForced = 1,
-            AbnormalReferenceSuccessFlag = 2,
+            AbnormalReferenceForced = (int)Tool.IdErrorBitValue.eWeaklyDetected,   // as the twin Processing/IdentificationMs.cs:2664-2672
+            AbnormalReferenceSuccessFlag = (int)Tool.IdErrorBitValue.eManualIdent,
             IdNotFound = (int)Tool.IdErrorBitValue.ePeakOutOfRange,   // the identification's result when no peak lies in the window
         }
         internal enum EQuError
@@ -370,22 +372,22 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             DUAL_QUANT_AREA100CORRECT = 1,
             DUAL_QUANT_METHOD = 2,
         }
-        internal enum _QUANTI_QUANTI_METHOD
+        internal enum _QUANTI_QUANTI_METHOD     // the method codes as the twin MassDataProcObject.30.cs:142-215 switches on them
         {
-            QUANTI_QMETHOD_ABSOLUTE = 0,
-            QUANTI_QMETHOD_EXTABS = 1,
-            QUANTI_QMETHOD_EXTAREA = 2,
+            QUANTI_QMETHOD_ABSOLUTE = 1,
+            QUANTI_QMETHOD_EXTABS = 4,
+            QUANTI_QMETHOD_EXTAREA = 5,
             QUANTI_QMETHOD_INTARNAL = 3,
-            QUANTI_QMETHOD_PERCENT = 4,
-            QUANTI_QMETHOD_STDADD = 5,
+            QUANTI_QMETHOD_PERCENT = 2,
+            QUANTI_QMETHOD_STDADD = 6,
         }
         internal enum _QUANTI_WAY
         {
-            SPEC_USE_DILFACTOR = 0,
+            SPEC_USE_DILFACTOR = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA,   // as the twin MassDataProcObject.30.cs:171,194
         }
         internal enum _SAMPLE_AMOUNT_MODE
         {
-            SAMP_MODE_AMOUNT_VOLUME = 0,
+            SAMP_MODE_AMOUNT_VOLUME = 1,   // as the twin MassDataProcObject.30.cs:113
         }
     }
 

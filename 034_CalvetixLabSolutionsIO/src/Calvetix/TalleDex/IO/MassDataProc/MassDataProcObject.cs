@@ -700,9 +700,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 retc = MakeCalcurveForData_Group(dataFile, sampleInfo, level, time);
             }
 
-            // Any earlier result is replaced here whenever a data file was given and the compounds
+            // A successful result is replaced here whenever a data file was given and the compounds
             // were not identified.
-            if ((dataFile != null) && (!_compoundResultObj.IsIdentify))
+            if (Tool.Succeeded(retc) && (dataFile != null) && (!_compoundResultObj.IsIdentify))
             {
                 retc = IoModuleResult.QUANTI_S_NOTIDENTIFIED;
             }
