@@ -758,7 +758,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
                 ParamProc._peakPickParamObject.SetModifiedFlag();
             }
 
-            return IoModuleResult.S_OK;
+            return retResult;
         }
 
         #endregion
