@@ -70,6 +70,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // not change the selected algorithm.
                 var tmpAlgorithms = param.PeakPickAlgorithm;
                 result = _peakPickParamObject.SetTimeProgramForData(timeProgList, mzTran.StartMass, mzTran.EndMass, mzTran.Segment, mzTran.Event, mzTran.Channel, 0, 0, param, true, tmpAlgorithms);
+                if (Tool.Succeeded(result))
+                {
+                    _peakPickParamObject.SetModifiedFlag();
+                }
             }
             return result;
         }
@@ -472,11 +476,15 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         {
             int result = 0;
             List<TimeProg> timeProgramList;
-            MassDataProcObject.ConvertPacCommandsToTimeProgramList(timeProgramTable, out timeProgramList);
+            IoModuleResult convResult = MassDataProcObject.ConvertPacCommandsToTimeProgramList(timeProgramTable, out timeProgramList);
+            if (Tool.Failed(convResult))
+            {
+                return convResult;
+            }
 
-            // The conversion result and the SetTimeProgram result are not checked, so this always
-            // returns 0 (success).
-            SetTimeProgram(timeProgramList, compoundId, 0, PeakPickAlgorithms.Pac);
+            // A failed conversion is returned without storing. Otherwise the SetTimeProgram
+            // result is returned.
+            result = (int)SetTimeProgram(timeProgramList, compoundId, 0, PeakPickAlgorithms.Pac);
 
 
             return (IoModuleResult)result;
@@ -576,11 +584,15 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         {
             int result = 0;
             List<TimeProg> timeProgramList;
-            MassDataProcObject.ConvertIPeakCommandsToTimeProgramList(timeProgramTable, out timeProgramList);
+            IoModuleResult convResult = MassDataProcObject.ConvertIPeakCommandsToTimeProgramList(timeProgramTable, out timeProgramList);
+            if (Tool.Failed(convResult))
+            {
+                return convResult;
+            }
 
-            // As with the Pac variant, failures from the conversion or the store are not reported,
-            // and the method returns 0.
-            SetTimeProgram(timeProgramList, compoundId, 0, PeakPickAlgorithms.iPreCFinder);
+            // As with the Pac variant, a failed conversion is returned without storing, and
+            // otherwise the store result is returned.
+            result = (int)SetTimeProgram(timeProgramList, compoundId, 0, PeakPickAlgorithms.iPreCFinder);
 
             return (IoModuleResult)result;
         }
@@ -696,7 +708,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (Tool.Succeeded(result))
             {
-                if (!paramObj._compoundTableObj.IsLoadingStandardSpectrum)
+                if (!paramObj._compoundTableObj.IsLoadingStandardSpectrum && paramObj._massStdSpectrumIO != null)
                 {
                     result = paramObj._massStdSpectrumIO.Load(paramObj, ref compTable);
                 }
