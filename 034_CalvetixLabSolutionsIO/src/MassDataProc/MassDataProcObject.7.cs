@@ -125,6 +125,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (Tool.Succeeded(ret)) { ret = LoadPeakTbl(); }
             if (Tool.Succeeded(ret)) { ret = LoadQurTable(); }
             if (Tool.Succeeded(ret)) { ret = LoadColPerfomParam(false); }
+            if (Tool.Failed(ret))
+                return ret;
 
             if (Tool.Succeeded(ret))
             {
@@ -168,9 +170,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 }
             }
 
-            // A run that finds no peaks anywhere returns QUANTI_S_NOPEAK, replacing any earlier
+            // A run that finds no peaks anywhere returns QUANTI_S_NOPEAK, replacing a successful
             // result.
-            if (peak_max == 0)
+            if (peak_max == 0 && Tool.Succeeded(ret))
             {
                 ret = IoModuleResult.QUANTI_S_NOPEAK;
             }

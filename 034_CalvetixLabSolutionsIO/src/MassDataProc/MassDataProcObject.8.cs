@@ -258,9 +258,9 @@ namespace  Calvetix.LabSolutions.IO.MassDataProc
                     }
                 }
             }
-            // An empty peak list overrides any earlier result, including a failure code, with
-            // QUANTI_S_NOPEAK. This also happens when the loop above never ran.
-            if (peakDataList.Count == 0)
+            // An empty peak list turns a successful result into QUANTI_S_NOPEAK; a failure code
+            // is kept.
+            if (peakDataList.Count == 0 && Tool.Succeeded(ret))
             {
                 ret =  IoModuleResult.QUANTI_S_NOPEAK;
             }
