@@ -252,7 +252,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_TIMEUNRETAINEDPEAK)
                             , 0
                             , auditTrailMessage
@@ -265,7 +265,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_SETTIME)
                             , 0
                             , auditTrailMessage
@@ -279,7 +279,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLUMNLEMGTH)
                             , 0
                             , auditTrailMessage
@@ -302,7 +302,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_IDENTIFIEDONLY)
                             , 0
                             , auditTrailMessage
@@ -316,7 +316,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERMETHODNAME)
                             , 0
                             , auditTrailMessage
@@ -331,7 +331,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERNOTHEORETICALPLATE)
                             , 0
                             , auditTrailMessage
@@ -344,7 +344,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERNOTHEORETICALPLATE)
                             , 0
                             , auditTrailMessage
@@ -358,7 +358,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERTAILINGFACTOR)
                             , 0
                             , auditTrailMessage
@@ -372,7 +372,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERRESOLUTION)
                             , 0
                             , auditTrailMessage
@@ -385,7 +385,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 auditTrailList.Add(new AuditTrailContents(
                               AuditTrailContents.Categoy.Content
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUALIFGROUP)
-                            , Tool.RCtoID(Resources.IDS_GLB_MASS_PROCMETHOD_SPCPROCESSSECTION)
+                            , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COLPARAMSECTION)
                             , Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_USERRESOLUTION)
                             , 0
                             , auditTrailMessage
