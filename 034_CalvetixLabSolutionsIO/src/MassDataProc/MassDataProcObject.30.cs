@@ -67,13 +67,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				compTblRef = compTblList[compId - 1];
 			}
 
-			// compTblRef stays null if GetQuantParamInternalRef failed, so this dereference runs
-			// before the failure check at the next step.
-			short qMethod = ParamProc._quantParamObject.GetCurrentQMethod(compTblRef.QMethod);
+			// compTblRef stays null if GetQuantParamInternalRef failed, so the failure is returned
+			// before it is dereferenced.
 			if (Tool.Failed(ioResult))
 			{
 				return ioResult;
 			}
+			short qMethod = ParamProc._quantParamObject.GetCurrentQMethod(compTblRef.QMethod);
 
 			// Area% (method 1) needs no curve. Every other method returns quietly when no curve
 			// has been made.

@@ -41,9 +41,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 ret = ParamProc._compoundTableObj.GetCompTblOneRef(out compTbl, compResult.IdNo);
             }
-            // compTbl is dereferenced here even if the compound table lookup above failed, so this
-            // line relies on compTbl being non-null at that point.
-            short quantMethod = ParamProc._quantParamObject.GetCurrentQMethod(compTbl.QMethod);
+            // compTbl is only dereferenced here when the compound table lookup above succeeded.
+            short quantMethod = Tool.Succeeded(ret) ? ParamProc._quantParamObject.GetCurrentQMethod(compTbl.QMethod) : (short)0;
             MassPeakTable peakData = null;
             if (Tool.Succeeded(ret))
             {
