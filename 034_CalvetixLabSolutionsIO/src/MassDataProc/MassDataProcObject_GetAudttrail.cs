@@ -102,6 +102,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				{
 					moduleResult = compTblObjectLocal.LoadCompoundTblVariable(streamCompTblVariable);
 				}
+
+				if (Tool.Failed(moduleResult))
+				{
+					return moduleResult;
+				}
 				// Ident
 				moduleResult = identTblObjectLocal.LoadIdentTbl(streamIdentTbl);
                 // 2dps Convert
@@ -271,8 +276,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
 					if (MassCompTblAfter.EndMass != MassCompTblBefore.EndMass && MassCompTblAfter.StartMass != MassCompTblBefore.StartMass)
 					{
-						// There is no zero-EndMass branch here. If EndMass is 0, the message text
-						// from an earlier check is logged again unchanged.
+						// If EndMass is 0, it is a single mass and only the start masses are
+						// printed.
 						if (MassCompTblBefore.EndMass < 0)
 						{
 							strBeforeOn = Tool_MakeMassNumberToString(MassCompTblAfter.StartMass, true, useHR);
@@ -288,6 +293,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 							string strBeforeOff = Tool_MakeMassNumberToString(Math.Abs(MassCompTblAfter.EndMass), true, useHR);
 							string strAfterEnd = Tool_MakeMassNumberToString(Math.Abs(MassCompTblBefore.EndMass), true, useHR);
 							changes = string.Format("ID{0}: {1}-{3} -> {2}-{4}", idx + 1, strBeforeOn, strAfterOff, strBeforeOff, strAfterEnd);
+						}
+						else
+						{
+							strBeforeOn = Tool_MakeMassNumberToString(MassCompTblAfter.StartMass, true, useHR);
+							strAfterOff = Tool_MakeMassNumberToString(MassCompTblBefore.StartMass, true, useHR);
+							changes = string.Format("ID{0}: {1} -> {2}", idx + 1, strBeforeOn, strAfterOff);
 						}
 
 						auditTrailList.Add(new AuditTrailContents(
