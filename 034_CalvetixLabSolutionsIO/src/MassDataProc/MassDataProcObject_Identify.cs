@@ -291,9 +291,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				{
 					retRslt = IdentifyQPID(sampleInfo, quantParam, hakeiParam, compoundParamList, compId, massRawData, spcParam, peakCountArray, bProfile, cnvTbl);//Execute QPID
 				}
-				// quantParam is null if either of the steps above failed, so this line assumes
-				// they succeeded.
-				if (quantParam.KeepManualIdentification == 1)
+				// quantParam is null if either of the steps above failed, so it is checked first.
+				if (quantParam != null && quantParam.KeepManualIdentification == 1)
 				{
 					this.KeepManualIdentification(sampleInfo, massRawData, compId, peakCountArray);//Keep manual identification
 				}
