@@ -504,15 +504,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 Function func;
                 func = token.func;
-                // The token after the function name is read and passed straight to Expression, so
-                // "sqrt(4)" works through its bracket. The GetToken below then consumes the token
-                // that follows the argument.
+                // The token after the function name is read and passed straight to Factor, so
+                // "sqrt(4)" works through its bracket. Factor leaves the token that follows the
+                // argument loaded.
                 GetToken(formula, ref token);
 
-                double ret = Expression(formula, ref token);
+                double ret = Factor(formula, ref token);
                 ret = func.Calculate(ret);
 
-                GetToken(formula, ref token);
                 return ret;
             }
 
