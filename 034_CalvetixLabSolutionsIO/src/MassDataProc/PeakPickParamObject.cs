@@ -399,6 +399,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             MassPPParamLocal param = new MassPPParamLocal();
             param.StartMass = startMass;
             param.EndMass = endMass;
+            param.StartMassRaw = startMass;
+            param.EndMassRaw = endMass;
             param.Event = eventNo;
             param.Channel = channnel;
             param.CompoundId = compId;
@@ -473,6 +475,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 param.Event = eventNo;
                 param.Channel = channnel;
                 param.CompoundId = compId;
+                param.StartMassRaw = startMass;
+                param.EndMassRaw = endMass;
                 if (PeakPickAlgorithms.Pac == algorithms)
                 {
                     result = AddTimeProg(param, timeProg);
@@ -557,6 +561,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 param.Channel = channnel;
                 param.CompoundId = compId;
                 param.RefIonNo = refIonNo;
+                param.StartMassRaw = startMass;
+                param.EndMassRaw = endMass;
                 if(hakeiParam != null)
                 {
                     param.Hakei = hakeiParam.Clone();
@@ -1168,9 +1174,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if(Tool.Succeeded(result))
             {
-                // Clears the PAC and iPreCFinder raw-data lists taken over from fromObj, so that
-                // only this object's own lists are added back below.
+                // Clears the raw-data lists taken over from fromObj, so that only this object's
+                // own lists are added back below.
                 result = this.DeleteAllTimeProgramForData();
+                foreach (MassPPParamLocal copiedParam in this._ppparamLocalList)
+                {
+                    copiedParam.TimeProgForDataListAI = null;
+                    copiedParam.TimeProgForDataListAIGCMS = null;
+                }
             }
 
             if (Tool.Succeeded(result))
@@ -3062,6 +3073,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             break;
                         }
                     }
+                }
+
+                // The rebuilt entry keeps the raw masses as read, not the ones ConvertMZsTo2dps rounded.
+                MassPPParamLocal rebuilt = GetPPParamLocal(paramLocal.StartMass, paramLocal.EndMass, paramLocal.Segment, paramLocal.Event, paramLocal.Channel, paramLocal.CompoundId, paramLocal.RefIonNo, out _);
+                if (rebuilt != null)
+                {
+                    rebuilt.StartMassRaw = paramLocal.StartMassRaw;
+                    rebuilt.EndMassRaw = paramLocal.EndMassRaw;
                 }
             }
 
