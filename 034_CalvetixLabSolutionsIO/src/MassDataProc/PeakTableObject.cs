@@ -2328,7 +2328,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         ToWriterPeakTblV270ForGCMS(Writer, peakTbl);
                                     }
                                 }
-                                result = CompoundFile.WriteStream(streamV270, mem.ToArray());
+                                IoModuleResult writeResult = CompoundFile.WriteStream(streamV270, mem.ToArray());
+                                if (Tool.Succeeded(result))
+                                {
+                                    result = writeResult;
+                                }
                             }
                         }
                     }
@@ -2367,7 +2371,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             Writer.Write(new byte[2]);
                             Writer.Write(new byte[22]);
                         }
-                        result = CompoundFile.WriteStream(streamInfo, mem.ToArray());
+                        IoModuleResult writeResult = CompoundFile.WriteStream(streamInfo, mem.ToArray());
+                        if (Tool.Succeeded(result))
+                        {
+                            result = writeResult;
+                        }
                     }
                 }
 
@@ -2402,7 +2410,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             Writer.Write(new byte[2]);
                             Writer.Write(new byte[24]);
                         }
-                        result = CompoundFile.WriteStream(streamInfoOld, mem.ToArray());
+                        IoModuleResult writeResult = CompoundFile.WriteStream(streamInfoOld, mem.ToArray());
+                        if (Tool.Succeeded(result))
+                        {
+                            result = writeResult;
+                        }
                     }
                 }
 
