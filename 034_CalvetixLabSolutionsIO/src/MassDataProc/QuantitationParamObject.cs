@@ -403,6 +403,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 result = InitS_QUANT(out quant, wk_def_ident_priority, wk_def_max_contamination);
             }
+            else
+            {
+                return result;
+            }
 
             // A ratio of 0 means unset and becomes the default band of 30.
             if( quant.default_ion_ratio == 0 )
