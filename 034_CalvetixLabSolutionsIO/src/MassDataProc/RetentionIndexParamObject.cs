@@ -242,6 +242,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                 ioRet = IoModuleResult.QUALIF_S_RETINDEX_AFTER;
             }
+            else if (1 == this._retentionIndexParam.RetentionIndexMax)
+            {
+                // A single reference whose time equals the given time gives that reference's index.
+                rt2 = this._retentionIndexParam.RetentionIndexList[0].RetentionTime;
+                ri2 = this._retentionIndexParam.RetentionIndexList[0].RetentionIndex;
+                rt1 = this._retentionIndexParam.RetentionIndexList[0].RetentionTime;
+                ri1 = this._retentionIndexParam.RetentionIndexList[0].RetentionIndex;
+            }
             else
             {
                 // Here the time lies between the first and last reference, so some pair i, i+1
@@ -304,7 +312,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 // The carbon number times 100 gives the index, so C13 gives 1300. A very long run
                 // of digits makes int.Parse throw.
-                ret = int.Parse(result.Groups[1].Value) * 100f; // 文字数による保持指標計算
+                ret = int.Parse(result.Groups[1].Value.Normalize(System.Text.NormalizationForm.FormKC)) * 100f; // 文字数による保持指標計算
             }
 
             return ret;
