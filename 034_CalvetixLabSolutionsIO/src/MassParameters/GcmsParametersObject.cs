@@ -741,10 +741,11 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 case AcqModes.Profile:
                     acqMode = this._msPrm.AcqMode;
                     break;
-                // Only the mixed modes read a mode per event. The single-mode runs return the
-                // run-wide mode for every event.
+                // The mixed modes and eScan read a mode per event. The other single-mode runs
+                // return the run-wide mode for every event.
                 case AcqModes.Triple:
                 case AcqModes.MixScan:
+                case AcqModes.eScan:
                     // 指定セグメント/イベントのAnalModeを見つける
                     foreach (SGcmsEscanParam clsEscanParam in this._msPrm.EscanPrmList)
                     {
@@ -756,7 +757,6 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         }
                     }
                     break;
-                // eScan has no case here, so it falls through to AcqModes.None.
                 case AcqModes.SIM:
                     acqMode = this._msPrm.AcqMode;
                     break;
