@@ -904,10 +904,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             massEventInfo.StartMzRaw = Tool.ConvertAmuUnitFromGCMS((UInt16)simChannelParam.MrmPrecursorMass);
                             massEventInfo.EndMzRaw = Tool.ConvertAmuUnitFromGCMS((UInt16)simChannelParam.SimMass);
                             massEventInfo.AcqModeMz = Tool.ConvertAmuUnitFromGCMS((UInt16)escanParam.TargetMass);
-                            // The 0-based loop counter is passed here, but GetCollisionEnergy only
-                            // lowers channels above 0, so both channel 0 and channel 1 map to the
-                            // wrapper's first channel. MinCE and MaxCE are not set in this branch.
-                            massEventInfo.CE = GetCollisionEnergy(segmentNo, eventNo, channel);
+                            // The 1-based channel is passed here; GetCollisionEnergy turns it into
+                            // the wrapper's 0-based channel. MinCE and MaxCE are not set in this branch.
+                            massEventInfo.CE = GetCollisionEnergy(segmentNo, eventNo, (Int16)(channel + 1));
                             massEventInfo.ParentEvent = 0;
                             massEventInfo.Polarity = polarity;
 
