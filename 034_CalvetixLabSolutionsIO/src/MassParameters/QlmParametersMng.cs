@@ -77,10 +77,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 // even when EscanGroupMax is above zero.
                 if (0 <reader.ReadUInt32())
                 { 
-                    // Group records are parsed only for stream versions 0 and 1. For version 2 the
-                    // list stays empty, and the later loops that index it up to EscanGroupMax
-                    // would then throw.
-                    if (this._streamVersion == 0 || 1 == this._streamVersion)
+                    // Group records are parsed for stream versions 0 through READABLE_VERSION.
+                    if (this._streamVersion == 0 || 1 == this._streamVersion || READABLE_VERSION == this._streamVersion)
                     {
                         for (Int16 i = 0; i < this._msPrm.EscanGroupMax; i++)
                         {
