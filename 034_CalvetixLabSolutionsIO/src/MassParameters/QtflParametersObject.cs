@@ -990,9 +990,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                     XElement channelRoot = new XElement("Channel");
                                     channelRoot.SetAttributeValue("no", ch);
 
-                                    // Example: an LMZ of 5000 is written as 0.5. Raw scan values
-                                    // in LLMZ are divided by the same 10000, so the two branches
-                                    // use different scales.
+                                    // Example: an LMZ of 5000 is written as 0.5. Scan values
+                                    // are converted from LLMZ to LMZ first, so both branches
+                                    // use the same scale.
                                     channelRoot.Add(new XElement("StartMz", precursorMass[ch - 1] / 10000.0));
                                     channelRoot.Add(new XElement("EndMz", productMass[ch - 1] / 10000.0));
                                     channelRoot.Add(new XElement("CE", collisionEnergy[ch - 1] / 1000.0));
@@ -1007,11 +1007,11 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             XElement channelRoot = new XElement("Channel");
                             channelRoot.SetAttributeValue("no", 0);
 
-                            channelRoot.Add(new XElement("StartMz", qtflEvent.StartMz / 10000.0));
-                            channelRoot.Add(new XElement("EndMz", qtflEvent.EndMz / 10000.0));
+                            channelRoot.Add(new XElement("StartMz", LLMZ2LMZ(qtflEvent.StartMz) / 10000.0));
+                            channelRoot.Add(new XElement("EndMz", LLMZ2LMZ(qtflEvent.EndMz) / 10000.0));
                             if (AcqModes.QtflMsMs == acqMode)
                             {
-                                channelRoot.Add(new XElement("AcqModeMz", qtflEvent.PrecursorMz / 10000.0));
+                                channelRoot.Add(new XElement("AcqModeMz", LLMZ2LMZ(qtflEvent.PrecursorMz) / 10000.0));
                             }
                             channelRoot.Add(new XElement("CE", 0.0));
 
@@ -1364,9 +1364,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         internal bool IsIonAccumulate(EventNo eventNo)
         {
             short keyId = this.GetKeyIdFromEventNo(eventNo.Get());
-            // Indexes the event array by eventNo - 1, not by KeyID, so it assumes the array is in
-            // event number order. The keyId found above is not used.
-            return this._qtflParameters.EventArray.EventArray_[(eventNo.Get() - 1)].UseIonAccumulate;
+            // Looks up the event by KeyID, because the array order does not follow event
+            // numbers. An event that is not found gives false.
+            EventParam e = this._qtflParameters.EventArray.EventArray_.FirstOrDefault(ev => ev.KeyID == keyId);
+            return e != null && e.UseIonAccumulate;
         }
 
         internal IoModuleResult GetSpectrumExtendedData(short eventNo, out QtflSpectrumExtendData extendData)
