@@ -1727,6 +1727,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             }
 
             IoModuleResult ret = IoModuleResult.S_OK;
+            byte[] backupBuffer = null;
 
             // set each info
 
@@ -1797,6 +1798,12 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         if (templateEvent == null || templateChannel == null) { return IoModuleResult.E_FAIL; }
                     }
 
+                    ret = SerializeMassParameters(out backupBuffer);
+                    if (Tool.Failed(ret))
+                    {
+                        return ret;
+                    }
+
                     //メソッドファイルの全Event情報クリア
                     this._eventSlotList.Clear();
                     // Key IDs restart at 1 because every event is rebuilt from the XML.
@@ -1816,6 +1823,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         XmlNodeList segments = mSParameterXmlNode.SelectNodes("Segment");
                         if (segments.Count == 0)
                         {
+                            this.DeserializeMassParameters(backupBuffer);
                             return IoModuleResult.E_FAIL;
                         }
 
@@ -2069,6 +2077,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             }
             catch (Exception)
             {
+                if (backupBuffer != null)
+                {
+                    this.DeserializeMassParameters(backupBuffer);
+                }
                 ret = IoModuleResult.E_FAIL;
             }
             return ret;
@@ -3265,11 +3277,14 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     ret = ((GummInformationObject)_fileObj.GetLssStgObject(GummInformationObject.ClassName)).DeserializeMassParameters(backupGummBuffer);
                 }
             }
-            // On any failure the binary snapshot is read back, so the events return to their state
-            // before the calculation.
+            // On any failure the binary snapshot, when one was taken, is read back, so the events
+            // return to their state before the calculation.
             if (calcResult != CalculateResult.Success || Tool.Failed(ret))
             {
-                this.DeserializeMassParameters(backupMethodFileBuffer);
+                if (backupMethodFileBuffer != null)
+                {
+                    this.DeserializeMassParameters(backupMethodFileBuffer);
+                }
                 // A limit failure with no I/O error is reported as E_FAIL. The detail is left in
                 // calcResult.
                 if (!Tool.Failed(ret))
