@@ -48,6 +48,7 @@ namespace Calvetix.LabSolutions.IO
                 // A repository of any manual peaks that should not be removed by Deconvolution.
                 // These will be added back in after the deconvolution.
                 List<GCMSQualitativeResultObject> addedManualResults = new List<GCMSQualitativeResultObject>();
+                bool resultsCleared = false;
                 // Manual spectrum-only results must be captured before any clearing below, since
                 // both the deconvolution branch and the non-deconvolution branch wipe the result
                 // list.
@@ -78,6 +79,7 @@ namespace Calvetix.LabSolutions.IO
                         // Results are cleared only after deconvolution succeeds, so a failed
                         // deconvolution leaves earlier results in place.
                         pSmpResOut.ClearQualitativeResults(true);
+                        resultsCleared = true;
                         var massPropertyAccessObject = (MassDataProcObject)pDataObj.GetLssStgObject(MassDataProcObject.ClassName);
                         if (massPropertyAccessObject == null)
                         {
@@ -86,12 +88,12 @@ namespace Calvetix.LabSolutions.IO
 
                         foreach (DeconvolutedPeak peak in listDeconvolutedPeaks)
                         {
-                            // A failed retention index lookup aborts the whole method after
-                            // results have already been cleared, leaving a partly rebuilt list.
+                            // A failed retention index lookup stops adding deconvoluted peaks;
+                            // the remaining steps below still run on the partly rebuilt list.
                             ret = massPropertyAccessObject.GetCalculatedRetIndex(peak.RetentionTime, out float ri);
                             if (Tool.Failed(ret))
                             {
-                                return ret;
+                                break;
                             }
 
                             // Resets ret so a success code other than S_OK from the index lookup
@@ -134,14 +136,14 @@ namespace Calvetix.LabSolutions.IO
 
 
                 // Clearing integration commands also removes manual integration commands, so this
-                // only happens when manual results are not being kept.
-                if (!qualSettings.KeepAddedManualResults)
+                // only happens when manual results are not being kept and nothing failed above.
+                if (!qualSettings.KeepAddedManualResults && Tool.Succeeded(ret))
                 {
                     ret = pDataObj.MS.PeakData.IntegrationChromatogram_ClearCommands(mzTran);
                 }
 
                 // If deconvolution or command clearing failed, integration is skipped but manual
-                // results are still added back and area percent is still recalculated.
+                // results stay in the list and area percent is still recalculated.
                 if (Tool.Succeeded(ret))
                 {
                     List<MassPeakTable> outPeakList;
@@ -162,6 +164,7 @@ namespace Calvetix.LabSolutions.IO
                         {
                             // Aside-but-not-related: We do not currently do matching against manually added models in non-deconvolution mode (should we?).
                             pSmpResOut.ClearQualitativeResults(true);
+                            resultsCleared = true;
                         }
                         foreach (MassPeakTable peakTable in outPeakList)
                         {
@@ -193,7 +196,7 @@ namespace Calvetix.LabSolutions.IO
 
                 // Kept manual spectrum-only results are re-added last, after all clearing, so they
                 // appear at the end of the result list.
-                if (qualSettings.KeepAddedManualResults)
+                if (qualSettings.KeepAddedManualResults && resultsCleared)
                 {
                     // Add back in any deconvolution manual results.
                     for (int i = 0, n = addedManualResults.Count; i < n; i++)
