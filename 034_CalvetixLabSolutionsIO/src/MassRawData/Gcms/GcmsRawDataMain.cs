@@ -2305,10 +2305,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                         if (loopIndexEnd < endSpec.CentroidList.Count && startSpec.CentroidList[loopIndexStart].Mass == endSpec.CentroidList[loopIndexEnd].Mass)
                         {
                             // A zero fraction means the top coincides with the start. This branch
-                            // then adds the start intensity to itself rather than interpolating.
+                            // then adds nothing, so the start intensity is used as it is.
                             if (0.0f == massIntMagnification)
                             {
-                                dTempInt = startSpec.CentroidList[loopIndexStart].Intensity;
+                                dTempInt = 0.0;
                             }
                             else
                             {
@@ -2354,7 +2354,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                         {
                             if (0 == massIntMagnification)
                             {
-                                dTempInt = startSpec.CentroidList[loopIndexStart].Intensity;
+                                dTempInt = 0.0;
                             }
                             else
                             {
