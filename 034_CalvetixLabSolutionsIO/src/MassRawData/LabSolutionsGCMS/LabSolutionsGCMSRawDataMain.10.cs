@@ -67,6 +67,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // and event.
                 if (groupNo <= 0)
                 {
+                    pScanIndex.Dispose();
                     return IoModuleResult.GCMSRAWDATA_E_NOEVENTORMASS;
                 }
 
