@@ -81,6 +81,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         // Any nonzero native return is mapped to -99999, and zero is mapped to
                         // S_OK.
                         result = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.GetSegmentEventFromScan(ref dataNum, ref eventNum, scanNo, m_pStatus, m_pScanIndex, pMassParameters) == 0 ? 0 : -99999);
+                        if (result.Failed())
+                        {
+                            m.Dispose();
+                            return result;
+                        }
                         // Counts the events in every segment before the scan's own segment.
                         // Segments are counted from 1, so segment dataNum itself is skipped here.
                         for (short i = 1; i < dataNum; i++)
