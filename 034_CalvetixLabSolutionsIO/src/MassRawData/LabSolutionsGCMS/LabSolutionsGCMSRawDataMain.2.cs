@@ -35,7 +35,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         int nMaxSegment = m_pStatus.MaxSegment();
                         // The segment count is capped at MaxSegment; otherwise it is taken from
                         // total_scan_group.
-                        if (m_pStatus.nTotal_Segment() > (short)nMaxSegment)
+                        if ((long)m_pStatus.total_scan_group() > nMaxSegment)
                         {
                             m_pStatus.nTotal_Segment((short)nMaxSegment);
                         }
