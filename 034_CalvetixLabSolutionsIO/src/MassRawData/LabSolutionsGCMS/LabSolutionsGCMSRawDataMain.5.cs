@@ -170,6 +170,16 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
                     foreach (var segNo in seglist)
                     {
+                        if (stmObj == null)
+                        {
+                            nRet = CreateWrapperClass("GcmsChromatogram", ref stmObj, null);
+                            if (!Tool.Succeeded(nRet) || stmObj == null)
+                            {
+                                nRet = Tool.Failed(nRet) ? nRet : IoModuleResult.E_FAIL;
+                                break;
+                            }
+                        }
+
                         int nStartTime, nEndTime;
 
                         // In all-segment mode each segment's own RT range comes from the event and
@@ -230,8 +240,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                             }
                         }
 
-                        // This runs for every segment, whether or not it produced data.
+                        // This runs for every segment, whether or not it produced data; the
+                        // next segment creates its own wrapper.
                         stmObj.Dispose();
+                        stmObj = null;
 
                         // The first failing segment stops the loop. A no-data segment reports
                         // S_FALSE through nRet, and whether the loop goes on after it depends on

@@ -129,6 +129,16 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
                     foreach (short segment in targetsegmentList)
                     {
+                        if (dynGcmsChrom == null)
+                        {
+                            lr = CreateWrapperClass("GcmsChromatogram", ref dynGcmsChrom, null);
+                            if (lr.Failed() || (dynGcmsChrom == null))
+                            {
+                                lr = lr.Failed() ? lr : IoModuleResult.E_FAIL;
+                                break;
+                            }
+                        }
+
                         int targetStartRT;
                         int targetEndRT;
 
@@ -189,6 +199,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         }
 
                         dynGcmsChrom.Dispose();
+                        dynGcmsChrom = null;
 
                         // The loop stops at the first failed segment. Segments already collected
                         // are still merged below.
