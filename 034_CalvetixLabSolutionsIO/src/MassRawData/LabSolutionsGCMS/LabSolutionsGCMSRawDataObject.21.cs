@@ -229,16 +229,20 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
             if (mssCommonInfo != null)
             {
-                // Runs even when a stream or loader step failed, so its result replaces any
-                // earlier failure code; mssCommonInfo is non-null here whenever GetSpcForm
+                // Runs even when a stream or loader step failed, but its result is kept only
+                // when no earlier failure code exists; mssCommonInfo is non-null here whenever GetSpcForm
                 // returned a non-null form.
-                result = ConvertSpcFormat(spectrum, ref mssCommonInfo);
+                var convertResult = ConvertSpcFormat(spectrum, ref mssCommonInfo);
+                if (Tool.Succeeded(result))
+                {
+                    result = convertResult;
+                }
                 // The ionization type is set only when the format conversion was attempted.
                 spectrum.IfKind = GetIonizationType();
             }
 
-            // Returns the conversion result when a form was read, otherwise the last stream,
-            // loader or form error.
+            // Returns the stream, loader or form error if one occurred, otherwise the conversion
+            // result when a form was read.
             return result;
         }
     }
