@@ -195,9 +195,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             if (spcFormObj != null)
             {
                 // The spectrum is converted to the display format only after every stream and
-                // wrapper has been released, and the converted result becomes the value returned
-                // to the caller.
-                retResult = ConvertSpcFormat(spectrum, ref spcFormObj);
+                // wrapper has been released, and only when every step succeeded; the converted
+                // result then becomes the value returned to the caller.
+                if (retResult.Succeeded())
+                {
+                    retResult = ConvertSpcFormat(spectrum, ref spcFormObj);
+                }
                 // The ionization type is recorded on the spectrum only when display conditions
                 // were obtained, which is always the case once this point is reached.
                 spectrum.IfKind = GetIonizationType();
