@@ -57,10 +57,13 @@ namespace Calvetix.LabSolutions.IO.MassRawData
         public MassHitListObject Clone()
         {
             MassHitListObject ret = (MassHitListObject)this.MemberwiseClone();
-            // The clone gets its own array, but the array holds the same MassSiList instances as
+            // The clone gets its own array, holding its own copy of each MassSiList instance of
             // the source.
             ret.SiList = new MassSiList[this.SiList.Length];
-            this.SiList.CopyTo(ret.SiList, 0);
+            for (int i = 0; i < this.SiList.Length; i++)
+            {
+                ret.SiList[i] = this.SiList[i].Clone();
+            }
             return ret;
         }
 
