@@ -671,6 +671,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
                     if (micTable.MicList[i].StartMass <= 8)
                     {
                         mcData[i].startMass = 0;
+                        mcData[i].endMass = (Int64)((micTable.MicList[i].EndMass + SV_YNORM) * HComp + 0.5);
                     }
                     else
                     {
@@ -770,6 +771,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
             else
             {
                 short segmentNo = FindSegmentNo(scanNo);
+                if (segmentNo == 0)
+                {
+                    return 0;
+                }
                 Int16 eventCount = _qlmStatus._event_in_segment[segmentNo - 1];
 
                 if ((eventNo <= 0) || (eventCount < eventNo))
