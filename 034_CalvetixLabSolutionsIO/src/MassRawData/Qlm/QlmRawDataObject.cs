@@ -454,11 +454,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
 
 			if (spcForm != null)
 			{
-				// This uses HcompReal over HcompInt, under the same guard on bit 16 and on
+				// This uses HcompInt over HcompReal, under the same guard on bit 16 and on
 				// positive values.
 				if ((spcForm.ProcFlag & 16) != 0 && spcForm.HcompInt > 0.0 && spcForm.HcompReal > 0.0)
 				{
-					zRate = spcForm.HcompReal / spcForm.HcompInt;
+					zRate = spcForm.HcompInt / spcForm.HcompReal;
 				}
 				else
 				{
