@@ -877,6 +877,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             {
                 result = IoModuleResult.E_FAIL;
             }
+            QtflCallDll.QTFLLIB_S_MS_AVERAGED_SCANLIST.Release(ref scanListPtr);
             return result;
         }
 
@@ -1509,18 +1510,22 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
         internal IoModuleResult GetPreNextScanNoInSameEvent(out UInt32 targetScanNo, UInt32 startScanNo, bool previousSearch)
         {
             targetScanNo = 0;
+            IoModuleResult ret = IoModuleResult.S_OK;
 
             var ptr = Marshal.AllocHGlobal(sizeof(UInt32));
             if (IntPtr.Zero != ptr)
             {
                 int result = _wrapper.QTFLRawData_GetPreNextScanNoInSameEventWrapper(out ptr, startScanNo, previousSearch);
-                targetScanNo = (uint)Marshal.ReadInt32(ptr);
+                if (0 == result)
+                { targetScanNo = (uint)Marshal.ReadInt32(ptr); }
+                else
+                { ret = IoModuleResult.E_FAIL; }
             }
 
             Marshal.FreeHGlobal(ptr);
             ptr = IntPtr.Zero;
 
-            return IoModuleResult.S_OK;
+            return ret;
         }
 
         /// <summary>
