@@ -61,58 +61,63 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
                 throw new InvalidOperationException();
             }
 
-            Acqmode = GetAttribute(fileId, "Acqmode");
-            AutoMsmsEvent = GetAttribute(fileId, "AutoMSMSEvent");
-            Polarity = GetAttribute(fileId, "Polarity");
-
-            int ifStatus;
-            int ifStatusExists;
-            if (GetAttribute(fileId, "IfStatus", out ifStatus, out ifStatusExists) < 0)
-            { throw new InvalidOperationException(); }
-            // An exists flag of 1 means IfStatus is a single attribute. Otherwise it is read as a
-            // 1-D array, and IfStatus stays null.
-            if (ifStatusExists == 1) { IfStatus = ifStatus; }
-            else { IfStatusList = Read1DData(fileId, "/IfStatus").ToList(); }
-
-            // These three lists are filled only when AutoMsmsEvent is 3. For every other value
-            // they stay null.
-            if (3 == AutoMsmsEvent)
+            try
             {
-                DependentConditionList = Read1DData(fileId, "/DependentCondition").ToList();
-                PrecursorPlaceList = Read1DData(fileId, "/PrecursorPlace").ToList();
-                DependentPrecursorList = Read1DData(fileId, "/DependentPrecursor").ToList();
-            }
+                Acqmode = GetAttribute(fileId, "Acqmode");
+                AutoMsmsEvent = GetAttribute(fileId, "AutoMSMSEvent");
+                Polarity = GetAttribute(fileId, "Polarity");
 
-            // Modes 15, 13 and 11 store Q1/Q3 mass pairs in /Mz. All other modes store scan start
-            // and end attributes instead.
-            if (Acqmode == 15 || Acqmode == 13
-                || Acqmode == 11)
-            {
-                List<List<int>> mz = Read2DData(fileId, "/Mz");
-                for (int k = 0; k < mz.Count; k++)
+                int ifStatus;
+                int ifStatusExists;
+                if (GetAttribute(fileId, "IfStatus", out ifStatus, out ifStatusExists) < 0)
+                { throw new InvalidOperationException(); }
+                // An exists flag of 1 means IfStatus is a single attribute. Otherwise it is read as a
+                // 1-D array, and IfStatus stays null.
+                if (ifStatusExists == 1) { IfStatus = ifStatus; }
+                else { IfStatusList = Read1DData(fileId, "/IfStatus").ToList(); }
+
+                // These three lists are filled only when AutoMsmsEvent is 3. For every other value
+                // they stay null.
+                if (3 == AutoMsmsEvent)
                 {
-                    Sim_mz sim_mz = new Sim_mz();
-                    // Column 0 of each row is taken as Q1 and column 1 as Q3.
-                    sim_mz.Q1 = mz[k][0];
-                    sim_mz.Q3 = mz[k][1];
-                    SimMzList.Add(sim_mz);
+                    DependentConditionList = Read1DData(fileId, "/DependentCondition").ToList();
+                    PrecursorPlaceList = Read1DData(fileId, "/PrecursorPlace").ToList();
+                    DependentPrecursorList = Read1DData(fileId, "/DependentPrecursor").ToList();
                 }
+
+                // Modes 15, 13 and 11 store Q1/Q3 mass pairs in /Mz. All other modes store scan start
+                // and end attributes instead.
+                if (Acqmode == 15 || Acqmode == 13
+                    || Acqmode == 11)
+                {
+                    List<List<int>> mz = Read2DData(fileId, "/Mz");
+                    for (int k = 0; k < mz.Count; k++)
+                    {
+                        Sim_mz sim_mz = new Sim_mz();
+                        // Column 0 of each row is taken as Q1 and column 1 as Q3.
+                        sim_mz.Q1 = mz[k][0];
+                        sim_mz.Q3 = mz[k][1];
+                        SimMzList.Add(sim_mz);
+                    }
+                }
+                else
+                {
+                    Q1Start = GetAttribute(fileId, "Q1ScanStartMz");
+                    Q1End = GetAttribute(fileId, "Q1ScanEndMz");
+                    Q3Start = GetAttribute(fileId, "Q3ScanStartMz");
+                    Q3End = GetAttribute(fileId, "Q3ScanEndMz");
+                }
+
+                RetentionTime = Read1DData(fileId, "/Time").ToList();
+                RawSignal = Read2DData(fileId, "/Signal");
             }
-            else
+            finally
             {
-                Q1Start = GetAttribute(fileId, "Q1ScanStartMz");
-                Q1End = GetAttribute(fileId, "Q1ScanEndMz");
-                Q3Start = GetAttribute(fileId, "Q3ScanStartMz");
-                Q3End = GetAttribute(fileId, "Q3ScanEndMz");
+                // The file is closed before its backing buffer is freed, because the reader uses that
+                // memory.
+                CloseFile(fileId);
+                Marshal.FreeHGlobal(ptr);
             }
-
-            RetentionTime = Read1DData(fileId, "/Time").ToList();
-            RawSignal = Read2DData(fileId, "/Signal");
-
-            // The file is closed before its backing buffer is freed, because the reader uses that
-            // memory.
-            CloseFile(fileId);
-            Marshal.FreeHGlobal(ptr);
         }
 
         private int GetAttribute(long file_id, string name)
