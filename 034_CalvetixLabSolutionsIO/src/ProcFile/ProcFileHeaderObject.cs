@@ -10,7 +10,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
 {
     /// <summary>
     /// Header of a processing file, kept as XML fragments in one stream. Getters load lazily on
-    /// first use; setters only mark the header modified, and nothing is written until SaveProc.
+    /// first use; setters load first, then mark the header modified, and nothing is written until SaveProc.
     /// </summary>
     internal class ProcFileHeaderObject : LssStgObject
     {
@@ -51,6 +51,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             }
             set
             {
+                LoadProc();
                 _originalMethodFilePath = value;
                 _isModified = true;
             }
@@ -65,6 +66,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             }
             set
             {
+                LoadProc();
                 _currentMethodFilePath = value;
                 _isModified = true;
             }
@@ -79,6 +81,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             }
             set
             {
+                LoadProc();
                 _solutionType = value;
                 _isModified = true;
             }
@@ -93,8 +96,9 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             }
             set
             {
+                LoadProc();
                 //データセットコレクションオブジェクト新規作成、初期化
-                if (_dataSetCollection != null)
+                if (_dataSetCollection != null && !ReferenceEquals(_dataSetCollection, value))
                 {
                     _dataSetCollection.RemoveAll();
                     _dataSetCollection = null;
@@ -116,8 +120,9 @@ namespace Calvetix.LabSolutions.IO.ProcFile
             }
             set
             {
+                LoadProc();
                 //メソッドセットコレクションオブジェクト新規作成、初期化
-                if (_methodSetCollection != null)
+                if (_methodSetCollection != null && !ReferenceEquals(_methodSetCollection, value))
                 {
                     _methodSetCollection.RemoveAll();
                     _methodSetCollection = null;
@@ -245,6 +250,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
                 }
                 catch
                 {
+                    ret = IoModuleResult.E_FAIL;
                 }
             }
 
