@@ -183,6 +183,7 @@ namespace Calvetix.LabSolutions.IO.ProcFile
 				}
 				catch (System.Exception)
 				{
+					result = Generic.IoModuleResult.E_FAIL;
 				}
 			}
 			//ストリームを閉じる
