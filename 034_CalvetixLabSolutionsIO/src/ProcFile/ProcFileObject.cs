@@ -336,18 +336,18 @@ namespace Calvetix.LabSolutions.IO.ProcFile
                 //設定されているすべてのオブジェクトを開放
                 ReleaseAllObject();
 
-                // The collections are emptied and nulled only when they hold items. SetLoadData
-                // recreates them if they are null.
+                // The collections are emptied and replaced with new empty ones only when they hold
+                // items. SetLoadData recreates them if they are null.
                 if (_procFileDataCollection != null && 0 < _procFileDataCollection.Count())
                 {
                     _procFileDataCollection.RemoveAll();
-                    _procFileDataCollection = null;
+                    _procFileDataCollection = new ProcFileDataCollectionObj();
                 }
 
                 if (_procFileMethodCollection != null && 0 < _procFileMethodCollection.Count())
                 {
                     _procFileMethodCollection.RemoveAll();
-                    _procFileMethodCollection = null;
+                    _procFileMethodCollection = new ProcFileMethodCollectionObj();
                 }
 
                 CloseRootStorage();
@@ -468,9 +468,9 @@ namespace Calvetix.LabSolutions.IO.ProcFile
                     _auditTrailList.Add(atc.Clone());
             }
 
-            // The caller's method list is held as is, not copied, so ClearSaveParameter's Clear at
-            // 1247 empties the caller's list too.
-            _methodCollection = methodObjList;
+            // The caller's method list is copied, so ClearSaveParameter's Clear empties only
+            // the copy.
+            _methodCollection = new List<MethodObject>(methodObjList);
 
             return IoModuleResult.S_OK;
         }
@@ -1241,6 +1241,11 @@ namespace Calvetix.LabSolutions.IO.ProcFile
                     }
                 }
             }
+
+            // Stored entries take the paths of the methods at the same position, matching how
+            // SaveFile pairs them.
+            for (int i = 0; i < _procFileMethodCollection.Count && i < _methodCollection.Count; i++)
+                _procFileMethodCollection.GetAt(i).MethodFilePath = _methodCollection[i].FileName;
 
             // 後始末
             actionInfoList.Clear();
