@@ -267,10 +267,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             result = detectorProc.SetPeakData(dataObject.SampleInfo, nLevel, nTime);
                             if (Failed(result))
                             {
-                                // A failure in SetPeakData is logged but does not stop the loop.
-                                // The result is overwritten by the next file, and only a failure
-                                // left by the last file stops curve creation.
                                 IoModuleLogger.Error("Failed to set peak data.");
+                                return result;
                             }
                         }
                     }
@@ -695,6 +693,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 if (Failed(result))
                 {
                     IoModuleLogger.Error($"Failed to {nameof(CalcFuncWrapper.Calc_CalibrationCurve)}: {result}");
+                    return result;
                 }
 
                 if (Succeeded(result))
@@ -712,8 +711,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                 }
 
-                // The results are taken back even when the calculation failed, so the arrays may
-                // hold partial output in that case.
+                // The results are taken back only after the calculation succeeded.
                 CalibPeaks = pCalibPeaks.ToList();
                 CalibCurves = pCalibCurves.ToList();
                 GroupCalibPeaks = pGroupCalibPeaks.ToList();

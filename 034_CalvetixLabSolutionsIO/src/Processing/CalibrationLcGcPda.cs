@@ -95,6 +95,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         if (result.Failed())
                         {
                             IoModuleLogger.Error("Failed to set peak data.");
+                            return (result, null);
                         }
                     }
                 }
@@ -236,11 +237,12 @@ namespace Calvetix.LabSolutions.IO.Processing
             if (result.Failed())
             {
                 IoModuleLogger.Error($"Failed to {nameof(CalcFuncWrapper.Calc_CalibrationCurve)}: {result}");
+                return (result, null);
             }
 
             if (result.Succeeded())
             {
-                if (!calibCurves.SequenceEqual(calibCurves) || !groupCalibCurves.SequenceEqual(groupCalibCurves))
+                if (!calibCurves.SequenceEqual(calibCurvesOrg) || !groupCalibCurves.SequenceEqual(groupCalibCurvesOrg))
                 {
                     var dwLowStartupDateTime = 0;
                     var dwHighStartupDateTime = 0;
@@ -255,7 +257,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             // native call left them.
             calibCurves = RestCalCurve(calibCurvesOrg, calibDataFile, compoundTable);
             calibPeaks = RestCalPeak(calibPeaksOrg, compoundTable);
-            // Both flags are set after the calculation, whether or not it succeeded.
+            // Both flags are set once the calculation succeeded.
             calibDataFile.make_calib_curve = 1; calibDataFile.make_calib_curve_group = 1;
             List<Dictionary<short, CalibPointInfo>> outCalibPointInfo = null;
 
