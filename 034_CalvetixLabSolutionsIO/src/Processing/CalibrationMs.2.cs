@@ -411,9 +411,9 @@ namespace Calvetix.LabSolutions.IO.Processing
                 {
                     continue;
                 }
-                // Level numbers are 1-based. Levels at or past the Conc length skip this check,
+                // Level numbers are 1-based. Levels past the Conc length skip this check,
                 // and the next two Conc reads still index LevelNo - 1.
-                if (calPeakList[i].LevelNo < compTbl.Conc.Length && compTbl.Conc[calPeakList[i].LevelNo - 1] < 0.0f)
+                if (calPeakList[i].LevelNo <= compTbl.Conc.Length && compTbl.Conc[calPeakList[i].LevelNo - 1] < 0.0f)
                 {
                     continue;
                 }
