@@ -632,7 +632,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // compound. A level with a positive concentration but no response is
                         // flagged, and so is the blank offset level, so both are shown as
                         // excluded.
-                        if (tmpPeak.AvAreaRatio == 0.0 && massCompTblList[tmpPeak.IdNo - 1].Conc[tmpPeak.LevelNo - 1] > 0.0)
+                        if (tmpPeak.AvAreaRatio == 0.0 && tmpPeak.IdNo <= massCompTblList.Count &&
+                            massCompTblList[tmpPeak.IdNo - 1].Conc[tmpPeak.LevelNo - 1] > 0.0)
                         {
                             tmpPeak.DeFlag = (short)FlagStatus.FlagOn;
                         }

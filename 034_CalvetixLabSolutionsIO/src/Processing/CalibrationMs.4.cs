@@ -545,7 +545,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                         calPeak = calibPeaks[k];
                         if (calPeak != null && calPeak.IdNo > 0 && calPeak.LevelNo > 0)
                         {
-                            if (0 == calPeak.AvAreaRatio && 0 < comptbl[calPeak.IdNo - 1].Conc[calPeak.LevelNo - 1])
+                            if (0 == calPeak.AvAreaRatio && calPeak.IdNo <= compTableCount &&
+                                0 < comptbl[calPeak.IdNo - 1].Conc[calPeak.LevelNo - 1])
                             {
                                 calPeak.DeFlag = 1;
                             }
