@@ -218,7 +218,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // to zero.
                             if (2 != calCurve.Function)
                             {
-                                CreateCurveExec(calCurve, concUnknown, massCompTblList[l]
+                                ret = CreateCurveExec(calCurve, concUnknown, massCompTblList[l]
                                     , stdArea, stdConc, 0
                                     , true);
                             }
@@ -481,7 +481,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         {
                             if (2 != calCurve.Function)
                             {
-                                CreateCurveExec(calCurve, concUnknown, massCompTblList[l]
+                                ret = CreateCurveExec(calCurve, concUnknown, massCompTblList[l]
                                        , stdArea, stdConc, validCount
                                        , true);
                             }

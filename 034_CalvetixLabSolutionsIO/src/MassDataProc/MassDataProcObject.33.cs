@@ -119,7 +119,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						{
 							MassCompoundTable compTable = new MassCompoundTable();
 							CopyGrouptblToComptbl(compTable, allGroupTbl[index]);
-							CreateCurveExec(calibCurve, concCalc, compTable, area, conc, 0, false);
+							ret = CreateCurveExec(calibCurve, concCalc, compTable, area, conc, 0, false);
 						}
 						calibCurve.BlankOffset = 0;
 					}
@@ -353,7 +353,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 							{
 								MassCompoundTable compTable = new MassCompoundTable();
 								CopyGrouptblToComptbl(compTable, allGroupTbl[index]);
-								CreateCurveExec(calibCurve, concCalc, compTable, area, conc, pointCount, false);
+								ret = CreateCurveExec(calibCurve, concCalc, compTable, area, conc, pointCount, false);
 							}
 							// The offset is stored with the curve so it can be applied again when
 							// unknowns are quantified. It is 0 when offset correction is off.

@@ -208,7 +208,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             // are reset to zero.
                             if (2 != currentCalCurve.Function)
                             {
-                                CreateCurveExec(massType, quantParam, massCompoundTable, dblArea, dblConc, 0,
+                                result = CreateCurveExec(massType, quantParam, massCompoundTable, dblArea, dblConc, 0,
                                     ref currentCalCurve, ref dblWeighting);
                             }
                             else
@@ -483,7 +483,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         {
                             if (2 != currentCalCurve.Function)
                             {
-                                CreateCurveExec(massType, quantParam, massCompoundTable, dblArea, dblConc,
+                                result = CreateCurveExec(massType, quantParam, massCompoundTable, dblArea, dblConc,
                                     makeNum,
                                     ref currentCalCurve, ref dblWeighting);
                             }

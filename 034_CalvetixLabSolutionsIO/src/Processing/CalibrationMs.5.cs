@@ -515,7 +515,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     {
                                         pComptbl = new MassCompoundTable();
                                         MassDataProcObject.CopyGrouptblToComptbl(pComptbl, groupTbl);
-                                        CreateCurveExec(massType, quantParam, pComptbl,
+                                        ret = CreateCurveExec(massType, quantParam, pComptbl,
                                             stdAreaArray, stdConcArray, 0, ref tmpCalib, ref concCalcArray);
                                     }
 
@@ -700,7 +700,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             // For method 3, the concentration becomes a ratio to the
                             // internal-standard group concentration, for example 50 / 10 = 5. The
                             // back-calculated value is multiplied by the same factor later.
-                            if (3 == quantParam.Method)
+                            if (3 == currentQMethod)
                             {
                                 var gr = 0;
                                 gr = groupTbl.IsIdNo - 1;
@@ -774,7 +774,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     {
                                         pComptbl = new MassCompoundTable();
                                         MassDataProcObject.CopyGrouptblToComptbl(pComptbl, groupTbl);
-                                        CreateCurveExec(massType, quantParam, pComptbl,
+                                        ret = CreateCurveExec(massType, quantParam, pComptbl,
                                             stdAreaArray, stdConcArray, validCountAll, ref tmpCalib, ref concCalcArray);
                                     }
 
@@ -826,7 +826,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     }
                                     else
                                     {
-                                        calibPeak.DeFlag = 0;
+                                        // A peak deleted at averaging keeps its flag.
                                     }
                                 }
                             }
