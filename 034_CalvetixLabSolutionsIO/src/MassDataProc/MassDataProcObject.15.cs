@@ -659,13 +659,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // becomes 0 when ConcRatio is 0.
                     calibPointInfo.ConcRatio = calPeak.ConcRatio;
 
-                    // Follows the compound's own quantitation method (usemethod), whereas the
-                    // response below follows the parameter default plus the compound's peak type,
-                    // so the two values can differ for the same point.
+                    // Follows the compound's own quantitation method (usemethod), as does the
+                    // response below, which also looks at the compound's peak type.
                     calibPointInfo.AreaHeightAverage = (int)QuantCorrectMethod.Is == usemethod
                             ? calPeak.AvAreaRatio : calPeak.AvAreaRaw;
 
-                    bool isMethodQuantIs = (int)QuantCorrectMethod.Is == quantParam.Method;
+                    bool isMethodQuantIs = (int)QuantCorrectMethod.Is == usemethod;
                     // 化合物自身が内標準かどうか
                     bool isMethodQuantIsNone 
                         = PeakTypes.Is == compTableList[0].Type

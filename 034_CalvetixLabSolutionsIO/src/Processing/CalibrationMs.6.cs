@@ -207,7 +207,7 @@ public static partial class CalibrationMs
                 };
 
                 // Compute Cal Curve Average Response and Cal Curve Average Concentration
-                var calcIs = quantParam.Method == 3;
+                var calcIs = qMethod == 3;
                 var refIsTargetType = groupTable.Type == PeakTypes.Is || groupTable.Type == PeakTypes.IsRef;
                 var useBlankSubtract = quantParam.UseOffsetCorrect == 1;
 
@@ -215,8 +215,8 @@ public static partial class CalibrationMs
                 // null curve contributes an offset of 0.
                 var offset = calibCurves[groupId - 1]?.BlankOffset ?? 0;
 
-                // The ratio-based (internal standard) response applies only when the parameters
-                // use method 3 and the group itself is not an internal standard or its reference.
+                // The ratio-based (internal standard) response applies only when the effective
+                // method is 3 and the group itself is not an internal standard or its reference.
                 var isIsOperativeTarget = calcIs && !refIsTargetType;
 
                 var avgResponse = isIsOperativeTarget ? calibPeakData.AvAreaRatio : calibPeakData.AvAreaRaw;
@@ -232,9 +232,10 @@ public static partial class CalibrationMs
                 calibPointInfo.LevelNo = calibPeakData.LevelNo;
 
                 var aveTimes = (short)0;
-                (resultCode, aveTimes) = GetAveTimes(calibDataFile, calibPeakData.LevelNo);
-                resultCode.IfFailedLogError($"Failed to get average times for level: {calibPeakData.LevelNo}");
-                if (resultCode.Succeeded())
+                IoModuleResult aveResult;
+                (aveResult, aveTimes) = GetAveTimes(calibDataFile, calibPeakData.LevelNo);
+                aveResult.IfFailedLogError($"Failed to get average times for level: {calibPeakData.LevelNo}");
+                if (aveResult.Succeeded())
                 {
                     for (var aveTime = 1; aveTime <= aveTimes; aveTime++)
                     {
@@ -273,6 +274,10 @@ public static partial class CalibrationMs
                         calibPoint.CalibrationCurveConcentration = isIsOperativeTarget ? calCurveConcentration / calibPeakData.ConcStd : calCurveConcentration;
                         calibPointInfo.CalibPointList.Add(calibPoint);
                     }
+                }
+                else
+                {
+                    resultCode = aveResult;
                 }
 
                 // Peaks with the same level number overwrite each other, so only the last one per

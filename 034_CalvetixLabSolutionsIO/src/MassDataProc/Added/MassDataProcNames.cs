@@ -24,7 +24,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal static class SwitchType
     {
-        internal const short ON = 0;
+        internal const short ON = 1;    // UseOffsetCorrect on, as Tool.QUANT_OFFSET_CORRECT_ON
     }
 
     internal enum CalcByType
@@ -131,16 +131,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             PT_RT = 0,
             PT_WIDTH = 1,
         }
-        // In the order the method texts list them (MassDataProcObject.12.cs); codes 0 and 1 (area
-        // percent) make no calibration curve (MassDataProcObject.16.cs).
+        // In the order the method texts list them (MassDataProcObject.12.cs), from 1 as QuantitationMode
+        // (0 the default; 3 internal standard as MassDataProcObject.30/.33.cs read it); codes 0 and 1
+        // (area percent) make no calibration curve (MassDataProcObject.16.cs).
         internal enum eQuantMethod
         {
-            ePctAreaAllComp = 0,
-            eAreaPctModCorrect = 1,
-            eResponse_Factor = 2,
-            eCalibrationCurve = 3,
-            eScaleFactor_Area_OneLevel = 4,
-            eAddStandard = 5,
+            ePctAreaAllComp = 1,
+            eAreaPctModCorrect = 2,
+            eResponse_Factor = 3,
+            eCalibrationCurve = 4,
+            eScaleFactor_Area_OneLevel = 5,
+            eAddStandard = 6,
         }
     }
 
@@ -194,7 +195,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum UseOrNot
     {
-        Use = 0,
+        Use = SwitchType.ON,
     }
 
     internal enum OpClusterToDataflag
@@ -204,7 +205,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum Qmethod
     {
-        Is = 0,
+        Is = QuantCorrectMethod.Is,
     }
 
     internal enum FlagStatus

@@ -465,12 +465,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     calPoint.Conc = calPeak.ConcCalculated;
                     calPoint.ConcStd = calPeak.Conc;
                     calPoint.ConcRatio = calPeak.ConcRatio;
-                    // The average response uses the ratio only under the group's current method,
-                    // while the curve response below uses the ratio only when the overall method
-                    // is internal standard and the group is not Is or IsRef.
+                    // The average response uses the ratio under the group's current method, and the
+                    // curve response below does too, unless the group is Is or IsRef.
                     calPoint.AreaHeightAverage = (Method.InternalStandardMethod == method ? calPeak.AvAreaRatio : calPeak.AvAreaRaw);
 
-                    bool isMethodPeakRatio = (quantParam.Method == Method.InternalStandardMethod);
+                    bool isMethodPeakRatio = (method == Method.InternalStandardMethod);
                     bool isPeakTypeRef = massGroupTblList[0].Type == PeakTypes.Is || massGroupTblList[0].Type == PeakTypes.IsRef;
                     bool useOffset = (quantParam.UseOffsetCorrect == SwitchType.ON);
                     // The curve is read again for each level to get its blank offset, which is
