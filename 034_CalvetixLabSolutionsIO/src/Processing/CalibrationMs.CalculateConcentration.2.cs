@@ -486,6 +486,14 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // Status marks an index extrapolated past the last marker.
                 ret = IoModuleResult.QUALIF_S_RETINDEX_AFTER;
             }
+            else if (1 == retentionIndexParam.RetentionIndexMax)
+            {
+                // Single marker with the retention time equal to the marker's time
+                rtDiff = retentionIndexParam.RetentionIndexList[0].RetentionTime;
+                riDiff = retentionIndexParam.RetentionIndexList[0].RetentionIndex;
+                rtBegin = 0;
+                riBegin = 0;
+            }
             else
             {
                 // RT within normal range - interpolate
