@@ -332,7 +332,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             else
             {
                 //If its function 7 8 9 of non gcms then update the maitain result here
-                if (7 == curveFunc || 8 == curveFunc || 9 == curveFunc)
+                if (null != calibCurve && (7 == curveFunc || 8 == curveFunc || 9 == curveFunc))
                 {
                     calibCurve.F0 = compound.F0;
                     calibCurve.F1 = compound.F1;
