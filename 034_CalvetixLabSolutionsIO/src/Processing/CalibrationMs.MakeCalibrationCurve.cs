@@ -95,10 +95,11 @@ namespace Calvetix.LabSolutions.IO.Processing
                 if (0 < groupNo && groupNo <= idGroupMax)
                 {
                     var resPeakTable = identifiedPeaks.GetValueOrDefault(massCompoundTable.IdNo, null);
+                    if (resPeakTable == null) continue;
 
                     // groupNo is 1-based. Groups that share a number add their areas and heights
                     // into a single entry. Compound IDs that are missing from identifiedPeaks are
-                    // not handled here.
+                    // skipped.
                     calPeakDataList[groupNo - 1].area += resPeakTable.Area;
                     calPeakDataList[groupNo - 1].hight += resPeakTable.Height;
                 }
@@ -715,9 +716,9 @@ namespace Calvetix.LabSolutions.IO.Processing
                     {
                         blankOffset = calCurve.BlankOffset;
                     }
-                    // This tests the global method, not the per-table method used for
-                    // AreaHeightAverage. The two can differ when the table overrides it.
-                    if (3 == quantParam.Method) // Internal method
+                    // This tests the per-table method, the same one used for
+                    // AreaHeightAverage.
+                    if (3 == method) // Internal method
                     {
                         bStd = !(PeakTypes.Is == compTable.Type || PeakTypes.IsRef == compTable.Type);
                     }
