@@ -77,12 +77,14 @@ public static class CalibrationStandardSampleLcGcPdaHelper
     public static CalibrationStandardSampleLcGcPda GetCalibrationStandardSampleLcGcPda(this DataObject dataObject, LSSDataProcObject.Detector methodDetector)
     {
         var datasProcObject = dataObject.LSSData.GetDataProcObject();
-        // Both the data process object and the matching detector may be absent, and the channel
-        // lookup below dereferences the detector directly.
+        // Both the data process object and the matching detector may be absent, in which case the
+        // channel lookup below yields no peak tables.
         var dataDetector = datasProcObject?.TryGetDataDetector(methodDetector);
 
         // If methodDetector.IsPDA, get Lss Peak Table from PDA Channels.
-        List<LSSPeakTable> peakTables = methodDetector.IsPDA
+        List<LSSPeakTable> peakTables = dataDetector == null
+            ? new List<LSSPeakTable>()
+            : methodDetector.IsPDA
             ? dataDetector.Channels
                           .Where(ch => !ch.IsExtractedChrom)
                           .Select(ch => PDAPeakTableToLSSPeakTable(ch.PDAPeakTable))
