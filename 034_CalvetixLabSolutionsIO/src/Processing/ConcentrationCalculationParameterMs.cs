@@ -73,6 +73,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
 			// No null check applies to the retention index parameter, so it can be null; the
 			// helper below always passes null for it.
+			this.RetentionIndexParam = retentionIndexParam;
 			this.CalibrationCurveOutput = calibrationCurveOutput ?? throw new ArgumentNullException(nameof(calibrationCurveOutput));
 		}
 
