@@ -76,6 +76,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             // Percentages are recomputed after ND insertion so inserted entries count in the sums.
             for (var i = 0; i < channelPeakTableList.Count; i++)
             {
+                if (channelPeakTableList[i] == null) continue;
                 var sumArea = channelPeakTableList[i].Table.Sum(x => x.area);
                 var sumHeight = channelPeakTableList[i].Table.Sum(x => x.height);
                 // A zero or negative sum leaves existing percentages as they were instead of
@@ -160,14 +161,15 @@ namespace Calvetix.LabSolutions.IO.Processing
                 compoundTable.Rows[i].ReplaceDefaultSettingWith(quantParam);
             }
 
-            // Null channels are skipped, so peakTableList holds only non-null channels and its
-            // indices can differ from dictionary order when any value is null.
+            // Null channels are kept as null entries, so peakTableList indices match dictionary
+            // order.
             var peakTableList = new List<LSSPeakTable>();
             foreach (var kv in channelPdaPeakTableList)
             {
                 var pdaPeakTable = kv.Value;
                 if (pdaPeakTable == null)
                 {
+                    peakTableList.Add(null);
                     continue;
                 }
                 if (pdaPeakTable != null)
@@ -200,8 +202,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                     var pdaPeakTable = kv.Value;
                     if (pdaPeakTable != null && ndPeakTableList != null)
                     {
-                        // Index i counts every dictionary entry, including null ones skipped when
-                        // peakTableList was built.
+                        // Index i counts every dictionary entry, including null ones, matching
+                        // the positions in peakTableList.
                         var peakTable = ndPeakTableList[i];
                         foreach (var (tableData, ix) in pdaPeakTable.Table.Select())
                         {
