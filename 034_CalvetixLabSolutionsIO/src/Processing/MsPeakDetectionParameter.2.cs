@@ -44,16 +44,22 @@ namespace Calvetix.LabSolutions.IO.Processing
 
             // Set MsPeakDetectionCompoundParameter
             var msPeakDetectionCompoundParameters = new List<MsPeakDetectionCompoundParameter>();
-            // Failures are only logged, so compoundTables and quantitativeParameter may still be
-            // null afterwards; the loop and the final constructor dereference them without a
-            // further check.
+            // Failures are only logged; when compoundTables or quantitativeParameter is null
+            // afterwards, null is returned as for the storage objects above.
             massDataProcObject.GetCompoundTable(out var compoundTables).IfFailedLogError("no target compound table.");
             massDataProcObject.GetQuantitativeParameters(out var quantitativeParameter).IfFailedLogError("no quantitative parameter.");
+            if (compoundTables == null || quantitativeParameter == null)
+            {
+                return null;
+            }
             foreach (var compoundTable in compoundTables)
             {
-                // The result is logged and not checked, so hakeiParam is used below even when this
-                // call reports failure.
+                // The result is only logged; a compound without a HakeiParam is skipped.
                 massDataProcObject.GetPeakPickParam(out var hakeiParam, compoundTable.IdNo).IfFailedLogError($"Failed to get HakeiParam: CompoundId {compoundTable.IdNo}");
+                if (hakeiParam == null)
+                {
+                    continue;
+                }
 
                 GetCompoundParameters(
                     massDataProcObject,
@@ -89,10 +95,10 @@ namespace Calvetix.LabSolutions.IO.Processing
                     ));
                 }
 
-                AIPeakIntegrationModel aiPeakIntegrationModel = null;
-                // The model is requested only when the algorithm is not an AI one; for AI
-                // algorithms aiPeakIntegrationModel stays null.
-                if (!PeakPickAlgorithm.IsAIPeakPickAlgorithm(hakeiParam.PeakPickAlgorithm))
+                AIPeakIntegrationModel aiPeakIntegrationModel = new AIPeakIntegrationModel();
+                // The model is requested only when the algorithm is an AI one; for other
+                // algorithms aiPeakIntegrationModel stays empty.
+                if (PeakPickAlgorithm.IsAIPeakPickAlgorithm(hakeiParam.PeakPickAlgorithm))
                 {
                     massDataProcObject.GetAIPeakIntegrationModel(hakeiParam.SelectAIModelID, out aiPeakIntegrationModel);
                 }
@@ -195,8 +201,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                         ));
                     }
 
-                    AIPeakIntegrationModel aiPeakIntegrationModel = null;
-                    if (!PeakPickAlgorithm.IsAIPeakPickAlgorithm(hakeiParam.PeakPickAlgorithm))
+                    AIPeakIntegrationModel aiPeakIntegrationModel = new AIPeakIntegrationModel();
+                    if (PeakPickAlgorithm.IsAIPeakPickAlgorithm(hakeiParam.PeakPickAlgorithm))
                     {
                         currentDataProcObject.GetAIPeakIntegrationModel(hakeiParam.SelectAIModelID, out aiPeakIntegrationModel);
                     }
