@@ -185,7 +185,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 {
                     // 波形処理の実行 
                     // 比較基線ノイズ以外は最終結果の部分だけ
-                    CalcNoiseAllPeak_forGCMS(
+                    result = CalcNoiseAllPeak_forGCMS(
                                     mdChrObjCC, defaultHakeiParam, massPeaks,
                                     specifiedStartTime: -1, specifiedEndTime: -1, // 計測データ時は時間指定による最終結果計算は意味がないため省く 
                                     compNoiseStartTime, compNoiseEndTime, compStartPTime, compEndPTime);
@@ -266,9 +266,9 @@ namespace Calvetix.LabSolutions.IO.Processing
                 }
                 for (short kk = 0; kk < massPeakTableList.Count; kk++)
                 {
-                    // Every peak gets the first peak's SnRatio, not its own Height divided by the
-                    // noise; for example with heights 500 and 200 and noise 10 both get 50.
-                    massPeakTableList[kk].SnRatio = firstMassPeakTable.SnRatio;
+                    // Every peak gets its own Height divided by the shared noise, or -1 when no
+                    // noise is set; for example with heights 500 and 200 and noise 10 they get 50 and 20.
+                    massPeakTableList[kk].SnRatio = (0 < firstMassPeakTable.Noise) ? (massPeakTableList[kk].Height / firstMassPeakTable.Noise) : (-1.0);
                     massPeakTableList[kk].Noise = firstMassPeakTable.Noise;
                 }
             }
