@@ -222,7 +222,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                         byte[] strDst = new byte[UVLibraryStruct.UVLIB_SPCCOMMENTLEN];
 
                         // 変換
-                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMPONENTNAMELEN );
+                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMMENTLEN );
                         _file_stream.Write( strDst , 0 , strDst.Length );
                     }
 
@@ -1095,7 +1095,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                     {
                         var szKey2 = pszKey.Substring( nPos + 1 );
 
-                        if ( Tool_CompareString( pszTemp.Substring( 0 , nPos ) , pszKey.Substring( 0 , nPos ) ) )
+                        if ( nTargetLength >= nPos && Tool_CompareString( pszTemp.Substring( 0 , nPos ) , pszKey.Substring( 0 , nPos ) ) )
                         {
                             for ( int i = nPos ; i < nTargetLength ; i++ )
                             {
@@ -2268,7 +2268,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                         byte[] strDst = new byte[UVLibraryStruct.UVLIB_SPCCOMMENTLEN];
 
                         // 変換
-                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMPONENTNAMELEN );
+                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMMENTLEN );
                         _file_stream.Write( strDst , 0 , strDst.Length );
                     }
 
@@ -2740,7 +2740,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                         byte[] strDst = new byte[UVLibraryStruct.UVLIB_SPCCOMMENTLEN];
 
                         // 変換
-                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMPONENTNAMELEN );
+                        strDst = Tool.StringToBytes( _file_SpectrumComment[i] , UVLibraryStruct.UVLIB_SPCCOMMENTLEN );
                         _file_stream.Write( strDst , 0 , strDst.Length );
                     }
 
@@ -2904,6 +2904,9 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             }
 
             _file_aryUVIndex.RemoveAt( lIndex );
+
+            // Indices have shifted, so no spectrum is cached any more.
+            _spectrum_currentIndex = -1;
 
             _file_UVInfo.max_rows--;
             // The counts are clamped so they never drop below zero.
