@@ -171,9 +171,9 @@ namespace Calvetix.SYLEDOR
         {
             ThrowExceptionIfEncodedMessage();
 
-            if (0 < AccumulatedIntensityList.Count && 0 < AccumulatedSaturatedList.Count)
+            if (0 < AccumulatedIntensityList.Count)
             {
-                return (0, AccumulatedSaturatedList.Last() > 0);
+                return (Enumerable.Range(0, AccumulatedIntensityList.Count).Max(x => this.GetIntensity(x)), AccumulatedSaturatedList.LastOrDefault() > 0);
             }
             else
             {
