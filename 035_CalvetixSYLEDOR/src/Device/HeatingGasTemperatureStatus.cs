@@ -24,6 +24,7 @@ namespace Calvetix.SYLEDOR.Device {
       // control state passes.
       return SensorStatus != SensorStatus.None ||
       ProtectingCircuitStatus != ProtectingCircuitStatus.None ||
+      ProtectionSensorStatus != ProtectionSensorStatus.Normal ||
       IsOverHeat ||
       ConnectionStatus != ConnectionStatus.Connected ||
       Status == ControlStatus.MonitoringError ||
