@@ -211,16 +211,24 @@ namespace Calvetix.SYLEDOR.Device
           // If other has no case set, this message is left unchanged.
           switch (other.MonitorValueCase) {
             case MonitorValueOneofCase.MonitorValueEdwards:
-              // The reference is taken as is, not cloned, so both messages then share one readings
-              // object and a change through one shows in the other. Unlike reading from the wire,
-              // this replaces any readings already set instead of merging field by field.
-              MonitorValueEdwards = other.MonitorValueEdwards;
+              // The readings are merged into this message's own object, so the two messages share
+              // none. As when reading from the wire, readings of the same case merge field by field.
+              if (MonitorValueEdwards == null) {
+                MonitorValueEdwards = new TMPMonitorValueEdwards();
+              }
+              MonitorValueEdwards.MergeFrom(other.MonitorValueEdwards);
               break;
             case MonitorValueOneofCase.MonitorValuePfeiffer:
-              MonitorValuePfeiffer = other.MonitorValuePfeiffer;
+              if (MonitorValuePfeiffer == null) {
+                MonitorValuePfeiffer = new TMPMonitorValuePfeiffer();
+              }
+              MonitorValuePfeiffer.MergeFrom(other.MonitorValuePfeiffer);
               break;
             case MonitorValueOneofCase.MonitorValueCalvetix:
-              MonitorValueCalvetix = other.MonitorValueCalvetix;
+              if (MonitorValueCalvetix == null) {
+                MonitorValueCalvetix = new TMPMonitorValueCalvetix();
+              }
+              MonitorValueCalvetix.MergeFrom(other.MonitorValueCalvetix);
               break;
           }
         }
