@@ -514,6 +514,7 @@ namespace Calvetix.SYLEDOR.Device {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public MSMode_VoltageTable(MSMode_VoltageTable other) : this() {
       // Only the MsVoltageTable case is copied, as a deep clone.
+      ClearMSorMSMSVoltageTable();
       switch (other.MSorMSMSVoltageTableCase) {
         case MSorMSMSVoltageTableOneofCase.MsVoltageTable:
           MsVoltageTable = other.MsVoltageTable.Clone();
@@ -618,9 +619,12 @@ namespace Calvetix.SYLEDOR.Device {
       }
       switch (other.MSorMSMSVoltageTableCase) {
         case MSorMSMSVoltageTableOneofCase.MsVoltageTable:
-          // Assigns the same instance rather than a copy or a merge, so both messages then share
-          // one nested table.
-          MsVoltageTable = other.MsVoltageTable;
+          // Merges into the existing nested table, creating one if needed, so no instance is
+          // shared.
+          if (MsVoltageTable == null) {
+            MsVoltageTable = new global::Calvetix.SYLEDOR.Device.MS_VoltageTable();
+          }
+          MsVoltageTable.MergeFrom(other.MsVoltageTable);
           break;
       }
 
