@@ -61,9 +61,8 @@ namespace Calvetix.MIVILIA
                 using (var memory = new MemoryStream())
                 {
                     _state.Value.WriteTo(memory);
-                    // A state with every field at its default writes zero bytes. This is reported
-                    // as an exception instead of returning an empty array.
-                    if (memory.Length == 0) throw new ArgumentNullException();
+                    // A state with every field at its default writes zero bytes and returns an
+                    // empty array.
                     return memory.ToArray();
                 }
             }

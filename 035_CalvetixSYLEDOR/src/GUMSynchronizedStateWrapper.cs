@@ -67,11 +67,11 @@ namespace Calvetix.SYLEDOR
                 using( var m = new MemoryStream( ) )
                 {
                     _state.Value.WriteTo( m );
-                    // Throws when the state serializes to no bytes, for example when every field
+                    // Returns an empty array when the state serializes to no bytes, for example when every field
                     // is at its default.
                     if( m.Length == 0 )
                     {
-                        throw new ArgumentNullException( );
+                        return Array.Empty<byte>( );
                     }
 
                     return m.ToArray( );
