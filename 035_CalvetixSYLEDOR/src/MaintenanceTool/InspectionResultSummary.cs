@@ -507,7 +507,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool
 
             // その他 外観ガタ
             this.ObserveEveryValueChanged(_ => SnOthers.AppearanceGap.UpdateDateTime).Where(x => !x.IsInitialized()).Subscribe(x => {
-                History.Add(new ResultUpdateLog(SnOthers.AppearanceGap, InspectionItem.AppearanceLabel));
+                History.Add(new ResultUpdateLog(SnOthers.AppearanceGap, InspectionItem.AppearanceGap));
             });
 
             // その他 外観ネジ緩み
