@@ -638,10 +638,11 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
         #endregion
         public void Clear()
         {
-            // Clears Date in place rather than replacing it, so anything sharing that DateTimeFW
-            // sees it cleared too.
+            // Date is the log's own copy, so clearing it leaves the result's date alone; a log
+            // built from a result without a date gets an empty one.
             Result = InspectionResult.NotInspected;
             Item = InspectionItem.None;
+            Date = Date ?? new DateTimeFW();
             Date.Clear();
         }
 

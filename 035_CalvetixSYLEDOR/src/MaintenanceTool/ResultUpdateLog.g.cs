@@ -67,6 +67,7 @@ public sealed partial class ResultUpdateLog : pb::IMessage<ResultUpdateLog> {
   {
       this.Result = InspectionResult.NotInspected;
       this.Item   = InspectionItem.None;
+      this.Date   = this.Date ?? new DateTimeFW();
       this.Date.Clear();
   }
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
