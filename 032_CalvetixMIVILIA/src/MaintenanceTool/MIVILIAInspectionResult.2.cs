@@ -48,9 +48,9 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
         // reference to it sees the reset.
         this.UpdateDateTime.Clear();
         this.DateTimeMonitor.Clear();
-        // Only Clear raises PropertyChanged; the property setters do not. The name passed is the
-        // class name, not a property name, so listeners should treat it as "everything changed".
-        this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(RFInspectionResult)));
+        // Only Clear raises PropertyChanged; the property setters do not. The name passed is
+        // empty, so bindings refresh every property.
+        this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(string.Empty));
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -32,7 +32,7 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
             UpdateDateTime.Clear();
             // The property setters raise nothing, so this is the only notification. It is raised
             // once, after all four fields are reset.
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("HeaterInspectionResult"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         }
 
         /// <summary>

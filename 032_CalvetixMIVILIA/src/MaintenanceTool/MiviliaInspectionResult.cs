@@ -26,11 +26,10 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
         DateTimeMonitor.Clear();
         UpdateDateTime.Clear();
 
-        // Only Clear raises PropertyChanged; the property setters never do. The name sent is the
-        // class name rather than a property name, so listeners must treat it as a change of the
-        // whole object.
+        // Only Clear raises PropertyChanged; the property setters never do. The name sent is
+        // empty, so bindings refresh the whole object.
         if (PropertyChanged != null)
-          PropertyChanged(this, new PropertyChangedEventArgs(nameof(DETInspectionResult)));
+          PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     private static readonly pb::MessageParser<DETInspectionResult> _parser = new pb::MessageParser<DETInspectionResult>(() => new DETInspectionResult());
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -440,7 +439,7 @@ namespace Calvetix.MIVILIA.MaintenanceTool {
         UpdateDateTime.Clear();
 
         if (PropertyChanged != null)
-          PropertyChanged(this, new PropertyChangedEventArgs(nameof(FilamentInspectionResult)));
+          PropertyChanged(this, new PropertyChangedEventArgs(string.Empty));
       }
     private static readonly pb::MessageParser<FilamentInspectionResult> _parser = new pb::MessageParser<FilamentInspectionResult>(() => new FilamentInspectionResult());
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

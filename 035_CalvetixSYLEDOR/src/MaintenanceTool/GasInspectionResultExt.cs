@@ -27,9 +27,9 @@ namespace Calvetix.SYLEDOR.MaintenanceTool
             this.GasFlowMonitorLPerMin.Clear(); // 定流量調整判定：各流量
             this.GasWobbleFirstCheckDeltaLPerMin.Clear(); // ガス漏れ判定(ガス流量系)：その1：各差分
             this.GasWobbleSecondCheckDeltaLPerMin.Clear(); // ガス漏れ判定(ガス流量系)：その2：各差分
-            // Raised once, with the class name as the property name rather than one event per
-            // property, so listeners should treat it as a reset of the whole record.
-            this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(GasInspectionResult)));
+            // Raised once, with an empty property name rather than one event per property, so
+            // bindings refresh the whole record.
+            this.PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(string.Empty));
         }
     }
 }

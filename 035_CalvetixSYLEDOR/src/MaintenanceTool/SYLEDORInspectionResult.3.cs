@@ -362,11 +362,11 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       OverShootValueFirstCheckDeltaC = 0;
       OverShootValueSecondCheckDeltaC = 0;
 
-      // Raises one notification whose property name is the class name, not one per property. A
-      // handler filtering on a specific property name sees no match.
+      // Raises one notification with an empty name, not one per property, so bindings refresh
+      // every property.
       if (PropertyChanged != null)
       {
-          PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(nameof(HeaterInspectionResult)));
+          PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(string.Empty));
       }
 
     }

@@ -14,7 +14,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
   public sealed class RFInspectionResult : pb::IMessage<RFInspectionResult>, global::System.ComponentModel.INotifyPropertyChanged {
 
     /// <summary>
-    /// Raised only by Clear, which passes the class name rather than a property name. The property
+    /// Raised only by Clear, which passes an empty name so that bindings refresh every property. The property
     /// setters raise nothing.
     /// </summary>
     public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -31,7 +31,7 @@ namespace Calvetix.SYLEDOR.MaintenanceTool {
       this.DateTimeMonitor.Clear();
       this.OutputDigit.Clear();
       FrequencyMHz = 0D;
-      this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(nameof(RFInspectionResult)));
+      this.PropertyChanged?.Invoke(this, new global::System.ComponentModel.PropertyChangedEventArgs(string.Empty));
     }
 
     private static readonly pb::MessageParser<RFInspectionResult> _parser = new pb::MessageParser<RFInspectionResult>(() => new RFInspectionResult());

@@ -893,9 +893,9 @@ namespace Calvetix.SYLEDOR.MaintenanceTool
             UpdateDateTime.Clear();
             TemperatureMonitorC.Clear();
 
-            // Raised after every field has been reset. The name passed is the class name, not a
-            // property, so listeners that filter on a property name will not match it.
-            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(TemperatureInspectionResult)));
+            // Raised after every field has been reset. The name passed is empty, so bindings
+            // refresh every property.
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(string.Empty));
         }
     }
 }
