@@ -158,12 +158,14 @@ namespace Calvetix.SYLEDOR
                 this.IsDecchiage = isDecchiage;
 
                 var willSetPeakMonitorData = PeakMonitorData.Parser.ParseFrom(bytes);
-                // The m/z grid is rebuilt only when start, end or point count changes, or when the
-                // stored point count disagrees with the number of intensities received; margins
-                // and points per mass are not compared, so a change to them alone keeps the old
-                // grid.
+                // The m/z grid is rebuilt only when start, end, margins, points per mass or point
+                // count changes, or when the stored point count disagrees with the number of
+                // intensities received.
                 var isMassInfoChanged = this._peakMonitorData.StartMz10Mu != willSetPeakMonitorData.StartMz10Mu ||
                                         this._peakMonitorData.EndMz10Mu != willSetPeakMonitorData.EndMz10Mu ||
+                                        this._peakMonitorData.FrontMzMargin10Mu != willSetPeakMonitorData.FrontMzMargin10Mu ||
+                                        this._peakMonitorData.BehindMzMargin10Mu != willSetPeakMonitorData.BehindMzMargin10Mu ||
+                                        this._peakMonitorData.MeasurementPointPerMass != willSetPeakMonitorData.MeasurementPointPerMass ||
                                         this._peakMonitorData.MeasurementPoint != willSetPeakMonitorData.MeasurementPoint ||
                                         this._peakMonitorData.MeasurementPoint != (uint)willSetPeakMonitorData.IntensityList.Count;
 
@@ -281,10 +283,10 @@ namespace Calvetix.SYLEDOR
 
                     foreach (var peakResult in peakResults)
                     {
-                        // Peak center is in points; points per mass and the converter factor turn
+                        // Peak center is in points; the step per point and the converter factor turn
                         // it into 10mu, which is divided by 100 below to give u relative to the
                         // measured start, margins included.
-                        var delta_mass_mu = peakResult.Center * (float)this._peakMonitorData.MeasurementPointPerMass * ProfileToCentroidConverter.MassDivisionFactorOfMz;
+                        var delta_mass_mu = peakResult.Center * (float)this._delta10muPerPoint * ProfileToCentroidConverter.MassDivisionFactorOfMz;
                         int centerIndex = (int)peakResult.CenterIndex - frontMarginPoints;
                         var centroidMz_u = this.MeasuredStartMz_u + delta_mass_mu / 100d;
 
