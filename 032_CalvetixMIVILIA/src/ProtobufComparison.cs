@@ -30,8 +30,12 @@ namespace Calvetix.MIVILIA
                     case FieldType.UInt32:
                     case FieldType.Enum:
                     case FieldType.SInt32:
-                        // Scalar, string and bytes fields are compared by value. Types not listed
-                        // here, such as sint64 and fixed-width ints, are not compared.
+                    case FieldType.SInt64:
+                    case FieldType.Fixed32:
+                    case FieldType.Fixed64:
+                    case FieldType.SFixed32:
+                    case FieldType.SFixed64:
+                        // Scalar, string and bytes fields are compared by value.
                         if (CompareField(fd, msg1, msg2))
                         {
                             differenceFields.Add((fd.FullName));

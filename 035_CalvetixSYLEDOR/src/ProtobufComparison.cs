@@ -38,7 +38,7 @@ namespace Calvetix.SYLEDOR {
               }
             }
             break;
-          // Field types not listed here, such as Fixed32, SFixed32 or SInt32, are never reported
+          // Field types not listed here are never reported
           // even when they differ.
           case FieldType.Double:
           case FieldType.Float:
@@ -51,6 +51,11 @@ namespace Calvetix.SYLEDOR {
           case FieldType.UInt32:
           case FieldType.Enum:
           case FieldType.SInt64:
+          case FieldType.SInt32:
+          case FieldType.Fixed32:
+          case FieldType.Fixed64:
+          case FieldType.SFixed32:
+          case FieldType.SFixed64:
             if(CompareField(fd, msg1, msg2)) {
               list_diff.Add(fd.FullName);
             }
