@@ -71,11 +71,11 @@ namespace Calvetix.SYLEDOR {
     }
 
     /// <summary>
-    /// Runs for every new instance, including those Parser creates, so IsSameInterval starts true.
+    /// Runs for every new instance, including those Parser creates, so IsSameInterval starts false.
     /// The int assignments restate their zero defaults.
     /// </summary>
     private void OnConstruction() {
-      isSameInterval_ = true;
+      isSameInterval_ = false;
       startRetentionTimeMsec_ = 0;
       endRetentionTimeMsec_ = 0;
       minInterval_ = 0;
@@ -334,8 +334,8 @@ namespace Calvetix.SYLEDOR {
       }
     }
     /// <summary>
-    /// Encodes this message into a new array. A fresh instance with every other field unset still
-    /// yields 3 bytes (240, 1, 1) because IsSameInterval starts true.
+    /// Encodes this message into a new array. A fresh instance with every field unset yields an
+    /// empty array.
     /// </summary>
     public byte[] SerializeToByteArray()
     {
