@@ -318,9 +318,9 @@ namespace Calvetix.SYLEDOR {
               }
               var criteria = this.Measured?.InstConfiguration?.Vacuum?.ReadyConfiguration?.PGWaringPressurePa ?? 0.0f;
               var observe  = this.Measured?.InstStsForVacuumCheck?.Vacuum?.PiraniGauge?.PressurePa ?? 0.0f;
-              // The observed pressure must be strictly above the criterion. When both values are
-              // missing they default to 0, and the check fails.
-              return observe > criteria;
+              // The observed pressure must be at or below the criterion. When both values are
+              // missing they default to 0, and the check passes.
+              return observe <= criteria;
           }
   }
   public bool IsIgPressureOk 
