@@ -103,8 +103,9 @@ namespace Calvetix.SYLEDOR
                 return val;
             }
             catch (Exception) { }
-            // Any failure returns the type's default, 0 or 0.0, not a bound.
-            return Activator.CreateInstance(range.MemberType);
+            // Any failure returns the type's default, 0 or 0.0, not a bound; an unknown
+            // parameter gives null.
+            return range == null ? null : Activator.CreateInstance(range.MemberType);
         }
 
         private static int GetDecimalPlaces(string value)
