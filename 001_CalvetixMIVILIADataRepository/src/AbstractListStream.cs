@@ -133,10 +133,9 @@ namespace Calvetix.MIVILIA.DataRepository
         /// <summary>
         /// deletes all items of the collection.
         /// </summary>
-        public void Clear()
+        public virtual void Clear()
         {
-            // Only the data stream is cleared. Subclasses that keep their own index stream are not
-            // emptied here.
+            // Only the data stream is cleared here. IndexedListStream also empties its index stream.
             _stream.Truncate();
         }
 

@@ -85,6 +85,15 @@ namespace Calvetix.MIVILIA.DataRepository
         }
 
         /// <summary>
+        /// deletes all items of the collection.
+        /// </summary>
+        public override void Clear()
+        {
+            base.Clear();
+            _indexStream.Truncate();
+        }
+
+        /// <summary>
         /// executed when an item is added to the collection.
         /// </summary>
         /// <param name="offset"></param>

@@ -13,8 +13,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         private StreamAccessor _stream;
         private ISerializer<T1> _serializer = new T2();
         /// <summary>
-        /// Cache of decoded items by index. It is only used when _useCache is set, and it is never
-        /// invalidated.
+        /// Cache of decoded items by index. It is only used when _useCache is set, and it is
+        /// emptied by Clear.
         /// </summary>
         private Dictionary<int, T1> _dataCache = new Dictionary<int, T1>();
         private bool _useCache;
@@ -153,11 +153,13 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         /// ListStream のクリアを行う。
         /// 領域的には解放してしまうので注意。
         /// </summary>
-        public void Clear()
+        public virtual void Clear()
         {
-            // Only the data stream is truncated. Neither the item cache nor the count cache is
-            // reset here.
+            // The data stream is truncated, and both the item cache and the count cache are
+            // reset here. IndexedListStream also truncates its index stream.
             _stream.Truncate();
+            _dataCache.Clear();
+            _streamLength = null;
         }
 
 

@@ -60,6 +60,12 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             }
         }
 
+        public override void Clear()
+        {
+            base.Clear();
+            _indexStream.Truncate();
+        }
+
         protected override void OnAdd(Int64 offset)
         {
             if (_isIntTypeIndex)
