@@ -19,6 +19,8 @@ namespace Calvetix.MIVILIA.DataRepository
 
         private int _currentSegmentNo = 0;
 
+        private int _sumTICReadIndex = 0;
+
         private SumTICInformation _sumTICInformation = new SumTICInformation();
 
         private AcquisitionStatusList _acquisitionStatusCache;
@@ -605,30 +607,30 @@ namespace Calvetix.MIVILIA.DataRepository
         }
 
         /// <summary>
-        /// Iterator over stored sum TIC segments, reusing _currentSegmentNo as a 1-based cursor, so
-        /// it shares that field with AddSumTIC. isNextDataExist is true while segments remain after
+        /// Iterator over stored sum TIC segments, with its own 1-based cursor, separate from the
+        /// segment number of AddSumTIC. isNextDataExist is true while segments remain after
         /// the one returned. Past the end it returns an empty SumTIC chromatogram.
         /// </summary>
         public IChromatogram GetSumTIC(bool isResetIndex, out bool isNextDataExist)
         {
             if (isResetIndex)
             {
-                _currentSegmentNo = 1;
+                _sumTICReadIndex = 1;
             }
             else
             {
-                _currentSegmentNo++;
+                _sumTICReadIndex++;
             }
 
 
             var count = _sumTICStream.Count;
-            if (count < _currentSegmentNo)
+            if (count < _sumTICReadIndex)
             {
                 isNextDataExist = false;
                 return new ChromatogramMIVILIA(ChromatogramType.SumTic, new SumTICInformation());
             }
 
-            if (count == _currentSegmentNo)
+            if (count == _sumTICReadIndex)
             {
                 isNextDataExist = false;
             }
@@ -637,7 +639,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 isNextDataExist = true;
             }
 
-            var sumTICInformation = _sumTICStream.Get(_currentSegmentNo - 1);
+            var sumTICInformation = _sumTICStream.Get(_sumTICReadIndex - 1);
             return new ChromatogramMIVILIA(ChromatogramType.SumTic, sumTICInformation);
         }
 

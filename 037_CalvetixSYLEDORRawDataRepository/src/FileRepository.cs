@@ -13,6 +13,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
         private bool _isCompleteSumTIC = false;
         private int _currentSegmentNo;
+        private int _sumTICReadIndex;
         /// <summary>
         /// The version stays -1 until SetVersion is called.
         /// </summary>
@@ -644,7 +645,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         }
 
         /// <summary>
-        /// This shares _currentSegmentNo with AddSumTIC, and the number is 1-based. For example,
+        /// This keeps its own read index, separate from AddSumTIC, and the number is 1-based. For example,
         /// with 3 stored records: reset reads record 0 and reports that more exist. The third call
         /// reads record 2 and reports none. A fourth call returns an empty chromatogram.
         /// </summary>
@@ -652,23 +653,23 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         {
             if (isResetIndex)
             {
-                this._currentSegmentNo = 1;
+                this._sumTICReadIndex = 1;
             }
             else
             {
-                this._currentSegmentNo++;
+                this._sumTICReadIndex++;
             }
 
             var ticCounts = this._sumTICStream.Count;
 
-            if (ticCounts < this._currentSegmentNo)
+            if (ticCounts < this._sumTICReadIndex)
             {
                 isNextDataExist = false;
                 return new ChromatogramSYLEDOR(ChromatogramType.SumTic, new SumTICInformation());
             }
 
-            isNextDataExist = ticCounts == this._currentSegmentNo ? false : true;
-            var ticList = this._sumTICStream.Get(this._currentSegmentNo - 1);
+            isNextDataExist = ticCounts == this._sumTICReadIndex ? false : true;
+            var ticList = this._sumTICStream.Get(this._sumTICReadIndex - 1);
             return new ChromatogramSYLEDOR(ChromatogramType.SumTic, ticList);
         }
 
