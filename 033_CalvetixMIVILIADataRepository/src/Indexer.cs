@@ -56,7 +56,8 @@ namespace Calvetix.MIVILIA.DataRepository
                 _spectrumHeaderListStream
                     .CollectMatches(
                         (index, item) => item.LoopNumber == headerAtEventStart.Item2.LoopNumber, MassSpectrumMIVILIA.IgnoreScan, headerAtEventStart.Item1, Direction.Reverse)
-                    .Select(x => loopTopHeaderIndex = x.Item1);
+                    .Select(x => loopTopHeaderIndex = x.Item1)
+                    .ToList();
                 uint lastFindScanLoopNumber = 0;
                 // Walks forward from loopTopHeaderIndex collecting scans of this event until a
                 // loop past the event end is reached after the last match.

@@ -108,7 +108,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                         MassSpectrumSYLEDOR.IgnoreScan,
                         headerAtEventStart.index, 
                         Direction.Prev)
-                 .Select(x => loopTopHeaderIndex = x.index);
+                 .Select(x => loopTopHeaderIndex = x.index)
+                 .ToList();
 
                 // Updated inside the match predicate, so the stop condition always sees the loop
                 // number of the most recently matched scan.
@@ -180,8 +181,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 // ビジー状態のスキャンは除外する
                 if (!MassSpectrumSYLEDOR.IgnoreScan(i, scan))
                 {
-                    // The tuple is a value copy, but its List is shared by reference, so Add
-                    // reaches the dictionary entry.
+                    // The tuple is a value copy, so it is written back below for done and
+                    // lastLoopNumber to persist; its List is shared by reference.
                     if (result.TryGetValue(scan.EventNumber, out eventMethodSet) &&
                         eventMethodSet.done == false)
                     {
@@ -192,6 +193,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                         {
                             eventMethodSet.done = true;
                         }
+
+                        result[scan.EventNumber] = eventMethodSet;
                     }
                 }
             }
