@@ -120,13 +120,13 @@ namespace Calvetix.MIVILIA.DataRepository
         /// <summary>Initialize StreamSet</summary>
         public void InitializeStream()
         {
-            // Only runs when streams exist; every known name is then set to a null entry, and
-            // later checksum, size and dirty checks on a null entry throw.
+            // Only runs when streams exist; every known name and its accessor is then removed, so
+            // AddStream must supply them again before use.
             if (_streams.Count > 0)
             {
                 foreach (string key in GetStreamNameList())
                 {
-                    _streams[key] = null;
+                    _streams.Remove(key);
                 }
             }
         }

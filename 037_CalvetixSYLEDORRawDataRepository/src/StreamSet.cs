@@ -254,13 +254,13 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         /// </summary>
         public void InitializeStream()
         {
-            // Keeps the known names as keys but drops their accessors, so AddStream must supply
+            // Removes the known names and their accessors, so AddStream must supply
             // them again before use.
             if (_streams.Count > 0)
             {
                 foreach (var name in StreamSet.GetStreamNameList())
                 {
-                    _streams[name] = null;
+                    _streams.Remove(name);
                 }
             }
         }
