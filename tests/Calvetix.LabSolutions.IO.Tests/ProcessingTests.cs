@@ -58,6 +58,23 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void BaselineCorrectionSubtractsTheBaselineOfAPeakRunningPastTheLastPoint()
+        {
+            Func<int, double> baseline = t => 1000 + t / 100.0;
+            MassChromatogramObject chrom = Chromatogram(baseline);
+            int[] before = chrom.ChromIntList.ToArray();
+            // The second peak ends after the chromatogram's last point (120 s).
+            MassPeakTable peak = new MassPeakTable { T1 = 45000, T2 = 75000, H1PreBS = baseline(45000), H2PreBS = baseline(75000) };
+            MassPeakTable last = new MassPeakTable { T1 = 110000, T2 = 125000, H1PreBS = baseline(110000), H2PreBS = baseline(125000) };
+
+            BaselineCorrection.CorrectBaseline(chrom, new List<MassPeakTable> { peak, last }, 4.0);
+
+            int apex = Array.IndexOf(chrom.RetTimeList, 60000);
+            Assert.That(chrom.ChromIntList[apex], Is.EqualTo(before[apex] - baseline(60000)).Within(1));
+            Assert.That(chrom.ChromIntList.Last(), Is.EqualTo(before.Last() - baseline(120000)).Within(1));
+        }
+
+        [Test]
         public void NoiseCalculationMsFillsNoiseOfEachPeak()
         {
             MassChromatogramObject chrom = Chromatogram(t => 100);
