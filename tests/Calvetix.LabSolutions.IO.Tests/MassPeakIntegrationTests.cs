@@ -58,5 +58,18 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(peaks[0].T1, Is.LessThan(60000));
             Assert.That(peaks[0].T2, Is.GreaterThan(60000).And.LessThanOrEqualTo(peaks[1].T1));
         }
+
+        [Test]
+        public void TimeProgramOfAWindowAddsNoIntegrationStartWhenBaselineIntegrationWasEndedBeforeIt()
+        {
+            ushort start = Tool.MAKEWORD(5, 5), end = Tool.MAKEWORD(4, 5);
+            // Baseline integration is started at 10 s and ended at 20 s, before the window of 30 to 90 s.
+            var program = new List<TimeProg> { new TimeProg { Time = 10000, Code = start }, new TimeProg { Time = 20000, Code = end } };
+
+            IoModuleResult ret = MassDataProcObject.HakeiSetParameter(out List<TimeProg> windowProgram, new HakeiParam(), program, 30000, 90000, 0, MassType.LCMS2020);
+
+            Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(windowProgram.Where(p => p.Code == start), Is.Empty, "integration stays off in the window");
+        }
     }
 }
