@@ -129,6 +129,24 @@ namespace Calvetix.LabSolutions.IO.Tests
             return method;
         }
 
+        [Test]
+        public void PeakPickParam_OfATransition_KeepsItsMassRangeWhenSavedAndLoaded()
+        {
+            string path = Path.Combine(_dir, "m.lcm");
+            MethodObject method = NewMethod(path);
+            var proc = (MassDataProcObject)method.GetLssStgObject(typeof(MassDataProcObject).FullName);
+            Assert.That(proc.SetPeakPickParam(new HakeiParam { MinCount = 1234 }, Quantifier), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+
+            var loaded = new MethodObject();
+            Assert.That(loaded.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            proc = (MassDataProcObject)loaded.GetLssStgObject(typeof(MassDataProcObject).FullName);
+            Assert.That(proc.GetPeakPickParam(out HakeiParam param, Quantifier), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(param.MinCount, Is.EqualTo(1234), "the transition's own setting, not the default");
+            loaded.IO.Close();
+        }
+
         /// <summary>
         /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
         /// calibrated by external standard with the given curve function (1 straight line, 3 quadratic) through
