@@ -147,6 +147,18 @@ namespace Calvetix.LabSolutions.IO.Tests
             loaded.IO.Close();
         }
 
+        [Test]
+        public void StandardSpectrum_OfAnLcmsCompoundWithoutOne_IsReportedMissing()
+        {
+            MethodObject method = NewMethod(Path.Combine(_dir, "m.lcm"));
+            var compound = new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
+            Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { compound }, -1), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(method.MS.GetStandardSpectrum(out MassStandardSpectrum spectrum, 1), Is.EqualTo(IoModuleResult.E_NOSTANDARDSPECTRUM));
+            Assert.That(spectrum, Is.Null);
+            method.IO.Close();
+        }
+
         /// <summary>
         /// A method of the LCMS-8050 (empty processing storage) whose one compound is the quantifier at 0.5 min,
         /// calibrated by external standard with the given curve function (1 straight line, 3 quadratic) through
