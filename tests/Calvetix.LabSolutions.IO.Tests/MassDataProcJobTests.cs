@@ -114,6 +114,16 @@ namespace Calvetix.LabSolutions.IO.Tests
             }
         }
 
+        [Test]
+        public void CustomParameterFormula_AppliesAFunctionToItsBracketOnly()
+        {
+            var formula = new ParseFormula(new LSSFunctionFactory());
+            Assert.That(formula.GetResult("sqrt(4)+1", out ParseFormula.ParseError error, out short _), Is.EqualTo(3.0));
+            Assert.That(error, Is.EqualTo(ParseFormula.ParseError.NoError));
+            Assert.That(formula.GetResult("(sqrt(9))*2", out error, out short _), Is.EqualTo(6.0));
+            Assert.That(error, Is.EqualTo(ParseFormula.ParseError.NoError));
+        }
+
         /// <summary>A new method file of the LCMS-8050 (empty processing storage) at path, loaded.</summary>
         internal static MethodObject NewMethod(string path)
         {
