@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
+using Calvetix.GCMS;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
@@ -75,6 +76,33 @@ namespace Calvetix.LabSolutions.IO.Tests
                 int low = 0, high = 0;
                 Assert.That(parameters.GetMassRawRange(ref low, ref high, 2, 1), Is.EqualTo(IoModuleResult.S_OK));
                 Assert.That((low, high), Is.EqualTo((69 * 20, 219 * 20)), "the SIM masses, in 1/20 u as stored");
+            }
+            finally
+            {
+                module.Dispose();
+                File.Delete(path);
+            }
+        }
+
+        [Test]
+        public void EventInfo_OfAnMrmEvent_GivesEachChannelItsOwnCollisionEnergy()
+        {
+            // segment 2 made an MRM event: its three channels at 10, 20 and 30 V (stored times 100)
+            GCMSParameters mrm = LabSolutionsGcmsDataFile.Parameters();
+            mrm.SegmentPrm[1].EscanPrm[0].AnalMode = (int)AcqModes.MRM;
+            for (int ch = 0; ch < 3; ch++)
+            {
+                mrm.SegmentPrm[1].EscanPrm[0].SimChPrm[ch].CollisionEnergy = 1000 * (ch + 1);
+            }
+            string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgd");
+            LabSolutionsGcmsDataFile.Write(path, mrm, LabSolutionsGcmsRawDataTests.WriteRawData);
+            var module = new IoModuleObject();
+            try
+            {
+                Assert.That(module.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(module.DataCollection.GetAt(0).MS.Parameters.GetEventInfo(out List<MassEventInfo> events), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(events.Where(e => e.Segment == 2).Select(e => (e.Channel, e.CE)),
+                    Is.EqualTo(new[] { ((short)1, 10.0), ((short)2, 20.0), ((short)3, 30.0) }));
             }
             finally
             {
