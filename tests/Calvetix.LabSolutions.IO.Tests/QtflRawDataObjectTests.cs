@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassRawData;
@@ -95,6 +96,15 @@ namespace Calvetix.LabSolutions.IO.Tests
             var raw = (MassRawDataObject)_data.GetLssStgObject(MassRawDataObject.FileTag);
             Assert.That(raw.ConvertToRTimeForSpecifiedEvent(out List<int> times, new List<int> { 30500, 60400 }, 0, 1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(times, Is.EqualTo(new[] { 30000, 60000 }));
+        }
+
+        [Test]
+        public void ParametersXml_GivesTheScanRangeOfAnEventInU()
+        {
+            Assert.That(_data.MS.Parameters.GetParameters(out string xml, MassParams.Parameter), Is.EqualTo(IoModuleResult.S_OK));
+            // the survey scan is stored as m/z 100-1000 in units of 1e-9 u
+            XElement channel = XDocument.Parse(xml).Descendants("Event").First(e => (string)e.Attribute("no") == "1").Element("Channel");
+            Assert.That(((double)channel.Element("StartMz"), (double)channel.Element("EndMz")), Is.EqualTo((100.0, 1000.0)));
         }
 
         [Test]
