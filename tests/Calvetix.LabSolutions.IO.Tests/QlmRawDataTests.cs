@@ -6,6 +6,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
+using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.MassRawData.Qlm;
 using LabSolutionsIOExample;
 using NUnit.Framework;
@@ -197,6 +198,16 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(_raw.ScanToRTime(out int rt, scanNo), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(rt, Is.EqualTo(750));
             Assert.That(_raw.ScanToRTime(out rt, 7), Is.EqualTo(IoModuleResult.E_INVALIDARG));
+        }
+
+        [Test]
+        public void MethodOfStreamVersion2_GivesItsEvents()
+        {
+            byte[] method = Method(AcqModes.Scan);
+            method[64] = 2; // the stream version, after the 64-byte class name
+            var param = new QlmParametersObject();
+            Assert.That(param.DeserializeMassParameters(method), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(param.GetEventCount(1), Is.EqualTo(2));
         }
 
         /// <summary>The file of SetUp, its method in the given mode, loaded into a module</summary>
