@@ -72,5 +72,12 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(hits[1].Similarity, Is.EqualTo(0));
             Assert.That(readers[0].ReadEntry(hits[0].EntryNo).CompoundName, Is.EqualTo("Alpha"));
         }
+
+        [Test]
+        public void RetentionIndexOfAnAlkaneName_ReadsFullWidthDigitsToo()
+        {
+            // the alkane C13 as a name of full-width letters gives the index 1300, as "C13" does
+            Assert.That(RetentionIndexParamObject.GetRetentionIndexBasedOnCompoundName("\uFF23\uFF11\uFF13"), Is.EqualTo(1300f));
+        }
     }
 }
