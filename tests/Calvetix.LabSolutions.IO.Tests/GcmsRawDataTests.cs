@@ -199,5 +199,20 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(chrom.ChromIntList, Is.EqualTo(new[] { 100, 200, 300, 400 }));
         }
 
+        [Test]
+        public void SpectrumLessTheBackgroundAtThePeakTop_WhenTheTopIsTheBackgroundStart()
+        {
+            // scan 3 less the background interpolated between scans 1 and 4 at the time of scan 1: scan 1 itself
+            var list = new MassSpecListObject { RawMode = 0, SegmentNo = 1, EventNo = 1, SubMode = 4 };
+            list.RawSpc.TopRetentionTime = 2000;
+            list.RawSpc.TopScan = 3;
+            list.BackSpc.StartRetentionTime = list.BackSpc.TopRetentionTime = 1000;
+            list.BackSpc.EndRetentionTime = 2500;
+            list.BackSpc.StartScan = 1;
+            list.BackSpc.EndScan = 4;
+            Assert.That(_raw.GetSpcListSpectrum(out MassSpectrumObject spec, list, false), Is.EqualTo(IoModuleResult.S_OK));
+            // 50 u: 300 - 100, 51 u: 30 - 10; 60 u (7 - 7) is left out
+            Assert.That(spec.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (500000, 200), (510000, 20) }));
+        }
     }
 }
