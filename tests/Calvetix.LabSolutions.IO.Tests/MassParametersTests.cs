@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.MassParameters;
 using LabSolutionsIOExample;
@@ -63,6 +66,26 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(trans[0].StartMassRaw, Is.EqualTo(3000000));
             Assert.That(again.GetPolarity(2, 3), Is.EqualTo(Polarities.Positive));
             Assert.That(again.GetEventCount(1), Is.EqualTo(2));
+        }
+
+        [Test]
+        public void SetParameters_WithAnEventLackingItsMode_KeepsTheEvents()
+        {
+            // an LCMS-TQ data file of MakeStream's events; the new event table names no AcqMode
+            string path = MassDataProcJobTests.WriteMsData(Path.Combine(Path.GetTempPath(), "tlm-" + Guid.NewGuid().ToString("N") + ".lcd"), 1000);
+            var data = new DataObject();
+            try
+            {
+                Assert.That(data.IO.LoadData(path), Is.EqualTo(IoModuleResult.S_OK));
+                string xml = "<MSParameter Version=\"1.0\"><Segment no=\"1\"><Event no=\"1\"><Polarity>Positive</Polarity></Event></Segment></MSParameter>";
+                Assert.That(data.MS.Parameters.SetParameters(xml, MassParams.Parameter), Is.EqualTo(IoModuleResult.E_FAIL));
+                Assert.That(data.MS.Parameters.GetAcqMode(1, 2), Is.EqualTo(AcqModes.MRM));
+            }
+            finally
+            {
+                data.IO.Close();
+                File.Delete(path);
+            }
         }
 
         [Test]
