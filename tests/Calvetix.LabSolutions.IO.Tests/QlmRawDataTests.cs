@@ -239,6 +239,19 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void ScanMode_MassChromatogramOfAWindowFromTheBottomOfTheRangeKeepsItsEndMass()
+        {
+            using (var module = new IoModuleObject())
+            {
+                DataObject data = Load(module, AcqModes.Scan);
+                // 0.2-60 u of event 1: a start of 8 or less (in 1/20 u) starts at 0, the end still bounds the window
+                var low = new MzTransition { Segment = 1, Event = 1, StartMass = 2000, EndMass = 600000 };
+                Assert.That(data.MS.Chromatogram.GetChromatogrambyEventWithoutSmoothing(out MassChromatogramObject mc, low), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(mc.ChromIntList, Is.EqualTo(new[] { 108, 308, 508 }));
+            }
+        }
+
+        [Test]
         public void SimMode_MassChromatogramReadsTheSimPeaks()
         {
             using (var module = new IoModuleObject())
