@@ -154,5 +154,15 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That((spectrum.RawStart, spectrum.RawEnd, spectrum.BackScan), Is.EqualTo((2u, 4u, 1u)));
             Assert.That((list.RawSpc.StartRetentionTime, list.RawSpc.EndRetentionTime), Is.EqualTo((20000, 40000)));
         }
+
+        [Test]
+        public void SpectrumList_OfScansPastTheLastFails()
+        {
+            var raw = (MassRawDataObject)_module.DataCollection.GetAt(0).GetLssStgObject(MassRawDataObject.FileTag);
+            var list = new MassSpecListObject { RawMode = 1, SegmentNo = 1, EventNo = 1 };
+            list.RawSpc.StartScan = 8;
+            list.RawSpc.EndScan = 9;
+            Assert.That(raw.GetSpcListSpectrum(out MassSpectrumObject spectrum, list, false), Is.Not.EqualTo(IoModuleResult.S_OK));
+        }
     }
 }
