@@ -81,6 +81,34 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void SaveWithASpectrumComment_KeepsTheCommentsAndTheNextSpectrum()
+        {
+            string path = Path.Combine(_dir, "lib.llb");
+            using (var library = new Library())
+            {
+                library.New(path);
+                library.Load(path, Library.FileOpenMode.ReadWrite);
+                Assert.That(Add(library, Band(250, 1000000), "A"), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(library.SetSpecComment(0, 0, "lot 7"), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(library.SetComment("file note"), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(library.Save(path), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(Add(library, Band(300, 800000), "B"), Is.EqualTo(IoModuleResult.S_OK));
+            }
+
+            using (var library = new Library())
+            {
+                Assert.That(library.Load(path, Library.FileOpenMode.ReadOnly), Is.EqualTo(IoModuleResult.S_OK));
+                string comment = null;
+                Assert.That(library.GetSpecComment(0, 0, ref comment, 256), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(comment, Is.EqualTo("lot 7"));
+                Assert.That(library.GetComment(out string fileComment), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(fileComment, Is.EqualTo("file note"));
+                Assert.That(library.GetUVSpectrumData(1, out UVSpectrumData second), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(second.pdSpecInt, Is.EqualTo(Band(300, 800000).pdSpecInt).Within(1.0));
+            }
+        }
+
+        [Test]
         public void ExportThenImport_JcampCarriesTheSpectrum()
         {
             string path = Path.Combine(_dir, "lib.llb");
