@@ -91,6 +91,24 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(NoiseCalculationMs.CalculateNoiseForMsPeaks(chrom, chrom, MassType.GCMS, hakeiParam, ref peaks, -1, -1, null, null),
                 Is.EqualTo(IoModuleResult.E_INVALIDARG), "GCMS noise needs both noise bounds");
         }
+
+        [Test]
+        public void NoiseCalculationMsGivesEachGcmsPeakItsOwnSnRatioFromTheMeasuredNoise()
+        {
+            MassChromatogramObject chrom = Chromatogram(t => 100);
+            // noise kept from the measurement (mode 1) on the first peak
+            List<MassPeakTable> peaks = new List<MassPeakTable>
+            {
+                new MassPeakTable { Height = 500, Noise = 10, NoiseCalcMode = 1 },
+                new MassPeakTable { Height = 200 },
+            };
+
+            IoModuleResult ret = NoiseCalculationMs.CalculateNoiseForMsPeaks(chrom, chrom, MassType.GCMS, new HakeiParam(), ref peaks, -1, -1, 0, 0);
+
+            Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(peaks.Select(p => p.SnRatio), Is.EqualTo(new[] { 50.0, 20.0 }));
+            Assert.That(peaks.Select(p => p.Noise), Is.EqualTo(new[] { 10.0, 10.0 }));
+        }
             /// <summary>Two Gaussian peaks (sigma 3 s, heights 50000 and 20000) at 2 and 5 min on a 100 uV baseline, every 200 ms.</summary>
         private static LSSChromatogramObject LcChromatogram()
         {
