@@ -221,5 +221,23 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(inRange.QuError & 0x60, Is.Zero);
             Assert.That(above.QuError & 0x60, Is.EqualTo(0x20));
         }
+
+        [Test]
+        public void ConcentrationCalculationGivesAPeakAtTheOnlyRetentionIndexMarkerItsIndex()
+        {
+            var (output, compounds, quant) = MakeCurve();
+            var marker = new RetentionIndexParam { RetentionIndexMax = 1 };
+            marker.RetentionIndexList.Add(new RetentionIndexInfo { RetentionTime = 300000, RetentionIndex = 1200 });
+            var parameter = new ConcentrationCalculationParameterMs(quant, new QCCheckParam(), marker, compounds,
+                new[] { new LimitParameter(3, 10) }, new List<MassGroupTable>(), output);
+            var result = new MassCompoundResults { IdNo = 1, IdError = (short)Tool.IdErrorBitValue.eCorrectMassResult, Area = 3200, Height = 3200, PeakTblNo = 1 };
+            MassPeakTable peak = IdentifiedPeak(3200);
+            var sample = new ConcentrationCalculationSampleMs(Sample(SampleTypeKind.Unknown, 0), 1, MassType.LCMS2020,
+                new Dictionary<short, MassCompoundResults> { { 1, result } }, new Dictionary<short, MassPeakTable> { { 1, peak } });
+
+            Assert.That(sample.CalculateConcentration(parameter, out _).Succeeded(), Is.True);
+            Assert.That(peak.RetIndex, Is.EqualTo(1200));
+            Assert.That(result.Conc, Is.EqualTo(3.0).Within(1e-6));
+        }
     }
 }
