@@ -34,7 +34,7 @@ namespace Calvetix.SYLEDOR.Tests
             var status = new InstrumentStatus();
             status.HeatingGasTemperature.Status = ControlStatus.StabilityControl;
             status.DLTemperature.Status = ControlStatus.StabilityControl;
-            status.Vacuum.PiraniGauge.PressurePa = 100f;
+            status.Vacuum.PiraniGauge.PressurePa = 1f;
             status.Vacuum.IonGauge.PressurePa = 1e-4f;
             var config = new InstrumentConfiguration();
             config.Vacuum.ReadyConfiguration.PGWaringPressurePa = 10f;
