@@ -79,5 +79,12 @@ namespace Calvetix.SYLEDOR.Tests
             Assert.That(mc.ChromPointList.ElementAt(1).Intensity, Is.GreaterThan(mc.ChromPointList.ElementAt(0).Intensity));
             Assert.That(mc.ChromPointList.ElementAt(1).Intensity, Is.LessThan(tic.ChromPointList.ElementAt(1).Intensity));
         }
+
+        [Test]
+        public void SumTicWithUnevenLoopsStaysUnevenWhenStored()
+        {
+            var stored = SumTICInformation.Parser.ParseFrom(new SumTICInformation { IsSameInterval = false, MinInterval = 100 }.SerializeToByteArray());
+            Assert.That(new ChromatogramSYLEDOR(ChromatogramType.SumTic, stored).IsSameInterval, Is.False);
+        }
     }
 }
