@@ -86,5 +86,16 @@ namespace Calvetix.SYLEDOR.Tests
             var stored = SumTICInformation.Parser.ParseFrom(new SumTICInformation { IsSameInterval = false, MinInterval = 100 }.SerializeToByteArray());
             Assert.That(new ChromatogramSYLEDOR(ChromatogramType.SumTic, stored).IsSameInterval, Is.False);
         }
+
+        [Test]
+        public void PeakMonitorCentroidAtTwentyPointsPerMass()
+        {
+            // 0.05 u a point from 100 u, 0.5 u margins, one Gaussian peak at 102 u.
+            var data = new PeakMonitorData { StartMz10Mu = 10000, EndMz10Mu = 10400, FrontMzMargin10Mu = 50, BehindMzMargin10Mu = 50, MeasurementPointPerMass = 20, MeasurementPoint = 80 };
+            data.IntensityList.AddRange(Enumerable.Range(0, 80).Select(i => (uint)(10 + 5000 * Math.Exp(-Math.Pow(i - 40, 2) / 8.0))));
+            var wrapper = new PeakMonitorDataSetWrapper();
+            wrapper.SetByteString(Google.Protobuf.MessageExtensions.ToByteString(data), 0f, false);
+            Assert.That(wrapper.CentroidMzList_u.Single(), Is.EqualTo(102.0).Within(0.01));
+        }
     }
 }
