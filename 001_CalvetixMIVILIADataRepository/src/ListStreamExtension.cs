@@ -136,16 +136,10 @@ namespace Calvetix.MIVILIA.DataRepository
         {
             // verify
             bool isAscending = direction == Direction.Forward;
-            int isAscendingDirection = isAscending ? 1 : -1;
             int nowIndex = startIndex;
-            // Backward loops run while index >= 0, so index 0 is always visited.
+            // Backward loops run while index >= 0, so index 0 is always visited. Only the forward
+            // loop reads the bound, so forward from Count the loop does not run.
             int end = isAscending ? list.Count : 0;
-            if (nowIndex == end)
-            {
-                // When the start equals the end bound, the bound moves one step further. Only the
-                // forward loop reads it, and forward from Count the loop still does not run.
-                end += isAscendingDirection;
-            }
 
             // enumerate
             if (isAscending)

@@ -96,11 +96,9 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         {
             var isForward = direction == Direction.Forward;
             var _startIndex = startIndex;
+            // Only the forward loop reads the bound; going backward, the loop runs while
+            // index >= 0, so index 0 is always visited.
             var _stopIndex = isForward ? list.Count : 0;
-            // When the start already sits on the stop bound, the bound is moved one step further
-            // so that element is still visited. Only the forward loop reads it; going backward,
-            // the loop runs while index >= 0, so index 0 is always visited.
-            _stopIndex = _startIndex == _stopIndex ? _stopIndex + (isForward ? 1 : -1) : _stopIndex;
 
             if (isForward)
             {
@@ -238,9 +236,12 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 // comparer で 0 が返る医師にレイクしなかったとき
                 // 完全一致しなかったので、分岐に関数 nearJudgeFunction を判定させ、近い値の方をreturnしてもらう
 
-                var h = list.Get(startIndex);
                 // When the target lies outside the data, one of these indices is out of range
-                // (start equals Count, or end equals -1), and Get receives it as it stands.
+                // (start equals Count, or end equals -1), so the other one is returned.
+                if (startIndex >= list.Count) return (endIndex, list.Get(endIndex));
+                if (endIndex < 0) return (startIndex, list.Get(startIndex));
+
+                var h = list.Get(startIndex);
                 var l = list.Get(endIndex);
                 switch (nearJudgeFunction(h, l))
                 {
