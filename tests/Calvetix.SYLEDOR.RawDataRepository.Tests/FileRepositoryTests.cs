@@ -252,6 +252,19 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
         }
 
         [Test]
+        public void AClearedOperationLogIsEmptyAndTakesNewItems()
+        {
+            var writer = InMemory(out _);
+            writer.AddOperationLog(new OperationLogItem { Comment1 = "op1" });
+            writer.AddOperationLog(new OperationLogItem { Comment1 = "op2" });
+            Assert.AreEqual(2, writer.GetOperationLogList().Count);
+            writer.ClearAllEventLog();
+            Assert.AreEqual(0, writer.GetOperationLogList().Count);
+            writer.AddOperationLog(new OperationLogItem { Comment1 = "op3" });
+            Assert.AreEqual(new[] { "op3" }, writer.GetOperationLogList().Select(x => x.Comment1));
+        }
+
+        [Test]
         public void LockHoldsWritesUntilReleased()
         {
             var writer = InMemory(out _);
