@@ -252,6 +252,23 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
         }
 
         [Test]
+        public void ReadingTheSumTicDuringAcquisitionKeepsEachSegmentWhole()
+        {
+            var writer = InMemory(out _);
+            for (uint loop = 1; loop <= 4; loop++)
+            {
+                writer.AddSumTIC(Centroid(loop, 1), new EventHeader { LoopNumber = loop, RetentionTimeMsec = loop * 200 }, (short)(loop <= 2 ? 1 : 2));
+                writer.GetSumTIC(true, out _);
+            }
+            writer.AddFinalSumTIC();
+
+            var first = writer.GetSumTIC(true, out var hasSecond);
+            var second = writer.GetSumTIC(false, out var hasThird);
+            Assert.AreEqual((true, false), (hasSecond, hasThird));
+            Assert.AreEqual((2, 2), (first.ChromPointList.Count(), second.ChromPointList.Count()));
+        }
+
+        [Test]
         public void AClearedOperationLogIsEmptyAndTakesNewItems()
         {
             var writer = InMemory(out _);
