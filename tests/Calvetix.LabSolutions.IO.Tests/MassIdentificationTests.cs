@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
@@ -78,6 +79,28 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             // the alkane C13 as a name of full-width letters gives the index 1300, as "C13" does
             Assert.That(RetentionIndexParamObject.GetRetentionIndexBasedOnCompoundName("\uFF23\uFF11\uFF13"), Is.EqualTo(1300f));
+        }
+
+        /// <summary>A retention index table held in memory, as a loaded one is.</summary>
+        private class RetentionIndexTable : RetentionIndexParamObject
+        {
+            internal RetentionIndexTable(RetentionIndexParam table) { _retentionIndexParam = table; }
+            internal override IoModuleResult LoadRetentionIndexParam(IStream stream) => IoModuleResult.E_NOTIMPL;
+            internal override IoModuleResult SaveRetentionIndexParam(IStream stream) => IoModuleResult.E_NOTIMPL;
+            internal override IoModuleResult GetRetentionIndexParamFromDataFile(string path, out RetentionIndexParam table)
+            {
+                table = null;
+                return IoModuleResult.E_NOTIMPL;
+            }
+        }
+
+        [Test]
+        public void RetentionIndexAtTheTimeOfTheOnlyMarker_IsTheMarkersIndex()
+        {
+            var table = new RetentionIndexParam { RetentionIndexMax = 1 };
+            table.RetentionIndexList.Add(new RetentionIndexInfo { RetentionTime = 300000, RetentionIndex = 1200 });
+            Assert.That(new RetentionIndexTable(table).GetCalculatedRetIndex(300000, out float index), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(index, Is.EqualTo(1200f));
         }
     }
 }
