@@ -225,6 +225,32 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void CalibrationMsSumsAGroupWithoutTheCompoundMissingFromAStandard()
+        {
+            var compounds = new List<MassCompoundTable>
+            {
+                new MassCompoundTable { IdNo = 1, Type = PeakTypes.Target, Rt = 300000, StartMass = Mass, Name = "C1", GroupNo = 1 },
+                new MassCompoundTable { IdNo = 2, Type = PeakTypes.Target, Rt = 330000, StartMass = Mass, Name = "C2", GroupNo = 1 },
+            };
+            var group = new MassGroupTable { GroupId = 1, Type = PeakTypes.Target, Name = "G1" };
+            group.Conc[0] = 1; group.Conc[1] = 2; group.Conc[2] = 4;
+            var quant = new QuantitationParam { Mode = QuantitationMode.ExternalStandard, LevelMax = 3, Function = 1, CalcBy = 1, UnitName = "ppb", GroupingMode = 1, DeleteGroupingprocess = 2 };
+            // C2 is not identified in the third standard
+            IReadOnlyList<CalibrationStandardSampleMs> standards = new[] { 1, 2, 4 }.Select((conc, i) => new CalibrationStandardSampleMs
+            {
+                FileName = "std" + (i + 1) + ".lcd", SampleInfo = Sample(SampleTypeKind.Standard, (short)(i + 1)), LevelNo = (short)(i + 1), AveTime = 1,
+                IdentifiledPeaks = i < 2
+                    ? new Dictionary<short, MassPeakTable> { { 1, IdentifiedPeak(1000 * conc) }, { 2, IdentifiedPeak(500 * conc) } }
+                    : new Dictionary<short, MassPeakTable> { { 1, IdentifiedPeak(1000 * conc) } },
+            }).ToList();
+
+            var (ret, output) = CalibrationMs.MakeCalibrationCurve(MassType.LCMS2020, "method.lcm", ref standards, compounds, new List<MassGroupTable> { group }, quant);
+
+            Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(output.CalibPeaksGroup.OrderBy(p => p.LevelNo).Select(p => p.AvAreaRaw), Is.EqualTo(new[] { 1500.0, 3000.0, 4000.0 }));
+        }
+
+        [Test]
         public void ConcentrationCalculationReadsTheConcentrationOfAnUnknownFromTheCurve()
         {
             var (output, compounds, quant) = MakeCurve();
