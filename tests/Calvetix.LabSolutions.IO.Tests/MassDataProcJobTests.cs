@@ -302,6 +302,36 @@ namespace Calvetix.LabSolutions.IO.Tests
             io.Dispose();
         }
 
+        [Test]
+        public void CalculateAll_GivesACompoundOnItsOwnMethodCalibrationPointsOnItsCurve()
+        {
+            // The compound is calibrated by external standard (its own method), the method's default being
+            // corrected area normalization.
+            string path = WriteMethod(1, 1, 2);
+            var method = new MethodObject();
+            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetCompoundTable(out List<MassCompoundTable> compounds, 1, -1), Is.EqualTo(IoModuleResult.S_OK));
+            compounds[0].QMethod = (short)QuantitationMode.ExternalStandard;
+            Assert.That(method.MS.SetCompoundTable(compounds, -1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
+            quant.Mode = QuantitationMode.CorrectedAreaNormalization;
+            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            IoModuleObject io = LoadRun(path, 10000, 20000, 15000);
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            // Each standard's point (its area against its level's concentration) lies on the curve fitted from them.
+            Assert.That(io.IO.GetMethod().MS.GetCalCurve(out CalibCurve curve, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.IO.GetMethod().MS.GetCalibPoint(out Dictionary<short, CalibPointInfo> points, 1), Is.EqualTo(IoModuleResult.S_OK));
+            CalibPoint[] standards = { points[1].CalibPointList.Single(), points[2].CalibPointList.Single() };
+            Assert.That(standards.Select(p => p.CalibrationCurveConcentration), Is.EqualTo(new[] { 1.0, 2.0 }));
+            Assert.That(standards.Select(p => p.CalibrationCurveResponse),
+                Is.EqualTo(standards.Select(p => curve.F1 * p.CalibrationCurveConcentration + curve.F0)).Within(1e-6).Percent);
+            io.Dispose();
+        }
+
         [Test, Repeat(40)]
         public void StepByStep_QuantitatesWhileGarbageCollectionsRun()
         {
