@@ -332,6 +332,32 @@ namespace Calvetix.LabSolutions.IO.Tests
             io.Dispose();
         }
 
+        [Test]
+        public void QCCheckResults_OfAStandardOutsideItsAccuracyLimits_ReportTheAccuracyAndDeviationErrors()
+        {
+            // Levels 1, 2 and 3 give responses 1 : 2 : 4, so on the straight line the level-1 standard reads
+            // back 1.11 (111 %, +11 %) and the level-3 standard 3.11 (104 %, +4 %); the limits are 95-105 % and 5 %.
+            string path = WriteMethod(1, 1, 2, 3);
+            var method = new MethodObject();
+            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            var proc = (MassDataProcObject)method.GetLssStgObject(typeof(MassDataProcObject).FullName);
+            Assert.That(proc.GetQCCheckParam(out QCCheckParam qc), Is.EqualTo(IoModuleResult.S_OK));
+            qc.Standard.UseAccuracyPerc = 1; qc.Standard.AccuracyDownLimit = 95; qc.Standard.AccuracyUpLimit = 105;
+            qc.Standard.UseDevPerc = 1; qc.Standard.DevPercRange = 5;
+            Assert.That(proc.SetQCCheckParameters(qc), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            IoModuleObject io = LoadRun(path, 10000, 20000, 40000, 15000);
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(io.DataCollection.GetAt(0).Quantitative.MS.GetQCCheckResults(out List<QCCheckResult> flags, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(flags, Is.EqualTo(new[] { QCCheckResult.AccuracyError, QCCheckResult.DevPercentError }));
+            Assert.That(io.DataCollection.GetAt(2).Quantitative.MS.GetQCCheckResults(out flags, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(flags, Is.Empty, "inside its limits");
+            io.Dispose();
+        }
+
         [Test, Repeat(40)]
         public void StepByStep_QuantitatesWhileGarbageCollectionsRun()
         {
