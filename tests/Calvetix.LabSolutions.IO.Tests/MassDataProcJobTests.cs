@@ -279,6 +279,34 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void CalculateAll_ByInternalStandardQuantitatesOnTheRatiosToTheStandard()
+        {
+            // C1 (level 1: 1) against the qualifier as its internal standard C2 (2) on a curve through the origin:
+            // the unknown has the standard's area ratio (1 / 0.3), so it holds 1 as the standard does.
+            string path = Path.Combine(_dir, "m.lcm");
+            MethodObject method = NewMethod(path);
+            var target = new MassCompoundTable { IdNo = 1, Name = "C1", Type = PeakTypes.Target, IdNoIs = 2, GrNoIs = 1, Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
+            var istd = new MassCompoundTable { IdNo = 2, Name = "C2", Type = PeakTypes.Is, GrNoIs = 1, Rt = 30000, StartMass = 1951000, EndMass = 1100000, EventNo = 2, GroupNo = 2, KeyId = 2, CalcBy = 1 };
+            target.Conc[0] = 1; istd.Conc[0] = 2;
+            Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { target, istd }, -1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
+            quant.Mode = QuantitationMode.InternalStandard; quant.LevelMax = 1; quant.Function = 1; quant.ZeroThrough = 1;
+            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            IoModuleObject io = LoadRun(path, 10000, 15000);
+            io.DataCollection.GetAt(1).SampleInfo.IsAmountMode = 1;   // the standard's amount is its level-1 concentration, not the sample's
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(io.IO.GetMethod().MS.GetCalibPoint(out Dictionary<short, CalibPointInfo> points, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(io.Quantitative.MS.GetCompoundResult(out MassCompoundResults unknown, 1, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(points[1].AreaHeightAverage, Is.EqualTo(1 / 0.3).Within(1).Percent, "the area ratio to the internal standard");
+            Assert.That(unknown.Conc, Is.EqualTo(1.0).Within(1e-3));
+            io.Dispose();
+        }
+
+        [Test]
         public void CalculateAll_WithBlankCorrectionGivesEachStandardLevelItsOwnCalculatedConcentration()
         {
             // Level 1 is the blank (concentration 0) whose area is taken off the others; levels 2 and 3 hold 1 and 2.
