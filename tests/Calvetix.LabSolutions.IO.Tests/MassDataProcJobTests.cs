@@ -252,33 +252,6 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
-        public void CalculateAll_WithBlankCorrectionGivesEachStandardLevelOfAGroupItsOwnCalculatedConcentration()
-        {
-            // As the case below, for the curve of the compound's group (grouping on): level 1 is the blank, 2 and 3 hold 1 and 2.
-            string path = WriteMethod(1, 0, 1, 2);
-            var method = new MethodObject();
-            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
-            var group = new MassGroupTable { GroupId = 1, Name = "G1", Type = PeakTypes.Target };
-            new float[] { 0, 1, 2 }.CopyTo(group.Conc, 0);
-            Assert.That(method.MS.SetGroupTable(new List<MassGroupTable> { group }, 1), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
-            quant.UseOffsetCorrect = Tool.QUANT_OFFSET_CORRECT_ON; quant.OffsetCorrectLevel = 1;
-            quant.GroupingMode = GroupingMode.On; quant.DeleteGroupingprocess = (short)OpClusterToDataflag.GroupingProcess;
-            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
-            method.IO.Close();
-            IoModuleObject io = LoadRun(path, 15000, 25000, 5000, 20000);
-            for (int i = 0; i < 3; i++) io.DataCollection.GetAt(i).LevelNo = (short)((i + 1) % 3 + 1);
-
-            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
-
-            // The back-calculated concentration of each standard is written to its own level of the group.
-            Assert.That(io.IO.GetMethod().MS.GetCalibPointGroup(out Dictionary<short, CalibPointInfo> points, 1), Is.EqualTo(IoModuleResult.S_OK));
-            Assert.That(new[] { points[2].Conc, points[3].Conc }, Is.EqualTo(new[] { 1.0, 2.0 }).Within(1e-3));
-            io.Dispose();
-        }
-
-        [Test]
         public void CalculateAll_ByInternalStandardQuantitatesOnTheRatiosToTheStandard()
         {
             // C1 (level 1: 1) against the qualifier as its internal standard C2 (2) on a curve through the origin:
@@ -306,15 +279,21 @@ namespace Calvetix.LabSolutions.IO.Tests
             io.Dispose();
         }
 
-        [Test]
-        public void CalculateAll_WithBlankCorrectionGivesEachStandardLevelItsOwnCalculatedConcentration()
+        [TestCase(false)]
+        [TestCase(true)]
+        public void CalculateAll_WithBlankCorrectionGivesEachStandardLevelItsOwnCalculatedConcentration(bool grouping)
         {
             // Level 1 is the blank (concentration 0) whose area is taken off the others; levels 2 and 3 hold 1 and 2.
+            // With grouping on, the same holds for the curve of the compound's group.
             string path = WriteMethod(1, 0, 1, 2);
             var method = new MethodObject();
             Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            var group = new MassGroupTable { GroupId = 1, Name = "G1", Type = PeakTypes.Target };
+            new float[] { 0, 1, 2 }.CopyTo(group.Conc, 0);
+            if (grouping) Assert.That(method.MS.SetGroupTable(new List<MassGroupTable> { group }, 1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
             quant.UseOffsetCorrect = Tool.QUANT_OFFSET_CORRECT_ON; quant.OffsetCorrectLevel = 1;
+            if (grouping) { quant.GroupingMode = GroupingMode.On; quant.DeleteGroupingprocess = (short)OpClusterToDataflag.GroupingProcess; }
             Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
             method.IO.Close();
@@ -325,7 +304,8 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
 
             // The back-calculated concentration of each standard is written to its own level.
-            Assert.That(io.IO.GetMethod().MS.GetCalibPoint(out Dictionary<short, CalibPointInfo> points, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Dictionary<short, CalibPointInfo> points;
+            Assert.That(grouping ? io.IO.GetMethod().MS.GetCalibPointGroup(out points, 1) : io.IO.GetMethod().MS.GetCalibPoint(out points, 1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(new[] { points[2].Conc, points[3].Conc }, Is.EqualTo(new[] { 1.0, 2.0 }).Within(1e-3));
             io.Dispose();
         }
