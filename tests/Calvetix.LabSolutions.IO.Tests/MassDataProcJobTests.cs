@@ -252,6 +252,30 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void CalculateAll_QuantitatesAGroupByExternalStandardOnItsGroupCurve()
+        {
+            // The compound's group (levels 1 and 2, grouping on) by external standard: the unknown of height 15000 holds 1.5.
+            string path = WriteMethod(1, 1, 2);
+            var method = new MethodObject();
+            Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            var group = new MassGroupTable { GroupId = 1, Name = "G1", Type = PeakTypes.Target };
+            new float[] { 1, 2 }.CopyTo(group.Conc, 0);
+            Assert.That(method.MS.SetGroupTable(new List<MassGroupTable> { group }, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
+            quant.GroupingMode = GroupingMode.On; quant.DeleteGroupingprocess = (short)OpClusterToDataflag.GroupingProcess;
+            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            IoModuleObject io = LoadRun(path, 10000, 20000, 15000);
+
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(io.DataCollection.GetAt(2).Quantitative.MS.GetGroupingResult(out MassGroupResults result, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(result.TotalConc, Is.EqualTo(1.5).Within(0.5).Percent);
+            io.Dispose();
+        }
+
+        [Test]
         public void CalculateAll_ByInternalStandardQuantitatesOnTheRatiosToTheStandard()
         {
             // C1 (level 1: 1) against the qualifier as its internal standard C2 (2) on a curve through the origin:
