@@ -142,6 +142,14 @@ namespace Calvetix.MIVILIA
             MaxAreaValueCentroid = (0.0, 0);
             MaxPeakTopCentroid = (0.0, 0);
             NearestTargetCentroid = (0.0, 0);
+            ClearPeakShapes();
+        }
+
+        /// <summary>
+        /// Clears the peak widths and shape factors.
+        /// </summary>
+        private void ClearPeakShapes()
+        {
             FullWidthAtHalfMaximum.Clear();
             PeakShapeEvaluationFactor.Clear();
             MaxPeakTopIntensityFWHM = 0;
@@ -324,14 +332,7 @@ namespace Calvetix.MIVILIA
                     }
                 }
 
-                FullWidthAtHalfMaximum.Clear();
-                PeakShapeEvaluationFactor.Clear();
-                MaxPeakTopIntensityFWHM = 0;
-                MaxPeakTopIntensityPSEF = 0;
-                MaxAreaValuePeakFWHM = 0;
-                MaxAreaValuePeakPSEF = 0;
-                NearestTargetPeakFWHM = 0;
-                NearestTargetPeakPSEF = 0;
+                ClearPeakShapes();
 
                 if (0 < CentroidIntensityList.Count 
                     && CentroidIntensityList.Count <= _maxCalculateCentroidCount)
