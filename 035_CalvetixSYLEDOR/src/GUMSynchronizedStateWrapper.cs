@@ -67,13 +67,8 @@ namespace Calvetix.SYLEDOR
                 using( var m = new MemoryStream( ) )
                 {
                     _state.Value.WriteTo( m );
-                    // Returns an empty array when the state serializes to no bytes, for example when every field
-                    // is at its default.
-                    if( m.Length == 0 )
-                    {
-                        return Array.Empty<byte>( );
-                    }
-
+                    // A state with every field at its default writes zero bytes and returns an
+                    // empty array.
                     return m.ToArray( );
                 }
             }
