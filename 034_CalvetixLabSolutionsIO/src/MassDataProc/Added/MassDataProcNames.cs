@@ -132,7 +132,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             PT_WIDTH = 1,
         }
         // In the order the method texts list them (MassDataProcObject.12.cs), from 1 as QuantitationMode
-        // (0 the default; 3 internal standard as MassDataProcObject.30/.33.cs read it); codes 0 and 1
+        // (0 the default; 3 internal standard as MassDataProcObject.30/.33.cs read it); codes 0 (default) and 1
         // (area percent) make no calibration curve (MassDataProcObject.16.cs).
         internal enum eQuantMethod
         {
