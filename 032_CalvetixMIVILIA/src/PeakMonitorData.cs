@@ -135,6 +135,15 @@ namespace Calvetix.MIVILIA
             IsSaturatedListWithMargin = new bool[0];
             IsAnyPointSaturated = false;
             MaxPeakTopProfile = (0.0, 0);
+            ClearCentroids();
+            ClearPeakShapes();
+        }
+
+        /// <summary>
+        /// Clears the centroids and the peak tops found from them.
+        /// </summary>
+        private void ClearCentroids()
+        {
             CentroidMzList_u.Clear();
             CentroidIntensityList.Clear();
             PeakTopProfileIndexList.Clear();
@@ -142,7 +151,6 @@ namespace Calvetix.MIVILIA
             MaxAreaValueCentroid = (0.0, 0);
             MaxPeakTopCentroid = (0.0, 0);
             NearestTargetCentroid = (0.0, 0);
-            ClearPeakShapes();
         }
 
         /// <summary>
@@ -275,13 +283,7 @@ namespace Calvetix.MIVILIA
                     EndMz = _peakMonitorData.EndMz10Mu,
                     CountPerDa = xPeakMonitorData.MeasurementPointPerMass
                 };
-                CentroidMzList_u.Clear();
-                CentroidIntensityList.Clear();
-                PeakTopProfileIndexList.Clear();
-                PeakTopProfileList.Clear();
-                MaxAreaValueCentroid = (0.0, 0);
-                MaxPeakTopCentroid = (0.0, 0);
-                NearestTargetCentroid = (0.0, 0);
+                ClearCentroids();
                 uint maxPeakTopIntensity = 0;
                 foreach (var result in ProfileToCentroidConverterByMSPPP.Convert(ProfileIntensityListWithMargin, IsSaturatedListWithMargin,
                     parameter))
