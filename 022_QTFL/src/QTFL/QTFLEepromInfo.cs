@@ -55,14 +55,14 @@ public sealed class EepromInfoData : pb::IMessage<EepromInfoData> {
   /// Fields 10, 20, 30 and 40 produce the same tags as the first four RealTimeClock fields, so the
   /// bytes alone do not tell the two messages apart.
   /// </summary>
-  public const int CRfApplicationModePosiFieldNumber = 10;
+  public const int Q1RfApplicationModePosiFieldNumber = 10;
   /// <summary>
   /// uint32 fields are varints without sign extension. Values up to 127 take one byte, and
   /// 0xFFFFFFFF takes five.
   /// </summary>
   private uint q1RfApplicationModePosi_;
 
-  public const int CRfApplicationModeNegaFieldNumber = 20;
+  public const int Q1RfApplicationModeNegaFieldNumber = 20;
   private uint q1RfApplicationModeNega_;
 
   public const int PullerOnDelayTime64NsecPosiFieldNumber = 30;
