@@ -1,5 +1,5 @@
 using System;
-using rcpe = dordalio.vendor_api;
+using vendor_api = dordalio.vendor_api;
 using System.Runtime.InteropServices;
 using Agilent.MassSpectrometry.DataAnalysis;
 using BellaVia.CxT.Lc;
@@ -83,20 +83,20 @@ internal partial class Module1
     /// <summary>
     /// Ignores data and always reports DeviceType_NOT_SET.
     /// </summary>
-    internal static unsafe rcpe.Agilent.DeviceType GetMidacDeviceType(rcpe.Agilent.MidacDataImpl* data) { return rcpe.Agilent.DeviceType.DeviceType_NOT_SET; }
+    internal static unsafe vendor_api.Agilent.DeviceType GetMidacDeviceType(vendor_api.Agilent.MidacDataImpl* data) { return vendor_api.Agilent.DeviceType.DeviceType_NOT_SET; }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsMidacDataAvailable(rcpe.Agilent.MidacDataImpl* data) { return true; }
+    internal static unsafe bool IsMidacDataAvailable(vendor_api.Agilent.MidacDataImpl* data) { return true; }
     /// <summary>
     /// These are fixed defaults that never read the record. The value is always 0.0, flags A and B
     /// are always false, and flag C is always true.
     /// </summary>
-    internal static unsafe double GetMidacScanRecordValue(rcpe.Agilent.MidacScanRecord* record) { return 0.0; }
+    internal static unsafe double GetMidacScanRecordValue(vendor_api.Agilent.MidacScanRecord* record) { return 0.0; }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsMidacScanRecordFlagA(rcpe.Agilent.MidacScanRecord* record) { return false; }
+    internal static unsafe bool IsMidacScanRecordFlagA(vendor_api.Agilent.MidacScanRecord* record) { return false; }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsMidacScanRecordFlagB(rcpe.Agilent.MidacScanRecord* record) { return false; }
+    internal static unsafe bool IsMidacScanRecordFlagB(vendor_api.Agilent.MidacScanRecord* record) { return false; }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsMidacScanRecordFlagC(rcpe.Agilent.MidacScanRecord* record) { return true; }
+    internal static unsafe bool IsMidacScanRecordFlagC(vendor_api.Agilent.MidacScanRecord* record) { return true; }
     [System.Security.SecuritySafeCritical]
     internal static unsafe Agilent.MassSpectrometry.MIDAC.IMidacSpecDataMs ReadSpecDataMs(SpecDataMsHandle* handle) { return (Agilent.MassSpectrometry.MIDAC.IMidacSpecDataMs)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)handle)).Target; }
     [System.Security.SecurityCritical]
@@ -232,15 +232,15 @@ internal partial class Module1
     /// open, holding no data, with a count of 0.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsMassHunterDataOpen(rcpe.Agilent.MassHunterDataImpl* data) { return false; }
+    internal static unsafe bool IsMassHunterDataOpen(vendor_api.Agilent.MassHunterDataImpl* data) { return false; }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasMassHunterData(rcpe.Agilent.MassHunterDataImpl* data) { return false; }
-    internal static unsafe int GetMassHunterCount(rcpe.Agilent.MassHunterDataImpl* data) { return 0; }
+    internal static unsafe bool HasMassHunterData(vendor_api.Agilent.MassHunterDataImpl* data) { return false; }
+    internal static unsafe int GetMassHunterCount(vendor_api.Agilent.MassHunterDataImpl* data) { return 0; }
     /// <summary>
     /// Always false; the record is not read.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsScanRecordFlagged(rcpe.Agilent.ScanRecordImpl* record) { return false; }
+    internal static unsafe bool IsScanRecordFlagged(vendor_api.Agilent.ScanRecordImpl* record) { return false; }
     [System.Security.SecuritySafeCritical]
     internal static unsafe IBDAChromData ReadChromData(ChromDataHandle* handle) { return (IBDAChromData)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)handle)).Target; }
     [System.Security.SecurityCritical]
@@ -307,7 +307,7 @@ internal partial class Module1
     /// bytes of storage are freed only when bit 0 of flags is set; other bits are ignored. The
     /// pointer is returned either way, so after a freeing call it must not be dereferenced.
     /// </summary>
-    internal static unsafe void* ReleaseAgilentDevice(rcpe.Agilent.DeviceApi.Device* device, uint flags) { DestroyAgilentDevice(device); if ((flags & 1) != 0)
+    internal static unsafe void* ReleaseAgilentDevice(vendor_api.Agilent.DeviceApi.Device* device, uint flags) { DestroyAgilentDevice(device); if ((flags & 1) != 0)
         {
             // 328 must stay equal to the size the device was allocated with.
             delete((void*)device, 328ul);
