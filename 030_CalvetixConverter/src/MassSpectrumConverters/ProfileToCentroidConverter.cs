@@ -35,13 +35,13 @@ namespace Calvetix.Converter.MassSpectrumConverters
                 profileIntensityWithSaturationFlagArray,
                 isSaturatedList,
                 (uint)profileIntensityWithSaturationFlagArray.Count(),
-                (uint)param.ProfileThreshold,
-                (uint)param.TailCutThreshold,
-                (uint)param.MinimumIgnore,
-                (uint)param.Broad,
+                param.ProfileThreshold,
+                param.TailCutThreshold,
+                param.MinimumIgnore,
+                param.Broad,
                 param.IsDecchiage,
-                (uint)param.ApplyRangeForMinimumIgnore,
-                (int)param.BaseLevel,
+                param.ApplyRangeForMinimumIgnore,
+                param.BaseLevel,
                 param.CentroidThreshold);
         }
 
@@ -59,13 +59,13 @@ namespace Calvetix.Converter.MassSpectrumConverters
                 profileIntensityWithoutSaturationFlag,
                 isSaturatedList,
                 (uint)profileIntensityWithoutSaturationFlag.Count(),
-                (uint)param.ProfileThreshold,
-                (uint)param.TailCutThreshold,
-                (uint)param.MinimumIgnore,
-                (uint)param.Broad,
+                param.ProfileThreshold,
+                param.TailCutThreshold,
+                param.MinimumIgnore,
+                param.Broad,
                 param.IsDecchiage,
-                (uint)param.ApplyRangeForMinimumIgnore,
-                (int)param.BaseLevel,
+                param.ApplyRangeForMinimumIgnore,
+                param.BaseLevel,
                 param.CentroidThreshold);
         }
 
@@ -233,7 +233,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                                         // so the limit is index+3.
                                         numberOfPointOfBroad += cnt >> 1;
                                         int plus = cnt >> 1;
-                                        if ((int)(cnt & 1) != 0)    /// 奇数の場合
+                                        if ((cnt & 1) != 0)    /// 奇数の場合
                                             plus++;
 
                                         indexOfLastMaxIntensity = index + plus;           /// 値が同じだった区間の中央の点のインデックスを右端として用意しておく。
@@ -466,7 +466,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                     {
                         int step = 0;
                         /// ピークの前までデチャージ位置探し
-                        while ((int)indexOfDecchiage < (indexOfMaxIntensity - 15))
+                        while (indexOfDecchiage < (indexOfMaxIntensity - 15))
                         {
                             if ((indexOfMaxIntensity - indexOfDecchiage) >= 20)
                             {
@@ -493,7 +493,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                             {
                                 peakResult.Add(pr);
                             }
-                            indexOfDecchiage += (int)step;
+                            indexOfDecchiage += step;
                         }
                     }
 
@@ -566,7 +566,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                 // points short.
                 indexOfMaxIntensity = (int)(numOfPoints - 1);
                 int step = 0;
-                while ((int)indexOfDecchiage < (indexOfMaxIntensity - 15))
+                while (indexOfDecchiage < (indexOfMaxIntensity - 15))
                 {
                     if ((indexOfMaxIntensity - indexOfDecchiage) >= 20)
                         step = (int)MassDivisionFactorOfMz;
@@ -632,7 +632,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
 
                         while (index < (int)pr.RightIndex)
                         {
-                            if ((bool)profileEnum.Current == true)
+                            if (profileEnum.Current == true)
                             {
                                 pr.IsSaturated = true;
                             }
@@ -641,7 +641,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
 
                             // The flag at RightIndex is checked too, so the range counts both
                             // ends.
-                            if ((index == (int)pr.RightIndex) && ((bool)profileEnum.Current == true))
+                            if ((index == (int)pr.RightIndex) && (profileEnum.Current == true))
                             {
                                 pr.IsSaturated = true;
                             }
