@@ -29,35 +29,35 @@ namespace LantaRa.GlycansUICommandLine
                 noStdIn = false;
             }
 
-            int height = -1;
-            int width = -1;
-            bool size = false;
+            int xcoord = -1;
+            int ycoord = -1;
+            bool uiPosGiven = false;
             // Optional second parameter, e.g. --ui_pos=400,200
             if (args.Length > 1 && args[1].StartsWith("--ui_pos="))
             {
                 // This is set even when the value is malformed, so the folder position still
-                // shifts while height and width stay -1.
-                size = true;
-                var sizeStr = args[1].Split('=');
-                if (sizeStr.Length == 2)
+                // shifts while xcoord and ycoord stay -1.
+                uiPosGiven = true;
+                var posArg = args[1].Split('=');
+                if (posArg.Length == 2)
                 {
-                    // sizeStrs = [400, 200]
-                    var sizeStrs = sizeStr[1].Split(',');
-                    if (sizeStrs.Length == 2)
+                    // coords = [400, 200]
+                    var coords = posArg[1].Split(',');
+                    if (coords.Length == 2)
                     {
-                        // height = 400
-                        height = int.Parse(sizeStrs[0]);
-                        // width = 200
-                        width = int.Parse(sizeStrs[1]);
+                        // xcoord = 400
+                        xcoord = int.Parse(coords[0]);
+                        // ycoord = 200
+                        ycoord = int.Parse(coords[1]);
                     }
                 }
             }
 
-            // The glycan DB directory follows the optional size parameter
+            // The glycan DB directory follows the optional position parameter
             var GlycanDBDirectory = SupportingFilesManager.GetGlycanDBDirectory();
-            if (size)
+            if (uiPosGiven)
             {
-              // The size flag shifts positions, so the database folder comes from the third
+              // The position flag shifts the arguments, so the database folder comes from the third
               // argument here and from the second argument otherwise.
               if (args.Length > 2) GlycanDBDirectory = args[2];
             }
@@ -66,7 +66,7 @@ namespace LantaRa.GlycansUICommandLine
 
                
             // Create the Glycans UI
-            var glycansUI = new ByonicGlycanSelection(IOUtils.ConcatenateTextAndConfig(textToMod.ToString(), GlycanDBDirectory), false, noStdIn, height, width);
+            var glycansUI = new ByonicGlycanSelection(IOUtils.ConcatenateTextAndConfig(textToMod.ToString(), GlycanDBDirectory), false, noStdIn, xcoord, ycoord);
 
             // Display the UI and peptide entry box.
             if (glycansUI.ShowDialog() == System.Windows.Forms.DialogResult.OK)
