@@ -18,16 +18,13 @@ namespace Calvetix.Converter.MassSpectrumConverters
         /// <returns>変換結果</returns>
         public static List<PeakResult> Convert(IEnumerable<uint> profileIntensityWithSaturationFlag, ConvertParameter param)
         {
-            bool result;
-
             /// フラグ付の信号強度配列
             List<bool> isSaturatedList = new List<bool>();
             // The selector adds a flag for each point as ToArray runs, so the flags stay aligned
             // with the stripped intensities.
             uint[] profileIntensityWithSaturationFlagArray = profileIntensityWithSaturationFlag.Select(x =>
                                                             {
-                                                                result = IsSaturated(x);
-                                                                isSaturatedList.Add(result);
+                                                                isSaturatedList.Add(IsSaturated(x));
                                                                 return GetDataIntensityWithoutSaturateFlag(x);
                                                             }).ToArray();
 
