@@ -22,16 +22,16 @@ namespace Calvetix.Converter.MassSpectrumConverters
             List<bool> isSaturatedList = new List<bool>();
             // The selector adds a flag for each point as ToArray runs, so the flags stay aligned
             // with the stripped intensities.
-            uint[] profileIntensityWithSaturationFlagArray = profileIntensityWithSaturationFlag.Select(x =>
+            uint[] profileIntensityWithoutSaturationFlagArray = profileIntensityWithSaturationFlag.Select(x =>
                                                             {
                                                                 isSaturatedList.Add(IsSaturated(x));
                                                                 return GetDataIntensityWithoutSaturateFlag(x);
                                                             }).ToArray();
 
             return ConvertImpl(
-                profileIntensityWithSaturationFlagArray,
+                profileIntensityWithoutSaturationFlagArray,
                 isSaturatedList,
-                (uint)profileIntensityWithSaturationFlagArray.Count(),
+                (uint)profileIntensityWithoutSaturationFlagArray.Count(),
                 param.ProfileThreshold,
                 param.TailCutThreshold,
                 param.MinimumIgnore,
