@@ -235,8 +235,8 @@ namespace Calvetix.Converter.MassSpectrumConverters
                 profileIndex++)
                 {
                     // 閾値（強度）以下の点を探す
-                    uint evenIntensity = profileIntensities[profileIndex];
-                    if (evenIntensity <= intensityThreshold)
+                    uint currentIntensity = profileIntensities[profileIndex];
+                    if (currentIntensity <= intensityThreshold)
                     {
                         // プロファイルインデックス番号が0よりも小さい値は不正値扱い（小数点等）
                         if (profileIndex - 1 < 0)
@@ -248,14 +248,12 @@ namespace Calvetix.Converter.MassSpectrumConverters
                         }
                         var preIntensity = profileIntensities[profileIndex - 1];
                         var preUnitMzValue = profileMzList_u[profileIndex - 1];
-                        var currentIntensity = evenIntensity;
                         var currentUnitMzValue = profileMzList_u[profileIndex];
-                        var targetIntensity = intensityThreshold;
                         // 強度に対応するm/z値を線形補完して算出
                         var endMzs_u = ((preIntensity != currentIntensity)
                         // 強度に対応するm/z値を線形補完して算出
                                     ? LinearInterpolation(preIntensity, preUnitMzValue,
-                                                            currentIntensity, currentUnitMzValue, targetIntensity)
+                                                            currentIntensity, currentUnitMzValue, intensityThreshold)
                                     : 0.0d);
 
                         System.Diagnostics.Trace.Assert(!Double.IsInfinity(endMzs_u));
