@@ -191,8 +191,8 @@ namespace Calvetix.Converter.MassSpectrumConverters
                     profileArrayIndex--)
                 {
                     // 強度との閾値が以下のもの
-                    uint maxIntensity = profileIntensities[profileArrayIndex];
-                    if (maxIntensity <= intensityThreshold) 
+                    uint currentIntensity = profileIntensities[profileArrayIndex];
+                    if (currentIntensity <= intensityThreshold) 
                     {
                         if (profileMzList_u.Length <= (profileArrayIndex + 1))
                         {
@@ -201,7 +201,7 @@ namespace Calvetix.Converter.MassSpectrumConverters
                         // 隣接点と強度が異なるもの
                         var startMz_u = ((profileIntensities[profileArrayIndex] != profileIntensities[profileArrayIndex + 1])
                         // 強度に対応するm/z値を線形補完して算出
-                        ? LinearInterpolation(maxIntensity, profileMzList_u[profileArrayIndex],
+                        ? LinearInterpolation(currentIntensity, profileMzList_u[profileArrayIndex],
                         profileIntensities[profileArrayIndex + 1], profileMzList_u[profileArrayIndex + 1],
                         intensityThreshold)
                         // 隣接点と強度が同じもの
