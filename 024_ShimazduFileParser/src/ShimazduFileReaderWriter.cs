@@ -127,7 +127,7 @@ namespace ShimazduFileParser
                             }
                             // Retention time is stored in milliseconds; for example, 90000 / 60000
                             // gives 1.5 minutes.
-                            tw.Write("Retention Time: " + String.Format("{0:0.####}", (double)(singleMsSpectrum.retentionTime) / 60000.0) + "; ");
+                            tw.Write("Retention Time: " + String.Format("{0:0.####}", singleMsSpectrum.retentionTime / 60000.0) + "; ");
                             if (isQtofFile)
                             {
                                 tw.Write("Precursor Ion: " + singleMsSpectrum.qtofPrecursorMass * QTOF_PRECURSOR_MASS_MULTIPLIER + "; ");
@@ -138,7 +138,7 @@ namespace ShimazduFileParser
                             {
                                 // Non-QTOF precursor mass is scaled by 10000; for example, 5001234
                                 // gives 500.1234.
-                                tw.Write("Precursor Ion: " + ((double)(singleMsSpectrum.precursorMass) / 10000.0) + "; ");
+                                tw.Write("Precursor Ion: " + (singleMsSpectrum.precursorMass / 10000.0) + "; ");
                                 tw.Write("Precursor Intensity: " + singleMsSpectrum.precursorIntensity + "; ");
                                 tw.Write("Charge State: 0; ");
                             }
@@ -555,7 +555,7 @@ namespace ShimazduFileParser
                 tw.Write("NewEvent: " + msSpectrum.eventNo + "; ");
             }
 
-            tw.Write("Retention Time: " + String.Format("{0:0.####}", (double)(msSpectrum.retentionTime) / 60000.0) + "; ");
+            tw.Write("Retention Time: " + String.Format("{0:0.####}", msSpectrum.retentionTime / 60000.0) + "; ");
             if (msLevel == 2)
             {
                 if (isQtflFile)
@@ -566,9 +566,9 @@ namespace ShimazduFileParser
                 }
                 else
                 {
-                    tw.Write("Precursor Ion: " + ((double)(msSpectrum.precursorMass) / 10000.0) + "; ");
+                    tw.Write("Precursor Ion: " + (msSpectrum.precursorMass / 10000.0) + "; ");
                     tw.Write("Precursor Intensity: " + msSpectrum.precursorIntensity + "; ");
-                    tw.Write("Charge State: " + (int)(msSpectrum.chargeState) + "; ");
+                    tw.Write("Charge State: " + msSpectrum.chargeState + "; ");
                 }
             }
             else
@@ -576,7 +576,7 @@ namespace ShimazduFileParser
                 // MS1 scans always report the precursor ion as 0.
                 tw.Write("Precursor Ion: " + 0 + "; ");
                 tw.Write("Precursor Intensity: " + msSpectrum.precursorIntensity + "; ");
-                tw.Write("Charge State: " + (int)(msSpectrum.chargeState) + "; ");
+                tw.Write("Charge State: " + msSpectrum.chargeState + "; ");
             }
 
             tw.Write("ScanNo: " + msSpectrum.scanNo + "; ");
@@ -616,25 +616,24 @@ namespace ShimazduFileParser
 
 
 
-            string TAB1 = "\t";
             tw.WriteLine("SubtractCount:" + subtractList.Count);
-            tw.WriteLine("CalcFlag" + TAB1 + "LibrarySubtract" + TAB1 + "RangeInfo" + TAB1 + "SubMode");
+            tw.WriteLine("CalcFlag" + TAB + "LibrarySubtract" + TAB + "RangeInfo" + TAB + "SubMode");
 
             StringBuilder sb = new StringBuilder();
             for (int j = 0; j < subtractList.Count; j++)
             {
                 sb.Clear();
                 sb.Append(j);
-                sb.Append(TAB1);
+                sb.Append(TAB);
 
                 sb.Append(subtractList[j].CalcFlag);
-                sb.Append(TAB1);
+                sb.Append(TAB);
 
                 sb.Append(GetMassSpecLibrarySubtract(subtractList[j].LibrarySubtract));
-                sb.Append(TAB1);
+                sb.Append(TAB);
 
                 sb.Append(GetMassSpecRangeInfo(subtractList[j].BackInfo));
-                sb.Append(TAB1);
+                sb.Append(TAB);
 
                 sb.Append(subtractList[j].SubMode);
                 tw.WriteLine(sb.ToString());
