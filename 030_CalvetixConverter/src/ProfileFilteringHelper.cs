@@ -301,14 +301,14 @@ namespace Calvetix.Converter
             for (j = linearCoefficient; j > 0; j--)
             {
                 hList[i] = (1 / (Math.PI * j))
-                           * Math.Sin(2 * Math.PI * j * _cutOffFrequency / (double)_samplingFrequency);
+                           * Math.Sin(2 * Math.PI * j * _cutOffFrequency / _samplingFrequency);
                 i++;
             }
-            hList[i++] = ((double)2 * _cutOffFrequency) / (double)_samplingFrequency;
+            hList[i++] = ((double)2 * _cutOffFrequency) / _samplingFrequency;
             for (j = 1; i < FilteringPoint; j++)
             {
                 hList[i] = (1 / (Math.PI * j))
-                           * Math.Sin(2 * Math.PI * j * _cutOffFrequency / (double)_samplingFrequency);
+                           * Math.Sin(2 * Math.PI * j * _cutOffFrequency / _samplingFrequency);
                 i++;
             }
 
