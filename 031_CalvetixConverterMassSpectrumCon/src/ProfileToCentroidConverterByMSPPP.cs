@@ -106,7 +106,6 @@ namespace Calvetix.Converter.MassSpectrumConvertersByMSPPP
 
             var mSPPPoutputCentroidMZIntensity = new CentroidSpectrumFromMSPPP[centroidEveryUCount];
             int countperda = (int)countPerDa;
-            int mSPPPBaseLevelAverage = baseLevelAverage;
 
             // The deviation is passed as an integer in hundredths and truncated. For example,
             // 0.256 becomes 25.
@@ -132,7 +131,7 @@ namespace Calvetix.Converter.MassSpectrumConvertersByMSPPP
                     profileIntensityWithoutSaturationFlag,
                     firstMz10Mu,
                     countperda,
-                    mSPPPBaseLevelAverage,
+                    baseLevelAverage,
                     mSPPPBaselevelddeviation,
                     isProfileSaturatedLists,
                     mSPPPoutputCentroidIndex,
