@@ -46,17 +46,17 @@ namespace ShimazduFileParser
                 {
                     Console.WriteLine("Usage: Option-1 >> " + option);
                     string isToCleanData = args[4];
-                    string isToWriteZeroData = args[5];
-                    bool isToWriteZeroDataBool = false;
+                    string qtofFlag = args[5];
+                    bool isQtofFile = false;
                     // Only "y" or "Y" count as yes; any other text, including "yes", reads as
                     // false.
-                    if (isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA) || isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    if (qtofFlag.Equals(COMPRESSION_RATE_ZERO_DATA) || qtofFlag.Equals(COMPRESSION_RATE_ZERO_DATA1))
                     {
-                        isToWriteZeroDataBool = true;
+                        isQtofFile = true;
                     }
                     // The yes/no flag from args[5] is passed in as isQtofFile, so it decides
                     // whether the file is treated as QTOF.
-                    calvetixReaderWriter.readWriteHeaderInfo(inputFileLocation, outputFileLocation, isToWriteZeroDataBool);
+                    calvetixReaderWriter.readWriteHeaderInfo(inputFileLocation, outputFileLocation, isQtofFile);
                 }
                 else if (option.Equals(SCANS_DATA) && args.Length < 12)
                 {
@@ -67,11 +67,11 @@ namespace ShimazduFileParser
                 {
                     
            
-                    string isToWriteZeroData = args[5];
-                    bool isToWriteZeroDataBool = false;
-                    if (isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA) || isToWriteZeroData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    string centroidFlag = args[5];
+                    bool isToReadCentroidedData = false;
+                    if (centroidFlag.Equals(COMPRESSION_RATE_ZERO_DATA) || centroidFlag.Equals(COMPRESSION_RATE_ZERO_DATA1))
                     {
-                        isToWriteZeroDataBool = true;
+                        isToReadCentroidedData = true;
                     }
 
                     string option1 = args[6];
@@ -81,18 +81,18 @@ namespace ShimazduFileParser
                     int numberOfSpectrumInt = Int32.Parse(numberOfSpectrum);
 
                     string dataTypes = args[8];
-                    string scanType = args[9];
+                    string scanListFile = args[9];
                     string filterLine = args[10];
-                    string isCleanData = args[11];
-                    bool isCleanDataBool = false;
-                    if (isCleanData.Equals(COMPRESSION_RATE_ZERO_DATA) || isCleanData.Equals(COMPRESSION_RATE_ZERO_DATA1))
+                    string qtofFlag = args[11];
+                    bool isQtofFile = false;
+                    if (qtofFlag.Equals(COMPRESSION_RATE_ZERO_DATA) || qtofFlag.Equals(COMPRESSION_RATE_ZERO_DATA1))
                     {
-                        isCleanDataBool = true;
+                        isQtofFile = true;
                     }
                     int[] scansArr = new int[numberOfSpectrumInt];
                     // args[9] is the path of the scan list file, args[11] is passed as isQtofFile
                     // and args[5] chooses centroid over profile peaks.
-                    calvetixReaderWriter.readSelectedSpectrumInfoFromFile(inputFileLocation, scanType, outputFileLocation, isCleanDataBool, isToWriteZeroDataBool);
+                    calvetixReaderWriter.readSelectedSpectrumInfoFromFile(inputFileLocation, scanListFile, outputFileLocation, isQtofFile, isToReadCentroidedData);
                 }
                 else
                 {
