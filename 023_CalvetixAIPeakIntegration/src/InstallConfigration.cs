@@ -37,9 +37,7 @@ namespace Calvetix.AIPeakIntegration
 
         protected void InitializeFromRegistry()
         {
-            var Hive = RegistryHive.LocalMachine;
-            var View = RegistryView.Registry64;
-            using (var reglm = RegistryKey.OpenBaseKey(Hive, View).OpenSubKey(registrySubKey))
+            using (var reglm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(registrySubKey))
             {
                 if (reglm == null)
                 {
@@ -93,11 +91,10 @@ namespace Calvetix.AIPeakIntegration
         /// <returns></returns>
         public ApiConfiguration CreateApiConfiguration()
         {
-            var conf = new ApiConfiguration()
+            return new ApiConfiguration()
             {
                 BaseUrl = BaseUrl,
             };
-            return conf;
         }
 
         /// <summary>
