@@ -47,8 +47,8 @@ namespace FeatureFinder.Cluster
                             // Joins the first matching feature in creation order, compared against
                             // the apex mass rather than the mean.
                             foreach (var lcmsFeature in tempList) {
-                                var mz = lcmsFeature.MonoMassApex;
-                                if (mz < upperBound && mz > lowerBound) {
+                                var apexMass = lcmsFeature.MonoMassApex;
+                                if (apexMass < upperBound && apexMass > lowerBound) {
                                     if (collapseChargeStates || msChargeState == lcmsFeature.Charge) {
                                         lcmsFeature.AddMsFeature(msFeature);
                                         wasAdded = true;

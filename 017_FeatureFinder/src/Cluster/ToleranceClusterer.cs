@@ -60,24 +60,24 @@ namespace FeatureFinder.Cluster
                             var maxMass = msFeature.MonoMass + ppmMassDiff;
                             var featureCharge = msFeature.Charge;
 
-                            var shouldBeAdded = false;
+                            var wasAdded = false;
                             // The first matching active feature wins, even if a later one is
                             // closer in mass.
                             foreach (var lcmsFeature in activeFeatures)
                             {
-                                var avgMass = lcmsFeature.MonoMassApex;
-                                if (avgMass < maxMass && avgMass > minMass)
+                                var apexMass = lcmsFeature.MonoMassApex;
+                                if (apexMass < maxMass && apexMass > minMass)
                                 {
                                     if (collapseChargeStates || featureCharge == lcmsFeature.Charge)
                                     {
                                         lcmsFeature.AddMsFeature(msFeature);
-                                        shouldBeAdded = true;
+                                        wasAdded = true;
                                         break;
                                     }
                                 }
                             }
 
-                            if (!shouldBeAdded)
+                            if (!wasAdded)
                             {
                                 var newFeature = new LcmsFeature(msFeature);
                                 activeFeatures.Add(newFeature);
