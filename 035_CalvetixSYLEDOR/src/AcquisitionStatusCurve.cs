@@ -65,7 +65,7 @@ namespace Calvetix.SYLEDOR
                 points.Add( new ChromatogramPoint
                 {
                     Intensity = (int)(_propertySelector( status ) * Math.Pow( 10, -_scale )),
-                    RetentionTimeMsec = (int)Math.Min( int.MaxValue, (uint)status.RetentionTimeMsec ),
+                    RetentionTimeMsec = (int)Math.Min( int.MaxValue, status.RetentionTimeMsec ),
                     IsSaturate = false
                 }
             );

@@ -320,7 +320,7 @@ namespace Calvetix.SYLEDOR
             var result = Enumerable.Range(0, Mz10MuList.Count).Select(x => new MassSpectrumDataPoint
             {
                 Mz_0_0001u = MzConverter.From10muTo100uu(Mz10MuList[x]),
-                Intensity = (uint)GetIntensity(x),
+                Intensity = GetIntensity(x),
                 IsSaturate = IsSaturatedIntensity(x),
                 IsDecchiage = IsDecchiageIntensity(x),
             });

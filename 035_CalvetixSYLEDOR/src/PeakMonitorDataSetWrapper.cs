@@ -423,7 +423,7 @@ namespace Calvetix.SYLEDOR
                 Trace.Assert(0 <= methodProfilePoints);
 
                 this.ProfileMzListWithMargin_10mu = Enumerable.Range(0, (int)this._peakMonitorData.MeasurementPoint).Select(
-                    n => (uint)(this._peakMonitorData.StartMz10Mu + (uint)n * this._delta10muPerPoint)).ToArray();
+                    n => this._peakMonitorData.StartMz10Mu + (uint)n * this._delta10muPerPoint).ToArray();
 
                 this.ProfileMzList_10mu = this.ProfileMzListWithMargin_10mu.Skip(frontMarginPoints).Take(methodProfilePoints).ToArray();
 

@@ -496,12 +496,12 @@ namespace Calvetix.SYLEDOR {
                   // still reported, but they never add errors.
                   if(narrowResult.ScanSpeedUSec == 125)
                   {
-                    if(Conditions.Settings.IsMassAxisMisalignment  && (uint)16031500 > peakMonitorResult.TargetMz00001U &&  peakMonitorResult.Difference00001U > MzConverter.From10muTo100uu(Conditions.Config.SystemCheckInformation.MsShiftLowCriteria10Mu))
+                    if(Conditions.Settings.IsMassAxisMisalignment  && 16031500 > peakMonitorResult.TargetMz00001U &&  peakMonitorResult.Difference00001U > MzConverter.From10muTo100uu(Conditions.Config.SystemCheckInformation.MsShiftLowCriteria10Mu))
                     {
                         peakMonitorResult.Errors.Add(SystemCheckJudgment.FailMsAxis);
                     }
 
-                    if(Conditions.Settings.IsResolution && (uint)16031500 > peakMonitorResult.TargetMz00001U)
+                    if(Conditions.Settings.IsResolution && 16031500 > peakMonitorResult.TargetMz00001U)
                     {
                         // Zero FWHM always fails. Otherwise the width must lie within
                         // STD_HALF_WIDHT ± ResolutionCriteria, with both ends accepted. For
@@ -514,7 +514,7 @@ namespace Calvetix.SYLEDOR {
 
                     // The intensity check applies only to positive polarity and only to a target
                     // exactly equal to this value.
-                    if(Conditions.Settings.IsStrength && polarity == Polarity.Positive && (uint)5643500 == peakMonitorResult.TargetMz00001U && peakMonitorResult.Intensity < Conditions.Config.SystemCheckInformation.IntensityCriteria)
+                    if(Conditions.Settings.IsStrength && polarity == Polarity.Positive && 5643500 == peakMonitorResult.TargetMz00001U && peakMonitorResult.Intensity < Conditions.Config.SystemCheckInformation.IntensityCriteria)
                     {
                         peakMonitorResult.Errors.Add(SystemCheckJudgment.FailIntensity );
                     }

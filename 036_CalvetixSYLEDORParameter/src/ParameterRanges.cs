@@ -374,9 +374,9 @@ namespace Calvetix.SYLEDOR.Parameter
             ResolutionFormat = resolution;
             // uint.Parse throws if the text after "F" is empty or not a number, so a bare "F"
             // fails at type initialisation. A null format throws here as well.
-            NumberOfDecimalPlaces = (uint)(resolution.StartsWith("F") ? uint.Parse(resolution.Substring(1)) : 0);
+            NumberOfDecimalPlaces = resolution.StartsWith("F") ? uint.Parse(resolution.Substring(1)) : 0;
             SettingValueResolutionFormat = settingValueResolution;
-            SettingValueNumberOfDecimalPlaces = (uint)(settingValueResolution.StartsWith("F") ? uint.Parse(settingValueResolution.Substring(1)) : 0);
+            SettingValueNumberOfDecimalPlaces = settingValueResolution.StartsWith("F") ? uint.Parse(settingValueResolution.Substring(1)) : 0;
         }
 
         /// <summary>

@@ -321,7 +321,7 @@ namespace Calvetix.SYLEDOR.Parameter
         {
             // Multiplying by 20, rounding, then dividing by 20 snaps to 0.05u steps, e.g. 3001
             // digits gives 100.0333u, which becomes 100.05u.
-            decimal temp = Math.Round((decimal)value / 30m * 20m, MidpointRounding.AwayFromZero);
+            decimal temp = Math.Round(value / 30m * 20m, MidpointRounding.AwayFromZero);
             return decimal.ToDouble(temp / 20m);
         }
 

@@ -323,7 +323,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                         {
                             new LoopInfo()
                             {
-                                AccumulatedTICIntensity = (long)centroid.GetTIC(),
+                                AccumulatedTICIntensity = centroid.GetTIC(),
                                 RetentionTimeMsec = (int)eventHeader.RetentionTimeMsec,
                                 LoopNum = eventHeader.LoopNumber
                             }
@@ -340,7 +340,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 {
                     this._sumTICInformation.LoopInfo.Add(new LoopInfo()
                     {
-                        AccumulatedTICIntensity = (long)centroid.GetTIC(),
+                        AccumulatedTICIntensity = centroid.GetTIC(),
                         RetentionTimeMsec = (int)eventHeader.RetentionTimeMsec,
                         LoopNum = eventHeader.LoopNumber
                     });
@@ -590,7 +590,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 var centroid = this._centroidSpectrumListStream.Get(index);
                 ticList.Add(new ChromatogramPoint()
                 {
-                    Intensity = (long)header.TotalIntensity,
+                    Intensity = header.TotalIntensity,
                     IsSaturate = centroid.IsSaturated(),
                     RetentionTimeMsec = (int)header.RetentionTimeMsec
                 });
@@ -598,8 +598,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             }
             // TICクロマ作成
             var chSegmentNo = EventNoToSegmentNo(eventNo);
-            var chStartScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
-            var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var chStartScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
+            var chEndScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
             var acqEvent = GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
             var chPolarity = acqEvent == null ? Polarity.Positive : acqEvent.Polarity;
             return new ChromatogramSYLEDOR(ChromatogramType.Tic, chSegmentNo, eventNo, GetAcqMode(acqEvent), chPolarity, chStartScanNo, chEndScanNo, ticList);
@@ -637,8 +637,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
             // BPCクロマ作成
             var chSegmentNo = EventNoToSegmentNo(eventNo);
-            var chStartScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
-            var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var chStartScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
+            var chEndScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
             var acqEvent = GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
             var polarity = acqEvent == null ? Polarity.Positive : acqEvent.Polarity;
             return new ChromatogramSYLEDOR(chSegmentNo, eventNo, GetAcqMode(acqEvent), polarity, chStartScanNo, chEndScanNo, startMz10mu, endMz10mu, bpcList);
@@ -696,8 +696,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
             // MICクロマ作成
             var chSegmentNo = EventNoToSegmentNo(eventNo);
-            var chStartScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
-            var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var chStartScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
+            var chEndScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
             var polarity = aqEvent == null ? Polarity.Positive : aqEvent.Polarity;
             return new ChromatogramSYLEDOR(ChromatogramType.Mic, chSegmentNo, eventNo, acqMode, polarity, chStartScanNo, chEndScanNo, micList);
         }
@@ -761,8 +761,8 @@ namespace Calvetix.SYLEDOR.RawDataRepository
 
             // ROIクロマ作成
             var chSegmentNo = EventNoToSegmentNo(eventNo);
-            var chStartScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
-            var chEndScanNo = (uint)(indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var chStartScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
+            var chEndScanNo = indices.Any() ? this._spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
             var polarity = acqEvent == null ? Polarity.Positive : acqEvent.Polarity;
             return new ChromatogramSYLEDOR(chSegmentNo, eventNo, channelNo, GetAcqMode(acqEvent), polarity, chStartScanNo, chEndScanNo, mzRange.StartMz10mu, mzRange.EndMz10mu, roiList);
         }

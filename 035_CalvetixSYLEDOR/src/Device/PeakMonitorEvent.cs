@@ -122,8 +122,8 @@ namespace Calvetix.SYLEDOR.Device {
     /// </summary>
     public PeakMonitorEvent(uint startMz_10mu, uint endMz_10mu)
     {
-      double mu_start = (double)startMz_10mu / 100.0;
-      double mu_end = (double)endMz_10mu / 100.0;
+      double mu_start = startMz_10mu / 100.0;
+      double mu_end = endMz_10mu / 100.0;
       SetTargetMz(mu_start, mu_end);
     }
 
@@ -132,8 +132,8 @@ namespace Calvetix.SYLEDOR.Device {
     /// </summary>
     public PeakMonitorEvent(uint startMz_10mu, uint endMz_10mu, uint scanSpeed)
     {
-      double mu_start = (double)startMz_10mu / 100.0;
-      double mu_end = (double)endMz_10mu / 100.0;
+      double mu_start = startMz_10mu / 100.0;
+      double mu_end = endMz_10mu / 100.0;
       SetTargetMz(mu_start, mu_end, scanSpeed);
     }
 
