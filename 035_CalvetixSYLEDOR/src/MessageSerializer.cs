@@ -40,12 +40,12 @@ namespace Calvetix.SYLEDOR
             {
                 if( p.GetIndexParameters() .Length == 0 )
                 {
-                    object obj2 = p.GetValue( obj );
-                    if( obj2 != null )
+                    object value = p.GetValue( obj );
+                    if( value != null )
                     {
-                        if( obj2 is IList a )
+                        if( value is IList list )
                         {
-                            a.Clear( );
+                            list.Clear( );
                         }
                         else
                         {
