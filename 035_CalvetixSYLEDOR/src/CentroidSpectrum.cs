@@ -331,8 +331,7 @@ namespace Calvetix.SYLEDOR
             }
 
             // OrderBy is stable, so points with equal m/z keep their list order.
-            var ordered = result.OrderBy(x => x.Mz_0_0001u);
-            return ordered;
+            return result.OrderBy(x => x.Mz_0_0001u);
         }
 
         /// <summary>
