@@ -1057,7 +1057,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
 
             // The parameters object is passed through even when the file object is absent, in
             // which case it is null.
-            return _gcmsRawDataMain.ShiftScanOnConnectChrom(2, (GcmsParametersObject)(object)massParamObj, scanSrcNo, shift, startLimitRT, endLimitRT, ref scanDstNo, ref shiftActual, ref endActual, ref rtActual);
+            return _gcmsRawDataMain.ShiftScanOnConnectChrom(2, (GcmsParametersObject)massParamObj, scanSrcNo, shift, startLimitRT, endLimitRT, ref scanDstNo, ref shiftActual, ref endActual, ref rtActual);
         }
 
         public override IoModuleResult GetReferenceIonIntensityBySpectrum(MassSpecListObject spcList, int targetMass, int targetEndMass, List<int> identMassList, List<int> identEndMassList, out double targetInt, out List<double> actIntList)

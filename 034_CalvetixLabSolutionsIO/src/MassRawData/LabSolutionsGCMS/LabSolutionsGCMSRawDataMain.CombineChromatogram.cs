@@ -84,7 +84,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             combinedChrom.TotalPoints = (uint)totalPoints;
             // Storage is sized once before copying; the copy loop writes into ChromIntList,
             // RetTimeList and SaturateList, which this call is expected to size to the total.
-            combinedChrom.AllocatePoint((int)totalPoints);
+            combinedChrom.AllocatePoint(totalPoints);
 
             // Combine chromatogram data.
             int position = 0;

@@ -91,7 +91,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS {
             IoModuleResult ret = IoModuleResult.E_FAIL;
             specForm = null;
             // Returns E_FAIL with a null specForm when the file holds no format object.
-            MassDataLoadFormatObject massDataLoadFormatObject = (MassDataLoadFormatObject)(object)_fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).FullName);
+            MassDataLoadFormatObject massDataLoadFormatObject = (MassDataLoadFormatObject)_fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).FullName);
             if (massDataLoadFormatObject != null) {
                 ret = massDataLoadFormatObject.GetSpcForm(out specForm);
             }
@@ -101,7 +101,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS {
         internal IoModuleResult GetMICTable(out MassMicTable micTable, int micPageId) {
             IoModuleResult ret = IoModuleResult.E_FAIL;
             micTable = null;
-            MassDataLoadFormatObject massDataLoadFormatObject = (MassDataLoadFormatObject)(object)_fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).FullName);
+            MassDataLoadFormatObject massDataLoadFormatObject = (MassDataLoadFormatObject)_fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).FullName);
             if (massDataLoadFormatObject != null) {
                 ret = massDataLoadFormatObject.GetMicTable(out micTable, micPageId);
             }

@@ -62,7 +62,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 		#region ChromType設定関連
 		/// <summary>有効なChromType判定なし版</summary>
-		private IoModuleResult SetChromType(MassChromatogramObject chrom, uint dwChromType, short micPageNo = (short)0)
+		private IoModuleResult SetChromType(MassChromatogramObject chrom, uint dwChromType, short micPageNo = 0)
 		{
 			IoModuleResult retValue = IoModuleResult.E_FAIL; //戻り値
 			if (dwChromType == 0x80000000) //Total Ion

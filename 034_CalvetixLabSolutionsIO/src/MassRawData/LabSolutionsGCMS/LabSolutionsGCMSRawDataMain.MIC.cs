@@ -54,21 +54,21 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         segNo = 1;
                     }
 
-                    iosts = (IoModuleResult)LoadStatus(stmStatus);
+                    iosts = LoadStatus(stmStatus);
                     // Retention-time, scan-index and spectrum-index data are cached in fields and
                     // loaded only on first use. Status is reloaded on every call, and each later
                     // load runs only while the earlier ones have succeeded.
                     if (Calvetix.LabSolutions.IO.Generic.Tool.Succeeded(iosts) && m_pRTime == null)
                     {
-                        iosts = (IoModuleResult)LoadRetTime(stmRetTime);
+                        iosts = LoadRetTime(stmRetTime);
                     }
                     if (Calvetix.LabSolutions.IO.Generic.Tool.Succeeded(iosts) && m_pScanIndex == null)
                     {
-                        iosts = (IoModuleResult)LoadScanIndex(stmScanIndex);
+                        iosts = LoadScanIndex(stmScanIndex);
                     }
                     if (Calvetix.LabSolutions.IO.Generic.Tool.Succeeded(iosts) && m_pSpecIndex == null)
                     {
-                        iosts = (IoModuleResult)LoadSpecIndex(stmSpecIndex);
+                        iosts = LoadSpecIndex(stmSpecIndex);
                     }
                     if (Calvetix.LabSolutions.IO.Generic.Tool.Failed(iosts))
                     {
@@ -135,11 +135,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         // The converted MIC table is copied back into micTable, because the
                         // repository call may have filled it in, before the chromatogram is copied
                         // into chrom.
-                        iosts = (IoModuleResult)(SetGCMSMicTable(stmMicTable, micTable));
+                        iosts = SetGCMSMicTable(stmMicTable, micTable);
                     }
                     if (Calvetix.LabSolutions.IO.Generic.Tool.Succeeded(iosts))
                     {
-                        iosts = (IoModuleResult)(SetGCMSChrom(stmChromatogram, false, chrom));
+                        iosts = SetGCMSChrom(stmChromatogram, false, chrom);
                         if(Calvetix.LabSolutions.IO.Generic.Tool.Succeeded(iosts))
                         {
                             // Tags the chromatogram with the MIC page number taken from micTable.

@@ -32,28 +32,28 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // A negative event is rejected, and event 0 is treated as event 1, so callers may
                 // pass 0 for the first event.
                 if (eventNo < 0) return IoModuleResult.E_INVALIDARG;
-                else if (eventNo == 0) eventNo = (short)1; // eventNoが0なら1に
+                else if (eventNo == 0) eventNo = 1; // eventNoが0なら1に
 
                 // ロードステータス
-                result = (IoModuleResult)LoadStatus(stmStatus);
+                result = LoadStatus(stmStatus);
 
                 // リテンションタイム
                 if (Succeeded(result) && m_pRTime == null)
                 {
                     // Retention time, scan index and spectrum index load only while their fields
                     // are null, so later calls reuse them; status loads on every call.
-                    result = (IoModuleResult)LoadRetTime(stmRetTime);
+                    result = LoadRetTime(stmRetTime);
                 }
 
                 // スキャンインデックス
                 if (Succeeded(result) && m_pScanIndex == null)
                 {
-                    result = (IoModuleResult)LoadScanIndex(stmScanIndex);
+                    result = LoadScanIndex(stmScanIndex);
                 }
                 // スペクトルインデックス
                 if (Succeeded(result) && m_pSpecIndex == null)
                 {
-                    result = (IoModuleResult)LoadSpecIndex(stmSpecIndex);
+                    result = LoadSpecIndex(stmSpecIndex);
                 }
 
                 // Stops before any group lookup if a load failed, so the lookup never runs on

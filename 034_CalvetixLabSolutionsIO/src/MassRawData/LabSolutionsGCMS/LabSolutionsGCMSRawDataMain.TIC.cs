@@ -262,7 +262,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     {
                         this.CombineChromatogram(chromlist, chrom);
                         chrom.Transition.Event = eventNo;
-                        chrom.Transition.Segment = (short)0;
+                        chrom.Transition.Segment = 0;
                     }
                 }
             }

@@ -75,7 +75,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         // MRMの場合はイベント番号で対象となるセグメントを判別する
                         isSegmentAll = true;
                         short segmentMaxCount = GetSegmentMax();
-                        for (short i = (short)1; i <= segmentMaxCount; i++)
+                        for (short i = 1; i <= segmentMaxCount; i++)
                         {
                             targetsegmentList.Add(i);
                         }

@@ -331,7 +331,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
             IoModuleResult ioResult = IoModuleResult.E_FAIL;
             specForm = null;
 
-            MassDataLoadFormatObject dataObj = (MassDataLoadFormatObject)(object)this._fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).ToString());
+            MassDataLoadFormatObject dataObj = (MassDataLoadFormatObject)this._fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).ToString());
             if (dataObj != null)
             {
                 ioResult = dataObj.GetSpcForm(out specForm);
@@ -348,7 +348,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qlm
             IoModuleResult ioResult = IoModuleResult.E_FAIL;
             micTable = null;
 
-            MassDataLoadFormatObject dataObj = (MassDataLoadFormatObject)(object)this._fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).ToString());
+            MassDataLoadFormatObject dataObj = (MassDataLoadFormatObject)this._fileObj.GetLssStgObject(typeof(MassDataLoadFormatObject).ToString());
             if (dataObj != null)
             {
                 ioResult = dataObj.GetMicTable(out micTable, micPageId); 
