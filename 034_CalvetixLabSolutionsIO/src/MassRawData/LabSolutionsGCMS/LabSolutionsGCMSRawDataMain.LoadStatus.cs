@@ -18,16 +18,14 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 ms_OK = this.CreateWrapperClass("StatusStream", ref this.m_pStatus, null);
                 if (Tool.Succeeded(ms_OK) && (this.m_pStatus != null))
                 {
-                    int num;
                     if ((int)this.m_pStatus.Load(stmStatus) == 0)
                     {
-                        num = (int) IoModuleResult.S_OK;
+                        ms_OK = IoModuleResult.S_OK;
                     }
                     else
                     {
-                        num = -99999;
+                        ms_OK = (IoModuleResult)(-99999);
                     }
-                    ms_OK = (IoModuleResult) num;
                     if (Tool.Failed(ms_OK))
                     {
                         // Clearing the status on failure lets a later call retry the load.

@@ -34,23 +34,23 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 					if (oParam != null)
 					{
-						ret = LoadStatus(stmStatus as dynamic);
+						ret = LoadStatus(stmStatus);
 
 						// Status is reloaded on every call. Retention time, scan index and
 						// spectrum index are loaded only the first time and then reused.
 						if (Tool.Succeeded(ret) && m_pRTime == null)
 						{
-							ret = LoadRetTime(stmRetTime as dynamic);
+							ret = LoadRetTime(stmRetTime);
 						}
 
 						if (Tool.Succeeded(ret) && m_pScanIndex == null)
 						{
-							ret = LoadScanIndex(stmScanIndex as dynamic);
+							ret = LoadScanIndex(stmScanIndex);
 						}
 
 						if (Tool.Succeeded(ret) && m_pSpecIndex == null)
 						{
-							ret = LoadSpecIndex(stmSpecIndex as dynamic);
+							ret = LoadSpecIndex(stmSpecIndex);
 						}
 
 						// If any of these loads fails, the method returns before reading raw data.
@@ -77,7 +77,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 							if (Tool.Succeeded(ret) && m_iomoduleGCMSRawDataRepository != null)
 							{
-								int result = (m_iomoduleGCMSRawDataRepository as dynamic).GetSpcListSpec(
+								int result = m_iomoduleGCMSRawDataRepository.GetSpcListSpec(
 									oSpec as dynamic, m_pStatus, oRawDataStream as dynamic,
 									m_pScanIndex, m_pSpecIndex, m_pRTime,
 									parameters, oSpcList as dynamic, dHComp, bExcludeSaturation);
@@ -102,9 +102,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 						// scan range.
 						if (id == 0)
 						{
-							var st = spcList.RawSpc;
-
-							st.TopScan = (oSpec as dynamic).dwScanNo;
+							spcList.RawSpc.TopScan = (oSpec as dynamic).dwScanNo;
 
 							int retT;
 
@@ -114,11 +112,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 						}
 						else
 						{
-							var st = spcList.RawSpc;
+							spcList.RawSpc.StartScan = (oSpec as dynamic).dwRawStart;
 
-							st.StartScan = (oSpec as dynamic).dwRawStart;
-
-							st.EndScan = (oSpec as dynamic).dwRawEnd;
+							spcList.RawSpc.EndScan = (oSpec as dynamic).dwRawEnd;
 
 							int retT;
 
@@ -135,9 +131,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 						// each background field is copied only when it is nonzero.
 						if ((oSpec as dynamic).dwBackScan != 0)
 						{
-							var st = spcList.BackSpc;
-
-							st.TopScan = (oSpec as dynamic).dwBackScan;
+							spcList.BackSpc.TopScan = (oSpec as dynamic).dwBackScan;
 
 							int retT;
 
@@ -148,9 +142,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 						if ((oSpec as dynamic).dwBackStart != 0)
 						{
-							var st = spcList.BackSpc;
-
-							st.StartScan = (oSpec as dynamic).dwBackStart;
+							spcList.BackSpc.StartScan = (oSpec as dynamic).dwBackStart;
 
 							int retT;
 
@@ -161,9 +153,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 						if ((oSpec as dynamic).dwBackEnd != 0)
 						{
-							var st = spcList.BackSpc;
-
-							st.EndScan = (oSpec as dynamic).dwBackEnd;
+							spcList.BackSpc.EndScan = (oSpec as dynamic).dwBackEnd;
 
 							int retT;
 
@@ -179,19 +169,17 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 							(oSpec as dynamic).dwBackStart == 0 &&
 							(oSpec as dynamic).dwBackEnd == 0)
 						{
-							var st = spcList.BackSpc;
+							spcList.BackSpc.TopScan = 0;
 
-							st.TopScan = 0;
+							spcList.BackSpc.TopRetentionTime = 0;
 
-							st.TopRetentionTime = 0;
+							spcList.BackSpc.StartScan = 0;
 
-							st.StartScan = 0;
+							spcList.BackSpc.StartRetentionTime = 0;
 
-							st.StartRetentionTime = 0;
+							spcList.BackSpc.EndScan = 0;
 
-							st.EndScan = 0;
-
-							st.EndRetentionTime = 0;
+							spcList.BackSpc.EndRetentionTime = 0;
 
 							spcList.SubMode = 0;
 						}

@@ -19,23 +19,20 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             IoModuleResult result = IoModuleResult.S_OK;
             dynamic wrapper = null;
             result = this.CreateWrapperClass("GcmsSpec", ref wrapper, null);
-            bool isWrapperOk = result.Succeeded() && wrapper != null;
-            if (!isWrapperOk)
+            if (!(result.Succeeded() && wrapper != null))
             {
                 return result;
             }
             dynamic sList = null;
             result = this.CreateWrapperClass("GcmsSpecList", ref sList, null);
-            bool isSListOk = result.Succeeded() && sList != null;
-            if (isSListOk)
+            if (result.Succeeded() && sList != null)
             {
                 // The subtract count is passed so the native list is sized for every entry written
                 // below. subtractList must not be null, since its Count is read here and again in
                 // the loop.
                 this.ConvertToGCMSSpecList(spcList, sList, subtractList.Count);
                 LabSolutionsGCMSParametersObject lsp = this.LoadMassParameters();
-                bool flag = lsp == null;
-                if (flag)
+                if (lsp == null)
                 {
                     return IoModuleResult.E_FAIL;
                 }
@@ -43,18 +40,15 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // spectrum indexes are loaded only once and reused while their fields stay
                 // non-null. Each later load runs only if every earlier step succeeded.
                 result = this.LoadStatus(stmStatus);
-                bool isRetTimeMissing = result.Succeeded() && m_pRTime == null;
-                if (isRetTimeMissing)
+                if (result.Succeeded() && m_pRTime == null)
                 {
                     result = this.LoadRetTime(stmRetTime);
                 }
-                bool isScanIndexMissing = result.Succeeded() && m_pScanIndex == null;
-                if (isScanIndexMissing)
+                if (result.Succeeded() && m_pScanIndex == null)
                 {
                     result = this.LoadScanIndex(stmScanIndex);
                 }
-                bool isSpecIndexMissing = result.Succeeded() && m_pSpecIndex == null;
-                if (isSpecIndexMissing)
+                if (result.Succeeded() && m_pSpecIndex == null)
                 {
                     result = this.LoadSpecIndex(stmSpecIndex);
                 }
@@ -66,36 +60,31 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
                 dynamic msStream = null;
                 result = this.CreateWrapperClass("MsRawDataStream", ref msStream, null);
-                bool isMsStreamOk = result.Succeeded() && msStream != null;
-                if (isMsStreamOk)
+                if (result.Succeeded() && msStream != null)
                 {
                     msStream.Load(stmRawData);
                     IntPtr paramsPointer = lsp.GetParametersWrapper();
                     // The repository object is created once and cached in a field across calls,
                     // unlike the per-call wrappers.
-                    bool isNotWrapperOk = m_iomoduleGCMSRawDataRepository == null;
-                    if (isNotWrapperOk)
+                    if (m_iomoduleGCMSRawDataRepository == null)
                     {
                         result = this.CreateWrapperClass("IoModuleGCMSRawDataRepositoryObject", ref m_iomoduleGCMSRawDataRepository, null);
                     }
-                    bool isWrapperOk2 = result.Succeeded() && m_iomoduleGCMSRawDataRepository != null;
-                    if (isWrapperOk2)
+                    if (result.Succeeded() && m_iomoduleGCMSRawDataRepository != null)
                     {
                         int iSubtractCount = subtractList.Count;
                         // The loop counter is a short, so more than 32767 entries would overflow
                         // it.
                         for (short i = 0; i < iSubtractCount; i++)
                         {
-                            MassSpecSubtractObject lib = subtractList[(int)i];
-                            string info = "GcmsSpecSubtractInfo";
+                            MassSpecSubtractObject lib = subtractList[i];
                             // Subtract info slots are 1-based: list entry i goes to slot i + 1.
                             dynamic sListSubtractInfo = sList.spc_subtract_info[i + 1];
                             // The new instance is assigned only to the local. The check and the
                             // writes below read the slot through sList again, so an entry whose
                             // slot reads back as null is skipped without failing the call.
-                            result = this.CreateWrapperClass(info, ref sListSubtractInfo, null);
-                            bool isSubtractInfoOk = result.Succeeded() && sList.spc_subtract_info[i + 1] != null;
-                            if (isSubtractInfoOk)
+                            result = this.CreateWrapperClass("GcmsSpecSubtractInfo", ref sListSubtractInfo, null);
+                            if (result.Succeeded() && sList.spc_subtract_info[i + 1] != null)
                             {
                                 sList.spc_subtract_info[i + 1].byCalcFlag = lib.CalcFlag;
                                 sList.spc_subtract_info[i + 1].LibCompInfo.lClassFlag = lib.LibrarySubtract.ClassFlag;
@@ -106,13 +95,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 sList.spc_subtract_info[i + 1].LibCompInfo.cLibType = (sbyte)lib.LibrarySubtract.LibType;
                                 // Empty or null formula and name strings are left unset rather
                                 // than written as empty.
-                                bool flag2 = lib.LibrarySubtract.CompForm != null && lib.LibrarySubtract.CompForm.Length > 0;
-                                if (flag2)
+                                if (lib.LibrarySubtract.CompForm != null && lib.LibrarySubtract.CompForm.Length > 0)
                                 {
                                     sList.spc_subtract_info[i + 1].LibCompInfo.strCompForm = lib.LibrarySubtract.CompForm;
                                 }
-                                bool flag3 = lib.LibrarySubtract.CompName != null && lib.LibrarySubtract.CompName.Length > 0;
-                                if (flag3)
+                                if (lib.LibrarySubtract.CompName != null && lib.LibrarySubtract.CompName.Length > 0)
                                 {
                                     sList.spc_subtract_info[i + 1].LibCompInfo.strCompName = lib.LibrarySubtract.CompName;
                                 }
@@ -124,8 +111,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 sList.spc_subtract_info[i + 1].BackInfo.end_rt = lib.BackInfo.EndRetentionTime;
                                 // The subtraction mode is set from SubMode only when CalcFlag is
                                 // 2; any other CalcFlag forces mode 0.
-                                bool flag4 = lib.CalcFlag == 2;
-                                if (flag4)
+                                if (lib.CalcFlag == 2)
                                 {
                                     sList.spc_subtract_info[i + 1].SetSubMode((int)NumToSubMode(lib.SubMode));
                                 }
@@ -138,26 +124,21 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         // Any non-zero native return becomes -99999, so the specific native error
                         // code is lost.
                         result = (IoModuleResult)((int)this.m_iomoduleGCMSRawDataRepository.GetSpcListSpec(wrapper, m_pStatus, msStream, m_pScanIndex, m_pSpecIndex, m_pRTime, paramsPointer, sList, dHComp, bExcludeSaturation) == 0 ? 0 : -99999);
-                        bool flag5 = result.Succeeded();
-                        if (flag5)
+                        if (result.Succeeded())
                         {
                             // Raw mode 0 records a single top scan. Any other mode records a start
                             // and end scan, and each scan is converted to a retention time.
-                            bool flag6 = sList.GetRawMode() == 0;
-                            if (flag6)
+                            if (sList.GetRawMode() == 0)
                             {
-                                MassSpecRangeInfoObject rawSpc = spcList.RawSpc;
-                                rawSpc.TopScan = wrapper.dwScanNo;
+                                spcList.RawSpc.TopScan = wrapper.dwScanNo;
                                 int retTime;
                                 ScanToRTime(out retTime, spcList.RawSpc.TopScan);
                                 spcList.RawSpc.TopRetentionTime = retTime;
                             }
                             else
                             {
-                                MassSpecRangeInfoObject rawSpc = spcList.RawSpc;
-                                rawSpc.StartScan = wrapper.dwRawStart;
-                                MassSpecRangeInfoObject rawSpc2 = spcList.RawSpc;
-                                rawSpc2.EndScan = wrapper.dwRawEnd;
+                                spcList.RawSpc.StartScan = wrapper.dwRawStart;
+                                spcList.RawSpc.EndScan = wrapper.dwRawEnd;
                                 int retTime;
                                 ScanToRTime(out retTime, spcList.RawSpc.StartScan);
                                 spcList.RawSpc.StartRetentionTime = retTime;
@@ -168,37 +149,30 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                             // Each background field is updated only when the native call returned
                             // a non-zero scan, so a zero leaves the value from the caller's
                             // spcList in place.
-                            bool flag7 = wrapper.dwBackScan != 0;
-                            if (flag7)
+                            if (wrapper.dwBackScan != 0)
                             {
-                                MassSpecRangeInfoObject backSpc = spcList.BackSpc;
-                                backSpc.TopScan = wrapper.dwBackScan;
+                                spcList.BackSpc.TopScan = wrapper.dwBackScan;
                                 int retTime;
                                 ScanToRTime(out retTime, spcList.BackSpc.TopScan);
                                 spcList.BackSpc.TopRetentionTime = retTime;
                             }
-                            bool flag8 = wrapper.dwBackStart != 0;
-                            if (flag8)
+                            if (wrapper.dwBackStart != 0)
                             {
-                                MassSpecRangeInfoObject backSpc = spcList.BackSpc;
-                                backSpc.StartScan = wrapper.dwBackStart;
+                                spcList.BackSpc.StartScan = wrapper.dwBackStart;
                                 int retTime;
                                 ScanToRTime(out retTime, spcList.BackSpc.StartScan);
                                 spcList.BackSpc.StartRetentionTime = retTime;
                             }
-                            bool flag9 = wrapper.dwBackEnd != 0;
-                            if (flag9)
+                            if (wrapper.dwBackEnd != 0)
                             {
-                                MassSpecRangeInfoObject backSpc = spcList.BackSpc;
-                                backSpc.EndScan = wrapper.dwBackEnd;
+                                spcList.BackSpc.EndScan = wrapper.dwBackEnd;
                                 int retTime;
                                 ScanToRTime(out retTime, spcList.BackSpc.EndScan);
                                 spcList.BackSpc.EndRetentionTime = retTime;
                             }
                             // When all three background scans are zero, no background applies: the
                             // whole range, its times and the subtraction mode are cleared.
-                            bool flag10 = 0 == wrapper.dwBackScan && 0 == wrapper.dwBackStart && 0 == wrapper.dwBackEnd;
-                            if (flag10)
+                            if (0 == wrapper.dwBackScan && 0 == wrapper.dwBackStart && 0 == wrapper.dwBackEnd)
                             {
                                 spcList.BackSpc.TopScan = 0U;
                                 spcList.BackSpc.TopRetentionTime = 0;
@@ -209,8 +183,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 spcList.SubMode = 0;
                             }
                         }
-                        bool flag11 = result.Succeeded();
-                        if (flag11)
+                        if (result.Succeeded())
                         {
                             // The spectrum is filled only after the range bookkeeping succeeds; on
                             // failure it is left untouched.
