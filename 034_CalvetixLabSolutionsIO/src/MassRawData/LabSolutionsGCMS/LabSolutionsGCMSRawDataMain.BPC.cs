@@ -29,14 +29,14 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
 
                 // 開始のscanに対応する測定グループを取得.
-                Int16 scanGroup1 = 1;
-                // scanGroup1 only feeds the empty-data header; a group of 0 or less is raised to 1
+                Int16 segmentNo = 1;
+                // segmentNo only feeds the empty-data header; a group of 0 or less is raised to 1
                 // so that header always names a valid group.
-                ret = RTimeToSegment(out scanGroup1, startRT);
+                ret = RTimeToSegment(out segmentNo, startRT);
                 if( ret.Failed() )
                     return ret;
-                if( scanGroup1<=0 )
-                    scanGroup1 = 1;
+                if( segmentNo<=0 )
+                    segmentNo = 1;
 
 
                 // Status読み込み.
@@ -71,7 +71,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 if( scanGroup<=0 )
                 {
                     // クロマの値がない場合はヘッダ部に0のデータを設定して終了する.
-                    SetNoDataGCMSChromInfo(chromeInfo, eChromType.BPC, 0L, 0L, mzTrans.Channel, scanGroup1, mzTrans.Event);
+                    SetNoDataGCMSChromInfo(chromeInfo, eChromType.BPC, 0L, 0L, mzTrans.Channel, segmentNo, mzTrans.Event);
                     // S_FALSE still counts as success, so the header is passed on to chrom below.
                     ret = IoModuleResult.S_FALSE; // 検出データなし=クロマなし
                 }

@@ -17,10 +17,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
             IoModuleResult ret = IoModuleResult.S_OK;
 
-            dynamic Status = null;
-            ret = CreateWrapperClass("GcmsChromatogram", ref Status, null);
+            dynamic gcmsChromatogram = null;
+            ret = CreateWrapperClass("GcmsChromatogram", ref gcmsChromatogram, null);
 
-            if (Tool.Succeeded(ret) && Status != null)
+            if (Tool.Succeeded(ret) && gcmsChromatogram != null)
             {
                 if (mzTrans.Event < 0)
                     return IoModuleResult.E_INVALIDARG;
@@ -32,18 +32,18 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
 
                 //取得するよチャンネルグループを取得
-                short group_index = 1;
-                ret = RTimeToSegment(out group_index, startRT);
+                short segmentNo = 1;
+                ret = RTimeToSegment(out segmentNo, startRT);
                 if (Tool.Failed(ret))
                 {
                     return ret;
                 }
 
-                if (group_index <= 0)
+                if (segmentNo <= 0)
                 {
                     // A segment index of 0 or less from RTimeToSegment is forced to 1, because
                     // group 1 is required when 0 is returned.
-                    group_index = 1;       //0取得時は1で設定する必要がある
+                    segmentNo = 1;       //0取得時は1で設定する必要がある
                 }
                 ret = LoadStatus(stmStatus);
                 // Retention times and the two index tables are loaded only once and reused while
@@ -69,12 +69,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
 
                 //取得するscan_indexの範囲を算出
-                short scan_index = GetScanGroupFromRTEvent(startRT, mzTrans.Event);
+                short scanGroup = GetScanGroupFromRTEvent(startRT, mzTrans.Event);
                 // With no scan group, the chromatogram is marked as empty with a range of 0 to 0,
                 // and S_FALSE still counts as success, so the chromatogram is set on chrom below.
-                if (scan_index <= 0)
+                if (scanGroup <= 0)
                 {
-                    SetNoDataGCMSChromInfo(Status, eChromType.BPC, 0L, 0L, mzTrans.Channel, group_index, mzTrans.Event);
+                    SetNoDataGCMSChromInfo(gcmsChromatogram, eChromType.BPC, 0L, 0L, mzTrans.Channel, segmentNo, mzTrans.Event);
 
                     ret = IoModuleResult.S_FALSE;
                 }
@@ -114,7 +114,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 {
                                     //PBの引数はlong自体扱えないため変換
                                     ret = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.get_BPC_RT(
-                                       Status,
+                                       gcmsChromatogram,
                                        m_pStatus,
                                        Rawdata,
                                        m_pScanIndex,
@@ -124,7 +124,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                        mzTrans.Channel,
                                        (int)(startTimeIncludedRT),
                                        (int)(endTimeIncludedRT),
-                                       scan_index) == 0 ? 0 : -99999);
+                                       scanGroup) == 0 ? 0 : -99999);
 
                                 }
                             }
@@ -139,10 +139,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     }
                 }
 
-                // On failure chrom is left untouched, and Status is still disposed.
+                // On failure chrom is left untouched, and gcmsChromatogram is still disposed.
                 if (Tool.Succeeded(ret))
                 {
-                    ret = SetGCMSChrom(Status, false, chrom);
+                    ret = SetGCMSChrom(gcmsChromatogram, false, chrom);
                     if (Tool.Succeeded(ret))
                     {
                         // The chromatogram type is set only after the data has been copied into
@@ -151,7 +151,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     }
                 }
 
-                Status.Dispose();
+                gcmsChromatogram.Dispose();
             }
             return ret;
         }

@@ -12,25 +12,25 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
         /// </summary>
         internal IoModuleResult LoadStatus(dynamic stmStatus)
         {
-            IoModuleResult ms_OK = IoModuleResult.S_OK;
+            IoModuleResult result = IoModuleResult.S_OK;
             if (m_pStatus == null)
             {
-                ms_OK = this.CreateWrapperClass("StatusStream", ref this.m_pStatus, null);
-                if (Tool.Succeeded(ms_OK) && (this.m_pStatus != null))
+                result = this.CreateWrapperClass("StatusStream", ref this.m_pStatus, null);
+                if (Tool.Succeeded(result) && (this.m_pStatus != null))
                 {
                     if ((int)this.m_pStatus.Load(stmStatus) == 0)
                     {
-                        ms_OK = IoModuleResult.S_OK;
+                        result = IoModuleResult.S_OK;
                     }
                     else
                     {
-                        ms_OK = (IoModuleResult)(-99999);
+                        result = (IoModuleResult)(-99999);
                     }
-                    if (Tool.Failed(ms_OK))
+                    if (Tool.Failed(result))
                     {
                         // Clearing the status on failure lets a later call retry the load.
                         this.m_pStatus = null;
-                        return ms_OK;
+                        return result;
                     }
                     // A run with no scans is rejected and the status cleared, so the per-scan
                     // steps below always see at least one scan.
@@ -41,9 +41,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     }
                     if (this.m_iomoduleGCMSRawDataRepository == null)
                     {
-                        ms_OK = this.CreateWrapperClass("IoModuleGCMSRawDataRepositoryObject", ref this.m_iomoduleGCMSRawDataRepository, null);
+                        result = this.CreateWrapperClass("IoModuleGCMSRawDataRepositoryObject", ref this.m_iomoduleGCMSRawDataRepository, null);
                     }
-                    if (Tool.Succeeded(ms_OK) && (this.m_iomoduleGCMSRawDataRepository != null))
+                    if (Tool.Succeeded(result) && (this.m_iomoduleGCMSRawDataRepository != null))
                     {
                         this.m_iomoduleGCMSRawDataRepository.SetLogFormatVersion(this.m_pStatus.format_ver());
                     }
@@ -58,7 +58,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     }
                 }
             }
-            return ms_OK;
+            return result;
         }
 
         /// <summary>

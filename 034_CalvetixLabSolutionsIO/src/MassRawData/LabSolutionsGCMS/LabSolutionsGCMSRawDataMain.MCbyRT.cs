@@ -13,10 +13,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
         {
             IoModuleResult hr = IoModuleResult.S_OK;
 
-            dynamic stmMsRawData = null;
-            hr = CreateWrapperClass("GcmsChromatogram", ref stmMsRawData);
+            dynamic gcmsChromatogram = null;
+            hr = CreateWrapperClass("GcmsChromatogram", ref gcmsChromatogram);
 
-            if (Tool.Succeeded(hr) && stmMsRawData != null)
+            if (Tool.Succeeded(hr) && gcmsChromatogram != null)
             {
                 // A negative event number is rejected before any stream is loaded, and zero is
                 // treated as the first event.
@@ -42,9 +42,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
 
                 bool isSim = false;
-                long ls1 = 0;
-                long ls2 = 0;
-                CnvertMRMMass(mzTrans.StartMass, mzTrans.EndMass, ref isSim, ref ls1, ref ls2);
+                long startMass = 0;
+                long endMass = 0;
+                CnvertMRMMass(mzTrans.StartMass, mzTrans.EndMass, ref isSim, ref startMass, ref endMass);
 
                 hr = LoadStatus(stmStatus);
                 // The time, scan-index and spec-index streams are loaded only once and reused on
@@ -71,7 +71,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // recorded and S_FALSE is returned, so the result object is still filled.
                 if (group <= 0)
                 {
-                    SetNoDataGCMSChromInfo(stmMsRawData, eChromType.MC,
+                    SetNoDataGCMSChromInfo(gcmsChromatogram, eChromType.MC,
                                            mzTrans.StartMass, mzTrans.EndMass, mzTrans.Channel,
                                            startSeg, (short)mzTrans.Event);
                     hr = IoModuleResult.S_FALSE;
@@ -106,9 +106,9 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 {
                                     // The repository reports success as zero; any other value
                                     // becomes E_FAIL. Masses and times are narrowed to int here.
-                                    hr = ((int)m_iomoduleGCMSRawDataRepository.get_MC_RT(stmMsRawData,
+                                    hr = ((int)m_iomoduleGCMSRawDataRepository.get_MC_RT(gcmsChromatogram,
                                         m_pStatus, stmRawData2D, m_pScanIndex, m_pSpecIndex, m_pRTime, ptrMassParameters,
-                                            isSim, (int)ls1, (int)ls2, mzTrans.Channel, (int)calcStartTime,
+                                            isSim, (int)startMass, (int)endMass, mzTrans.Channel, (int)calcStartTime,
                                             (int)calcEndTime, dHComp, group) == 0 ? IoModuleResult.S_OK : IoModuleResult.E_FAIL);
                                 }
                             }
@@ -127,7 +127,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // massChrom.
                 if (Tool.Succeeded(hr))
                 {
-                    hr = SetGCMSChrom(stmMsRawData, isSim, massChrom);
+                    hr = SetGCMSChrom(gcmsChromatogram, isSim, massChrom);
                     if (Tool.Succeeded(hr))
                     {
                         UpdateTransition(mzTrans, massChrom);
@@ -135,7 +135,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
                 // Several paths above return early without disposing this wrapper; only the paths
                 // that reach here dispose it.
-                stmMsRawData.Dispose();
+                gcmsChromatogram.Dispose();
             }
 
             return hr;

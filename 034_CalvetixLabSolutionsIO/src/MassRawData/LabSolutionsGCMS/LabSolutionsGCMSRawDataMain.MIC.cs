@@ -101,10 +101,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                                 stmData2Process.Load(stmRawData);
 
                                 // load IO module class
-                                Calvetix.LabSolutions.IO.MassParameters.LabSolutionsGCMSParametersObject o = LoadMassParameters();
-                                if (o != null)
+                                Calvetix.LabSolutions.IO.MassParameters.LabSolutionsGCMSParametersObject massParameters = LoadMassParameters();
+                                if (massParameters != null)
                                 {
-                                    IntPtr pOpts = o.GetParametersWrapper();
+                                    IntPtr pOpts = massParameters.GetParametersWrapper();
                                     // The repository wrapper is created once and kept in a field
                                     // for later calls. iosts is not updated when the wrapper
                                     // already exists, so it still carries the result of the loads

@@ -30,10 +30,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
             // Without loaded mass parameters there is nothing to convert against, so E_FAIL is
             // returned.
-            LabSolutionsGCMSParametersObject me = LoadMassParameters();
-            if (me != null)
+            LabSolutionsGCMSParametersObject massParameters = LoadMassParameters();
+            if (massParameters != null)
             {
-				IntPtr ptr = me.GetParametersWrapper();
+				IntPtr ptr = massParameters.GetParametersWrapper();
 
                 if (m_iomoduleGCMSRawDataRepository == null)
                 {
@@ -75,10 +75,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
 
             IoModuleResult result = IoModuleResult.S_OK;
 
-            LabSolutionsGCMSParametersObject me = LoadMassParameters();
-            if (me != null)
+            LabSolutionsGCMSParametersObject massParameters = LoadMassParameters();
+            if (massParameters != null)
             {
-				IntPtr ptr = me.GetParametersWrapper();
+				IntPtr ptr = massParameters.GetParametersWrapper();
 
                 if (m_iomoduleGCMSRawDataRepository == null)
                 {

@@ -19,15 +19,15 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             IoModuleResult result = IoModuleResult.S_OK;
 
 
-            dynamic pScanIndex = null;
+            dynamic gcmsSpec = null;
             // CScanIndex のインスタンスを生成する。
             result = CreateWrapperClass(
                 "GcmsSpec",
-                ref pScanIndex,
+                ref gcmsSpec,
                 null
             );
 
-            if (Succeeded(result) && pScanIndex != null)
+            if (Succeeded(result) && gcmsSpec != null)
             {
                 // A negative event is rejected, and event 0 is treated as event 1, so callers may
                 // pass 0 for the first event.
@@ -67,7 +67,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // and event.
                 if (groupNo <= 0)
                 {
-                    pScanIndex.Dispose();
+                    gcmsSpec.Dispose();
                     return IoModuleResult.GCMSRAWDATA_E_NOEVENTORMASS;
                 }
 
@@ -84,11 +84,11 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     pMsRawDataStream.Load(stmRawData);
 
                     // パラメータクラスのインスタンスを生成する
-                    LabSolutionsGCMSParametersObject loadPraTemp = LoadMassParameters();
+                    LabSolutionsGCMSParametersObject massParameters = LoadMassParameters();
 
-                    if (loadPraTemp != null)
+                    if (massParameters != null)
                     {
-                        System.IntPtr param = loadPraTemp.GetParametersWrapper();
+                        System.IntPtr param = massParameters.GetParametersWrapper();
 
                         // Repository の生成
                         if (m_iomoduleGCMSRawDataRepository == null)
@@ -104,7 +104,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         {
                             // スペクトルを取得する
                             result = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.get_msspec_RT(
-                                pScanIndex, m_pStatus, pMsRawDataStream, m_pScanIndex, m_pSpecIndex, m_pRTime,
+                                gcmsSpec, m_pStatus, pMsRawDataStream, m_pScanIndex, m_pSpecIndex, m_pRTime,
                                 param, rt, dHComp, groupNo) == 0 ? 0 : -99999
                             );
                         }
@@ -122,12 +122,12 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     {
 
                         // Wrapperクラスの遺産...
-                        result = SetGCMSSpec(pScanIndex, spectrum);
+                        result = SetGCMSSpec(gcmsSpec, spectrum);
                     }
 
                     // Both wrappers are disposed whether or not the fetch succeeded, but only on
                     // this path.
-                    pScanIndex.Dispose();
+                    gcmsSpec.Dispose();
                     pMsRawDataStream.Dispose();
                 }
             }

@@ -19,10 +19,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             IoModuleResult result = IoModuleResult.S_OK;
 
             // GcmsSpecクラスのインスタンスを生成する。
-            dynamic m = null;
-            result = this.CreateWrapperClass("GcmsSpec", ref m, null);
+            dynamic gcmsSpec = null;
+            result = this.CreateWrapperClass("GcmsSpec", ref gcmsSpec, null);
 
-            if (result.Succeeded() && (m != null))
+            if (result.Succeeded() && (gcmsSpec != null))
             {
                 // Zero is rejected as a scan number and returns E_INVALIDARG before anything is
                 // loaded.
@@ -83,7 +83,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                         result = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.GetSegmentEventFromScan(ref dataNum, ref eventNum, scanNo, m_pStatus, m_pScanIndex, pMassParameters) == 0 ? 0 : -99999);
                         if (result.Failed())
                         {
-                            m.Dispose();
+                            gcmsSpec.Dispose();
                             return result;
                         }
                         // Counts the events in every segment before the scan's own segment.
@@ -110,7 +110,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                             {
                                 // The combined event index, not the per-segment eventNum, is what
                                 // get_msspec receives.
-                                result = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.get_msspec(m, m_pStatus, rawDataObject, m_pScanIndex, m_pSpecIndex, pMassParameters, scanNo, dHComp, allEventNumber) == 0 ? 0 : -99999);
+                                result = (IoModuleResult)((int)m_iomoduleGCMSRawDataRepository.get_msspec(gcmsSpec, m_pStatus, rawDataObject, m_pScanIndex, m_pSpecIndex, pMassParameters, scanNo, dHComp, allEventNumber) == 0 ? 0 : -99999);
                             }
                             // The raw data stream is created and released on every call and is
                             // never cached.
@@ -129,10 +129,10 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 if (result.Succeeded())
                 {
                     // The spectrum is filled only when every earlier step succeeded.
-                    result = this.SetGCMSSpec(m, spectrum);
+                    result = this.SetGCMSSpec(gcmsSpec, spectrum);
                 }
 
-                m.Dispose();
+                gcmsSpec.Dispose();
             }
 
             return result;
