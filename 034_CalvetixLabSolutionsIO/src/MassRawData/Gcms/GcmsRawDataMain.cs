@@ -476,7 +476,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
 
             result = msParam.GetAnalysisTime(out startRT, out endRT, segmentNo);
 
-            // CLASS-5000のbug#2596対応
+            // CLASS-5000のbug対応
             if (Tool.Succeeded(result) && (this._gcmsStatus != null) && ("CLASS-5000" != this._gcmsStatus._class_ver))
             {
                 // A segment starting after the run ended collapses to a zero-length range at the

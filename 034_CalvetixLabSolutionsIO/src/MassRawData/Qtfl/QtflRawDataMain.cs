@@ -975,7 +975,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Qtfl
             if(dataLoad != null)
             {
                 result = dataLoad.GetCalculatedDelaytime(out delayTime, Calvetix.LabSolutions.IO.Generic.DetectorNumber.LCMS);
-                result = IoModuleResult.S_OK; //issue: LSMD-11088. 下流の処理用に結果は常にS_OKにする。
+                result = IoModuleResult.S_OK; //下流の処理用に結果は常にS_OKにする。
             }
             return result;
         }

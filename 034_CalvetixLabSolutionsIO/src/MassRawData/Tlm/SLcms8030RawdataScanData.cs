@@ -1,6 +1,5 @@
 namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
 {
-    #region #42133
     /// <summary>
     /// Scan-mode payload: the Q1 and Q3 mass ranges and one raw intensity word per data point.
     /// </summary>
@@ -37,5 +36,4 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Tlm
         }
         #endregion
     }
-    #endregion
 }
