@@ -126,7 +126,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     if(ret.Succeeded())
                     {
                         // クロマトグラムの位置関係を保持.
-                        ret = this.SetChromType(chrom, 0xFFFF0000u, 0);
+                        ret = this.SetChromType(chrom, Tool.TYPE_BPC, 0);
                     }
                 }
                 

@@ -147,7 +147,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                     {
                         // The chromatogram type is set only after the data has been copied into
                         // chrom successfully.
-                        ret = SetChromType(chrom, 0xFFFF0000, 0);
+                        ret = SetChromType(chrom, Tool.TYPE_BPC, 0);
                     }
                 }
 

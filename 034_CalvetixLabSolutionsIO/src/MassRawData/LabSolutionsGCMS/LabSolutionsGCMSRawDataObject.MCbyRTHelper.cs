@@ -19,7 +19,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
             {
                 result = GetTICbyRTHelper(chrom, startRT, endRT, rt, mzTrans.Event);
             }
-            else if ((uint)mzTrans.StartMass >= 4294967282u)
+            else if ((uint)mzTrans.StartMass >= Generic.Tool.TYPE_MIC14)
             {
                 result = GetMICbyRTHelper(chrom, startRT, endRT, rt, mzTrans.StartMass, mzTrans.Event);
             }
