@@ -24,7 +24,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolGcmsSq
 			}
 			if (spcForm != null)
 			{
-				if (((spcForm.ProcFlag & 0x0010) != 0)
+				if (((spcForm.ProcFlag & MassSpcForm.SPC_PROC_HCOMPENSE) != 0)
 					&& (spcForm.HcompInt > 0) && (spcForm.HcompReal > 0))
 				{
 					// Applied only when bit 0x0010 of ProcFlag is set and both HcompInt and
