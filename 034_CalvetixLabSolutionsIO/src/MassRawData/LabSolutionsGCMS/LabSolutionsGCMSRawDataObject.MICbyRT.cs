@@ -28,7 +28,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 // A correction ratio is used only when the Hcomp flag is set and both values are
                 // positive, so a zero HcompInt never reaches the division. For example, HcompReal
                 // 1.2 and HcompInt 1.0 give a factor of 1.2.
-                if ((spcForm.ProcFlag & (UInt16)MassDataLoadFormat.MassSpcForm.SPC_PROC_HCOMPENSE) != 0 &&
+                if ((spcForm.ProcFlag & MassDataLoadFormat.MassSpcForm.SPC_PROC_HCOMPENSE) != 0 &&
                    spcForm.HcompInt > 0.0 && spcForm.HcompReal > 0.0)
                 {
                     dHComp = spcForm.HcompReal / spcForm.HcompInt;

@@ -31,7 +31,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 return rslt;
             }
 
-            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_MASSRANGE))     // Do lowcut and hicut
+            if (0 != (spcForm.ProcFlag & MassSpcForm.SPC_PROC_MASSRANGE))     // Do lowcut and hicut
             {
                 int tempinten;
                 ushort peakcount;
@@ -82,7 +82,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 spectrum.BPInt = tempinten;
             }
 
-            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_BASEPEAK))
+            if (0 != (spcForm.ProcFlag & MassSpcForm.SPC_PROC_BASEPEAK))
             {
                 ushort peakcount;
                 ushort i;
@@ -103,7 +103,7 @@ namespace Calvetix.LabSolutions.IO.MassRawData.LabSolutionsGCMS
                 }
             }
 
-            if (0 != (spcForm.ProcFlag & (int)MassSpcForm.SPC_PROC_THRESHOLD))     // Adjust threshold
+            if (0 != (spcForm.ProcFlag & MassSpcForm.SPC_PROC_THRESHOLD))     // Adjust threshold
             {
                 ushort peakcount;
                 ushort newCount;
