@@ -11,7 +11,7 @@ namespace Calvetix.LabSolutions.IO
     {
         /// <summary>
         /// Private steps of the IO object's processing-file loaders (missing from the first commit; written from
-        /// their callers in IoModuleObject.3.cs and IoModuleObject.5.cs and the ProcFileObject members they reach).
+        /// their callers in IoModuleObject.ProcFileIo.cs and IoModuleObject.ProcFileMethod.cs and the ProcFileObject members they reach).
         /// </summary>
         public partial class IoObject
         {

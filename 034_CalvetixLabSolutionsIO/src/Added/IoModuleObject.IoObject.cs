@@ -8,7 +8,7 @@ namespace Calvetix.LabSolutions.IO
         {
             /// <summary>
             /// The full path of fileName in the folder defPath (fileName itself when rooted); missing from the first
-            /// commit, called by IoModuleObject.2.cs and Batch/BatchTableLineObject.cs. The work is Tool's.
+            /// commit, called by IoModuleObject.BatchAndMethodIo.cs and Batch/BatchTableLineObject.cs. The work is Tool's.
             /// </summary>
             public bool MakeFullPathNameFromDefPathAndFileName(out string fullPathName, string defPath, string fileName)
                 => Tool.MakeFullPathNameFromDefPathAndFileName(out fullPathName, defPath, fileName);
