@@ -405,7 +405,7 @@ namespace Calvetix.LabSolutions.IO
             /// <param name="filePath">LRDZ ファイルのパス</param>
             /// <returns>すべてのデータファイルの読み込みに成功すると <see cref="IoModuleResult.S_OK"/> を返します。</returns>
             /// <remarks>n/a</remarks>
-            /// <changeHistory date="2024/10/21">Add. #463</changeHistory>
+            /// <changeHistory date="2024/10/21">Add.</changeHistory>
             public IoModuleResult AddAllDataObjectsInLrdzFile(string filePath)
             {
                 return AddDataObjectsInLrdzFile(filePath, _ => true);
@@ -418,7 +418,7 @@ namespace Calvetix.LabSolutions.IO
             /// <param name="filePath">LRDZ ファイルのパス</param>
             /// <returns>すべてのデータファイルの読み込みに成功すると <see cref="IoModuleResult.S_OK"/> を返します。</returns>
             /// <remarks>n/a</remarks>
-            /// <changeHistory date="2024/10/21">Add. #463</changeHistory>
+            /// <changeHistory date="2024/10/21">Add.</changeHistory>
             public IoModuleResult AddDataObjectsInLrdzFile(string filePath, Func<DataObject, bool> loadingFilter)
             {
                 if (string.IsNullOrWhiteSpace(filePath))
@@ -570,7 +570,7 @@ namespace Calvetix.LabSolutions.IO
             /// <param name="readCalibCurveDataFile">flag which specify whether the calibcurvedatafile is read </param>
             /// <returns>success or fail.</returns>
             /// <remarks>n/a</remarks>
-            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult. #383</changeHistory>
+            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult.</changeHistory>
             public IoModuleResult LoadMethod(string filePath, short lineNo, bool readCalibCurveDataFile = false)
             {
                 IoModuleLogger.Verbose("Info:IoModuleObject.IO.LoadMethod(" + filePath + "," + readCalibCurveDataFile + ")");
@@ -641,7 +641,7 @@ namespace Calvetix.LabSolutions.IO
             /// <param name="filePath">Method file path.</param>
             /// <param name="lineNo">Select line number.</param>
             /// <returns>success or fail.</returns>
-            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult. #383</changeHistory>
+            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult.</changeHistory>
             public IoModuleResult LoadMethodFromRootStorage(IStorage rootStorage, string filePath, short lineNo = 1)
             {
                 IoModuleLogger.Verbose($"Start: {(rootStorage, filePath, lineNo)}");
@@ -678,7 +678,7 @@ namespace Calvetix.LabSolutions.IO
             /// <param name="processingMethodFilePath">読み込み対象のファイルパス</param>
             /// <returns>処理結果</returns>
             /// <remarks>n/a</remarks>
-            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult. #383</changeHistory>
+            /// <changeHistory date="2023/07/11">Change the custom exception to IoModuleResult.</changeHistory>
             public IoModuleResult LoadProcMethod(string processingMethodFilePath)
             {
                 IoModuleLogger.Verbose("Info:IoModuleObject.IO.LoadProcMethod(" + processingMethodFilePath + ")");

@@ -222,7 +222,6 @@ namespace Calvetix.LabSolutions.IO.Batch
                             _isReadOnly = true;
                         }
                     }
-                    //MDAC 82245 CMTM#1904
                     if (ret.Succeeded())
                     {
                         FileName = filePath;

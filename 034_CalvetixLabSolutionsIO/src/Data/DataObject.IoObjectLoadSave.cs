@@ -838,7 +838,6 @@ IoModuleLogger.TraceSourceFile(), IoModuleLogger.TraceLineNumber(), IoModuleLogg
         /// 生データオブジェクトを取得する。
         /// </summary>
         /// <remarks>
-        /// ※※※LC/GC対応 IO変更Issue204より移動 ※※※
         /// LSSRawDataObjectがLC/GCとPDAで別々なので、分ける必要が合った。
         /// また、LSSRawDataObjectのため、２つに渡って定義は出来ない。(継承なので)　
         /// </remarks>

@@ -342,9 +342,9 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         private const int IDX_DETAILFILEKIND = 2;   // 2は生データ
         private const int IDX_PROJECTNAME = 5;   // 5はプロジェクト名
-        private const int IDX_VERSION = 3;   // #4262：生データバージョン
-        private const int IDX_DATANO = 17;   // #4262：生データ番号
-        private const int IDX_DATASETNO = 18;   // #4258：生データセット番号
+        private const int IDX_VERSION = 3;   // 生データバージョン
+        private const int IDX_DATANO = 17;   // 生データ番号
+        private const int IDX_DATASETNO = 18;   // 生データセット番号
         private const int FILEKIND_DATA = 7;   // FILEKIND_FILETYPE_RAWDATA_NORMAL
         public const int QUANT_OFFSET_CORRECT_ON = 1;
         public const int QUANT_OFFSET_CORRECT_OFF = 0;
@@ -1108,7 +1108,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             v2 = reg;
         }
 
-        // #1109 全ビットを反転させる
+        // 全ビットを反転させる
         // 0x0000 を 0xffff に変換
         public static ushort BitReverse(ushort val)
         {
@@ -1945,7 +1945,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         }
 
         /// <summary>
-        /// 表示用データファイルパスの作成(#880)
+        /// 表示用データファイルパスの作成
         /// </summary>
         /// <param name="displayProjectName">プロジェクト名を表示するかどうか</param>
         /// <param name="displayDataSetNum">データセット番号を表示するかどうか</param>
@@ -1972,8 +1972,8 @@ namespace Calvetix.LabSolutions.IO.Generic
                     {
                         var projectName = stringArray[IDX_PROJECTNAME];
                         var dataSetNo = stringArray[IDX_DATASETNO];
-                        var dataNo = stringArray[IDX_DATANO];   // #4258 データ番号
-                        var version = stringArray[IDX_VERSION];  // #4262 バージョン
+                        var dataNo = stringArray[IDX_DATANO];   // データ番号
+                        var version = stringArray[IDX_VERSION];  // バージョン
 
                         StringBuilder sbHeader = new StringBuilder();
 
@@ -2287,7 +2287,6 @@ namespace Calvetix.LabSolutions.IO.Generic
             {
                 return mass & 0xffff;
             }
-            // #2446
             long add = 0 < mass ? 250 : -250;
             return ((mass + add) / 500) * 500;
         }
@@ -2441,7 +2440,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         }
 
         /// <summary>
-        /// #4051 FL長ファイル対応 CASが空の場合はnullで保存しようとしていた
+        /// FL長ファイル対応 CASが空の場合はnullで保存しようとしていた
         /// </summary>
         /// <param name="CasNo"></param>
         /// <returns></returns>
@@ -2909,14 +2908,12 @@ namespace Calvetix.LabSolutions.IO.Generic
         /// </summary>
         public enum CMPTBL_STREAMVERSIONS
         {
-            // #3866-1
             CMPTBL_ORIGINAL = 0,  // オリジナル(1.1以降)
             CMPTBL_MAR2019  // 2019年3月以降
         };
 
         public enum GRPTBL_STREAMVERSIONS
         {
-            // #3866-1
             CMPTBL_ORIGINAL = 0,  // オリジナル(1.1以降)
             CMPTBL_MAR2019  // 2019年3月以降
         }

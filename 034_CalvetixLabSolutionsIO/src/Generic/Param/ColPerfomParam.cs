@@ -140,7 +140,6 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             set;
         }
 
-        // #13892 -->
         /// <summary>
         /// Gets/Set the Column performance calculation method name.
         /// </summary>
@@ -149,7 +148,6 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             get;
             set;
         }
-        // <-- #13892
 
         /// <summary>
         /// Gets/Set the Relative RT item (0:Unselected, 1:Selected)(cRelativeRtFlag).
@@ -219,7 +217,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             // Only UserCalcName is set here so that it is never null; the numeric settings keep
             // zero until Initialize sets the defaults.
             this.UserCalcName = "";
-            return; // #13892
+            return;
         }
         #endregion
         #region Method
@@ -254,9 +252,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             this.UserPerTailing = 0f;
             this.UserPerResolution = 0f;
             this.UserCoeResolution = 0f;
-            // #13982 -->
             this.UserCalcName = "";
-            // <-- #13892
 
             //Relative RT
             this.RelativeRtFlag = 0;
@@ -268,7 +264,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             // table.
             this.USP2ResolutionFactor = 0;               
 
-            return; // #13892
+            return;
         }
 
         /// <summary>
@@ -278,7 +274,6 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
         /// <returns>The comparison result.</returns>
         internal bool Compare(Calvetix.LabSolutions.IO.Generic.Param.ColPerfomParam trgParam)
         {
-            // #13892 -->
             if (this.CalcMethod != trgParam.CalcMethod ||
                 this.KDeadFlag != trgParam.KDeadFlag ||
                 this.IdentPeakFlag != trgParam.IdentPeakFlag ||
@@ -289,9 +284,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
                 this.UserPerTailing != trgParam.UserPerTailing ||
                 this.UserPerResolution != trgParam.UserPerResolution ||
                 this.UserCoeResolution != trgParam.UserCoeResolution ||
-                // #13892 -->
                 this.UserCalcName != trgParam.UserCalcName ||
-                // <-- #13892
                 this.RelativeRtFlag != trgParam.RelativeRtFlag ||
                 this.RelativeRtRefrtFlag != trgParam.RelativeRtRefrtFlag ||
                 this.RelativeRtUnretainedpeaktimeFlag != trgParam.RelativeRtUnretainedpeaktimeFlag ||
@@ -301,7 +294,6 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
                 return true;
             else
                 return false;
-            // <-- #13892
         }
         #endregion
     }

@@ -104,7 +104,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
             this.ConstantB = 1.0;
             this.ConstantC = 1.0;
 
-            return; // #20182
+            return;
         }
 
         /// <summary>

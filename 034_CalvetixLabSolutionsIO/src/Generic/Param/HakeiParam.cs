@@ -987,7 +987,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
             // Only NoiseDataFileName is set here; callers must run Initialize to get the
             // processing defaults.
             this.NoiseDataFileName = "";
-            return; // #13892
+            return;
         }
         #endregion
         #region Method

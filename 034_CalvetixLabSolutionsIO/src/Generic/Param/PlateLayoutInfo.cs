@@ -30,7 +30,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param {
         {
             this.Stage = new StageLayout();
             this.Plate = new PlateLayout();
-            return; // #20182
+            return;
         }
 
         public PlateLayoutInfo Clone()
