@@ -11,7 +11,7 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 namespace TestIoModule
 {
     [TestFixture]
-    public class UT_dataObjectect
+    public class UT_DataObject
     {
         private DataObject _dataObject;
 
