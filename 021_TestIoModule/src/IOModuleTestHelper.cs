@@ -50,8 +50,7 @@ namespace TestIoModule
                 // Parameters are the text between "(" and ")" split on commas; "()" yields one
                 // empty string, which RunMethodTest drops.
                 ParamsList = column[0].Substring(column[0].IndexOf("(") + 1, column[0].IndexOf(")") - column[0].IndexOf("(") - 1).Split(',');
-                string[] paramList = ParamsList.Select(s => s.Trim()).ToArray();
-                ParamsList = paramList;
+                ParamsList = ParamsList.Select(s => s.Trim()).ToArray();
                 DataSourcePath = Path.Combine(rootPath, column[1].Trim());
                 // Cells from the third on hold expected outputs; cells 0 and 1 are the call and
                 // the data path.
