@@ -404,9 +404,7 @@ namespace Calvetix.LabSolutions.IO
                
                 if (IsLrdzFile(filename))
                 {
-                    var ret = LoadAndDeployDataInLrdz(filename, usePassedFilePath);
-
-                    return ret;
+                    return LoadAndDeployDataInLrdz(filename, usePassedFilePath);
                 }
 
                 ProcFileObject procfileObj = _parent._procFileObj;

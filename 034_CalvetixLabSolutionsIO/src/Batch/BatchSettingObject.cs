@@ -364,9 +364,7 @@ namespace Calvetix.LabSolutions.IO.Batch
         /// </summary>
         internal BatchSettingObject Clone()
         {
-            BatchSettingObject clone = (BatchSettingObject)this.MemberwiseClone();
-
-            return clone;
+            return (BatchSettingObject)this.MemberwiseClone();
         }
 
         /// <summary>

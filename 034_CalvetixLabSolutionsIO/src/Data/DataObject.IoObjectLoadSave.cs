@@ -720,9 +720,7 @@ IoModuleLogger.TraceSourceFile(), IoModuleLogger.TraceLineNumber(), IoModuleLogg
         internal List<GUD2DDataItemInfo> GetGUD2DDataItemInfoList()
         {
             var obj = (LCGCRawDataObject)GetLssStgObject(LCRAWDATAOBJ);
-            var items = obj.GetGUD2DDataItemInfoList();
-
-            return items;
+            return obj.GetGUD2DDataItemInfoList();
         }
 
         /// <summary>
@@ -798,8 +796,7 @@ IoModuleLogger.TraceSourceFile(), IoModuleLogger.TraceLineNumber(), IoModuleLogg
 
         public IoModuleResult GetCalculatedDelaytime(out int delayTime, Generic.DetectorNumber detId)
         {
-            var result = ((LCGCRawDataObject)GetLssStgObject(LCRAWDATAOBJ)).GetLSSRawDataAccess().GetCalculatedDelaytime(out delayTime, detId);
-            return result;
+            return ((LCGCRawDataObject)GetLssStgObject(LCRAWDATAOBJ)).GetLSSRawDataAccess().GetCalculatedDelaytime(out delayTime, detId);
         }
 
         /// <summary>

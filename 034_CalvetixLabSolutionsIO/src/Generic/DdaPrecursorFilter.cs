@@ -113,9 +113,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         {
             // new hides the base Clone, so a call through a PrecursorFilter reference runs the
             // base method instead.
-            DdaPrecursorFilter precursorFilter = (DdaPrecursorFilter)this.MemberwiseClone();
-
-            return precursorFilter;
+            return (DdaPrecursorFilter)this.MemberwiseClone();
         }
 
         /// <summary>

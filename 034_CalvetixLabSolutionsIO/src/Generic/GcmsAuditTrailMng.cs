@@ -299,9 +299,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         private int GetWriteSize(AuditTrailContents auditTrailContents)
         {
             //ヘッダ分計算（24byte) + 文字列 + NULL文字 + データ長
-            int result = 24 + Tool.GetByteLength(auditTrailContents.Contents) + 1 + 3;
-
-            return result;
+            return 24 + Tool.GetByteLength(auditTrailContents.Contents) + 1 + 3;
         }
 
         internal override IoModuleResult SaveAuditTrailProperty(IStream stream)

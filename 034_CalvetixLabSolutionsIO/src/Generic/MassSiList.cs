@@ -37,9 +37,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         public MassSiList Clone()
         {
             // All fields are value types, so the memberwise copy is a complete, independent copy.
-            MassSiList massSiList = (MassSiList)this.MemberwiseClone();
-
-            return massSiList;
+            return (MassSiList)this.MemberwiseClone();
         }
         /// <summary>
         /// Clear() method for Hit list object for Mass spectrum

@@ -87,9 +87,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         {
             // The memberwise copy shares the two strings, which is harmless because strings are
             // immutable.
-            MassSpecLibrarySubtractObject object01 = (MassSpecLibrarySubtractObject)this.MemberwiseClone();
-
-            return object01;
+            return (MassSpecLibrarySubtractObject)this.MemberwiseClone();
         }
         /// <summary>
         /// Clear() method for Library subtract object for Mass spectrum

@@ -47,9 +47,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         public MassSpecMzObject Clone()
         {
             // All fields are value types, so the memberwise copy is a complete, independent copy.
-            MassSpecMzObject massSpecMzObject = (MassSpecMzObject)this.MemberwiseClone();
-
-            return massSpecMzObject;
+            return (MassSpecMzObject)this.MemberwiseClone();
         }
         /// <summary>
         /// 値のコピー 

@@ -63,9 +63,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         public MassSpecRangeInfoObject Clone()
         {
             // All fields are value types, so the clone is independent of the original.
-            MassSpecRangeInfoObject massSpecRangeInfoObject = (MassSpecRangeInfoObject)this.MemberwiseClone();
-
-            return massSpecRangeInfoObject;
+            return (MassSpecRangeInfoObject)this.MemberwiseClone();
         }
         /// <summary>
         /// Clear() method for Range info object for Mass spectrum

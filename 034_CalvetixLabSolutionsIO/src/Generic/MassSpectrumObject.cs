@@ -269,8 +269,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 // A spectrum counts as merged only when MergedInfoList is non-null and holds at
                 // least one entry; Clear resets it to an empty list, so that leaves the spectrum
                 // not merged.
-                bool isMerged = (this.MergedInfoList != null) && (0 < this.MergedInfoList.Count);
-                return isMerged;
+                return (this.MergedInfoList != null) && (0 < this.MergedInfoList.Count);
             }
         }
         public List<MassMergedSpecObject> MergedInfoList

@@ -2939,8 +2939,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                 if (_quantFlag.Type == typeof(string))
                 {
                     // protect from illegal string values by ensuring non-null
-                    string result = (string.IsNullOrWhiteSpace(value)) ? string.Empty : value;
-                    return result;
+                    return (string.IsNullOrWhiteSpace(value)) ? string.Empty : value;
                 }
                 return SetObjectValue(value, format);
             }

@@ -110,8 +110,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030DependentParam Clone()
         {
-            var newObj = (STlm3030DependentParam)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030DependentParam)this.MemberwiseClone();
         }
     }
 

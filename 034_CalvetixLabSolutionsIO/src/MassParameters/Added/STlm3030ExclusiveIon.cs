@@ -53,8 +53,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030ExclusiveIon Clone()
         {
-            var newObj = (STlm3030ExclusiveIon)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030ExclusiveIon)this.MemberwiseClone();
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030InclusiveIon Clone()
         {
-            var newObj = (STlm3030InclusiveIon)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030InclusiveIon)this.MemberwiseClone();
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030IsotopePattern Clone()
         {
-            var newObj = (STlm3030IsotopePattern)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030IsotopePattern)this.MemberwiseClone();
         }
     }
 }

@@ -95,8 +95,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030Param Clone()
         {
-            var newObj = (STlm3030Param)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030Param)this.MemberwiseClone();
         }
     }
 }

@@ -53,8 +53,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030ReferenceIon Clone()
         {
-            var newObj = (STlm3030ReferenceIon)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030ReferenceIon)this.MemberwiseClone();
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
         internal STlm3030SimParam Clone()
         {
-            var newObj = (STlm3030SimParam)this.MemberwiseClone();
-            return newObj;
+            return (STlm3030SimParam)this.MemberwiseClone();
         }
     }
 }

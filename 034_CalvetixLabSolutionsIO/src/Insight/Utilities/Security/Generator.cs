@@ -37,8 +37,7 @@ namespace Calvetix.LabSolutions.IO.Insight.Utilities.Security
         {
             // The length comes from hashing an empty stream, so it always matches the output
             // format: 32.
-            int len = GetStreamMD5Checksum(new MemoryStream(new byte[0])).Length;
-            return len;
+            return GetStreamMD5Checksum(new MemoryStream(new byte[0])).Length;
         }
     }
 }

@@ -52,9 +52,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS.MSTuning
         public IoModuleResult OpenStorage()
         {
             // Has to run before any GetStream call so the tuning storage is readable.
-            IoModuleResult ret = this._fileObj.DecompressStorage(TLM3030TuningObject.STGN_LCMSMS3030_TUNING);
-
-            return ret;
+            return this._fileObj.DecompressStorage(TLM3030TuningObject.STGN_LCMSMS3030_TUNING);
         }
 
         /// <summary>

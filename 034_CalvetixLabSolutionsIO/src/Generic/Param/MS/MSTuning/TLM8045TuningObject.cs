@@ -50,8 +50,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS.MSTuning
         public IoModuleResult OpenStorage()
         {
             // Has to run before any GetStream call so the tuning storage is readable.
-            IoModuleResult ret = this._fileObj.DecompressStorage(TLM8045TuningObject.STGN_LCMSMS8045_TUNING);
-            return ret;
+            return this._fileObj.DecompressStorage(TLM8045TuningObject.STGN_LCMSMS8045_TUNING);
         }
 
         /// <summary>
