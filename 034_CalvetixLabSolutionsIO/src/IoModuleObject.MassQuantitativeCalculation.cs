@@ -465,7 +465,7 @@ namespace Calvetix.LabSolutions.IO
                                 // Only compounds whose Function is 7, 8 or 9 get a curve built
                                 // from the method alone. No data object is passed, so the level
                                 // and average time are 0.
-                                if ((short)7 == compList[index].Function || (short)8 == compList[index].Function || (short)9 == compList[index].Function)
+                                if (7 == compList[index].Function || 8 == compList[index].Function || 9 == compList[index].Function)
                                 {
                                     result = targetMethodObj.MakeCalcurveForMethod(null, null, null, 0, 0, (short)(index + 1), compList);
                                 }

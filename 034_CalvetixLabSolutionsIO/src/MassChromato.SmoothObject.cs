@@ -152,22 +152,22 @@ namespace Calvetix.LabSolutions.IO
                             // normalising.
                             for (UInt32 m_cnt2 = 0; m_cnt2 <= max; m_cnt2++)
                             {
-                                lGaussian[(uint) (max + m_cnt2)] = (1.0 - 2.0*m_cnt2/width);
-                                lGaussian[(uint) (max - m_cnt2)] = lGaussian[(uint) (max + m_cnt2)];
+                                lGaussian[max + m_cnt2] = (1.0 - 2.0*m_cnt2/width);
+                                lGaussian[max - m_cnt2] = lGaussian[max + m_cnt2];
                             }
 
                             double sum;
                             sum = 0.0;
                             for (UInt32 m_cnt2 = 0; m_cnt2 < width; m_cnt2++)
                             {
-                                sum += lGaussian[(uint) m_cnt2];
+                                sum += lGaussian[m_cnt2];
                             }
 
                             // Normalising makes the weights sum to one so a flat signal stays
                             // unchanged.
                             for (UInt32 m_cnt2 = 0; m_cnt2 < width; m_cnt2++)
                             {
-                                lGaussian[(uint) m_cnt2] = lGaussian[(uint) m_cnt2]/sum;
+                                lGaussian[m_cnt2] = lGaussian[m_cnt2] /sum;
                             }
 
                             int minInt = Int32.MaxValue;
@@ -219,7 +219,7 @@ namespace Calvetix.LabSolutions.IO
                                     {
                                         headIntervals =
                                             (UInt32) ((p2dChrom_Target[i].StartRT - str_chromato)/
-                                                      (Int64) p2dChrom_Target[i].Interval) + 1;
+                                                       p2dChrom_Target[i].Interval) + 1;
                                     }
                                     tailCatenate =
                                         (UInt32)
@@ -264,14 +264,14 @@ namespace Calvetix.LabSolutions.IO
                                     {
                                         tailIntervals =
                                             (UInt32) ((j_end - p2dChrom_Target[i].EndRT)/
-                                                      (Int64) p2dChrom_Target[i].Interval) + 1;
+                                                       p2dChrom_Target[i].Interval) + 1;
                                     }
 
                                     tailCatenate =
                                         (UInt32)
                                         ((p2dChrom_Target[i].EndRT - GetChromRT(p2dChrom_Target[i], m_cnt2) +
                                           pHakeiParam.SmoothingWidth*5)/
-                                         (Int64) p2dChrom_Target[i].Interval + 1);
+                                          p2dChrom_Target[i].Interval + 1);
                                     if (dataPoints_chromato < tailCatenate)
                                     {
                                         tailCatenate = dataPoints_chromato;
@@ -321,7 +321,7 @@ namespace Calvetix.LabSolutions.IO
                                     double lTmp = 0.0;
                                     for (UInt32 m_cnt3 = 0; m_cnt3 < width; m_cnt3++)
                                     {
-                                        lTmp += lGaussian[(uint) m_cnt3]*aData[(uint) m_cnt3];
+                                        lTmp += lGaussian[m_cnt3] *aData[m_cnt3];
                                     }
                                     p2dChrom_Orig[i].ChromIntList[m_cnt2] = (int) lTmp;
                                 }
@@ -349,7 +349,7 @@ namespace Calvetix.LabSolutions.IO
                                         UInt32 prevChromPoints = 0;
                                         if (0 < i)
                                         {
-                                            prevChromPoints = (uint) p2dChrom_Target[i - 1].TotalPoints;
+                                            prevChromPoints = p2dChrom_Target[i - 1].TotalPoints;
                                         }
                                         for (UInt32 headIndex_cnt = 0; headIndex_cnt < headCatenate; headIndex_cnt++)
                                         {

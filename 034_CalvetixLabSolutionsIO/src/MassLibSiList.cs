@@ -79,7 +79,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         /// <param name="libFilePath">Source file path</param>
         /// <param name="hitList">The MassLibSiList object's original data structure.</param>
         internal MassLibSiList(string libFilePath, MassDataProc.MassLibLibrarySearchAgent.S_MASS_SI_LIST hitList) 
-            : this(libFilePath, hitList.entry_no, hitList.lib_no, (int)hitList.si) { }
+            : this(libFilePath, hitList.entry_no, hitList.lib_no, hitList.si) { }
         #endregion
     }
 }

@@ -530,7 +530,7 @@ namespace Calvetix.LabSolutions.IO.Batch
             SystemCheck = batchDataWrapper.SystemCheckList[batchLine];
 
             //! For proc mode
-            BitArray tmpBA = new BitArray(new int[] { (int)batchDataWrapper.BatchTableLineList[batchLine].Info.proc_mode });
+            BitArray tmpBA = new BitArray(new int[] { batchDataWrapper.BatchTableLineList[batchLine].Info.proc_mode });
             this.DoIntegQuant = tmpBA[(int)BatchDataProcessSetting.MassIntegrationforQuantitation];
             this.DoQuantitation = tmpBA[(int)BatchDataProcessSetting.MassQuantitation];
             this.DoIntegTIC = tmpBA[(int)BatchDataProcessSetting.MassIntegrationforQualificationTIC];

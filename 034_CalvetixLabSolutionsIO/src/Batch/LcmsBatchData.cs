@@ -156,7 +156,7 @@ namespace Calvetix.LabSolutions.IO.Batch
 
             stream = null;
 
-			batchData = (BatchData)this;
+			batchData = this;
 
 			return ioRet;
 		}

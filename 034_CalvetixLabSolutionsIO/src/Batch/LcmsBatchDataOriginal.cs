@@ -235,7 +235,7 @@ namespace Calvetix.LabSolutions.IO.Batch
             {
                 // Each file name occupies a fixed LSS_MAX_LOGICAL_PATH-byte record, cut at its
                 // first zero byte.
-                byte[] readDataFileNameBytes = reader.ReadBytes((int)LSS_MAX_LOGICAL_PATH).TakeWhile(a => a != 0).ToArray();
+                byte[] readDataFileNameBytes = reader.ReadBytes(LSS_MAX_LOGICAL_PATH).TakeWhile(a => a != 0).ToArray();
                 OtherFileNameList.Add(Encoding.Default.GetString(readDataFileNameBytes));
             }
         }

@@ -809,7 +809,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable {
 
                             // is_grno is counted from 1, so it must lie between 1 and the length
                             // of IsAmount for this index to be valid.
-                            int nIndex = (int)compoundTable.Rows.First(rec => rec.id_no == nIDNo).is_grno - 1; //0~3
+                            int nIndex = compoundTable.Rows.First(rec => rec.id_no == nIDNo).is_grno - 1; //0~3
                             if (nIndex >= 0 && dataObj.SampleInfo.IsAmount[nIndex] != 0) {
                                 stdConc = dataObj.SampleInfo.IsAmount[nIndex];
                             }

@@ -1114,12 +1114,12 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 index++;
 
                 // Range1~Range2 / Range
-                pdDoubleTableValue[index] = (Double)peakDataTemp.StartMass / 10000.0d;
+                pdDoubleTableValue[index] = peakDataTemp.StartMass / 10000.0d;
                 double dblStartMass = pdDoubleTableValue[index];
                 pnDoubleTableValueEnable[index] = 1;
                 index++;
 
-                pdDoubleTableValue[index] = (Double)Math.Abs(peakDataTemp.EndMass) / 10000.0d;
+                pdDoubleTableValue[index] = Math.Abs(peakDataTemp.EndMass) / 10000.0d;
                 double dblEndMass = pdDoubleTableValue[index];
                 pnDoubleTableValueEnable[index] = 1;
                 index++;
@@ -1129,7 +1129,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 pnStrTableValueEnable[index] = 1;
                 index++;
 
-                pdDoubleTableValue[index] = (Double)peakDataTemp.BasePeakMass / 10000.0d;
+                pdDoubleTableValue[index] = peakDataTemp.BasePeakMass / 10000.0d;
                 pnDoubleTableValueEnable[index] = 1;
                 index++;
 
@@ -1641,7 +1641,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetStartMass = 0;
                 if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[0]) / 10000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lSetMass[0] / 10000.0d;
                 }
                 else
                 {
@@ -1654,7 +1654,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetEndMass = 0;
                 if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[0]) / 10000.0d;
+                    pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[0]) / 10000.0d;
                 }
                 else
                 {
@@ -1707,7 +1707,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                 {
                     // The actual ratio is stored times 1000, so 45500 becomes 45.5.
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[0]) / 1000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lActRatio[0] / 1000.0d;
                 }
                 else
                 {
@@ -1735,7 +1735,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[0];
+                    pdDoubleTableValue[index] = sRefIonInfo.dActInt[0];
                 }
                 else
                 {
@@ -1747,7 +1747,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetStartMass2 = 0;
                 if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[1]) / 10000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lSetMass[1] / 10000.0d;
                 }
                 else
                 {
@@ -1760,7 +1760,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetEndMass2 = 0;
                 if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[1]) / 10000.0d;
+                    pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[1]) / 10000.0d;
                 }
                 else
                 {
@@ -1808,7 +1808,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[1]) / 1000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lActRatio[1] / 1000.0d;
                 }
                 else
                 {
@@ -1835,7 +1835,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[1];
+                    pdDoubleTableValue[index] = sRefIonInfo.dActInt[1];
                 }
                 else
                 {
@@ -1847,7 +1847,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetStartMass3 = 0;
                 if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[2]) / 10000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lSetMass[2] / 10000.0d;
                 }
                 else
                 {
@@ -1860,7 +1860,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetEndMass3 = 0;
                 if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[2]) / 10000.0d;
+                    pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[2]) / 10000.0d;
                 }
                 else
                 {
@@ -1908,7 +1908,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[2]) / 1000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lActRatio[2] / 1000.0d;
                 }
                 else
                 {
@@ -1935,7 +1935,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[2];
+                    pdDoubleTableValue[index] = sRefIonInfo.dActInt[2];
                 }
                 else
                 {
@@ -1947,7 +1947,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetStartMass4 = 0;
                 if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[3]) / 10000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lSetMass[3] / 10000.0d;
                 }
                 else
                 {
@@ -1960,7 +1960,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetEndMass4 = 0;
                 if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[3]) / 10000.0d;
+                    pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[3]) / 10000.0d;
                 }
                 else
                 {
@@ -2008,7 +2008,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[3]) / 1000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lActRatio[3] / 1000.0d;
                 }
                 else
                 {
@@ -2035,7 +2035,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[3];
+                    pdDoubleTableValue[index] = sRefIonInfo.dActInt[3];
                 }
                 else
                 {
@@ -2047,7 +2047,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetStartMass5 = 0;
                 if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[4]) / 10000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lSetMass[4] / 10000.0d;
                 }
                 else
                 {
@@ -2060,7 +2060,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 double dSetEndMass5 = 0;
                 if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[4]) / 10000.0d;
+                    pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[4]) / 10000.0d;
                 }
                 else
                 {
@@ -2108,7 +2108,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[4]) / 1000.0d;
+                    pdDoubleTableValue[index] = sRefIonInfo.lActRatio[4] / 1000.0d;
                 }
                 else
                 {
@@ -2135,7 +2135,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
 
                 if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                 {
-                    pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[4];
+                    pdDoubleTableValue[index] = sRefIonInfo.dActInt[4];
                 }
                 else
                 {
@@ -2515,7 +2515,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 index++;
 
 
-                pdDoubleTableValue[index] = (Double)peakDataTemp.Rt / 60000.0d;
+                pdDoubleTableValue[index] = peakDataTemp.Rt / 60000.0d;
                 pnDoubleTableValueEnable[index] = 1;
                 index++;
 
@@ -2588,8 +2588,8 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 index++;
 
                 // Range1~Range2
-                double dblStartMass = (Double)peakDataTemp.StartMass / 10000.0d;
-                double dblEndMass = (Double)peakDataTemp.EndMass / 10000.0d;
+                double dblStartMass = peakDataTemp.StartMass / 10000.0d;
+                double dblEndMass = peakDataTemp.EndMass / 10000.0d;
                 pszTemp = GetMassRangeGCMSText(dblStartMass, dblEndMass);
                 aryString[index] = pszTemp;
                 pnStrTableValueEnable[index] = 1;
@@ -2737,7 +2737,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (qurList != null)
                     {
-                        Int16 qumethod = (Int16)qurList.IdError;
+                        Int16 qumethod = qurList.IdError;
                         UInt32 pPeakFlag = peakDataTemp.PeakFlag;
                         // Manual integration comes either from the peak flag or from the
                         // quantitation error bits. Saturation is added to the text in either mode.
@@ -3482,7 +3482,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[0]) / 10000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lSetMass[0] / 10000.0d;
                     }
                     else
                     {
@@ -3503,7 +3503,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[0]) / 10000.0d;
+                        pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[0]) / 10000.0d;
                     }
                     else
                     {
@@ -3575,7 +3575,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[0]) / 1000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lActRatio[0] / 1000.0d;
                     }
                     else
                     {
@@ -3618,7 +3618,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 1 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[0];
+                        pdDoubleTableValue[index] = sRefIonInfo.dActInt[0];
                     }
                     else
                     {
@@ -3638,7 +3638,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[1]) / 10000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lSetMass[1] / 10000.0d;
                     }
                     else
                     {
@@ -3659,7 +3659,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[1]) / 10000.0d;
+                        pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[1]) / 10000.0d;
                     }
                     else
                     {
@@ -3731,7 +3731,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[1]) / 1000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lActRatio[1] / 1000.0d;
                     }
                     else
                     {
@@ -3774,7 +3774,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 2 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[1];
+                        pdDoubleTableValue[index] = sRefIonInfo.dActInt[1];
                     }
                     else
                     {
@@ -3794,7 +3794,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[2]) / 10000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lSetMass[2] / 10000.0d;
                     }
                     else
                     {
@@ -3815,7 +3815,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[2]) / 10000.0d;
+                        pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[2]) / 10000.0d;
                     }
                     else
                     {
@@ -3887,7 +3887,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[2]) / 1000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lActRatio[2] / 1000.0d;
                     }
                     else
                     {
@@ -3930,7 +3930,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 3 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[2];
+                        pdDoubleTableValue[index] = sRefIonInfo.dActInt[2];
                     }
                     else
                     {
@@ -3950,7 +3950,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[3]) / 10000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lSetMass[3] / 10000.0d;
                     }
                     else
                     {
@@ -3971,7 +3971,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[3]) / 10000.0d;
+                        pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[3]) / 10000.0d;
                     }
                     else
                     {
@@ -4043,7 +4043,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[3]) / 1000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lActRatio[3] / 1000.0d;
                     }
                     else
                     {
@@ -4086,7 +4086,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 4 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[3];
+                        pdDoubleTableValue[index] = sRefIonInfo.dActInt[3];
                     }
                     else
                     {
@@ -4105,7 +4105,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lSetMass[4]) / 10000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lSetMass[4] / 10000.0d;
                     }
                     else
                     {
@@ -4126,7 +4126,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)Math.Abs(sRefIonInfo.lSetEndMass[4]) / 10000.0d;
+                        pdDoubleTableValue[index] = Math.Abs(sRefIonInfo.lSetEndMass[4]) / 10000.0d;
                     }
                     else
                     {
@@ -4198,7 +4198,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)(sRefIonInfo.lActRatio[4]) / 1000.0d;
+                        pdDoubleTableValue[index] = sRefIonInfo.lActRatio[4] / 1000.0d;
                     }
                     else
                     {
@@ -4241,7 +4241,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 {
                     if (sRefIonInfo != null && 5 <= sRefIonInfo.nRefIonNum)
                     {
-                        pdDoubleTableValue[index] = (Double)sRefIonInfo.dActInt[4];
+                        pdDoubleTableValue[index] = sRefIonInfo.dActInt[4];
                     }
                     else
                     {

@@ -525,7 +525,7 @@ namespace Calvetix.LabSolutions.IO.Data
                 {
                     // compId is 1-based: compId 1 reads Rows[0], compId 3 reads Rows[2]. A compId
                     // past the row count, or a detId with no detector, is rejected here.
-                    var detector = lSSDataProcObject.GetDetector((int)detId);
+                    var detector = lSSDataProcObject.GetDetector(detId);
                     if (detector == null || compId > detector.CompoundResults.Rows.Count)
                     {
                         return _fileObj.SetLastError(IoModuleResult.E_INVALIDARG);
@@ -534,7 +534,7 @@ namespace Calvetix.LabSolutions.IO.Data
                     LSSCompoundResultData data = new LSSCompoundResultData();
                     data.SetData(row);
 
-                    LSSCompoundTable table = lSSDataProcObject.GetDetector((int)detId).CompoundTable;
+                    LSSCompoundTable table = lSSDataProcObject.GetDetector(detId).CompoundTable;
                     // The name comes from the compound table at the same index as the result row,
                     // so the two tables are read as if their rows are in the same order.
                     data.Name = table.Rows[compId - 1].name;

@@ -358,7 +358,7 @@ namespace Calvetix.LabSolutions.IO.Data
                             {
                                 if (compId == peakDataList[cnt].IdNo)
                                 {
-                                    peakNumber = (short)(++cnt);
+                                    peakNumber = ++cnt;
                                     break;
                                 }
                             }

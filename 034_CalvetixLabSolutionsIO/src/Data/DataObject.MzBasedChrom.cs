@@ -78,7 +78,7 @@ namespace Calvetix.LabSolutions.IO.Data
                             // baseline points that follow define one new peak. This branch uses
                             // the fixed data value 9999.9 and time 0.
                             timeProgData.Code = (int)TimeProgUtility.TimeProgCode.ManualintegrationNewPeak;
-                            timeProgData.Time = (Int32)0;
+                            timeProgData.Time = 0;
                             timeProgData.Data = 9999.9f;
 
                             lstTimeProg.Add(timeProgData);
@@ -87,13 +87,13 @@ namespace Calvetix.LabSolutions.IO.Data
                         // The start point goes in before the end point; the two baseline entries
                         // are always added as a pair in this order.
                         timeProgData2.Code = (int)TimeProgUtility.TimeProgCode.BLStaPointS;
-                        timeProgData2.Time = (Int32)startPeakRT;
-                        timeProgData2.Data = (float)startIntensity;
+                        timeProgData2.Time = startPeakRT;
+                        timeProgData2.Data = startIntensity;
                         lstTimeProg.Add(timeProgData2);
 
                         timeProgData3.Code = (int)TimeProgUtility.TimeProgCode.BLStaPoint2S;
-                        timeProgData3.Time = (Int32)endPeakRT;
-                        timeProgData3.Data = (float)endIntensity;
+                        timeProgData3.Time = endPeakRT;
+                        timeProgData3.Data = endIntensity;
                         lstTimeProg.Add(timeProgData3);
                     }
                     else if (PeakPickAlgorithms.iPreCFinder == param.PeakPickAlgorithm
@@ -105,20 +105,20 @@ namespace Calvetix.LabSolutions.IO.Data
                             // The AI branch builds the same three-entry layout with its own codes,
                             // and its new-peak entry carries data 0 instead of 9999.9.
                             timeProgData.Code = (int)TimeProgUtility.TimeProgCode.ManualIntegrationNewPeakForAIPeakPick;
-                            timeProgData.Time = (Int32)0;
+                            timeProgData.Time = 0;
                             timeProgData.Data = 0;
 
                             lstTimeProg.Add(timeProgData);
                         }
 
                         timeProgData2.Code = (int)TimeProgUtility.TimeProgCode.BLStaPointSForAIPeakPick;
-                        timeProgData2.Time = (Int32)startPeakRT;
-                        timeProgData2.Data = (float)startIntensity;
+                        timeProgData2.Time = startPeakRT;
+                        timeProgData2.Data = startIntensity;
                         lstTimeProg.Add(timeProgData2);
 
                         timeProgData3.Code = (int)TimeProgUtility.TimeProgCode.BLStaPoint2SForAIPeakPick;
-                        timeProgData3.Time = (Int32)endPeakRT;
-                        timeProgData3.Data = (float)endIntensity;
+                        timeProgData3.Time = endPeakRT;
+                        timeProgData3.Data = endIntensity;
                         lstTimeProg.Add(timeProgData3);
                     }
                     else

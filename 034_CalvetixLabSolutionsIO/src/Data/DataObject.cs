@@ -74,7 +74,7 @@ namespace Calvetix.LabSolutions.IO.Data
         /// <summary>
         /// 内部使用通知イベント
         /// </summary>
-        private event NotifyEventHandler _notifyEvent = (NotifyEventHandler)(delegate { });
+        private event NotifyEventHandler _notifyEvent = delegate { };
 
         /// <summary>
         /// IOオブジェクト

@@ -543,7 +543,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             {
                 // For example, i = 1 reads idArray[8], the first Data4 byte. The cast to short
                 // writes the byte as a plain number from 0 to 255.
-                ToolConverter.ExchangeToXML(rootElem, "CreateFileID.Data4" + i, (short)idArray[i + 8 - 1]);
+                ToolConverter.ExchangeToXML(rootElem, "CreateFileID.Data4" + i, idArray[i + 8 - 1]);
             }
             // 更新時ファイルID
             idArray = this._updateFileID.ToByteArray();
@@ -555,7 +555,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             ToolConverter.ExchangeToXML(rootElem, "UpdateFileID.Data3", data3);
             foreach (int i in new RangeAtoB(1, 8))
             {
-                ToolConverter.ExchangeToXML(rootElem, "UpdateFileID.Data4" + i, (short)idArray[i + 8 - 1]);
+                ToolConverter.ExchangeToXML(rootElem, "UpdateFileID.Data4" + i, idArray[i + 8 - 1]);
             }
             // 変換種別
             ToolConverter.ExchangeToXML(rootElem, "dwConvertType", this._convertType);

@@ -419,7 +419,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             {
                 // The caller gets a clone, so edits to it do not reach the file until
                 // SetSampleInfoFile is called.
-                sampleInfoFile = tempSampleInfoFile.Clone() as SampleInfoFileObject;
+                sampleInfoFile = tempSampleInfoFile.Clone();
             }
             return sampleInfoFile;
         }

@@ -177,8 +177,8 @@ namespace Calvetix.LabSolutions.IO.FileProperty
 
             // Cast through UInt16 so the value written matches the 16-bit form read back by
             // XmlToFilePropTag.
-            ToolConverter.ExchangeToXML(retElement, "acq_mode", (Int32)(UInt16)this._acqMode);
-            ToolConverter.ExchangeToXML(retElement, "ms_level", (Int32)this._msLevel);
+            ToolConverter.ExchangeToXML(retElement, "acq_mode", (UInt16)this._acqMode);
+            ToolConverter.ExchangeToXML(retElement, "ms_level", _msLevel);
 
             Int32 dateTime1 = 0;
             Int32 dateTime2 = 0;

@@ -721,11 +721,11 @@ namespace Calvetix.LabSolutions.IO.FileProperty
             // These reads discard the EPA sample ID, a float and the reserved bytes. They exist
             // only to move the reader to the end of the 416-byte block, so the next read starts at
             // the right offset.
-            reader.ReadBytes((int)SampleInfoObject.EPA_SAMPLEID_STRINGLENGTH);
+            reader.ReadBytes(EPA_SAMPLEID_STRINGLENGTH);
 
             reader.ReadSingle();
 
-            reader.ReadBytes((int)SampleInfoObject.RESERVED_SIZE);
+            reader.ReadBytes(RESERVED_SIZE);
         }
 
         /// <summary>

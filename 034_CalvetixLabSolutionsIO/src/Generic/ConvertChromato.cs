@@ -282,47 +282,47 @@ namespace Calvetix.LabSolutions.IO.Generic
                     // Order inside a sample is optional extension byte, optional over byte (high
                     // bit set), then the length/data byte; an over flag never carries an
                     // extension.
-                    if ((dt_buff_ptr[Index_On_TmpBuff] & (byte)0x80) != 0)
+                    if ((dt_buff_ptr[Index_On_TmpBuff] & 0x80) != 0)
                     {
-                        if ((dt_buff_ptr[Index_On_TmpBuff] & (byte)MASK_FLG) == (byte)EX_D_FLG)
+                        if ((dt_buff_ptr[Index_On_TmpBuff] & MASK_FLG) == EX_D_FLG)
                         {
                             s_F_buff = dt_buff_ptr[Index_On_TmpBuff];
                             Index_On_TmpBuff++;
                         }
-                        if ((dt_buff_ptr[Index_On_TmpBuff] & (byte)0x80) != 0)
+                        if ((dt_buff_ptr[Index_On_TmpBuff] & 0x80) != 0)
                         {
-                            over_ptr[Index_On_Buff] = (byte)(dt_buff_ptr[Index_On_TmpBuff] & (byte)0x7F);
+                            over_ptr[Index_On_Buff] = (byte)(dt_buff_ptr[Index_On_TmpBuff] & 0x7F);
                             Index_On_TmpBuff++;
                         }
                     }
 
                     // Bits 5-6 give the count of extra data bytes, 0 to 3.
-                    Lng = (dt_buff_ptr[Index_On_TmpBuff] & (byte)0x60) >> 5;
+                    Lng = (dt_buff_ptr[Index_On_TmpBuff] & 0x60) >> 5;
 
-                    if ((s_F_buff & (byte)0x80) != 0)
+                    if ((s_F_buff & 0x80) != 0)
                     {
                         // Extension case: the prefix's low bits become the top of Merker, yielding
                         // a full 32-bit value in case 3.
-                        Merker = (byte)((s_F_buff << 5) | (dt_buff_ptr[Index_On_TmpBuff] & (byte)0x1f));
+                        Merker = (byte)((s_F_buff << 5) | (dt_buff_ptr[Index_On_TmpBuff] & 0x1f));
                     }
                     else
                     {
                         // Bit 4 is the sign; a negative 5-bit head is sign-extended to 8 bits here
                         // and to 32 bits in the switch. Example: 0x1F becomes 0xFF, then -1.
-                        if ((dt_buff_ptr[Index_On_TmpBuff] & (byte)0x10) != 0)
+                        if ((dt_buff_ptr[Index_On_TmpBuff] & 0x10) != 0)
                         {
-                            Merker = (byte)((dt_buff_ptr[Index_On_TmpBuff] & (byte)0x1f) | (byte)0xe0);
+                            Merker = (byte)((dt_buff_ptr[Index_On_TmpBuff] & 0x1f) | 0xe0);
                         }
                         else
                         {
-                            Merker = (byte)(dt_buff_ptr[Index_On_TmpBuff] & (byte)0x1f);
+                            Merker = (byte)(dt_buff_ptr[Index_On_TmpBuff] & 0x1f);
                         }
                     }
 
                     switch (Lng)
                     {
                         case 0:
-                            dt_buff_tmp = (uint)Merker;
+                            dt_buff_tmp = Merker;
                             if ((Merker & 0x80) != 0)
                             {
                                 dt_buff_tmp |= 0xffffff00;
@@ -330,7 +330,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                             Index_On_TmpBuff++;
                             break;
                         case 1:
-                            dt_buff_tmp = ((uint)Merker << 8) + (uint)dt_buff_ptr[Index_On_TmpBuff + 1];
+                            dt_buff_tmp = ((uint)Merker << 8) + dt_buff_ptr[Index_On_TmpBuff + 1];
 
                             if ((Merker & 0x80) != 0)
                             {
@@ -339,7 +339,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                             Index_On_TmpBuff += 2;
                             break;
                         case 2:
-                            dt_buff_tmp = ((uint)Merker << 16) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 1] << 8) + (uint)dt_buff_ptr[Index_On_TmpBuff + 2];
+                            dt_buff_tmp = ((uint)Merker << 16) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 1] << 8) + dt_buff_ptr[Index_On_TmpBuff + 2];
                             if ((Merker & 0x80) != 0)
                             {
                                 dt_buff_tmp |= 0xff000000;
@@ -347,7 +347,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                             Index_On_TmpBuff += 3;
                             break;
                         case 3:
-                            dt_buff_tmp = ((uint)Merker << 24) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 1] << 16) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 2] << 8) + (uint)dt_buff_ptr[Index_On_TmpBuff + 3];
+                            dt_buff_tmp = ((uint)Merker << 24) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 1] << 16) + ((uint)dt_buff_ptr[Index_On_TmpBuff + 2] << 8) + dt_buff_ptr[Index_On_TmpBuff + 3];
                             Index_On_TmpBuff += 4;
                             break;
                     }
@@ -418,7 +418,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
                 // Next block starts after 2-byte length, len data bytes and 2-byte trailer.
                 chf.disk_merker = (uint)(chf.disk_merker + (chf.len + 4));
-                cwb.written_N = (uint)(cwb.written_N + chf.dt_ct);
+                cwb.written_N = cwb.written_N + chf.dt_ct;
                 chf.level = 0;
                 chf.dt_ct = 0;
                 chf.len = 0;
@@ -558,7 +558,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 
             chf.len += 1;
             chf.dt_ct = len;
-            chf.disk_merker = dataDiskOffset + (uint)len * 8;
+            chf.disk_merker = dataDiskOffset + len * 8;
 
             Marshal.StructureToPtr(chf, cwb.adrs, false);
 
@@ -711,7 +711,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                         byte[] byte_array = new byte[2];
                         fixed (byte* lng_pointer = byte_array)
                         {
-                            stream.Read(byte_array, (int)2, (System.IntPtr)(&read_size));
+                            stream.Read(byte_array, 2, (System.IntPtr)(&read_size));
                             chfile.lng = *(ushort*)(lng_pointer);
                         }
 
@@ -742,7 +742,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                         read_size = 0;
                         fixed (byte* pointer = dt_buff)
                         {
-                            stream.Read(dt_buff, (int)chfile.lng, (System.IntPtr)(&read_size));
+                            stream.Read(dt_buff, chfile.lng, (System.IntPtr)(&read_size));
                         }
 
                         if (read_size != chfile.lng)

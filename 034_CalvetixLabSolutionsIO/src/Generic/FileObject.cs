@@ -472,7 +472,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 if (_externallySpecifiedStgObjList == null) {
                     _externallySpecifiedStgObjList = new List<string>();
                     foreach ( KeyValuePair< string, LssStgObjectKey > pair in _lssStgObjDic ) {
-                        if (((LssStgObjectKey)(pair.Value)).IsExternallySpecified) {
+                        if (pair.Value.IsExternallySpecified) {
                             _externallySpecifiedStgObjList.Add(pair.Key);
                         }
                     }
@@ -491,7 +491,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 // the moment of the call.
                 List<LssStgObject> list = new List<LssStgObject>();
                 foreach ( KeyValuePair< string, LssStgObjectKey > pair in _lssStgObjDic ) {
-                    LssStgObject obj = ((LssStgObjectKey)(pair.Value)).LssStgObj;
+                    LssStgObject obj = pair.Value.LssStgObj;
                     if ( obj != null ) {
                         list.Add(obj);
                     }
@@ -603,7 +603,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 IoModuleLogger.Verbose("Info:(Property)FileObject.IsModified");
                 bool ismod = false;
                 foreach ( KeyValuePair<string, LssStgObjectKey> pair in _lssStgObjDic) {
-                    LssStgObjectKey key = (LssStgObjectKey)pair.Value;
+                    LssStgObjectKey key = pair.Value;
                     if (key.LssStgObj != null && key.LssStgObj.IsModified) {
                         ismod = true;
                         break;
@@ -735,7 +735,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             // method resolves to must also be registered there, or the indexer throws
             // KeyNotFoundException.
             if ( _lssStgObjDic.ContainsKey(className) ) {
-                LssStgObjectKey key = (LssStgObjectKey)_lssStgObjDic[className];
+                LssStgObjectKey key = _lssStgObjDic[className];
                 // The stored object is returned as-is once it exists; resolution and creation
                 // happen only on the first request.
                 if (key.LssStgObj == null) { // 既に作成済みオブジェクトは新たな生成処理は行わない
@@ -747,18 +747,18 @@ namespace Calvetix.LabSolutions.IO.Generic
                         stgObj = FindInstance(param_obj_list);
                         if ( stgObj == null ) {
                             switch (mtype) {
-                                case MassType.LCMS80XX:    className = TLMPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSQTOF:    className = QTFLPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS2020:    className = QLMPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS8080:    className = TLMPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.GCMS:        className = GCMSPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LCMS80XX:    className = TLMPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSQTOF:    className = QTFLPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS2020:    className = QLMPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS8080:    className = TLMPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.GCMS:        className = GCMSPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
                                 case MassType.LabSolGCMSSQ:
-                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSCompact: className = LCMSCOMPACTPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSCompact: className = LCMSCOMPACTPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
                                 // Unrecognised mass types fall back to the Dummy variant, so the
                                 // generic name always resolves to a registered class.
-                                default:             className = DUMMYPARAMETERSOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                default:             className = DUMMYPARAMETERSOBJ; key = _lssStgObjDic[className]; break;
                             }
                         }
                     }
@@ -770,16 +770,16 @@ namespace Calvetix.LabSolutions.IO.Generic
                         stgObj = FindInstance(raw_obj_list);
                         if ( stgObj == null ) {
                             switch (mtype) {
-                                case MassType.LCMS80XX:    className = TLMRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSQTOF:    className = QTFLRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS2020:    className = QLMRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS8080:    className = TLM8080RAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.GCMS:        className = GCMSRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LCMS80XX:    className = TLMRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSQTOF:    className = QTFLRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS2020:    className = QLMRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS8080:    className = TLM8080RAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.GCMS:        className = GCMSRAWDATAOBJ; key = _lssStgObjDic[className]; break;
                                 case MassType.LabSolGCMSSQ:
-                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSCompact: className = LCMSCOMPACTRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                default:             className = DUMMYRAWDATAOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSCompact: className = LCMSCOMPACTRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTRAWDATAOBJ; key = _lssStgObjDic[className]; break;
+                                default:             className = DUMMYRAWDATAOBJ; key = _lssStgObjDic[className]; break;
                             }
                         }
                     }
@@ -789,16 +789,16 @@ namespace Calvetix.LabSolutions.IO.Generic
                         stgObj = FindInstance(gumm_obj_list);
                         if ( stgObj == null ) {
                             switch ( mtype ) {
-                                case MassType.LCMS80XX:    className = TLMGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSQTOF:    className = QTFLGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS2020:    className = QLMGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMS8080:    className = TLM8080GUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.GCMS:        className = GCMSGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LCMS80XX:    className = TLMGUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSQTOF:    className = QTFLGUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS2020:    className = QLMGUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMS8080:    className = TLM8080GUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.GCMS:        className = GCMSGUMOBJ; key = _lssStgObjDic[className]; break;
                                 case MassType.LabSolGCMSSQ:
-                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LCMSCompact: className = LCMSCOMPACTGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
-                                default:             className = DUMMYGUMOBJ; key = (LssStgObjectKey)_lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSTQ:    className = LABSOLUTIONSGCMSGUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LCMSCompact: className = LCMSCOMPACTGUMOBJ; key = _lssStgObjDic[className]; break;
+                                case MassType.LabSolGCMSNTSQ: className = LABSOLUTIONSGCMSNTGUMOBJ; key = _lssStgObjDic[className]; break;
+                                default:             className = DUMMYGUMOBJ; key = _lssStgObjDic[className]; break;
                             }
                         }
                     }
@@ -816,13 +816,13 @@ namespace Calvetix.LabSolutions.IO.Generic
                         }
                         stgObj = FindInstance(new string[]{className});
                         if (stgObj == null) {
-                            key = (LssStgObjectKey)_lssStgObjDic[className];
+                            key = _lssStgObjDic[className];
                         }
                     } else if (PDAGUMOBJ == className) {
                         stgObj = FindInstance(new string[] { PDAGUMOBJ });
                         if (stgObj == null) {
                             className = PDAGUMOBJ;
-                            key = (LssStgObjectKey)_lssStgObjDic[className];
+                            key = _lssStgObjDic[className];
                         }
                     } else {
                         // This chain is an else-if, so only one generic name is resolved per call.
@@ -840,17 +840,17 @@ namespace Calvetix.LabSolutions.IO.Generic
                                     case MassType.LabSolGCMSTQ:
                                     case MassType.LabSolGCMSNTSQ:
                                         className = LCMSFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.GCMS:
                                         className = GCMSFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     // A file with no mass type is handled as LCMS for file
                                     // properties.
                                     case MassType.None:
                                         className = LCMSFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     default:
                                         FileKinds rdFileKind = FileKinds.Unknown;
@@ -862,15 +862,15 @@ namespace Calvetix.LabSolutions.IO.Generic
                                         switch (rrFileKindDetails) {
                                             case FileKindDetails.LcmsBatch:
                                                 className = LCMSFILEPROPERTYOBJ;
-                                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                                key = _lssStgObjDic[className];
                                                 break;
                                             case FileKindDetails.GcmsBatch:
                                                 className = GCMSFILEPROPERTYOBJ;
-                                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                                key = _lssStgObjDic[className];
                                                 break;
                                             default:
                                                 className = DUMMYFILEPROPERTYOBJ;
-                                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                                key = _lssStgObjDic[className];
                                                 break;
                                         }
                                         break;
@@ -890,15 +890,15 @@ namespace Calvetix.LabSolutions.IO.Generic
                                     case MassType.LabSolGCMSTQ:
                                     case MassType.LabSolGCMSNTSQ:
                                         className = LCMSMETHODFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.GCMS:
                                         className = GCMSMETHODFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.None:
                                         className = LCMSMETHODFILEPROPERTYOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     // Other mass types leave className as the generic
                                     // method-property name and keep the key looked up for it.
@@ -935,7 +935,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                                 }
                                 // key stays the one for className; it is set to null only if
                                 // className is empty.
-                                key = (className.Length > 0) ? (LssStgObjectKey)_lssStgObjDic[className] : null;
+                                key = (className.Length > 0) ? _lssStgObjDic[className] : null;
                             }
                         } else if (className == LCMSBATCHDATAOBJORG /* LcmsBatch(original) */) {
                             string[] batch_obj_list = { LCMSBATCHDATAOBJORG };
@@ -965,7 +965,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                                         }
                                     }
                                 }
-                                key = (className.Length > 0) ? (LssStgObjectKey)_lssStgObjDic[className] : null;
+                                key = (className.Length > 0) ? _lssStgObjDic[className] : null;
                             }
                         } else if (RETENTIONINDEXPARAMOBJ == className) {
                             string[] retentionindex_param_obj_list = { LCMSRETENTIONINDEXPARAMOBJ, GCMSRETENTIONINDEXPARAMOBJ, LABSOLUTIONSGCMSRETENTIONINDEXPARAMOBJ };
@@ -978,23 +978,23 @@ namespace Calvetix.LabSolutions.IO.Generic
                                     case MassType.LCMSQTOF:
                                     case MassType.LCMSCompact:
                                         className = LCMSRETENTIONINDEXPARAMOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.GCMS:
                                         className = GCMSRETENTIONINDEXPARAMOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.LabSolGCMSSQ:
                                     case MassType.LabSolGCMSTQ:
                                     case MassType.LabSolGCMSNTSQ:
                                         className = LABSOLUTIONSGCMSRETENTIONINDEXPARAMOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     default:
                                         // Mass types not listed here, including None, fall back to
                                         // the LCMS retention-index class.
                                         className = LCMSRETENTIONINDEXPARAMOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                 }
                             }
@@ -1012,22 +1012,22 @@ namespace Calvetix.LabSolutions.IO.Generic
                                     case MassType.LabSolGCMSTQ:
                                     case MassType.LabSolGCMSNTSQ:
                                         className = LCMSDATALOADFORMATOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     case MassType.GCMS:
                                         className = GCMSDATALOADFORMATOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     // A file with no mass type uses the LSS load format instead of
                                     // a mass spectrometry one.
                                     case MassType.None:
                                         className = LSSDATALOADFORMATOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                     default:
                                         // Other mass types keep the generic class name itself.
                                         className = MSDATALOADFORMATOBJ;
-                                        key = (LssStgObjectKey)_lssStgObjDic[className];
+                                        key = _lssStgObjDic[className];
                                         break;
                                 }
                             }
@@ -1035,25 +1035,25 @@ namespace Calvetix.LabSolutions.IO.Generic
                             stgObj = this.FindInstance(new string[] { TLM3030TUNINGOBJ });
                             if (stgObj == null) {
                                 className = TLM3030TUNINGOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (TLM8045TUNINGOBJ == className) {
                             stgObj = this.FindInstance(new string[] { TLM8045TUNINGOBJ });
                             if (stgObj == null) {
                                 className = TLM8045TUNINGOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (TLM8050TUNINGOBJ == className) {
                             stgObj = this.FindInstance(new string[] { TLM8050TUNINGOBJ });
                             if (stgObj == null) {
                                 className = TLM8050TUNINGOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (TLM8060TUNINGOBJ == className) {
                             stgObj = this.FindInstance(new string[] { TLM8060TUNINGOBJ });
                             if (stgObj == null) {
                                 className = TLM8060TUNINGOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (LSSPARAMETERSOBJ == className) {
                             CheckLCDataExist();
@@ -1069,19 +1069,19 @@ namespace Calvetix.LabSolutions.IO.Generic
                             }
                             stgObj = FindInstance(new string[]{className});
                             if (stgObj == null) {
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (PDAPARAMETERSOBJ == className) {
                             stgObj = FindInstance(new string[] { PDAPARAMETERSOBJ });
                             if (stgObj == null) {
                                 className = PDAPARAMETERSOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         } else if (LHSGUMOBJ == className) {
                             stgObj = FindInstance(new string[] { LHSGUMOBJ });
                             if (stgObj == null) {
                                 className = LHSGUMOBJ;
-                                key = (LssStgObjectKey)_lssStgObjDic[className];
+                                key = _lssStgObjDic[className];
                             }
                         }
                     }
@@ -1123,7 +1123,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                             createObj = true;
                             // The new object is cached under the concrete class name, not the
                             // generic name the caller passed.
-                            _lssStgObjDic[className] = (LssStgObjectKey)key;
+                            _lssStgObjDic[className] = key;
                             key.LssStgObj.ConnectFileObj( this );
                             stgObj = key.LssStgObj;
                         }
@@ -1155,7 +1155,7 @@ namespace Calvetix.LabSolutions.IO.Generic
         public void ReleaseAllObject()
         {
             foreach ( KeyValuePair<String, LssStgObjectKey> pair in _lssStgObjDic) {
-                LssStgObjectKey key = (LssStgObjectKey)pair.Value;
+                LssStgObjectKey key = pair.Value;
                 if (key.LssStgObj != null) {
                     key.LssStgObj.DisconnectFileObj();
                     key.LssStgObj = null;
@@ -1442,7 +1442,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             if (Tool.Succeeded(result)) {
                 //ルートストレージの切り替えを各オブジェクトに通知する
                 foreach ( KeyValuePair<String, LssStgObjectKey> pair in _lssStgObjDic ) {
-                    LssStgObjectKey key = (LssStgObjectKey)pair.Value;
+                    LssStgObjectKey key = pair.Value;
                     if (key.LssStgObj != null) {
                         key.LssStgObj.NotifyChangingRootStorage();
                     }
@@ -1753,7 +1753,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                 _resultsDataObjDic.Clear();
                 _resultsDataObjDic = null;
                 foreach ( KeyValuePair<String, LssStgObjectKey> pair in _lssStgObjDic ) {
-                    LssStgObjectKey key = (LssStgObjectKey)pair.Value;
+                    LssStgObjectKey key = pair.Value;
                     if (key.LssStgObj != null) {
                         key.LssStgObj.DisconnectFileObjOnly();
                         key.LssStgObj = null;

@@ -322,20 +322,20 @@ namespace Calvetix.LabSolutions.IO.Generic
                         switch (Tool.GetFileKind(this._fileName))
                         {
                             case FileKinds.Method:
-                                this._auditTrailProperty.MethodFileMode = (ushort)_auditTrailProperty.OtherFileMode;
+                                this._auditTrailProperty.MethodFileMode = _auditTrailProperty.OtherFileMode;
                                 break;
                             case FileKinds.Batch:
-                                this._auditTrailProperty.BatchFileMode = (ushort)_auditTrailProperty.OtherFileMode;
+                                this._auditTrailProperty.BatchFileMode = _auditTrailProperty.OtherFileMode;
                                 break;
                             case FileKinds.Config:
-                                this._auditTrailProperty.ConfigFileMode = (ushort)_auditTrailProperty.OtherFileMode;
+                                this._auditTrailProperty.ConfigFileMode = _auditTrailProperty.OtherFileMode;
                                 break;
                             case FileKinds.ReportFormat:
-                                this._auditTrailProperty.ReportFormatFileMode = (ushort)_auditTrailProperty.OtherFileMode;
+                                this._auditTrailProperty.ReportFormatFileMode = _auditTrailProperty.OtherFileMode;
                                 break;
                             case FileKinds.Proc:
                             case FileKinds.ProcMethod:
-                                this._auditTrailProperty.MethodFileMode = (ushort)_auditTrailProperty.OtherFileMode;
+                                this._auditTrailProperty.MethodFileMode = _auditTrailProperty.OtherFileMode;
                                 break;
                             case FileKinds.Unknown:
                                 break;

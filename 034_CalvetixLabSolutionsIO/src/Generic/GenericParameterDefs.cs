@@ -143,27 +143,27 @@ namespace Calvetix.LabSolutions.IO.Generic
             /// <summary>
             /// フラクションレポートテーブルのバージョン（旧型）
             /// </summary>
-            public const Int16 FRACREP_TBL_VER_OLD = (Int16)0;
+            public const Int16 FRACREP_TBL_VER_OLD = 0;
 
             /// <summary>
             /// フラクションレポートテーブルのバージョン（現型）
             /// </summary>
-            public const Int16 FRACREP_TBL_VER_1 = (Int16)1;
+            public const Int16 FRACREP_TBL_VER_1 = 1;
 
             /// <summary>
             /// フラクションレポートテーブルのバージョン（現型）
             /// </summary>
-            public const Int16 FRACREP_TBL_VER_2 = (Int16)2;
+            public const Int16 FRACREP_TBL_VER_2 = 2;
 
             /// <summary>
             /// フラクションレポートテーブルのバージョン（現型）バージョン3は非推奨で、過去データリード用に残されています。
             /// </summary>
-            public const Int16 LAST_FRACREP_TBL_VER_3 = (Int16)3;
+            public const Int16 LAST_FRACREP_TBL_VER_3 = 3;
 
             /// <summary>
             /// 現在のフラクションレポートテーブルのバージョン
             /// </summary>
-            public const Int16 LAST_FRACREP_TBL_VER = (Int16)4;
+            public const Int16 LAST_FRACREP_TBL_VER = 4;
 
             /// <summary>
             /// ターゲットイオン（マスクロマト対象イオン）数バージョン3はNSSの２で、ＳＤは４のチップが入手できなかったので当時は２で実装

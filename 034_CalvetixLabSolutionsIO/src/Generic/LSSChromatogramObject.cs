@@ -137,7 +137,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             long lSearchEndTime,
             out long lCorrSpecRT)
         {
-            long lInterval = (long)Interval;
+            long lInterval = Interval;
             long lStartTime = StartRT;
             long lTotalPoints = TotalPoints;
 
@@ -213,7 +213,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             long lInterval,
             long lTotalPoints)
         {
-            long lPoint = (long)((double)(lTime - lStartTime) / (double)lInterval + 0.5);
+            long lPoint = (long)((lTime - lStartTime) / (double)lInterval + 0.5);
 
             if (lPoint < 0)
             {

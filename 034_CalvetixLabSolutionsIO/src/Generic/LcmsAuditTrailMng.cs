@@ -239,7 +239,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                             //ごみ
                             if (0 == trailStreamSize)
                             {
-                                wtrailbw.Write((int)0);
+                                wtrailbw.Write(0);
                             }
                             int filetimelow = 0;
                             int filetimehigh = 0;
@@ -248,10 +248,10 @@ namespace Calvetix.LabSolutions.IO.Generic
                             wtrailbw.Write(filetimehigh);
                             // User name is a fixed 32-byte field.
                             wtrailbw.Write(Tool.StringToBytes(_addTable.UserName, 32));
-                            wtrailbw.Write((UInt32)_addTable.ContentsPos);
-                            wtrailbw.Write((UInt32)_addTable.ContentsLength);
-                            wtrailbw.Write((UInt32)_addTable.CommentPos);
-                            wtrailbw.Write((UInt32)_addTable.CommentLength);
+                            wtrailbw.Write(_addTable.ContentsPos);
+                            wtrailbw.Write(_addTable.ContentsLength);
+                            wtrailbw.Write(_addTable.CommentPos);
+                            wtrailbw.Write(_addTable.CommentLength);
                             // Each table entry ends in 16 reserved zero bytes.
                             wtrailbw.Write(new byte[16]);
 

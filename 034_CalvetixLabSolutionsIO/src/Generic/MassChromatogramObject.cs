@@ -284,7 +284,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                     int size = Marshal.SizeOf(typeof(MassChromStruct.S_MASS_CHROMDATA));
                     // The memory is allocated outside the managed heap and is not freed here;
                     // whoever receives the struct owns it.
-                    IntPtr toPtr = Marshal.AllocCoTaskMem((int)(size * massChromDatas.Length));
+                    IntPtr toPtr = Marshal.AllocCoTaskMem(size * massChromDatas.Length);
                     int rtnP = 0;
 
                     for (int i = 0; i < massChromDatas.Length; i++)
@@ -387,7 +387,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                         bw.Write((Int16)this.AnalysisMode);
                         bw.Write((Int16)this.IfKind);
                         // IfDetail is already Int16, so this cast leaves the width unchanged.
-                        bw.Write((Int16)this.IfDetail);
+                        bw.Write(IfDetail);
                         bw.Write(this.IsCombined);
                         bw.Write(this.AreaCalcMode);
                         bw.Write(this.MinInterval);

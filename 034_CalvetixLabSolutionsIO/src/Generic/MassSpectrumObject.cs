@@ -661,7 +661,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             {
 
                 //指定強度の比率
-                double ratio = (double)intensity / (double)BPInt;
+                double ratio = intensity / (double)BPInt;
 
                 //正規化を反映
                 foreach (MassSpecMzObject obj in CentroidList)

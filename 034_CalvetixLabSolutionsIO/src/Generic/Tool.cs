@@ -2359,7 +2359,7 @@ namespace Calvetix.LabSolutions.IO.Generic
                     else
                     {
                         //PPM有要（小数点以下切り上げ）
-                        Int32 ppmWide = (Int32)Math.Ceiling(startMassBefore * ((ppm / (double)1000) / (double)10000));
+                        Int32 ppmWide = (Int32)Math.Ceiling(startMassBefore * ((ppm / (double)1000) / 10000));
                         adjustStartMass = (startMassBefore - ppmWide);
                         adjustEndMass = (startMassBefore + ppmWide);
                     }

@@ -344,7 +344,7 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                 _className = Tool.BytesToString(reader.ReadBytes(MASSCLS_CLASSNAME_LENGTH));
 
                 //保存バージョン読込
-                _streamVersion = (int)reader.ReadByte();
+                _streamVersion = reader.ReadByte();
 
                 //読込可能判定
                 if (false == IsReadable())

@@ -176,12 +176,12 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                                 // the catch turns into a null result.
                                 massParam = new byte[methodStreamData.Ms.ToByteArray().Length];
 
-                                Array.Copy(methodStreamData.Ms.ToByteArray(), massParam, (int)methodStreamData.Ms.ToByteArray().Length);
+                                Array.Copy(methodStreamData.Ms.ToByteArray(), massParam, methodStreamData.Ms.ToByteArray().Length);
                             }
                             else if (METHOD_MASS_IF == tagName)
                             {
                                 massParam = new byte[methodStreamData.MsInterface.ToByteArray().Length];
-                                Array.Copy(methodStreamData.MsInterface.ToByteArray(), massParam, (int)methodStreamData.MsInterface.ToByteArray().Length);
+                                Array.Copy(methodStreamData.MsInterface.ToByteArray(), massParam, methodStreamData.MsInterface.ToByteArray().Length);
                             }
                         }
                     }

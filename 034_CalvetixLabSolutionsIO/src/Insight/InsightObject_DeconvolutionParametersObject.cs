@@ -321,7 +321,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                         // The message has the form "old -> new", with the On or Off resource text
                         // on each side, for example "On -> Off".
                         string message = string.Format("{0} -> {1}",
-                            ((bool)EnableDeconvolutionLoaded.Value ? InsightParam.InsightResource.OnString : InsightParam.InsightResource.OffString),
+                            (EnableDeconvolutionLoaded.Value ? InsightParam.InsightResource.OnString : InsightParam.InsightResource.OffString),
                             (EnableDeconvolution ? InsightParam.InsightResource.OnString : InsightParam.InsightResource.OffString));
                         _parentInsightObj.AddAuditTrailItem(
                             InsightParam.InsightResource.QualitativeParametersGroupId,
@@ -453,7 +453,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (Tool.CompareWithRelTolerance((double)SnFilterLoaded.Value, SnFilter, 1e-15))
                     {
                         string message = string.Format("{0} -> {1}",
-                            (double)SnFilterLoaded.Value,
+                            SnFilterLoaded.Value,
                             SnFilter);
                         _parentInsightObj.AddAuditTrailItem(
                             InsightParam.InsightResource.QualitativeParametersGroupId,
@@ -515,7 +515,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (Tool.CompareWithRelTolerance((double)WidthIntensityThresholdLoaded.Value, WidthIntensityThreshold, 1e-15))
                     {
                         string message = string.Format("{0} -> {1}",
-                            (double)WidthIntensityThresholdLoaded.Value,
+                            WidthIntensityThresholdLoaded.Value,
                             WidthIntensityThreshold);
                         _parentInsightObj.AddAuditTrailItem(
                             InsightParam.InsightResource.QualitativeParametersGroupId,
@@ -541,7 +541,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (Tool.CompareWithRelTolerance((double)SharpnessThresholdLoaded.Value, SharpnessThreshold, 1e-15))
                     {
                         string message = string.Format("{0} -> {1}",
-                            (double)SharpnessThresholdLoaded.Value,
+                            SharpnessThresholdLoaded.Value,
                             SharpnessThreshold);
                         _parentInsightObj.AddAuditTrailItem(
                             InsightParam.InsightResource.QualitativeParametersGroupId,
@@ -567,7 +567,7 @@ namespace Calvetix.LabSolutions.IO.Insight
                     if (Tool.CompareWithRelTolerance((double)ModelPeakSharpnessThresholdLoaded.Value, ModelPeakSharpnessThreshold, 1e-15))
                     {
                         string message = string.Format("{0} -> {1}",
-                            (double)ModelPeakSharpnessThresholdLoaded.Value,
+                            ModelPeakSharpnessThresholdLoaded.Value,
                             ModelPeakSharpnessThreshold);
                         _parentInsightObj.AddAuditTrailItem(
                             InsightParam.InsightResource.QualitativeParametersGroupId,

@@ -107,8 +107,8 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
                         temp = Marshal.SizeOf(typeof(int)) + Marshal.SizeOf(typeof(ushort));
                         mySTM.Seek(temp, 0, IntPtr.Zero);
                         byte[] DataVersionNoBuf = new byte[Marshal.SizeOf(typeof(short))];
-                        mySTM.Read(DataVersionNoBuf, (int)Marshal.SizeOf(typeof(short)), IntPtr.Zero);
-                        int DataVersionNo = (int)BitConverter.ToInt16(DataVersionNoBuf, 0);
+                        mySTM.Read(DataVersionNoBuf, Marshal.SizeOf(typeof(short)), IntPtr.Zero);
+                        int DataVersionNo = BitConverter.ToInt16(DataVersionNoBuf, 0);
 
                         // Versions 2 and 3 share one layout. An unknown version loads nothing but
                         // still ends as S_OK with empty data.
@@ -185,11 +185,11 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
                 uint frStructSize = (uint)Marshal.SizeOf(typeof(S_LSS_FRACREP_OLD));
                 // The old layout stores one record less than max_frac, so the count checked and
                 // read is max_frac - 1.
-                if (!RecordsFitInStream(stream, structSize, (int)frTable.max_frac - 1, frStructSize))
+                if (!RecordsFitInStream(stream, structSize, frTable.max_frac - 1, frStructSize))
                 {
                     return IoModuleResult.E_FAIL;
                 }
-                for (int i = 0; i < (int)frTable.max_frac - 1; i++)
+                for (int i = 0; i < frTable.max_frac - 1; i++)
                 {
                     S_LSS_FRACREP_OLD frData;
                     frData = new S_LSS_FRACREP_OLD();
@@ -205,7 +205,7 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
 
                 // This loop runs to max_frac, one more than was read, so it relies on frac_data
                 // already holding max_frac entries after Clear and AddData.
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     FractionData fractionData = new FractionData(frTable.frac_data[i]);
                     _fractionData.Add(fractionData);
@@ -250,11 +250,11 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
                 uint frStructSize = (uint)Marshal.SizeOf(typeof(S_LSS_FRACREP_OLD));
                 // Version 1 has its own table header but still uses the old record layout, one per
                 // fraction.
-                if (!RecordsFitInStream(stream, structSize, (int)frTable.max_frac, frStructSize))
+                if (!RecordsFitInStream(stream, structSize, frTable.max_frac, frStructSize))
                 {
                     return IoModuleResult.E_FAIL;
                 }
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     S_LSS_FRACREP_OLD frData;
                     frData = new S_LSS_FRACREP_OLD();
@@ -268,7 +268,7 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
 
                 _fractionDelayTime.SetFractionDelayTime(frTable);
 
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     FractionData fractionData = new FractionData(frTable.frac_data[i]);
                     _fractionData.Add(fractionData);
@@ -313,11 +313,11 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
                 uint frStructSize = (uint)Marshal.SizeOf(typeof(S_LSS_FRACREP_VER3));
                 // The version 3 table and record layouts are used for both version 2 and version 3
                 // data.
-                if (!RecordsFitInStream(stream, structSize, (int)frTable.max_frac, frStructSize))
+                if (!RecordsFitInStream(stream, structSize, frTable.max_frac, frStructSize))
                 {
                     return IoModuleResult.E_FAIL;
                 }
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     S_LSS_FRACREP_VER3 frData;
                     frData = new S_LSS_FRACREP_VER3();
@@ -331,7 +331,7 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
 
                 _fractionDelayTime.SetFractionDelayTime(frTable);
 
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     FractionData fractionData = new FractionData(frTable.frac_data[i]);
                     _fractionData.Add(fractionData);
@@ -378,11 +378,11 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
                 uint frStructSize = (uint)Marshal.SizeOf(typeof(S_LSS_FRACREP));
                 // Checking the size before reading keeps a corrupt max_frac from driving reads
                 // past the end of the stream; it fails rather than reading part of the data.
-                if (!RecordsFitInStream(stream, structSize, (int)frTable.max_frac, frStructSize))
+                if (!RecordsFitInStream(stream, structSize, frTable.max_frac, frStructSize))
                 {
                     return IoModuleResult.E_FAIL;
                 }
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     S_LSS_FRACREP frData;
                     frData = new S_LSS_FRACREP();
@@ -397,7 +397,7 @@ namespace Calvetix.LabSolutions.IO.LSSFractionReport
 
                 _fractionDelayTime.SetFractionDelayTime(frTable);
 
-                for (int i = 0; i < (int)frTable.max_frac; i++)
+                for (int i = 0; i < frTable.max_frac; i++)
                 {
                     FractionData fractionData = new FractionData(frTable.frac_data[i]);
                     _fractionData.Add(fractionData);

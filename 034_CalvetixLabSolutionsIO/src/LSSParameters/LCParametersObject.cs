@@ -599,11 +599,11 @@ namespace Calvetix.LabSolutions.IO.LSSParameters
             paramObj = new List<LCDetectorParam>();
 
             // Model is compared as an unsigned value, so only an exact zero excludes the detector.
-            if (this.LCDetectorAParamData != null && (uint)this.LCDetectorAParamData.Model != 0 )
+            if (this.LCDetectorAParamData != null && LCDetectorAParamData.Model != 0 )
             {
                 paramObj.Add(this.LCDetectorAParamData);
             }
-            if (this.LCDetectorBParamData != null && (uint)this.LCDetectorBParamData.Model != 0)
+            if (this.LCDetectorBParamData != null && LCDetectorBParamData.Model != 0)
             {
                 paramObj.Add(this.LCDetectorBParamData);
             }

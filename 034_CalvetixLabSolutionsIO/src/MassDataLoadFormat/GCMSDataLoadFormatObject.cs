@@ -212,7 +212,7 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
             result = GetStream(STMN_MICTABLE, out stream);
             if (Tool.Succeeded(result))
             {
-                int streamLength = (int)CompoundFile.GetStreamSize(stream);
+                int streamLength = CompoundFile.GetStreamSize(stream);
                 // After a successful read the page count is fixed at eight, whatever page id the
                 // caller passed; missing pages are padded below.
                 micPageId = 8;

@@ -276,7 +276,7 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
 			res = GetStream( LCMSDataLoadFormatObject.STMN_MICTABLE, out objStream ) ;
 			if( res.Succeeded() )
 			{
-				int maxMicPages = (int)CompoundFile.GetStreamSize( objStream) / ((int)_massMicTable.GetByteStreamLengthLcms( )) ;
+				int maxMicPages = CompoundFile.GetStreamSize(objStream) / ((int)_massMicTable.GetByteStreamLengthLcms( )) ;
 				if( maxMicPages <= 0 )
 				{
 					maxMicPages = 1 ;

@@ -14,41 +14,41 @@ namespace Calvetix.LabSolutions.IO.MassDataLoadFormat
         /// <summary>
         /// マススペクトル、マスパースペクトル:アクイジション質量範囲可変
         /// </summary>
-        public const ushort SPC_PROC_MASSRANGE = (ushort)0x0001;
+        public const ushort SPC_PROC_MASSRANGE = 0x0001;
      
         /// <summary>
         /// 段階しきい値有効か?
         /// </summary>
-        public const ushort SPC_PROC_THRESHOLD = (ushort)0x0002;
+        public const ushort SPC_PROC_THRESHOLD = 0x0002;
 
         /// <summary>
         /// ベースピーク表示か?
         /// </summary>
-        public const ushort SPC_PROC_BASEPEAK = (ushort)0x0004;
+        public const ushort SPC_PROC_BASEPEAK = 0x0004;
 
         /// <summary>
         /// 倍率表示か?
         /// </summary>
-        public const ushort SPC_PROC_MAGFACTOR = (ushort)0x0008;
+        public const ushort SPC_PROC_MAGFACTOR = 0x0008;
 
         /// <summary>
         /// g.c.のマスフラグメントグラム表示で使用、true=H.Complement、false=H
         /// </summary>
-        public const ushort SPC_PROC_HCOMPENSE = (ushort)0x0010;
+        public const ushort SPC_PROC_HCOMPENSE = 0x0010;
 
         /// <summary>
         /// true:整数値表示、false:小数値表示
         /// </summary>
-        public const ushort SPC_PROC_INTEGERMASS = (ushort)0x0020;
+        public const ushort SPC_PROC_INTEGERMASS = 0x0020;
 
         /// <summary>
         /// マススペクトル、マスパースペクトル:アクイジション質量範囲をフルスキャンにする
         /// </summary>
-        public const ushort SPC_PROC_MASSRANGE_ACQ = (ushort)0x0040;
+        public const ushort SPC_PROC_MASSRANGE_ACQ = 0x0040;
         /// <summary>
         /// 使用しない（1406052ヘッドレス変更のために作ったが使用しないため）
         /// </summary>
-        public const ushort SPC_PROC_ABS_THRESHOLD = (ushort)0x0080;
+        public const ushort SPC_PROC_ABS_THRESHOLD = 0x0080;
 
         /// <summary>
         /// Proc flag

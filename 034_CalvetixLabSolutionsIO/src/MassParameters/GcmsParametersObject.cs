@@ -41,12 +41,12 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <summary>
         /// Stored masses are in steps of 1/20 amu, so a raw value of 1000 is exported as 50.0.
         /// </summary>
-        private const float MS_UNIT_GCMSSol = (float)20;       // 数値の単位倍率[x -> x/20]
+        private const float MS_UNIT_GCMSSol = 20;       // 数値の単位倍率[x -> x/20]
         /// <summary>
         /// Stored collision energies are in steps of 1/100, so a raw value of 800 is exported as
         /// 8.0.
         /// </summary>
-        private const float CE_UNIT_GCMSSol = (float)100;      // CE値の単位倍率[x -> x/100]
+        private const float CE_UNIT_GCMSSol = 100;      // CE値の単位倍率[x -> x/100]
         #endregion
 
         protected string _className = null;
@@ -321,8 +321,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <returns></returns>
         public override IoModuleResult GetAnalysisTime(out int startTime, out int endTime, short segmentNo)
         {
-            startTime = (int)0;
-            endTime = (int)0;
+            startTime = 0;
+            endTime = 0;
 
             // Segment numbers start at 1. Both outputs stay 0 when the number is rejected.
             if (0 >= segmentNo) return IoModuleResult.E_INVALIDARG;
@@ -344,8 +344,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         if (clsEscan.Segment == segmentNo)
                         {
                             // i-GC/MS Sol単位[x -> x]
-                            startTime = (int)clsEscan.StartTime;
-                            endTime = (int)clsEscan.EndTime;
+                            startTime = clsEscan.StartTime;
+                            endTime = clsEscan.EndTime;
                             break;
                         }
                     }
@@ -378,7 +378,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 using (BinaryReader reader = new BinaryReader(new MemoryStream(massParamBuf)))
                 {
                     this._msPrm = new SGcmsMsParam();
-                    this._streamVersion = (int)reader.ReadInt16();          // 設定ファイルのバージョン
+                    this._streamVersion = reader.ReadInt16();          // 設定ファイルのバージョン
                     this._msPrm.Version = (short)this._streamVersion;
                     // The version read here picks the header layout and also the record layout
                     // used in DeserializeEscanParam, so it must be stored before any group is
@@ -978,7 +978,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             IoModuleResult hr = IoModuleResult.S_OK;
 
             // These seeds make the min/max loop below start from the widest possible bounds.
-            UInt32 nSimMx = (UInt32)0;
+            UInt32 nSimMx = 0;
             UInt32 nSimMn = UInt32.MaxValue;
 
             AcqModes mode = this.GetAcqMode(segmentNo, eventNo);
@@ -995,9 +995,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     // GCMSSlのデータとQTでは単位が異なります。
                     //  GCMSSlは 1/msUnit=1/20なので1000を取るには20000必要
                     {
-                        startMz = (int)eScan.LowerLimitMass;
+                        startMz = eScan.LowerLimitMass;
                         startMzRaw = startMz;
-                        endMz = (int)eScan.UpperLimitMass;  
+                        endMz = eScan.UpperLimitMass;  
                         endMzRaw = endMz;
                     }
                     break;
@@ -1160,7 +1160,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             _event.Add(new XElement("AcqMode", acqMode.ToString()));
 
                             //EventTime (double)
-                            _event.Add(new XElement("EventTime", (double)this._msPrm.EscanPrmList[nGroup - 1].Period / (double)1000.0));
+                            _event.Add(new XElement("EventTime", _msPrm.EscanPrmList[nGroup - 1].Period / (double)1000.0));
                             //StartTime int StartTime[ms]
                             _event.Add(new XElement("StartTime", this._msPrm.EscanPrmList[nGroup - 1].StartTime));
                             //EndTime int StartTime[ms]
@@ -1177,7 +1177,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                     XElement channel = new XElement("Channel");
                                     channel.SetAttributeValue("no", i + 1);
                                     // SIM
-                                    channel.Add(new XElement("StartMz", (float)this._msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
+                                    channel.Add(new XElement("StartMz", _msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
                                     // A SIM channel has a single mass, so EndMz is written as 0.
                                     channel.Add(new XElement("EndMz", 0));
                                     _event.Add(channel);
@@ -1191,8 +1191,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             {
                                 XElement channel = new XElement("Channel");
                                 channel.SetAttributeValue("no", 0);
-                                channel.Add(new XElement("StartMz", (float)this._msPrm.EscanPrmList[nGroup - 1].LowerLimitMass / MS_UNIT_GCMSSol));
-                                channel.Add(new XElement("EndMz", (float)this._msPrm.EscanPrmList[nGroup - 1].UpperLimitMass / MS_UNIT_GCMSSol));
+                                channel.Add(new XElement("StartMz", _msPrm.EscanPrmList[nGroup - 1].LowerLimitMass / MS_UNIT_GCMSSol));
+                                channel.Add(new XElement("EndMz", _msPrm.EscanPrmList[nGroup - 1].UpperLimitMass / MS_UNIT_GCMSSol));
                                 _event.Add(channel);
                             }
                             else if (AcqModes.Q1Sim == acqMode ||
@@ -1208,7 +1208,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                     if (AcqModes.Q1Sim == acqMode ||
                                         AcqModes.Q3Sim == acqMode)
                                     {
-                                        channel.Add(new XElement("StartMz", (float)this._msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
+                                        channel.Add(new XElement("StartMz", _msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
                                         channel.Add(new XElement("EndMz", 0));
                                     }
                                     // MRM
@@ -1216,10 +1216,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                     {
                                         // For MRM the precursor mass is StartMz and the product
                                         // mass is EndMz, and both are divided by 20.
-                                        channel.Add(new XElement("StartMz", (float)this._msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].MRMPrecursorMass / MS_UNIT_GCMSSol));
-                                        channel.Add(new XElement("EndMz", (float)this._msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
+                                        channel.Add(new XElement("StartMz", _msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].MRMPrecursorMass / MS_UNIT_GCMSSol));
+                                        channel.Add(new XElement("EndMz", _msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].SimMass / MS_UNIT_GCMSSol));
                                     }
-                                    channel.Add(new XElement("CE", (float)this._msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].CollisionEnergy / CE_UNIT_GCMSSol));
+                                    channel.Add(new XElement("CE", _msPrm.EscanPrmList[nGroup - 1].SimChParamList[i].CollisionEnergy / CE_UNIT_GCMSSol));
                                     // 追加分 Q1 Q3 resolution
                                     channel.Add(new XElement("Q1Resolution", this._msPrm.EscanPrmList[nGroup - 1].Q1Resolution));
                                     channel.Add(new XElement("Q3Resolution", this._msPrm.EscanPrmList[nGroup - 1].Q3Resolution));
@@ -1234,10 +1234,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             {
                                 XElement channel = new XElement("Channel");
                                 channel.SetAttributeValue("no", 0);
-                                channel.Add(new XElement("StartMz", (float)this._msPrm.EscanPrmList[nGroup - 1].LowerLimitMass / MS_UNIT_GCMSSol));
-                                channel.Add(new XElement("EndMz", (float)this._msPrm.EscanPrmList[nGroup - 1].UpperLimitMass / MS_UNIT_GCMSSol));
-                                channel.Add(new XElement("AcqModeMz", (float)this._msPrm.EscanPrmList[nGroup - 1].TargetMass / MS_UNIT_GCMSSol));
-                                channel.Add(new XElement("CE", (float)this._msPrm.EscanPrmList[nGroup - 1].CollisionEnergy / CE_UNIT_GCMSSol));
+                                channel.Add(new XElement("StartMz", _msPrm.EscanPrmList[nGroup - 1].LowerLimitMass / MS_UNIT_GCMSSol));
+                                channel.Add(new XElement("EndMz", _msPrm.EscanPrmList[nGroup - 1].UpperLimitMass / MS_UNIT_GCMSSol));
+                                channel.Add(new XElement("AcqModeMz", _msPrm.EscanPrmList[nGroup - 1].TargetMass / MS_UNIT_GCMSSol));
+                                channel.Add(new XElement("CE", _msPrm.EscanPrmList[nGroup - 1].CollisionEnergy / CE_UNIT_GCMSSol));
                                 if (AcqModes.ProductIonScan == acqMode)
                                 {
                                     channel.Add(new XElement("Q1Resolution", this._msPrm.EscanPrmList[nGroup - 1].Q1Resolution));
@@ -1392,8 +1392,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         {
                             MzTransition trans = new MzTransition();
                             trans.Channel = (short)(j + 1);
-                            trans.Segment = (short)segmentNo;
-                            trans.Event = (short)eventNo;
+                            trans.Segment = segmentNo;
+                            trans.Event = eventNo;
                             // MRM puts the precursor mass first and the product mass second. The
                             // SIM modes put SimMass first.
                             if (AcqModes.MRM == mode)
@@ -1490,10 +1490,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             clsEventInfo.AcqModeMz = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].TargetMass);
                             // Collision energy is stored in hundredths, so a stored value of 1250
                             // gives 12.5.
-                            clsEventInfo.CE = (double)this._msPrm.EscanPrmList[nTargetGroup - 1].CollisionEnergy / (double)100;
+                            clsEventInfo.CE = _msPrm.EscanPrmList[nTargetGroup - 1].CollisionEnergy / (double)100;
                             clsEventInfo.MinCE = clsEventInfo.CE;
                             clsEventInfo.MaxCE = clsEventInfo.CE;
-                            clsEventInfo.ParentEvent = (short)0;                                                    // GCMS does not support related EVENT
+                            clsEventInfo.ParentEvent = 0;                                                    // GCMS does not support related EVENT
                             clsEventInfo.Polarity = polarity;
                             eventList.Add(clsEventInfo);
                         }
@@ -1519,8 +1519,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 clsEventInfo.MinCE = 0;
                                 clsEventInfo.MaxCE = 0;
                                 clsEventInfo.AcqModeMz = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].TargetMass);
-                                clsEventInfo.CE = (double)0;
-                                clsEventInfo.ParentEvent = (short)0;                                                        // GCMS does not support related EVENT
+                                clsEventInfo.CE = 0;
+                                clsEventInfo.ParentEvent = 0;                                                        // GCMS does not support related EVENT
                                 clsEventInfo.Polarity = polarity;
                                 eventList.Add(clsEventInfo);
                             }
@@ -1541,8 +1541,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 clsEventInfo.StartMzRaw = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].MRMPrecursorMass);
                                 clsEventInfo.EndMzRaw = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].SimMass);
                                 clsEventInfo.AcqModeMz = Tool.ConvertAmuUnitFromGCMS(this._msPrm.EscanPrmList[nTargetGroup - 1].TargetMass);
-                                clsEventInfo.CE = (double)this._msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].CollisionEnergy / (double)100;
-                                clsEventInfo.ParentEvent = (short)0;                                                    // GCMS does not support related EVENT
+                                clsEventInfo.CE = _msPrm.EscanPrmList[nTargetGroup - 1].SimChParamList[nCounter].CollisionEnergy / (double)100;
+                                clsEventInfo.ParentEvent = 0;                                                    // GCMS does not support related EVENT
                                 clsEventInfo.Polarity = polarity;
                                 eventList.Add(clsEventInfo);
                             }
@@ -1560,9 +1560,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <param name="EventNo"></param>
         /// <param name="channel"></param>
         /// <returns></returns>
-        internal override Int32 GetCollisionEnergy(short SegmentNo, short EventNo, short channel = (short)0)
+        internal override Int32 GetCollisionEnergy(short SegmentNo, short EventNo, short channel = 0)
         {
-            Int32 retVal = (Int32)0;
+            Int32 retVal = 0;
 
             // A zero segment or event gets through this check. GetAcqMode then returns None, and
             // the result is 0.
@@ -1603,7 +1603,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         {
                             // Integer division drops the fraction, so a stored value of 850 gives
                             // 8.
-                            retVal = (Int32)(escan.SimChParamList[channel - 1].CollisionEnergy / 100);
+                            retVal = escan.SimChParamList[channel - 1].CollisionEnergy / 100;
                             break;
                         }
                     }
@@ -1625,7 +1625,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         {
                             // Unlike MRM, the scan types return the stored value without dividing
                             // by 100.
-                            retVal = (Int32)escan.CollisionEnergy;
+                            retVal = escan.CollisionEnergy;
                             break;
                         }
                     }
@@ -1781,10 +1781,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
             // scanGroup becomes 1 once the numbers pass the check. It stays 1 for modes that are
             // not listed.
-            scanGroup = (short)1;
+            scanGroup = 1;
 
             IoModuleResult retVal = IoModuleResult.S_OK;
-            ushort nTmpSegNo = (ushort)0;
+            ushort nTmpSegNo = 0;
             AcqModes analysisMode = this._msPrm.AcqMode;
             switch (analysisMode)
             {
@@ -1807,7 +1807,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 case AcqModes.eScan:
                 case AcqModes.SIM:
                 case AcqModes.Scan:
-                    nTmpSegNo = (ushort)0;
+                    nTmpSegNo = 0;
                     for (; nTmpSegNo < this._msPrm.EscanGroupMax; nTmpSegNo++)
                     {
                         SGcmsEscanParam clsTmpEscanParam = this._msPrm.EscanPrmList[nTmpSegNo];
@@ -1836,9 +1836,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <returns></returns>
         public uint SegEvent2KeyID(short segment, short eventNo)
         {
-            if (0 >= segment || GetSegmentMax() < segment) return (uint)0;
+            if (0 >= segment || GetSegmentMax() < segment) return 0;
 
-            if (0 >= eventNo || GetEventCount(segment) < eventNo) return (uint)0;
+            if (0 >= eventNo || GetEventCount(segment) < eventNo) return 0;
 
             SGcmsEscanParam eScan = null;
 
@@ -1846,7 +1846,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             if (!this.GetEScanFromSegmentEvent(segment, eventNo, ref eScan))
             {
                 // Returns 0 when the segment and event do not resolve to a group.
-                return (uint)0;
+                return 0;
             }
             return eScan.KeyID;
         }
@@ -2204,7 +2204,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                      AcqModes.PrecursorIonScan == analMode ||
                      AcqModes.NeutralLosScan == analMode)
             {
-                ushort acqModeMass = (ushort)0;
+                ushort acqModeMass = 0;
                 if (AcqModes.ProductIonScan == analMode ||
                     AcqModes.PrecursorIonScan == analMode ||
                     AcqModes.NeutralLosScan == analMode)
@@ -2223,19 +2223,19 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     else
                     {
                         // 本SIMの最終ActNoより大きい場合はスルー
-                        if (this.GetEventCount((short)(groupNoTmp)) < eventNo)
+                        if (this.GetEventCount(groupNoTmp) < eventNo)
                         {
-                            eventList[iCounter] = (short)0;
+                            eventList[iCounter] = 0;
                             continue;
                         }
 
                         // 展開範囲内のイベントからMS取得条件を取る。
                         short segmentNoTmp = 0;
-                        this.SegmentEvent2ScanGroup((short)(groupNoTmp), (short)eventNo, ref segmentNoTmp);
+                        this.SegmentEvent2ScanGroup(groupNoTmp, eventNo, ref segmentNoTmp);
                         SGcmsEscanParam clsTmpEscanParamTmp = msPrm.EscanPrmList[(short)(segmentNoTmp - 1)];
                         if (clsTmpEscanParamTmp.AnalMode != analMode)
                         {
-                            eventList[iCounter] = (short)0;
+                            eventList[iCounter] = 0;
                             continue;
                         }
                         if (AcqModes.ProductIonScan == analMode ||
@@ -2246,7 +2246,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             // mass.
                             if (clsTmpEscanParamTmp.TargetMass != acqModeMass)
                             {
-                                eventList[iCounter] = (short)0;
+                                eventList[iCounter] = 0;
                                 continue;
                             }
                         }

@@ -677,7 +677,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         /// <returns></returns>
         internal override short GetSegmentNo(short eventIndex)
         {
-            return (short)this._acqMethod.GetSegmentNo((int)eventIndex);
+            return (short)this._acqMethod.GetSegmentNo(eventIndex);
         }
 
         /// <summary>

@@ -529,7 +529,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             // Negative results from the method lookup are clamped to 0, which callers read as no
             // segment.
-            short result = (short)_acqMethod.GetSegmentNo((int)eventIndex);
+            short result = (short)_acqMethod.GetSegmentNo(eventIndex);
             return 0 < result ? result : (short) 0;
         }
 

@@ -564,7 +564,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 foreach (Int16 segNo in new RangeAtoB(1, segmentMax))
                 {
                     XElement xSegment = new XElement("Segment");
-                    xSegment.SetAttributeValue("no", (Int16)segNo);
+                    xSegment.SetAttributeValue("no", segNo);
 
                     Int16 totalEvents = GetEventCount(segNo);
 
@@ -594,7 +594,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                     // Stored masses are integers scaled by 20 (MS_UNIT_LABGCMS);
                                     // for example, a SimMass of 1380 writes 69. SIM has a single
                                     // mass, so EndMz is written as 0.
-                                    xChannel.Add(new XElement("StartMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
+                                    xChannel.Add(new XElement("StartMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
                                     xChannel.Add(new XElement("EndMz", 0));
 
                                     xEvent.Add(xChannel);
@@ -606,8 +606,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                 // Scan-type events carry one range, written as channel 0; SIM-type
                                 // channels are numbered from 1.
                                 xChannel.SetAttributeValue("no", 0);
-                                xChannel.Add(new XElement("StartMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].LowerLimitMass / MS_UNIT_LABGCMS));
-                                xChannel.Add(new XElement("EndMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].UpperLimitMass / MS_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("StartMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].LowerLimitMass / MS_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("EndMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].UpperLimitMass / MS_UNIT_LABGCMS));
 
                                 xEvent.Add(xChannel);
                             }
@@ -621,7 +621,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
                                     if (AcqModes.Q1Sim == acqMode || AcqModes.Q3Sim == acqMode)
                                     {
-                                        xChannel.Add(new XElement("StartMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
+                                        xChannel.Add(new XElement("StartMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
                                         xChannel.Add(new XElement("EndMz", 0));
                                     }
                                     else
@@ -629,14 +629,14 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                         // In MRM the precursor mass becomes StartMz and the
                                         // product (SimMass) becomes EndMz; in Q1/Q3 SIM only
                                         // SimMass is written.
-                                        xChannel.Add(new XElement("StartMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].MrmPrecursorMass / MS_UNIT_LABGCMS));
-                                        xChannel.Add(new XElement("EndMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
+                                        xChannel.Add(new XElement("StartMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].MrmPrecursorMass / MS_UNIT_LABGCMS));
+                                        xChannel.Add(new XElement("EndMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].SimMass / MS_UNIT_LABGCMS));
                                     }
 
                                     // Collision energy is stored scaled by 100 (CE_UNIT_LABGCMS);
                                     // for example, 1500 writes 15. Resolutions are per event, so
                                     // every channel repeats the same values.
-                                    xChannel.Add(new XElement("CE", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].CollisionEnergy / CE_UNIT_LABGCMS));
+                                    xChannel.Add(new XElement("CE", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].SimChPrm[ch].CollisionEnergy / CE_UNIT_LABGCMS));
                                     xChannel.Add(new XElement("Q1Resolution", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].Q1Resolution));
                                     xChannel.Add(new XElement("Q3Resolution", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].Q3Resolution));
                                     xEvent.Add(xChannel);
@@ -647,11 +647,11 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             {
                                 XElement xChannel = new XElement("Channel");
                                 xChannel.SetAttributeValue("no", 0);
-                                xChannel.Add(new XElement("StartMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].LowerLimitMass / MS_UNIT_LABGCMS));
-                                xChannel.Add(new XElement("EndMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].UpperLimitMass / MS_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("StartMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].LowerLimitMass / MS_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("EndMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].UpperLimitMass / MS_UNIT_LABGCMS));
 
-                                xChannel.Add(new XElement("AcqModeMz", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].TargetMass / MS_UNIT_LABGCMS));
-                                xChannel.Add(new XElement("CE", (float)_gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].CollisionEnergy / CE_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("AcqModeMz", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].TargetMass / MS_UNIT_LABGCMS));
+                                xChannel.Add(new XElement("CE", _gcmsParameters.SegmentPrm[segNo - 1].EscanPrm[eventNo - 1].CollisionEnergy / CE_UNIT_LABGCMS));
                                 // Product ion scans write only Q1Resolution and precursor ion
                                 // scans only Q3Resolution; the other scan modes write neither.
                                 if (AcqModes.ProductIonScan == acqMode)

@@ -661,7 +661,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                     // Refer to CMassI::GetPeriod
                     //Returns the sum of all periods in the segment.
                     var segment = (Int16)0;
-                    var period = (Int32)0;
+                    var period = 0;
                     for (Int32 index = 0; index < this._msPrm.EscanGroupMax; index++)
                     {
                         // For example, a segment whose groups have periods 100 and 200 gives 300.

@@ -832,8 +832,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             {
                 if (ACQ_MODE_QTFL.AtypeMs == e.AcqMode || ACQ_MODE_QTFL.AtypeMsms == e.AcqMode)
                 {
-                    startMz = (int)LLMZ2LMZ(e.StartMz);
-                    startMzRaw= (int)LLMZ2LMZ(e.StartMz);
+                    startMz = LLMZ2LMZ(e.StartMz);
+                    startMzRaw= LLMZ2LMZ(e.StartMz);
                     endMz = LLMZ2LMZ(e.EndMz);
                     endMzRaw = LLMZ2LMZ(e.EndMz);
                     result = IoModuleResult.S_OK;
@@ -1061,11 +1061,11 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             root.Add(new XElement("Interface", mainInterfaceType.ToString()));
 
             // NebulizingGasFlow
-            root.Add(new XElement("NebulizingGasFlow", (double)intfObj.NebulizeFlow / 1000.0));
+            root.Add(new XElement("NebulizingGasFlow", intfObj.NebulizeFlow / 1000.0));
 
             // 旧データ互換変換用
             // HeatingGasFlow
-            var heatingGasFlow = new XElement("HeatingGasFlow", (double)intfObj.HeatingGasFlow / 1000.0);
+            var heatingGasFlow = new XElement("HeatingGasFlow", intfObj.HeatingGasFlow / 1000.0);
             heatingGasFlow.SetAttributeValue("useParameter", (intfObj.UseHeatingGas) ? "Yes" : "No");
             root.Add(heatingGasFlow);
 
@@ -1079,13 +1079,13 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             }
 
             // DesolvationTemperature
-            root.Add(new XElement("DesolvationTemp", (double)intfObj.CdlTemp / 100.0));
+            root.Add(new XElement("DesolvationTemp", intfObj.CdlTemp / 100.0));
 
             // HeatBlockTemperature
-            root.Add(new XElement("HeatBlockTemparature", (double)intfObj.HeatblockTemp / 100.0));
+            root.Add(new XElement("HeatBlockTemparature", intfObj.HeatblockTemp / 100.0));
 
             // DryingGasFlow
-            var valueDryingGasFlow = new XElement("DryingGasFlow", (double)intfObj.DryingGasFlow / 1000.0);
+            var valueDryingGasFlow = new XElement("DryingGasFlow", intfObj.DryingGasFlow / 1000.0);
             valueDryingGasFlow.SetAttributeValue("useParameter", (intfObj.UseDryingGas) ? "Yes" : "No");
             root.Add(valueDryingGasFlow);
 
@@ -1103,7 +1103,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             if (IonizationType.None != subInterfaceType)
             {
                 // SubNebulizingGasFlow
-                var valueSubNebulizingGasFlow = new XElement("SubNebulizingGasFlow", (double)intfObj.SubNebulizeFlow / 1000.0);
+                var valueSubNebulizingGasFlow = new XElement("SubNebulizingGasFlow", intfObj.SubNebulizeFlow / 1000.0);
                 valueSubNebulizingGasFlow.SetAttributeValue("useParameter", (intfObj.UseSubNebulizeFlow) ? "Yes" : "No");
                 root.Add(valueSubNebulizingGasFlow);
             }
@@ -1328,7 +1328,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             // Converts NMZ (1e9 per m/z) to tenths of m/z, truncated. Example: 1500000000 gives
             // 15.
-            qTransmissionMzWidth = (int)(((double)this._qtflParameters.InstParam.QTransmissionMzWidthNmz / (double)this._nmzToMz) * 10.0);
+            qTransmissionMzWidth = (int)((_qtflParameters.InstParam.QTransmissionMzWidthNmz / (double)this._nmzToMz) * 10.0);
             return IoModuleResult.S_OK;
         }
 

@@ -59,7 +59,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             _deviceId = deviceId;
             _keyID = keyId;
-            _eventID = (short)(1);
+            _eventID = 1;
         }
         /// <summary>
         /// Expand from protocol structure to this class

@@ -106,7 +106,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             writer.Write(TLM3030SCANEVENT_CURRENT_VERSION);
             // The module size covers only the header, event and scan parameters, not the analog
             // tables or the survey condition that follow.
-            writer.Write((uint)GetByteStreamLocalLength());
+            writer.Write(GetByteStreamLocalLength());
 
             writer.Write((ushort)_deviceID);
             _tlm3030EventParameter.GetByteStream(writer);

@@ -59,7 +59,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             _exclusiveListFlag = reader.ReadUInt16();
 
             // A negative count reads as no entries, since the loop does not run.
-            int size = (int)reader.ReadInt16();
+            int size = reader.ReadInt16();
             for (int i = 0; i < size; i++)
             {
                 STlm3030ExclusiveIon sTlm3030ExclusiveIon = new STlm3030ExclusiveIon();
@@ -69,7 +69,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 _tlm3030ExclusiveIonList.Add(sTlm3030ExclusiveIon);
             }
 
-            size = (int)reader.ReadInt16();
+            size = reader.ReadInt16();
             for (int i = 0; i < size; i++)
             {
                 STlm3030InclusiveIon sTlm3030InclusiveIon = new STlm3030InclusiveIon();
@@ -79,7 +79,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 _tlm3030InclusiveIonList.Add(sTlm3030InclusiveIon);
             }
 
-            size = (int)reader.ReadInt16();
+            size = reader.ReadInt16();
             for (int i = 0; i < size; i++)
             {
                 STlm3030ReferenceIon sTlm3030ReferenceIon = new STlm3030ReferenceIon();
@@ -89,7 +89,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 _tlm3030ReferenceIonList.Add(sTlm3030ReferenceIon);
             }
 
-            size = (int)reader.ReadInt16();
+            size = reader.ReadInt16();
             for (int i = 0; i < size; i++)
             {
                 STlm3030IsotopePattern sTlm3030IsotopePattern = new STlm3030IsotopePattern();
@@ -110,7 +110,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             writer.Write(TLM3030SCANSURVEYCONDITION_CURRENT_VERSION);
             // Unlike the event classes, this size covers the whole block, including every list
             // entry.
-            writer.Write((uint)GetByteStreamLength());
+            writer.Write(GetByteStreamLength());
 
             writer.Write(_exclusiveListFlag);
 
@@ -215,7 +215,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 newScanSurveyCondition._tlm3030InclusiveIonList = new List<STlm3030InclusiveIon>();
                 foreach (STlm3030InclusiveIon iIon in this._tlm3030InclusiveIonList)
                 {
-                    newScanSurveyCondition._tlm3030InclusiveIonList.Add((STlm3030InclusiveIon)iIon.Clone());
+                    newScanSurveyCondition._tlm3030InclusiveIonList.Add(iIon.Clone());
                 }
             }
 
@@ -224,7 +224,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 newScanSurveyCondition._tlm3030ReferenceIonList = new List<STlm3030ReferenceIon>();
                 foreach (STlm3030ReferenceIon rIon in this._tlm3030ReferenceIonList)
                 {
-                    newScanSurveyCondition._tlm3030ReferenceIonList.Add((STlm3030ReferenceIon)rIon.Clone());
+                    newScanSurveyCondition._tlm3030ReferenceIonList.Add(rIon.Clone());
                 }
             }
 
@@ -233,7 +233,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 newScanSurveyCondition._tlm3030IsotopePatternList = new List<STlm3030IsotopePattern>();
                 foreach (STlm3030IsotopePattern iPat in this._tlm3030IsotopePatternList)
                 {
-                    newScanSurveyCondition._tlm3030IsotopePatternList.Add((STlm3030IsotopePattern)iPat.Clone());
+                    newScanSurveyCondition._tlm3030IsotopePatternList.Add(iPat.Clone());
                 }
             }
 

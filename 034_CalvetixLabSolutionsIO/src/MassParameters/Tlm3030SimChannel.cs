@@ -65,7 +65,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             writer.Write(TLM3030SIMCHANNEL_CURRENT_VERSION);
             // This size is the full block length, because a channel has no trailing parts.
-            writer.Write((uint)GetByteStreamLength());
+            writer.Write(GetByteStreamLength());
 
             writer.Write((ushort)_deviceID);
             _tlm3030SimChannel.GetByteStream(writer);

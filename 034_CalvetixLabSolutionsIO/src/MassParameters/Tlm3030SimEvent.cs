@@ -137,7 +137,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
             writer.Write(TLM3030SIMEVENT_CURRENT_VERSION);
             // The module size stops at the channel count. The channels and analog tables that
             // follow are not included.
-            writer.Write((uint)GetByteStreamLocalLength());
+            writer.Write(GetByteStreamLocalLength());
 
             writer.Write((ushort)_deviceID);
             _tlm3030EventParameter.GetByteStream(writer);

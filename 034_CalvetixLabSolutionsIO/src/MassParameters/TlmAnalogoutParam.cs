@@ -83,7 +83,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
         {
             writer.Write(TLMANALOGOUTPARAM_CURRENT_VERSION);
             // This size is the full block length, including both tables.
-            writer.Write((uint)GetByteStreamLength());
+            writer.Write(GetByteStreamLength());
 
             writer.Write(_mode);
             writer.Write(_usedFlag);

@@ -1955,10 +1955,10 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                                         // target. Masses are stored in ten-thousandths, so
                                         // 123.4567 becomes 1234567.
                                         tlmChannel._q1TargetMZRaw = (int)(double.Parse(startMzNode.InnerText) * 10000);
-                                        tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q1TargetMZRaw);
+                                        tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q1TargetMZRaw);
 
                                         tlmChannel._q3TargetMZRaw = (int)(double.Parse(endMzNode.InnerText) * 10000);
-                                        tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q3TargetMZRaw);
+                                        tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q3TargetMZRaw);
 
                                         tlmChannel._eventVoltage[CONTROLMODEFLAG_INDEX_CC_BIAS] = (int)(double.Parse(ceNode.InnerText) * 1000);
 
@@ -2848,7 +2848,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                 case DeviceIds.MSID_8060:
                     if (eventCount == MAX_EVENT_TLM)
                     {
-                        return (UInt32)0;
+                        return 0;
                     }
                     break;
             }
@@ -2875,7 +2875,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
             if (evt == null)
             {
-                return (Int16)1;
+                return 1;
             }
 
             STlm3030EventParam param = null;
@@ -3205,7 +3205,7 @@ namespace Calvetix.LabSolutions.IO.MassParameters
 
                     int simChannelMax = simEvt.GetSIMChannelCount();
 
-                    double perChannelTick = tick / (double)simChannelMax;
+                    double perChannelTick = tick / simChannelMax;
 
                     for (int i = 0; i < simChannelMax; i++)
                     {
@@ -3444,19 +3444,19 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             tlmChannel._pauseTime = (int)(uniqEventParam[i].TgtPauseTime * 10);
                             tlmChannel._autoMSMSInclusion = cha._autoMSMSInclusion;
                             tlmChannel._q1TargetMZRaw = (int)(uniqEventParam[i].PrecursorMz * 10000);
-                            tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q1TargetMZRaw);
+                            tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q1TargetMZRaw);
                             tlmChannel._q3TargetMZRaw = (int)(uniqEventParam[i].ProductMz * 10000);
-                            tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q3TargetMZRaw);
+                            tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q3TargetMZRaw);
                         }
                         else
                         {
                             STlm3030EscanParam scan = scanEvent.GetScanParameter();
                             scan._q3StartMZRaw = (int)(uniqEventParam[i].StartMz * 10000);
-                            scan._q3StartMZ = (int)Tool.ConvertToInstPrecisionMass((long)scan._q3StartMZRaw);
+                            scan._q3StartMZ = (int)Tool.ConvertToInstPrecisionMass(scan._q3StartMZRaw);
                             scan._q3EndMZRaw = (int)(uniqEventParam[i].EndMz * 10000);
-                            scan._q3EndMZ = (int)Tool.ConvertToInstPrecisionMass((long)scan._q3EndMZRaw);
+                            scan._q3EndMZ = (int)Tool.ConvertToInstPrecisionMass(scan._q3EndMZRaw);
                             scan._q1StartMZRaw = (int)(uniqEventParam[i].PrecursorMz * 10000);
-                            scan._q1StartMZ = (int)Tool.ConvertToInstPrecisionMass((long)scan._q1StartMZRaw);
+                            scan._q1StartMZ = (int)Tool.ConvertToInstPrecisionMass(scan._q1StartMZRaw);
                             scan._eventVoltage[CONTROLMODEFLAG_INDEX_CC_BIAS] = (int)(uniqEventParam[i].TgtEventVoltage * 1000);
                             scanEvent.GetEventParameter()._eventTime = (int)(uniqEventParam[i].EventTime * 1000);
                         }
@@ -3495,9 +3495,9 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                             tlmChannel._pauseTime = cha._pauseTime;
                             tlmChannel._autoMSMSInclusion = cha._autoMSMSInclusion;
                             tlmChannel._q1TargetMZRaw = (int)(uniqEventParam[i].PrecursorMz * 10000);
-                            tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q1TargetMZRaw);
+                            tlmChannel._q1TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q1TargetMZRaw);
                             tlmChannel._q3TargetMZRaw = (int)(uniqEventParam[i].ProductMz * 10000);
-                            tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass((long)tlmChannel._q3TargetMZRaw);
+                            tlmChannel._q3TargetMZ = (int)Tool.ConvertToInstPrecisionMass(tlmChannel._q3TargetMZRaw);
 
                             simChannel.SetSIMChannel(tlmChannel);
                             simEvent.AddSIMChannel(simChannel);

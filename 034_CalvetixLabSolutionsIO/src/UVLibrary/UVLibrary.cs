@@ -115,8 +115,8 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             GetSystemTimeAsFileTime( out lHighTime );
 
             // The generated time is left zero, so the first Save stamps it.
-            _file_Header.s_FileProperty.dwHighGeneratedDateTime = (uint)0;
-            _file_Header.s_FileProperty.dwLowGeneratedDateTime = (uint)0;
+            _file_Header.s_FileProperty.dwHighGeneratedDateTime = 0;
+            _file_Header.s_FileProperty.dwLowGeneratedDateTime = 0;
             _file_Header.s_FileProperty.dwHighModifiedDateTime = (uint)( lHighTime >> 32 );
             _file_Header.s_FileProperty.dwLowModifiedDateTime = (uint)lHighTime;
             _file_Header.s_FileProperty.lGeneratedID = _file_lUserID;
@@ -621,7 +621,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             {
                 PDAProcessData process = new PDAProcessData();
 
-                process.ProcId = (ushort)_spectrum_ProcList.process[i].proc_id;
+                process.ProcId = _spectrum_ProcList.process[i].proc_id;
                 ProcessList.ProcessList.Add( process );
             }
 
@@ -840,8 +840,8 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                 case UVLibIndexSearchParam.IndexSearchIndexType.WaveRange:
                     // The spectrum's whole wavelength span must lie inside the requested range,
                     // with the bounds scaled by 100 like the stored values.
-                    if ( ( searchParam.RangeParam[0] * 100 ) <= ( (long)specInfo.Description.dwStartWv ) &&
-                         ( searchParam.RangeParam[1] * 100 ) >= ( (long)specInfo.Description.dwEndWv ) )
+                    if ( ( searchParam.RangeParam[0] * 100 ) <= specInfo.Description.dwStartWv &&
+                         ( searchParam.RangeParam[1] * 100 ) >= specInfo.Description.dwEndWv)
                     {
                         bHit = true;
                     }
@@ -853,8 +853,8 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
                     }
                     break;
                 case UVLibIndexSearchParam.IndexSearchIndexType.LambdaRange:
-                    if ( ( searchParam.RangeParam[0] * 100 ) <= ( (long)specInfo.Description.dwStartLambdaWv ) &&
-                         ( searchParam.RangeParam[1] * 100 ) >= ( (long)specInfo.Description.dwEndLambdaWv ) )
+                    if ( ( searchParam.RangeParam[0] * 100 ) <= specInfo.Description.dwStartLambdaWv &&
+                         ( searchParam.RangeParam[1] * 100 ) >= specInfo.Description.dwEndLambdaWv)
                     {
                         bHit = true;
                     }
@@ -1329,7 +1329,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             // returns an empty string.
             if ( 0 < maxLen )
             {
-                maxLength = Math.Min( ( int )maxLen , pData.Length );
+                maxLength = Math.Min(maxLen, pData.Length );
                 comment = pData.Substring( 0 , maxLength );
             }
             else
@@ -1398,7 +1398,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
 
             if ( 0 < maxLen )
             {
-                maxLength = Math.Min( ( int )maxLen , pData.Length );
+                maxLength = Math.Min(maxLen, pData.Length );
                 compName = pData.Substring( 0 , maxLength );
             }
             else
@@ -1965,7 +1965,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             double dparam;
             IoModuleResult ret = IoModuleResult.S_OK;
 
-            for ( i = 0 ; i < ( int )nMax ; i++ )
+            for ( i = 0 ; i < nMax; i++ )
             {
                 if ( hitList != null )
                 {
@@ -2654,7 +2654,7 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             retStatus = AppendSpectrum( processList ,
                                         pDescription ,
                                         pLambdaInfo ,
-                                        ( Int32 )lPoints ,
+                                          lPoints,
                                         plWavelength ,
                                         pdSpecInt ,
                                         szText

@@ -40,7 +40,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
         internal string DataFilePropTagToXml(XElement rootElem)
         {
             ToolConverter.ExchangeToXML(rootElem, "szVersion", _header.szVersion);
-            ToolConverter.ExchangeToXML(rootElem, "line", (int)_header.line);
+            ToolConverter.ExchangeToXML(rootElem, "line", _header.line);
             return new XDocument(rootElem).ToString(SaveOptions.DisableFormatting);
         }
 

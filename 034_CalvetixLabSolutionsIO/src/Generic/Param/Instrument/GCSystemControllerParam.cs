@@ -529,7 +529,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
               //注入口チェック
               if (_parent.GCInjectionPortParamDataDic.ContainsKey(lineNo))
               {
-                if ((int)HeaterPort == _parent.GCInjectionPortParamDataDic[lineNo].HeaterPort)
+                if (HeaterPort == _parent.GCInjectionPortParamDataDic[lineNo].HeaterPort)
                 {
                   readyInfo = new ReadycheckInfo();
                   readyInfo.UnitName = _parent.GCInjectionPortParamDataDic[lineNo].Name;
@@ -543,7 +543,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
               {
                 foreach (GCDetectorParam detParam in _parent.GCDetectorParamDataListDic[lineNo])
                 {
-                  if ((int)HeaterPort == detParam.HeaterPort)
+                  if (HeaterPort == detParam.HeaterPort)
                   {
                     readyInfo = new ReadycheckInfo();
                     readyInfo.UnitName = detParam.Name;
@@ -564,7 +564,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
           {
             foreach (GCAdditionalHeaterParam addParam in _parent.GCAdditionalHeaterParamDataList)
             {
-              if ((int)HeaterPort == addParam.Port)
+              if (HeaterPort == addParam.Port)
               {
                 readyInfo = new ReadycheckInfo();
                 readyInfo.UnitName = addParam.Name;
@@ -828,7 +828,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
           readyInfo = null;
           foreach (GCAFTParam aftParam in _parent.GCAFTParamDataDic.Values)
           {
-            if ((int)FlowPort == aftParam.FlowPort)
+            if (FlowPort == aftParam.FlowPort)
             {
               readyInfo = new ReadycheckInfo();
               readyInfo.UnitName = aftParam.Name;
@@ -839,7 +839,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
           {
             foreach (GCAdditionalFlowParam addFlowParam in _parent.GCAdditionalFlowParamDataList)
             {
-              if ((int)FlowPort == addFlowParam.Port)
+              if (FlowPort == addFlowParam.Port)
               {
                 readyInfo = new ReadycheckInfo();
                 readyInfo.UnitName = addFlowParam.Name;

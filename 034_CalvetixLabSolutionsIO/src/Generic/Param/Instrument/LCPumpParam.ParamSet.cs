@@ -667,7 +667,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             // This runs after both branches, so an uninstalled pump loses its names even when the
             // mode chose them. The uint cast makes any nonzero ID, negative ones included, count
             // as installed.
-            if ( (uint)PumpADeviceID == 0 )
+            if (PumpADeviceID == 0 )
             {
                 // The total flow is tied to pump A. Without pump A, no mode reports a total flow,
                 // even if other pumps are present.
@@ -690,7 +690,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             }
             // Pump B's check also clears the B concentration and B curve. In the gradient modes
             // these are mixing settings, yet they disappear when pump B has device ID 0.
-            if ( (uint)PumpBDeviceID == 0 )
+            if (PumpBDeviceID == 0 )
             {
                 _BFlowParamName = null;
                 _BConcParamName = null;
@@ -712,7 +712,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             }
             // Only the C-lettered names are cleared here. BConc3, BCurve3 and TFlow3 from Binary
             // gradient x2 stay set even when pump C has device ID 0.
-            if ( (uint)PumpCDeviceID == 0 )
+            if (PumpCDeviceID == 0 )
             {
                 _CFlowParamName = null;
                 _CConcParamName = null;
@@ -734,7 +734,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             }
             // In Binary gradient x2 the D flow and D pressure names are already null, so for that
             // mode this check only clears D's compressibility and mobile-phase names.
-            if ( (uint)PumpDDeviceID == 0 )
+            if (PumpDDeviceID == 0 )
             {
                 _DFlowParamName = null;
                 _DConcParamName = null;

@@ -250,7 +250,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
                     {
                         // Only a stored value of 1 counts as switched on. Any other number, such
                         // as 0 or 2, gives false rather than null.
-                        if (result == (short)1)
+                        if (result == 1)
                         {
                             return true;
                         }
@@ -293,7 +293,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 
                     if (result.HasValue)
                     {
-                        if (result == (short)1)
+                        if (result == 1)
                         {
                             return true;
                         }
@@ -335,7 +335,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 
                     if (result.HasValue)
                     {
-                        if (result == (short)1)
+                        if (result == 1)
                         {
                             return true;
                         }
@@ -377,7 +377,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 
                     if (result.HasValue)
                     {
-                        if (result == (short)1)
+                        if (result == 1)
                         {
                             return true;
                         }

@@ -1282,7 +1282,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
                 // The result is the trailing half-width over the leading one, for example Rt 1000,
                 // T10_s 900 and T10_e 1150 give 150 / 100 = 1.5; integer times are cast so the
                 // division is not truncated.
-                return (double)tPEND / (double)tMS;
+                return tPEND / (double)tMS;
             }
         }
 

@@ -327,7 +327,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
                     {
                         // Convert.ToInt16 returns a value or throws, so tmp is never null here.
                         // Only exactly 1 means enabled, and any other number gives false.
-                        int? tmp = (int?)Convert.ToInt16(value.paramValue);
+                        int? tmp = Convert.ToInt16(value.paramValue);
                         if (tmp.HasValue)
                         {
                             re = tmp == 1 ? true : false;

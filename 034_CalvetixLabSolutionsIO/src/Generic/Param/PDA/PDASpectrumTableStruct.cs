@@ -130,9 +130,9 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
             /// </summary>
             public UInt16 LmaxCnts;                                             // Lmax 数
             public UInt16 LminCnts;                                             // Lmin 数
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)PDA_DTPROC_LAMBDA_PICK_MAX_INSIDE)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = PDA_DTPROC_LAMBDA_PICK_MAX_INSIDE)]
             public S_UVSPEC_LAMBDA[] s_Lmax;      // Lmax情報
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)PDA_DTPROC_LAMBDA_PICK_MAX_INSIDE)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = PDA_DTPROC_LAMBDA_PICK_MAX_INSIDE)]
             public S_UVSPEC_LAMBDA[] s_Lmin;      // Lmin情報
             /// <summary>
             /// 初期化

@@ -45,7 +45,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.PDA
         /// </summary>
         /// <param name="lssRawDataObj">スペクトル情報</param>
         /// <param name="lssDataProcObj">データ処理情報</param>
-        internal UVSpecBgSubStuct(LSSRawDataObject lssRawDataObj, LSSDataProcObject lssDataProcObj) : this((IPDARawData)(PDARawDataObject)(object)lssRawDataObj)
+        internal UVSpecBgSubStuct(LSSRawDataObject lssRawDataObj, LSSDataProcObject lssDataProcObj) : this((PDARawDataObject)(object)lssRawDataObj)
         {
         }
 

@@ -39,7 +39,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
             get
             {
                 LSSParameterValue value;
-                return this.ParamDictionary.TryGetValue(new LSSParameterKey(CONFIGSTREAM, PORT), out value) ? Convert.ToInt32(value.paramValue) : (int?)null;
+                return this.ParamDictionary.TryGetValue(new LSSParameterKey(CONFIGSTREAM, PORT), out value) ? Convert.ToInt32(value.paramValue) : null;
             }
         }
 
