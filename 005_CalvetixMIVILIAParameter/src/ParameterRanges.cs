@@ -223,9 +223,9 @@ namespace Calvetix.MIVILIA.Parameter
             DefaultValue = defaultValue;
             ResolutionFormat = resolution;
             // "F3" gives 3 decimal places; "D", "G" or any other format gives 0.
-            NumberOfDecimalPlaces = (uint)(resolution.StartsWith("F") ? UInt32.Parse(resolution.Substring(1)) : 0);
+            NumberOfDecimalPlaces = resolution.StartsWith("F") ? UInt32.Parse(resolution.Substring(1)) : 0;
             SettingValueResolutionFormat = settingValueResolution;
-            SettingValueNumberOfDecimalPlaces = (uint)(settingValueResolution.StartsWith("F") ? UInt32.Parse(settingValueResolution.Substring(1)) : 0);
+            SettingValueNumberOfDecimalPlaces = settingValueResolution.StartsWith("F") ? UInt32.Parse(settingValueResolution.Substring(1)) : 0;
         }
 
         /// <summary>

@@ -236,7 +236,7 @@ namespace Calvetix.MIVILIA {
         // A segment matches when the time lies within its first event's start and end, both
         // inclusive. Overlapping segments can all match.
         var events = targetSegments[segmentNo - 1];
-        if ((long)events[0].StartTimeMsec <= retentionTime_ms && retentionTime_ms <= (long)events[0].EndTimeMsec) {
+        if (events[0].StartTimeMsec <= retentionTime_ms && retentionTime_ms <= events[0].EndTimeMsec) {
           segmentRange.Add((short)segmentNo);
         }
       }
@@ -249,14 +249,14 @@ namespace Calvetix.MIVILIA {
         var lastData = targetSegments.Last();
 
         // 測定開始時間前の場合
-        if (retentionTime_ms < (long)firstEvent[0].StartTimeMsec) {
+        if (retentionTime_ms < firstEvent[0].StartTimeMsec) {
           // Only the first and last segments are compared for before and after, so this relies on
           // Segments being in time order.
           segmentRange.Add(1);
         }
 
         // 時間終了後の場合
-        else if ((long)lastData[0].EndTimeMsec < retentionTime_ms) {
+        else if (lastData[0].EndTimeMsec < retentionTime_ms) {
           segmentRange.Add((short)targetSegments.Count);
         }
 
@@ -273,7 +273,7 @@ namespace Calvetix.MIVILIA {
             // Between segments, the match is the segment whose first event ended most recently
             // before the time. Segments ending later give negative differences and are skipped,
             // and equal gaps return every tied segment.
-            long sabun = retentionTime_ms - (long)endEvents.EndTimeMsec;
+            long sabun = retentionTime_ms - endEvents.EndTimeMsec;
 
             // 時間差分がマイナスかチェック
             if ((sabun) >= 0) {
@@ -622,7 +622,7 @@ namespace Calvetix.MIVILIA {
         }
 
         // In splitless mode, the GC sampling time must not exceed the solvent cut time.
-        if (isGcInjectionModeSplitless && gcSamplingTime_msec > (long)this.InstParam.SolventCutTimeMsec) {
+        if (isGcInjectionModeSplitless && gcSamplingTime_msec > this.InstParam.SolventCutTimeMsec) {
           tempResult.Add(new ValidateResult(MessageId.AcquisitionMethod, ParameterID.SolventCutTime, 0, ErrorDetail.InvalidSolvent));
         }
 

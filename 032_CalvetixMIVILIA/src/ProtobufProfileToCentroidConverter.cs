@@ -37,7 +37,7 @@ namespace Calvetix.MIVILIA
                 BaseLevelDeviation = baseLevel.BaseLevelDeviation,
                 FirstMz = scanData.StartMz10Mu,
                 EndMz = scanData.EndMz10Mu,
-                CountPerDa = (float)scanData.CountPerDa,
+                CountPerDa = scanData.CountPerDa,
                 NeedAdjustSpectra = 30000 <= scanParameters.ScanSpeedUpers,
                 CentroidThreshold = threshold
             };
@@ -61,8 +61,8 @@ namespace Calvetix.MIVILIA
                 float mzValue = GetMzValue10mu(scanData, peak.Center);
 
                 // centroidの結果が、開始・終了マスの範囲内である場合のみカウントする
-                if ((float)MzConverter.From10000uTo10Mu(acqEvent.ScanEvent.StartMz00001Unit) <= mzValue
-                    && mzValue <= (float)MzConverter.From10000uTo10Mu(acqEvent.ScanEvent.EndMz00001Unit))
+                if (MzConverter.From10000uTo10Mu(acqEvent.ScanEvent.StartMz00001Unit) <= mzValue
+                    && mzValue <= MzConverter.From10000uTo10Mu(acqEvent.ScanEvent.EndMz00001Unit))
                 {
                     // The cast drops the fractional part of the mass.
                     mz10muList.Add((uint)mzValue);
@@ -130,7 +130,7 @@ namespace Calvetix.MIVILIA
                 // Every channel is kept and no mass range is applied.
                 mz10muList.Add(simResult.Q1Mz10Mu);
 
-                uint intensity = simResult.Intensity < 0 ? (uint)0 : simResult.Intensity;
+                uint intensity = simResult.Intensity < 0 ? 0 : simResult.Intensity;
                 
                 if (intensity > eventHeader.BasePeakIntensity)
                 {

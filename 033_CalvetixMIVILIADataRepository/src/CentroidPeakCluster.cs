@@ -18,7 +18,7 @@ namespace Calvetix.MIVILIA.DataRepository
             this._mass = point.Mz_0_0001u;
             // Background intensity is negated so a merge subtracts it; the absolute sum keeps the
             // m/z weighting positive.
-            this._intSum = isBackground ? -point.Intensity : (long)point.Intensity;
+            this._intSum = isBackground ? -point.Intensity : point.Intensity;
             this._absIntSum = Math.Abs(this._intSum);
             this._massAbsIntSum = this._absIntSum * this._mass;
             this._isSaturate = point.IsSaturate;

@@ -548,9 +548,9 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var segmentNo = EventNoToSegmentNo(eventNo);
 
-            var startIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
+            var startIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
 
-            var endIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var endIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
 
             var eventItem = this.GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
 
@@ -595,9 +595,9 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var segmentNo = EventNoToSegmentNo(eventNo);
 
-            var startIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
+            var startIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
 
-            var endIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var endIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
 
             var eventItem = GetAcquisitionMethod().EventList.GetEventByEventId((int)eventNo);
 
@@ -673,9 +673,9 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var segmentNo = EventNoToSegmentNo(eventNo);
 
-            var startIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0);
+            var startIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.First()).ScanNumber : 0;
 
-            var endIndex = (uint)(indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0);
+            var endIndex = indices.Any() ? _spectrumHeaderListStream.Get(indices.Last()).ScanNumber : 0;
 
             return new ChromatogramMIVILIA(ChromatogramType.Mic, segmentNo, eventNo, acqMode, startIndex, endIndex,
                 points);
@@ -726,11 +726,11 @@ namespace Calvetix.MIVILIA.DataRepository
 
             var segmentNo = EventNoToSegmentNo(eventNo);
 
-            var startIndex = (uint)(indices.Length != 0 ? _spectrumHeaderListStream.Get(indices[0]).ScanNumber : 0);
+            var startIndex = indices.Length != 0 ? _spectrumHeaderListStream.Get(indices[0]).ScanNumber : 0;
 
-            var endIndex = (uint)(indices.Length != 0
+            var endIndex = indices.Length != 0
                 ? _spectrumHeaderListStream.Get(indices[indices.Length - 1]).ScanNumber
-                : 0);
+                : 0;
 
             data = new ChromatogramMIVILIA(segmentNo, eventNo, channelNo, GetAcqMode(eventItem),
                 startIndex, endIndex, mzRange.StartMz10mu, mzRange.EndMz10mu, points.ToArray());
