@@ -122,7 +122,7 @@ namespace Calvetix.MIVILIA.DataRepository
         public (int index, T1 value) FindFirst(Func<int, T1, bool> isMatch, Func<int, T1, bool> isSkip, int startIndex, Direction direction)
         {
             // With no break condition, the search runs until a match or the end of the list.
-            return FindFirst(isMatch, isSkip, (index, vlaue) => false, startIndex, direction);
+            return FindFirst(isMatch, isSkip, (index, value) => false, startIndex, direction);
         }
 
         /// <summary>
@@ -156,17 +156,17 @@ namespace Calvetix.MIVILIA.DataRepository
 
             for (var i = loopStartIndex; isLoopContinue(i); i += loopUpdateValue)
             {
-                var viewModel = this.Get(i);
+                var value = this.Get(i);
                 // Skip is checked first, so a skipped item can never match or stop the search.
-                if (isSkip(i, viewModel))
+                if (isSkip(i, value))
                 {
                     continue;
                 }
-                else if (isMatch(i, viewModel))
+                else if (isMatch(i, value))
                 {
-                    return (i, viewModel);
+                    return (i, value);
                 }
-                else if (isBreak(i, viewModel))
+                else if (isBreak(i, value))
                 {
                     break;
                 }

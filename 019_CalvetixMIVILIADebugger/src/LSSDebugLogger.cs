@@ -24,10 +24,10 @@ namespace Calvetix.MIVILIA.Debugger
 			// Any failure here turns Log into a no-op rather than throwing.
 			try
             {
-                string tmp = CLSSDLog.GetDLogDirectory();
+                string dlogDirectory = CLSSDLog.GetDLogDirectory();
                 // An empty DLog directory means DLog is not yet set up, so it is initialized here;
                 // otherwise the existing setup is reused and still counts as initialized.
-                if (string.IsNullOrEmpty(tmp))
+                if (string.IsNullOrEmpty(dlogDirectory))
                 {
                     // GetEntryAssembly can return null under an unmanaged host; the exception is
                     // caught and leaves logging disabled.

@@ -84,25 +84,25 @@ namespace Calvetix.MIVILIA
       // Walks the public instance properties. Any value implementing IList, protobuf repeated
       // fields included, is cleared, and any other non-null value is searched the same way for
       // nested lists.
-      var list = obj.GetType().GetProperties(
+      var properties = obj.GetType().GetProperties(
         BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty );
 
-      foreach( var item in list )
+      foreach( var property in properties )
       {
         // Indexers cannot be read without arguments, so they are skipped.
-        if( item.GetIndexParameters().Length != 0 ) continue;
+        if( property.GetIndexParameters().Length != 0 ) continue;
 
-        var value = item.GetValue( obj );
+        var value = property.GetValue( obj );
         if( value == null ) continue;
 
-        var list2 = value as IList;
-        if( list2 != null )
+        var list = value as IList;
+        if( list != null )
         {
-          list2.Clear();
+          list.Clear();
           continue;
         }
 
-        ClearList( item.GetValue( obj ) );
+        ClearList( property.GetValue( obj ) );
       }
     }
   }
