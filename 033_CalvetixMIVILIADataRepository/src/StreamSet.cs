@@ -36,10 +36,10 @@ namespace Calvetix.MIVILIA.DataRepository
         private const string _baseLevel = "BaseLevel";
         private const string _streamInfo = "StreamInfo";
         /// <summary>
-        /// Despite the name this is a byte count per read chunk, and it must stay within int range
-        /// because each chunk is cast to int for Read.
+        /// Byte count per read chunk. It must stay within int range because each chunk is cast to
+        /// int for Read.
         /// </summary>
-        private static long _maxReadStreamSize_MB = 100000000;
+        private static long _maxReadChunkSizeBytes = 100000000;
 
         public StreamSet()
         {
@@ -152,7 +152,7 @@ namespace Calvetix.MIVILIA.DataRepository
                     {
                         // Reads in chunks so a long stream never needs one array larger than the
                         // chunk limit.
-                        long readByteSize = Math.Min(item.Value.Length - readPos, _maxReadStreamSize_MB);
+                        long readByteSize = Math.Min(item.Value.Length - readPos, _maxReadChunkSizeBytes);
 
                         byte[] datas = item.Value.Read(readPos, (int)readByteSize);
 
