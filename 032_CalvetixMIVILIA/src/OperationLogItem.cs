@@ -163,11 +163,11 @@ namespace Calvetix.MIVILIA {
 
         output.Flush();
 
-        var wk = stream.ToArray();
+        var serialized = stream.ToArray();
         // Default values are not written, so the output is empty only when Time is null and every
         // other field holds 0 or an empty string. Such an item throws here instead of returning
         // zero bytes.
-        if (wk.Length <= 0 ) //2020/10/27 Add State.Codeのチェックで0の値を検出していた為、がうすに対して保存指示を実施していた為
+        if (serialized.Length <= 0 ) //2020/10/27 Add State.Codeのチェックで0の値を検出していた為、がうすに対して保存指示を実施していた為
         {
             throw new System.ArgumentNullException();
                 }

@@ -179,18 +179,18 @@ namespace Calvetix.MIVILIA
             {
                 BaseLevel = baseLevel;
                 IsDecchiage = isDecchiage;
-                var xPeakMonitorData = Device.PeakMonitorData.Parser.ParseFrom(bytes);
+                var newPeakMonitorData = Device.PeakMonitorData.Parser.ParseFrom(bytes);
                 // Compares against the previous message, so this must run before _peakMonitorData
                 // is replaced.
                 bool needsCreateList =
-                   _peakMonitorData.StartMz10Mu != xPeakMonitorData.StartMz10Mu ||
-                   _peakMonitorData.EndMz10Mu != xPeakMonitorData.EndMz10Mu ||
-                   _peakMonitorData.MeasurementPoint != xPeakMonitorData.MeasurementPoint ||
-                   _peakMonitorData.MeasurementPoint != xPeakMonitorData.IntensityList.Count ||
-                   _peakMonitorData.MeasurementPointPerMass != xPeakMonitorData.MeasurementPointPerMass ||
-                   _peakMonitorData.FrontMzMargin10Mu != xPeakMonitorData.FrontMzMargin10Mu ||
-                   _peakMonitorData.BehindMzMargin10Mu != xPeakMonitorData.BehindMzMargin10Mu;
-                _peakMonitorData = xPeakMonitorData;
+                   _peakMonitorData.StartMz10Mu != newPeakMonitorData.StartMz10Mu ||
+                   _peakMonitorData.EndMz10Mu != newPeakMonitorData.EndMz10Mu ||
+                   _peakMonitorData.MeasurementPoint != newPeakMonitorData.MeasurementPoint ||
+                   _peakMonitorData.MeasurementPoint != newPeakMonitorData.IntensityList.Count ||
+                   _peakMonitorData.MeasurementPointPerMass != newPeakMonitorData.MeasurementPointPerMass ||
+                   _peakMonitorData.FrontMzMargin10Mu != newPeakMonitorData.FrontMzMargin10Mu ||
+                   _peakMonitorData.BehindMzMargin10Mu != newPeakMonitorData.BehindMzMargin10Mu;
+                _peakMonitorData = newPeakMonitorData;
 
                 if (needsCreateList || _peakMonitorData.StartMz10Mu == _peakMonitorData.EndMz10Mu)
                 {
@@ -281,7 +281,7 @@ namespace Calvetix.MIVILIA
                     BaseLevelDeviation = BaseLevel.BaseLevelDeviation,
                     FirstMz = _peakMonitorData.StartMz10Mu,
                     EndMz = _peakMonitorData.EndMz10Mu,
-                    CountPerDa = xPeakMonitorData.MeasurementPointPerMass
+                    CountPerDa = newPeakMonitorData.MeasurementPointPerMass
                 };
                 ClearCentroids();
                 uint maxPeakTopIntensity = 0;

@@ -71,9 +71,9 @@ namespace Calvetix.MIVILIA {
         var output = new Google.Protobuf.CodedOutputStream(stream);
         WriteTo(output);
         output.Flush();
-        var wk = stream.ToArray();
+        var serialized = stream.ToArray();
         // An empty Details list serializes to zero bytes and therefore throws here.
-        if (wk.Length <= 0) //2020/10/27 Add State.Codeのチェックで0の値を検出していた為、がうすに対して保存指示を実施していた為
+        if (serialized.Length <= 0) //2020/10/27 Add State.Codeのチェックで0の値を検出していた為、がうすに対して保存指示を実施していた為
         {
             throw new System.ArgumentNullException();
         }
