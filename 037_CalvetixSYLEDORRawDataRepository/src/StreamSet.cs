@@ -15,7 +15,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         /// The chunk size for checksum reads, in bytes (100,000,000). It is even, so only the final
         /// chunk of a stream can have an odd length.
         /// </summary>
-        private static long _maxReadStreamSize_MB = 100 * 1000 * 1000; // 100Mbyte
+        private static long _maxReadChunkSizeBytes = 100 * 1000 * 1000; // 100Mbyte
 
         /// <summary>
         /// Maps stream names to accessors. The names below must match the stream names stored in
@@ -301,7 +301,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                 {
                     // Reads in bounded chunks so a large stream is never loaded into memory at
                     // once.
-                    var size = Math.Min(streamAccessor.Length - readSize, _maxReadStreamSize_MB);
+                    var size = Math.Min(streamAccessor.Length - readSize, _maxReadChunkSizeBytes);
                     var buffer = streamAccessor.Read(readSize, (int)size);
                     var bufferLength = buffer.Length;
                     byte[] even = new byte[bufferLength % 2 == 0 ? bufferLength : bufferLength + 1];
