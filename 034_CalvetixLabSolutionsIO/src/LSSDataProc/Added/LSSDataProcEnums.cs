@@ -64,7 +64,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
     /// Constants of the LC/GC data processing named by its callers (missing from the first commit):
-    /// the group/curve id that stands for "all" (-100, as LSSDataProcObject.11.cs documents it).
+    /// the group/curve id that stands for "all" (-100, as LSSDataProcObject.CalibPointsAndResults.cs documents it).
     /// </summary>
     internal static class CONST
     {
