@@ -10,7 +10,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     internal static class GroupingMode
     {
         // As QuantitationParamObject.ConvertToS_QUANT's case comments number them; On is batch calibration
-        // (MakeCalCurve 1 makes the group curve), as the twin CalibrationMs.6.cs:174 and MethodObject.cs:1266 read it.
+        // (MakeCalCurve 1 makes the group curve), as the twin CalibrationMs.CalDataNamesAndGroupPoints.cs:174 and MethodObject.cs:1266 read it.
         internal const short GROUP_CALCULATE = 2;
         internal const short GROUP_NOT_USED = 0;
         internal const short GROUP_SINGLE_LEVEL = 1;
@@ -19,7 +19,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal static class MakeCalcurveMethods
     {
-        internal const short On = 1;    // as MassDataProcObject.31/.32.cs and CalibrationMs.6.cs:174 read MakeCalCurve
+        internal const short On = 1;    // as MassDataProcObject.31/.32.cs and CalibrationMs.CalDataNamesAndGroupPoints.cs:174 read MakeCalCurve
     }
 
     internal static class SwitchType
@@ -200,7 +200,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpClusterToDataflag
     {
-        GroupingProcess = 2,    // DeleteGroupingprocess 2 groups, as MassDataProcObject.29.cs:420 and twin CalibrationMs.5.cs:366 read it
+        GroupingProcess = 2,    // DeleteGroupingprocess 2 groups, as MassDataProcObject.29.cs:420 and twin CalibrationMs.CreateCurveExecAndGroup.cs:366 read it
     }
 
     internal enum Qmethod
@@ -216,7 +216,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpUseDilfactor
     {
-        YES = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC,   // as MassDataProcObject.32/.33.cs and twin CalibrationMs.4.cs read it
+        YES = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC,   // as MassDataProcObject.32/.33.cs and twin CalibrationMs.CreateCurve.cs read it
     }
 
     internal enum PeakDataError

@@ -29,7 +29,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             Setting = 0,
         }
 
-        /// <summary>A level concentration that is not used (CalibrationMs.5.cs marks such levels -1).</summary>
+        /// <summary>A level concentration that is not used (CalibrationMs.CreateCurveExecAndGroup.cs marks such levels -1).</summary>
         public const float ConcValueNotUse = -1.0f;
     }
 
