@@ -144,7 +144,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             _lssChromatogramObject = new LSSChromatogramObject();
             _massChromatogramObject = new MassChromatogramObject();
             //配列の各要素は、比較式で0～n-1の間を処理するのでnが0
-            // #4673：データがなくなったときのために一応ここにも条件追加
+            // データがなくなったときのために一応ここにも条件追加
             _massChromatogramObject.TotalPoints = 0;
         }
 
@@ -178,7 +178,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         /// <summary>
         /// <para> CAUConv2DChrom.cpp M_CAUConv2DChromAnalysis.SubCalcNoiseInfo():
-        /// #4441 ノイズ下限値機能 #4738</para>
+        /// ノイズ下限値機能</para>
         /// </summary>
         public bool UseMinNoise
         {
@@ -186,7 +186,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
         /// <summary>
         /// <para> CAUConv2DChrom.h M_CAUConv2DChromAnalysis.HPP.SetMinNoiseValue:
-        /// #4441 ノイズ下限値機能 #4738</para>
+        /// ノイズ下限値機能</para>
         /// </summary>
         public NoiseValue MinNoiseValue
         {
@@ -194,14 +194,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         }
 
         /// <summary>
-        /// <para> ノイズ範囲自動算出の有無 #4441 ノイズ下限値機能 #4480 M_CAUConv2DChromAnalysis.Calc_NoiseDriftRange</para>
+        /// <para> ノイズ範囲自動算出の有無 ノイズ下限値機能 M_CAUConv2DChromAnalysis.Calc_NoiseDriftRange</para>
         /// </summary>
         public bool NoiseAuto
         {
             get; set;
         }
         /// <summary>
-        /// M_CNoiseDriftrangeCalculator.m_Calculator.NoiseInterval. #4441 ノイズ下限値機能 #4738
+        /// M_CNoiseDriftrangeCalculator.m_Calculator.NoiseInterval. ノイズ下限値機能
         /// </summary>
         public float NoiseInterval
         {
@@ -365,7 +365,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     _time = Enumerable.Repeat(0.0, (int)n).ToArray();
                     if (_time == null)
                     {
-                        //#22198
                         _chromDataArray = null;
                         ret = IoModuleResult.E_OUTOFMEMORY;
                         return ret;
@@ -435,7 +434,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
 
             _driftFrom = dFrom;
-            _driftTo = dTo; //ドリフト計算が完了していなくてもプロパティを書き換える現状(#219)
+            _driftTo = dTo; //ドリフト計算が完了していなくてもプロパティを書き換える現状
 
             return true;
         }
@@ -447,7 +446,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         {
             bool ret = true;
 
-            // #22294
             // ★★CLASSTAB番号861049 ASTM法ノイズ算出範囲
             //         相定義ファイルに追加の項目が増えてしまうため、本仕様はLC/GCで統一しない
             if ((period < LssBcASTMCalcMinConst) || (period > LssBcASTMCalcMaxConst))
@@ -523,7 +521,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     nmax = (int)_massChromatogramObject.TotalPoints-1;
 
                 dtmin = _massChromatogramObject.RetTimeList[nmax] / 60000.0;
-                // #1152
                 if (Tool_CompareDouble(tmin, dtmin, CompareMinDigit) != (int)ECompareResult.eSmaller)
                 {
                     // 最大の数値が検索値以下の場合
@@ -556,7 +553,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                     d1 = _massChromatogramObject.RetTimeList[nlt] / 60000.0;
                     dtmin = _massChromatogramObject.RetTimeList[nmax] / 60000.0;
-                    // #22546 fix candidateMaxのインデックスが代入されていなかったので修正
+                    // fix candidateMaxのインデックスが代入されていなかったので修正
                     if (Tool_CompareDouble(Math.Abs(tmin - d1), Math.Abs(tmin - dtmin), CompareMinDigit) == (int)ECompareResult.eSmaller)
                     {
                         out_nidx = nlt;
@@ -570,7 +567,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
             else // インターバルがある時
             {
-                // #21474
                 if (0 < _massChromatogramObject.Interval)
                 {
                     // 遅延時間除く
@@ -701,7 +697,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         public IoModuleResult Calculate()
         {
-            // #21774
             IoModuleResult ret_indCalc = IoModuleResult.S_OK;
             IoModuleResult ret_driftCalc = IoModuleResult.S_OK;
             IoModuleResult stat = IoModuleResult.S_OK;
@@ -720,21 +715,19 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         // variant fills _aSTMNoiseMSList, which GetNoiseResult then uses to
                         // recompute the result.
                         if (bRet && _modeLCMS == 1 &&
-                            _noiseResult == 0.0)// #21502
+                            _noiseResult == 0.0)
                         {
                             bRet = CalculateASTMNoiseMS();
                         }
 
                         if (!bRet)
                         {
-                            // #21774
                             ret_indCalc = IoModuleResult.E_FAIL;
                         }
                         break;
                     case ENoiseMethod.eRMS:
                         //若干計算方法が違うがこっちの方が目的に近い計算方法
 
-                        //#22016
                         if (NoiseAuto)
                         {
 
@@ -745,7 +738,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                             if (!CalculateRMSNoise())
                             {
-                                // #21774
                                 ret_indCalc = IoModuleResult.E_FAIL;
                             }
                         }
@@ -780,11 +772,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
             if (DriftTest && !CalculateDrift())
             {
-                // #21774
                 ret_driftCalc = IoModuleResult.E_FAIL;
             }
 
-            // #21774
             if (Tool.Failed(ret_indCalc))
             {
                 stat = ret_indCalc;
@@ -885,7 +875,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                     break;
             }
-            // #4441 ノイズ下限値機能 #4738
+            // ノイズ下限値機能
             if (UseMinNoise)
             {
                 _noiseResult = Math.Max(_noiseResult, MinNoiseValue.ASTM());
@@ -1063,7 +1053,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             }
                         }
 
-                        // #22146
                         if (isPeak != null)
                         {
                             isPeak = null;
@@ -1082,7 +1071,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                         if (UseMinNoise)
                         {
-                            // #4441 ノイズ下限値機能 #4738
+                            // ノイズ下限値機能
                             _noiseResult = Math.Max(_noiseResult, MinNoiseValue.rms());
                         }
                     }
@@ -1109,7 +1098,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // ASTM/2, so the lower limit is applied on the same scale.
                 _noiseResult = dEPNoise / 2.0;
 
-                // #4441 ノイズ下限値機能 #4738
+                // ノイズ下限値機能
                 if (UseMinNoise)
                 {
                     _noiseResult = Math.Max(_noiseResult, MinNoiseValue.EP());
@@ -1130,7 +1119,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             Double mStart = 0.0;
             Double mStop = 0.0;
 
-            // #20300 2D/MSクロマトの一致および範囲内を考慮する場合に必要
+            // 2D/MSクロマトの一致および範囲内を考慮する場合に必要
             if (!_useMassChromato)
             {
                 mStart = _lssChromatogramObject.StartRT / 60000.0;
@@ -1168,7 +1157,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             // The same half band applies here, computed from the residuals against a fitted line
             // that excludes peak ranges.
             _noiseResult = (mMaxRef - mMinRef) / 2.0;
-            // #4441 ノイズ下限値機能 #4738
+            // ノイズ下限値機能
             if (UseMinNoise)
             {
                 _noiseResult = Math.Max(_noiseResult, MinNoiseValue.EP());
@@ -1218,7 +1207,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 double mStart = 0.0;
                 double mStop = 0.0;
 
-                // #20300 2D/MSクロマトの一致および範囲内を考慮する場合に必要
+                // 2D/MSクロマトの一致および範囲内を考慮する場合に必要
                 if (!_useMassChromato)
                 {
                     mStart = _lssChromatogramObject.StartRT / 60000.0;
@@ -1365,7 +1354,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// </summary>
         public double GetNoiseResult()
         {
-            // #4441 計算式異なるので_noiseResult計算が終わった時点でここへ来る
+            // 計算式異なるので_noiseResult計算が終わった時点でここへ来る
             if (0 < _aSTMNoiseMSList.Count())
             {
                 CalcResultASTMNoiseMS();
@@ -1375,7 +1364,6 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         } // GetNoiseResult
 
 
-        // #4441 #4554
         /// <summary>
         /// ASTM法追加修正クロマトと特定点情報後にこれをうごかす
         /// </summary>
@@ -1452,7 +1440,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                     break;
             }
-            // #4441 ノイズ下限値機能 #4738
+            // ノイズ下限値機能
             if (UseMinNoise)
             {
                 _noiseResult = Math.Max(_noiseResult, MinNoiseValue.ASTM());
@@ -1567,7 +1555,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             // unsigned index.
             if (TimeToIndex(dTo) <= 0)
             {
-                return false; // #21454 TimeToIndex(dTo) - 1が0の場合はほかに移動
+                return false; // TimeToIndex(dTo) - 1が0の場合はほかに移動
             }
 
             uint to = 0;
@@ -1578,7 +1566,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             uint numOfData = _useMassChromato ?
                 _massChromatogramObject.TotalPoints : _lssChromatogramObject.TotalPoints;
 
-            // #37821-1 2D/MSクロマトの一致および範囲内を考慮する場合、配列数はクロマトデータ数と同じ必要がある。
+            // 2D/MSクロマトの一致および範囲内を考慮する場合、配列数はクロマトデータ数と同じ必要がある。
             pulUse = Enumerable.Repeat<uint>(0, (int)numOfData).ToArray();
             if (pulUse == null) return false;
 
@@ -1591,7 +1579,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             for (int j = 0; j < _peakDetectedRangeArray.Count; ++j)
             {
 
-                // #20300 2D/MSクロマトの一致および範囲内を考慮する場合に必要
+                // 2D/MSクロマトの一致および範囲内を考慮する場合に必要
                 PeakDetectedRange pkTr = new PeakDetectedRange();
                 pkTr.from = _peakDetectedRangeArray[j].from;
                 pkTr.to = _peakDetectedRangeArray[j].to;
@@ -1619,7 +1607,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
             if (!isValidStart) return false;
             
-			// #1038 ノイズ計算範囲が少ないと無限大の計算が発生する処理回避処理
+			// ノイズ計算範囲が少ないと無限大の計算が発生する処理回避処理
 			// 後半に1つも有効な点がないときfalseを返す。
 			bool isValidStop = false;
             for (uint i = middle; i <= to; i++)
@@ -1638,7 +1626,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             bool bRet = CalcLeastSquaresMethodMaxMin(_time, _chromDataArray, pulUse,
                 (int)(numOfData), ref dA, ref dB, ref dMax, ref dMin);
 
-            if (pulUse != null) pulUse = null;			// #22360
+            if (pulUse != null) pulUse = null;
 
             if (bRet)
             {
@@ -1720,7 +1708,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     }
                 }
 
-                // #4441 #4554 Ignored Regionsの判定処理
+                // Ignored Regionsの判定処理
 
                 for (int i = 0; i < numOfPeak; ++i)
                 {
@@ -1738,7 +1726,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // 0, even when every residual has the same sign.
                 minTmp = maxTmp = 0.0;
 
-				// #4441 2次元クロマトの最大値、最小値を求める
+				// 2次元クロマトの最大値、最小値を求める
                 // 最小二乗法で求めた推定直線から差し引いて考える
                 for (uint i = f; i <= t && i < numOfData; ++i)
                 {
@@ -1754,11 +1742,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                 		if (offLoData > maxTmp)
                 		{
-                			maxTmp = offLoData;					// #21816
+                			maxTmp = offLoData;
                 		}
                 		if (offLoData < minTmp)
                 		{
-                			minTmp = offLoData;					// #21816
+                			minTmp = offLoData;
                 		}
                 	}
                 }
@@ -1818,7 +1806,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
             }
 
-            // #4441 #4554 Ignored Regionsの判定処理
+            // Ignored Regionsの判定処理
 
             for (int p = 0; p < numOfPeak; ++p)
             {
@@ -2035,9 +2023,9 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         #endregion
 
-        #region #4441 ノイズ下限値機能，ノイズ範囲機能  CalcDriftTest, get min noise range  #21627, #22016, #22017
+        #region ノイズ下限値機能，ノイズ範囲機能  CalcDriftTest, get min noise range
         /// <summary>
-        /// <para> CAUPackagePreDefinedHPP.HPP ノイズ下限値機能 #4441 #4738 </para>
+        /// <para> CAUPackagePreDefinedHPP.HPP ノイズ下限値機能 </para>
         /// </summary>
         public class NoiseValue
         {
@@ -2211,13 +2199,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
         /// <summary>
         /// <para> CAUConv2DChromAnalysis.CalcDriftTest
-        /// #22016 測定区間始点、測定区間終点インデクスをメンバ変数へ代入.</para>
+        /// 測定区間始点、測定区間終点インデクスをメンバ変数へ代入.</para>
         /// </summary>
         public void SetNoiseTimeRange(int start, int end)
         {
             _start_ptime = start;
             _end_ptime = end;
         }
-        #endregion #4441 ノイズ範囲機能
+        #endregion ノイズ範囲機能
     }
 }
