@@ -823,7 +823,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
             strFigures = $"{figures[0]},{figures[1]},{figures[2]},{figures[3]}";
 
-            var sourcePeakTables = inPeakTables.Select(x => (LSSPeakTable)x.Item2.Clone()).ToList();
+            var sourcePeakTables = inPeakTables.Select(x => x.Item2.Clone()).ToList();
 
             List<LSSPeakTable> dest_peakTables;
             // Only mode 1 passes the stored curves. Every other mode is sent as 0 with null
@@ -1030,7 +1030,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     var t = peakTable.Table[j];
                     // Each value clears its own flag bit and resets to 0 before being recomputed,
                     // so a row that no longer qualifies does not keep an old value.
-                    t.conc_calc_flag &= Tool.BitReverse((byte)1);
+                    t.conc_calc_flag &= Tool.BitReverse(1);
                     t.conc_pct = 0.0;
                     if (compConcSum > 0 && t.id_no > 0)
                     {
@@ -1038,7 +1038,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         t.conc_pct = (t.conc / compConcSum) * 100;
                     }
 
-                    t.conc_calc_flag &= Tool.BitReverse((byte)2);
+                    t.conc_calc_flag &= Tool.BitReverse(2);
                     t.norm_conc = 0;
                     if (normalizationTotal > 0.0 && t.id_no > 0)
                     {
@@ -1046,7 +1046,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         t.norm_conc = (t.conc / normalizationTotal) * 100;
                     }
 
-                    t.conc_calc_flag &= Tool.BitReverse((byte)16);
+                    t.conc_calc_flag &= Tool.BitReverse(16);
                     t.detect_limit = 0.0;
                     if (t.height > 0 && t.id_no > 0)
                     {
@@ -1057,7 +1057,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         t.detect_limit = detectLimitCoef * t.conc * t.noise / t.height;
                     }
 
-                    t.conc_calc_flag &= Tool.BitReverse((byte)32);
+                    t.conc_calc_flag &= Tool.BitReverse(32);
                     t.quant_limit = 0.0;
                     if (t.height > 0 && t.id_no > 0)
                     {

@@ -155,7 +155,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     // When dilution is applied per mass, the scaling is left to that stage.
                     // Otherwise conc becomes conc × dilution / amount, for example 2.0 × 10 / 0.5
                     // = 40.
-                    if (quantParam.UseDilfactor != (short)QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS) //the result is not group level
+                    if (quantParam.UseDilfactor != QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS) //the result is not group level
                     {
                         groupPeakTblAry.conc = groupPeakTblAry.conc * sampleInfo.DilutionFactor / sampleInfo.SampleAmount;
                     }
@@ -169,7 +169,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         groupPeakTblAry.conc = 0.0;
                     }
 
-                    if (quantParam.UseDilfactor != (short)QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS) //the result is not group level
+                    if (quantParam.UseDilfactor != QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS) //the result is not group level
                     {
                         groupPeakTblAry.conc = groupPeakTblAry.conc * sampleInfo.DilutionFactor / sampleInfo.SampleAmount;
                     }
@@ -540,7 +540,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     }
 
                     preconc = peakData.conc;
-                    if (quantParam.UseDilfactor != (short)QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS)
+                    if (quantParam.UseDilfactor != QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS)
                     {
                         //希釈倍率が、マス、ID単位、試料毎でない場合、
                         //全体試料濃度換算する
@@ -567,7 +567,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     }
 
                     preconc = peakData.conc;
-                    if (quantParam.UseDilfactor != (short)QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS)
+                    if (quantParam.UseDilfactor != QuantitationParamEntryWordDefs.USE_DIL_FACTOR_PER_MASS)
                     {
                         //希釈倍率が、マス、ID単位、試料毎でない場合、
                         //全体試料濃度換算する

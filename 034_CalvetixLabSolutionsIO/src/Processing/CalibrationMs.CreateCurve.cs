@@ -403,7 +403,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     // concentration times FactorK.
                                     if (quantParam.UseDilfactor == 11)
                                     {
-                                        dblConc[makeNum] = (float)pCalPeakList[k].Conc;
+                                        dblConc[makeNum] = pCalPeakList[k].Conc;
                                     }
                                     else
                                     {

@@ -282,7 +282,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             // 前準備 ファイル名を検量線データファイルにセットするために
             foreach (var sample in standardSamples)
             {
-                short time = (short)sample.AveTime;
+                short time = sample.AveTime;
                 // AddFileName may change the time number, which is written back to AveTime, so
                 // SetPeakData uses the adjusted slot.
                 result = AddFileName(calibDataFile, sample.LevelNo, ref time, sample.FileName);
@@ -302,7 +302,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 result = SetPeakData(ToCalPeakDataList(sample.IdentifiledPeaks, compCount),
                     sample.SampleInfo,
                     sample.LevelNo,
-                    (short)sample.AveTime,
+                    sample.AveTime,
                     quantitationParam, ref compounds, compoundsOriginal, calibDataFile, ref calibPeaks);
                 if (result.Failed())
                 {
@@ -517,7 +517,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     }
                     else
                     {
-                        calPeak.ConcStd = (float)1;
+                        calPeak.ConcStd = 1;
                     }
 
                     // The point is dropped when it is disabled, or when it has a concentration but

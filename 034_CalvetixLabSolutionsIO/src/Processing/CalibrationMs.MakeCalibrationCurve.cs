@@ -147,7 +147,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     }
                     calibPeak.IdNo = (short)(i + 1);
                     calibPeak.LevelNo = levelNo;
-                    calibPeak.Conc = (float)groupTable.Conc[levelNo - 1];
+                    calibPeak.Conc = groupTable.Conc[levelNo - 1];
 
                     if (1 == groupTable.CalcBy) // by Area
                     {
@@ -393,7 +393,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     {
                         if (calPeak.AreaIs[time] != 0)
                         {
-                            response_ratio = (double)calPeak.AreaRaw[time] / calPeak.AreaIs[time];
+                            response_ratio = calPeak.AreaRaw[time] / calPeak.AreaIs[time];
                         }
                         else
                         {

@@ -440,7 +440,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     stdArea[retVal] -= calCurve.BlankOffset;
                 }
                 // The level's known concentration scaled by the compound's FactorK.
-                stdConc[retVal] = (double)(compTbl.Conc[calPeakList[i].LevelNo - 1]) * compTbl.FactorK;
+                stdConc[retVal] = compTbl.Conc[calPeakList[i].LevelNo - 1] * compTbl.FactorK;
 
                 // Method 3 turns the concentration into a ratio to the internal standard's
                 // concentration at the same level; a missing internal standard or one at zero or
@@ -451,7 +451,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                     if (null != compTblIs && compTblIs.Conc[calPeakList[i].LevelNo - 1] > 0.0)
                     {
-                        stdConc[retVal] /= (double)(compTblIs.Conc[calPeakList[i].LevelNo - 1]) * compTblIs.FactorK;
+                        stdConc[retVal] /= compTblIs.Conc[calPeakList[i].LevelNo - 1] * compTblIs.FactorK;
                     }
                     // With offset correction, the averaged ratio is rebuilt from the raw areas so
                     // the blank offset is taken away before dividing by the internal standard

@@ -261,7 +261,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
             foreach (var group in groups)
             {
-                recv = QuantitateGroup((short)group.GroupId, groups, compoundsFromGroups, 
+                recv = QuantitateGroup(group.GroupId, groups, compoundsFromGroups, 
                                        ref groupResults, ref peakTableArray, groupCalibPeaks,
                                        ref groupCalibCurves, massType, sampleInfo, quantitationParam,
                                        groupIdToCompoundLookup, compoundResults, noIdentifiedCompounds);

@@ -654,12 +654,12 @@ namespace Calvetix.LabSolutions.IO.Processing
                         }
                         else
                         {
-                            calculatedSiValue = (short)Tool.NotCalculatedSi;
+                            calculatedSiValue = Tool.NotCalculatedSi;
                         }
 
                         // [ADC-4518] Bug fix may remain isolated with changed specifications.
                         if (((int)QuantitationParam.UseSindexKind.Enabled != qntParam.UseSindex)
-                            || ((short)Tool.NotCalculatedSi == calculatedSiValue)
+                            || (Tool.NotCalculatedSi == calculatedSiValue)
                             || (calculatedSiResult < calculatedSiValue))
                         {
                             calculatedSiResult = calculatedSiValue;
@@ -757,7 +757,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // Only the first reference ion's ArMode chooses the mode; the default value, or
                 // the Calvetix default on GCMS, falls back to the common setting.
                 short defaultArMode = refIonList[0].ArMode;
-                if (defaultArMode == (int)MassIdentTable.ArModeDefaultValue ||
+                if (defaultArMode == MassIdentTable.ArModeDefaultValue ||
                     ((int)QuantitationParam.DefaultRefIonModeKind.Calvetix == qntParam.DefaultRefIonMode && massType == MassType.GCMS))
                 {
                     defaultArMode = qntParam.DefaultRefIonMode;
@@ -886,8 +886,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                 //非対象ピーク(Area,High=0,IdNo=0)
                 for (var cnt = 0; cnt < candidateCount; cnt++)
                 {
-                    trgPeakInTimeRangeCandidateList[(int)cnt].IdNo = 0;
-                    trgPeakInTimeRangeCandidateList[(int)cnt].Conc = 0.0;
+                    trgPeakInTimeRangeCandidateList[cnt].IdNo = 0;
+                    trgPeakInTimeRangeCandidateList[cnt].Conc = 0.0;
                 }
                 //対象ピーク(Area,High=0,IdNo=0)
                 identPeak.IdNo = compId;
@@ -971,11 +971,11 @@ namespace Calvetix.LabSolutions.IO.Processing
                 {
                     // The window is Rt × percent / 100 / 100 plus 1200. For example Rt 300000 with
                     // a window of 5 and Percent 100 gives 300000×5/10000+1200 = 1350.
-                    width = (int)(double)((double)width * (double)quantParam.TargWindow / (double)Constant.Percent / (double)Constant.Percent + 1200.0);
+                    width = (int)(double)(width * (double)quantParam.TargWindow / Constant.Percent / Constant.Percent + 1200.0);
                 }
                 else
                 {
-                    width = (int)(double)((double)width * (double)quantParam.RefWindow / (double)Constant.Percent / (double)Constant.Percent + 1200.0);
+                    width = (int)(double)(width * (double)quantParam.RefWindow / Constant.Percent / Constant.Percent + 1200.0);
                 }
             }
             area = peakData.Area;
@@ -1094,7 +1094,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     // The target window setting applies to ISTD and target kinds; all other types
                     // use the reference window.
                     windowValueForComp = compTbl.Type == PeakTypes.Is || compTbl.IsTypeTargetKind(isGcms) ? quantParam.TargWindow : quantParam.RefWindow;
-                    identWindow = (int)(double)((double)compTbl.Rt * (double)windowValueForComp / (double)Constant.Percent / (double)Constant.Percent + 1200.0);
+                    identWindow = (int)(double)(compTbl.Rt * (double)windowValueForComp / Constant.Percent / Constant.Percent + 1200.0);
                     break;
                 case (short)MassCompoundTable.WbFlagValue.Band:
                     identWindow = compTbl.Band;
@@ -1163,7 +1163,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 bool isCalculatedSiValid = false;
                 short calculatedSiValue = peak.CalculatedSi;
 
-                if (1 == quantParam.UseSindex && (short)Tool.NotCalculatedSi != calculatedSiValue)
+                if (1 == quantParam.UseSindex && Tool.NotCalculatedSi != calculatedSiValue)
                 {
                     isCalculatedSiValid = true;
                     // The minimum SI filter applies only once some peak has been chosen (ret >=
@@ -1324,7 +1324,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             short refIonCount = (short)refIonList.Count;
 
             // Returns None unless there are 1 to 5 reference ions.
-            if ((int)RefionFlagState.One > refIonCount || refIonCount > (short)(int)RefionFlagState.Five)
+            if ((int)RefionFlagState.One > refIonCount || refIonCount > (int)RefionFlagState.Five)
             {
                 return (short)RefionFlagState.None;
             }
@@ -1337,7 +1337,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             // The time span is the target RT ± PeakWidth for automatic peak picking (PeakWidth ×
             // 1000; for example 0.05 gives ±50), or the target's own T1..T2 for iPreCFinder and AI
             // picking; for other algorithms the span stays 0..0.
-            if ((int)HakeiParam.PeakPickAlgorithmKind.Automatic == (int)hakeiParam.PeakPickAlgorithm)
+            if ((int)HakeiParam.PeakPickAlgorithmKind.Automatic == hakeiParam.PeakPickAlgorithm)
             {
                 int retRt = targetPeak.Rt;
                 int width = (int)(hakeiParam.PeakWidth * 1000.0f);
@@ -1356,9 +1356,9 @@ namespace Calvetix.LabSolutions.IO.Processing
 
             // cnt is always 0, so the mode comes from the first reference ion only and later
             // indexing by cnt + refIonIndex is simply refIonIndex.
-            short refIonTblArMode = refIonList[(int)cnt].ArMode;
-            if (refIonTblArMode == (int)MassIdentTable.ArModeDefaultValue ||
-                ((int)QuantitationParam.DefaultRefIonModeKind.Calvetix == (int)quantParam.DefaultRefIonMode && massType == MassType.GCMS))
+            short refIonTblArMode = refIonList[cnt].ArMode;
+            if (refIonTblArMode == MassIdentTable.ArModeDefaultValue ||
+                ((int)QuantitationParam.DefaultRefIonModeKind.Calvetix == quantParam.DefaultRefIonMode && massType == MassType.GCMS))
             {
                 refIonTblArMode = quantParam.DefaultRefIonMode;
             }
@@ -1428,10 +1428,10 @@ namespace Calvetix.LabSolutions.IO.Processing
                     int startMass;
                     int endMass;
                     Tool.AdjustMzRangeAtPPM(
-                        refIonList[(int)(cnt + refIonIndex)].StartMass,
-                        refIonList[(int)(cnt + refIonIndex)].EndMass,
-                        refIonList[(int)(cnt + refIonIndex)].PpmType,
-                        refIonList[(int)(cnt + refIonIndex)].Ppm,
+                        refIonList[cnt + refIonIndex].StartMass,
+                        refIonList[cnt + refIonIndex].EndMass,
+                        refIonList[cnt + refIonIndex].PpmType,
+                        refIonList[cnt + refIonIndex].Ppm,
                         out startMass,
                         out endMass);
 
@@ -1664,7 +1664,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                         int refP1 = 0;
                         int refP2 = 0;
 
-                        if ((int)HakeiParam.PeakPickAlgorithmKind.Automatic == (int)hakeiParam.PeakPickAlgorithm)
+                        if ((int)HakeiParam.PeakPickAlgorithmKind.Automatic == hakeiParam.PeakPickAlgorithm)
                         {
                             int retRt = identPeak.Rt;
                             int width = (int)(hakeiParam.PeakWidth * 1000.0f);
@@ -2062,7 +2062,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             {
                 // Compounds before startCompId only have their reference ion indices shifted,
                 // since those lists lie after the removed target peaks.
-                for (short compId = (short)(int)RefionFlagState.One; compId < startCompId; compId++)
+                for (short compId = (short)RefionFlagState.One; compId < startCompId; compId++)
                 {
                     if (compoundResults.TryGetValue(compId, out var compResult))
                     {
@@ -2363,7 +2363,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
             // Target height over reference height in percent; a zero reference height gives
             // infinity or NaN.
-            double isRatio = trgPeakData.Height / refPeakData.Height * (double)Constant.Percent;
+            double isRatio = trgPeakData.Height / refPeakData.Height * Constant.Percent;
 
             if (compResultRef != null)
             {
@@ -2505,13 +2505,13 @@ namespace Calvetix.LabSolutions.IO.Processing
                 {
                     int procTimeWbRange = GetWindowBandRange(compTbl, quant.TargWindow, quant.RefWindow, compTbl.Rt, massType);
 
-                    startPTime = compTbl.Rt - (procTimeWbRange * (int)quant.DefaultProcTimeWb);
+                    startPTime = compTbl.Rt - (procTimeWbRange * quant.DefaultProcTimeWb);
                     if (startPTime < 0)
                     {
                         startPTime = 0;
                     }
 
-                    endPTime = compTbl.Rt + (procTimeWbRange * (int)quant.DefaultProcTimeWb);
+                    endPTime = compTbl.Rt + (procTimeWbRange * quant.DefaultProcTimeWb);
                 }
 
                 compTbl.StartPTime = startPTime;
@@ -2548,11 +2548,11 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                 if (PeakTypes.Is == compTbl.Type || compTbl.IsTypeTargetKind(massType == MassType.GCMS))
                 {
-                    identWindow = (int)((double)identWindow * (double)quantitationParamTargWindow / (double)Constant.Percent / (double)Constant.Percent + 1200.0);
+                    identWindow = (int)(identWindow * (double)quantitationParamTargWindow / Constant.Percent / Constant.Percent + 1200.0);
                 }
                 else
                 {
-                    identWindow = (int)((double)identWindow * (double)quantitationParamRefWindow / (double)Constant.Percent / (double)Constant.Percent + 1200.0);
+                    identWindow = (int)(identWindow * (double)quantitationParamRefWindow / Constant.Percent / Constant.Percent + 1200.0);
                 }
             }
             else
@@ -2663,14 +2663,14 @@ namespace Calvetix.LabSolutions.IO.Processing
             // pass.
             if (0 != (compResult.IdError & (int)Generic.Tool.IdErrorBitValue.eWeaklyDetected))
             {
-                for (int i = 0; i < (short)(int)RefionFlagState.Five && i < refIonResultTableList.Count; i++)
+                for (int i = 0; i < (int)RefionFlagState.Five && i < refIonResultTableList.Count; i++)
                 {
                     refIonResultTableList[i].Success = false;
                 }
             }
             else if (0 != (compResult.IdError & (int)Generic.Tool.IdErrorBitValue.eManualIdent))
             {
-                for (int i = 0; i < (short)(int)RefionFlagState.Five && i < refIonResultTableList.Count; i++)
+                for (int i = 0; i < (int)RefionFlagState.Five && i < refIonResultTableList.Count; i++)
                 {
                     refIonResultTableList[i].Success = true;
                 }
@@ -2883,7 +2883,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
 
             var refIonTblArMode = massIdentTableList[0].ArMode;
-            if (refIonTblArMode == (int)MassIdentTable.ArModeDefaultValue ||
+            if (refIonTblArMode == MassIdentTable.ArModeDefaultValue ||
                 ((int)QuantitationParam.DefaultRefIonModeKind.Calvetix == quantParam.DefaultRefIonMode && massType == MassType.GCMS))
             {
                 refIonTblArMode = quantParam.DefaultRefIonMode;
@@ -3145,7 +3145,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
 
             var refIonTblArMode = massIdentTableList[0].ArMode;
-            if (refIonTblArMode == (int)MassIdentTable.ArModeDefaultValue ||
+            if (refIonTblArMode == MassIdentTable.ArModeDefaultValue ||
                 ((int)QuantitationParam.DefaultRefIonModeKind.Calvetix == quantParam.DefaultRefIonMode && massType == MassType.GCMS))
             {
                 refIonTblArMode = quantParam.DefaultRefIonMode;

@@ -210,8 +210,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                     msPeakDetectionCompoundParameters.Add(new MsPeakDetectionCompoundParameter(
                         MsPeakDetectionCompoundSettingHelper.GetMsPeakDetectionCompoundSetting(compoundTable),
                         hakeiParam,                     
-                        MsPeakDetectionTimeProgramParameter.Create(methodTimeProgLists[compoundTable.IdNo][(short)0], hakeiParam.PeakPickAlgorithm),
-                        MsPeakDetectionTimeProgramParameter.Create(dataTimeProgLists[compoundTable.IdNo][(short)0], hakeiParam.PeakPickAlgorithm),
+                        MsPeakDetectionTimeProgramParameter.Create(methodTimeProgLists[compoundTable.IdNo][0], hakeiParam.PeakPickAlgorithm),
+                        MsPeakDetectionTimeProgramParameter.Create(dataTimeProgLists[compoundTable.IdNo][0], hakeiParam.PeakPickAlgorithm),
                         msPeakDetectionRefIonParameters,
                         new MsSpectrumSimilarityParameter
                         {

@@ -112,7 +112,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 chromPeaks = null;
             }
             MassChromatogramObject self = null;
-            switch ((HakeiNoiseData)hakeiParam.NoiseDataFileKind)
+            switch (hakeiParam.NoiseDataFileKind)
             {
                 case HakeiNoiseData.Current:
                     self = currentChromatogramForNoiseCalculation;
@@ -323,7 +323,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                 double dNoise = 0; // unitbl.Noise計算結果格納 
 
-                var methodType = (ENoiseMethod)hakeiParam.CalcMethod;
+                var methodType = hakeiParam.CalcMethod;
                 switch (methodType)
                 {
                     case Generic.ENoiseMethod.eASTM:

@@ -110,7 +110,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 && !channel.PDAMultiCRTableData.CorrectWaveAuto)
             {
                 // 既に解析済みの場合で、自動モードの場合は変更後のWave情報は制取得できないのでスルー
-                LSSDataProcObject.Channel ch = detector.GetChannel((int)channel.PDAMultiCRTableData.CorrectWaveManuCh);
+                LSSDataProcObject.Channel ch = detector.GetChannel(channel.PDAMultiCRTableData.CorrectWaveManuCh);
 
                 param.WaveManualHakeiParam = ch.HakeiParam;
                 // The false and true arguments give the method-side and the data-side time

@@ -332,7 +332,7 @@ namespace Calvetix.LabSolutions.IO.Processing
           // intensity is not written here.
           var denom = (double)specOffset * (specOffset - 1);
           // The cast to long truncates any fractional part.
-          if (denom != 0) pNoiseSpec.pdSpecInt[wi] = (long)(3.0 * Math.Sqrt(((double)specOffset * dAbsorbanceSq - dAbsorbanceTotal * dAbsorbanceTotal) / denom));
+          if (denom != 0) pNoiseSpec.pdSpecInt[wi] = (long)(3.0 * Math.Sqrt((specOffset * dAbsorbanceSq - dAbsorbanceTotal * dAbsorbanceTotal) / denom));
 
           if (nPurityNoiseSpecMode == 0) chromForSpectra = null;
         }

@@ -721,7 +721,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             // Rounds to the nearest point and clamps to the valid range, so a time outside the
             // chromatogram maps to its first or last point. Example: time 1250, start 0, interval
             // 100 gives 12.5 + 0.5 = 13; with 10 total points it becomes 9.
-            lIndex = (long)((((double)(lTime - lStartTime)) / ((double)lInterval)) + 0.5);
+            lIndex = (long)(((lTime - lStartTime) / ((double)lInterval)) + 0.5);
             if (lIndex < 0)
             {
                 lIndex = 0;
@@ -761,7 +761,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
             else if (nWBFlag == 2)
             {
-                long lHalfRange = (long)lDefaultBand;
+                long lHalfRange = lDefaultBand;
 
                 lIdentificationStartTime = lPeakRT - lHalfRange;
                 lIdentificationEndTime = lPeakRT + lHalfRange;
