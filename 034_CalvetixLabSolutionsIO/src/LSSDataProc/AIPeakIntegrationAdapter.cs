@@ -310,7 +310,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     for (int k = 0; k < peaks.Count; k++)
                     {
                         // StoU, UtoE の行はスルーする
-                        if (peakTable.Table[k].flag != (long)((uint)PeakType.StoU | (uint)PeakType.UtoE))
+                        if (peakTable.Table[k].flag != ((uint)PeakType.StoU | (uint)PeakType.UtoE))
                         {
                             // 「AIピーク検出の確度を成分テーブルに設定する」(6.7.1)
                             // 確度を1000倍し2バイトの精度に丸める

@@ -184,7 +184,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     nCnt = (int)dRTRatio;
                     if (nCnt > aryRefRT.Count)
                     {
-                        nCnt = (int)aryRefRT.Count;
+                        nCnt = aryRefRT.Count;
                     }
 
                     if (nCnt == 0)			// rendpos = first

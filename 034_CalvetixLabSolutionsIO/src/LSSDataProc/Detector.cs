@@ -197,11 +197,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             // other mode puts it in element 1 and uses 7 for element 2.
                             calcCommonFigArray[0]= 3;
                             calcCommonFigArray[1] = 0;
-                            calcCommonFigArray[2] = (short)this.QuantitationParam.SignifFigure;
+                            calcCommonFigArray[2] = QuantitationParam.SignifFigure;
                             break;
                         default: // 有効桁指定.Auto
                             calcCommonFigArray[0] = 1;
-                            calcCommonFigArray[1] = (short)this.QuantitationParam.SignifFigure;
+                            calcCommonFigArray[1] = QuantitationParam.SignifFigure;
                             calcCommonFigArray[2] = 7;
                             break;
                     }
@@ -280,14 +280,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         // Entries 0 and missing channels have no input table, so they take no
                         // output index. Entries equal to 17 are left untouched.
-                        if (calcChs[i] == 0 || this.GetChannel((int)calcChs[i]) == null)
+                        if (calcChs[i] == 0 || this.GetChannel(calcChs[i]) == null)
                         {
                             continue;
                         }
                         var pdaIndex = pdaCount++;
                         if (17 != calcChs[i])
                         {
-                            var ch = this.GetChannel((int)calcChs[i]);
+                            var ch = this.GetChannel(calcChs[i]);
                             var outPDATbl = new PDAPeakTable();
                             // The original rows are reused only when the output has the same peak
                             // count. Otherwise the channel ends up with an empty PDAPeakTable.
@@ -603,14 +603,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         // totalconc is the sum for this channel only, so norm_conc is a
                         // within-channel share.
-                        totalconc = this.GetChannel((int)calcChs[i]).LSSPeakTable.Table.Sum(sum => sum.conc);
+                        totalconc = this.GetChannel(calcChs[i]).LSSPeakTable.Table.Sum(sum => sum.conc);
 
-                        nPeakTableCount = this.GetChannel((int)calcChs[i]).LSSPeakTable.Table.Count;
+                        nPeakTableCount = this.GetChannel(calcChs[i]).LSSPeakTable.Table.Count;
                     }
                     else
                     {
-                        totalconc = this.GetChannel((int)calcChs[i]).PDAPeakTable.Table.Sum(sum => sum.peak_data.conc);
-                        nPeakTableCount = this.GetChannel((int)calcChs[i]).PDAPeakTable.Table.Count;
+                        totalconc = this.GetChannel(calcChs[i]).PDAPeakTable.Table.Sum(sum => sum.peak_data.conc);
+                        nPeakTableCount = this.GetChannel(calcChs[i]).PDAPeakTable.Table.Count;
                     }
 
                     //ピーク情報格納
@@ -619,17 +619,17 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         LSSPeakData peakData = null;
                         if (!this.IsPDA)
                         {
-                            peakData = this.GetChannel((int)calcChs[i]).LSSPeakTable.Table[planeIndex];
+                            peakData = this.GetChannel(calcChs[i]).LSSPeakTable.Table[planeIndex];
                         }
                         else
                         {
-                            peakData = this.GetChannel((int)calcChs[i]).PDAPeakTable.Table[planeIndex].peak_data;
+                            peakData = this.GetChannel(calcChs[i]).PDAPeakTable.Table[planeIndex].peak_data;
                         }
                         
                         // Each bit is cleared before it is recomputed, so a value that no longer
                         // qualifies cannot keep a stale flag. Only peaks with a positive id_no and
                         // a positive denominator get a percentage.
-                        peakData.conc_calc_flag &= Tool.BitReverse((byte)1); //1<-基準ビットのデータを反転してる
+                        peakData.conc_calc_flag &= Tool.BitReverse(1); //1<-基準ビットのデータを反転してる
                         peakData.conc_pct = 0;
                         if (sumconc > 0 && peakData.id_no > 0)
                         {
@@ -637,7 +637,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             peakData.conc_pct = peakData.conc / sumconc * 100.0;//割合計算
                         }
 
-                        peakData.conc_calc_flag &= Tool.BitReverse((byte)2); //2<-基準ビットのデータを反転してる
+                        peakData.conc_calc_flag &= Tool.BitReverse(2); //2<-基準ビットのデータを反転してる
                         peakData.norm_conc = 0;
                         if (totalconc > 0 && peakData.id_no > 0)
                         {
@@ -646,41 +646,41 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             peakData.norm_conc = peakData.conc / totalconc * 100.0; //全濃度合計に対する濃度割合算
                         }
 
-                        peakData.conc_calc_flag &= Tool.BitReverse((byte)16);   //10<-基準ビットのデータを反転してる
+                        peakData.conc_calc_flag &= Tool.BitReverse(16);   //10<-基準ビットのデータを反転してる
                         peakData.detect_limit = 0;
                         // A height of 0 or less would make the division meaningless, so the limit
                         // stays 0 and bit 16 stays clear; so too on a channel without HakeiParam.
-                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel((int)calcChs[i]).HakeiParam != null)
+                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel(calcChs[i]).HakeiParam != null)
                         {
                             peakData.conc_calc_flag |= 16; //基準ビットを上げる。
                             // Example: conc 10, DetectLimitCoef 3, noise 0.5, height 100 gives
                             // 10*3*0.5/100 = 0.15. This reads HakeiParam of the channel.
-                            peakData.detect_limit = (peakData.conc * this.GetChannel((int)calcChs[i]).HakeiParam.DetectLimitCoef * peakData.noise) / peakData.height;
+                            peakData.detect_limit = (peakData.conc * this.GetChannel(calcChs[i]).HakeiParam.DetectLimitCoef * peakData.noise) / peakData.height;
                         }
 
-                        peakData.conc_calc_flag &= Tool.BitReverse((byte)32);    //20<-基準ビットのデータを反転してる
+                        peakData.conc_calc_flag &= Tool.BitReverse(32);    //20<-基準ビットのデータを反転してる
                         peakData.quant_limit = 0;
-                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel((int)calcChs[i]).HakeiParam != null)
+                        if (peakData.height > 0 && peakData.id_no > 0 && this.GetChannel(calcChs[i]).HakeiParam != null)
                         {
                             peakData.conc_calc_flag |= 32;  //基準ビットを上げる。
                             // Same formula as the detection limit but with QuantLimitCoef. For
                             // example, a coefficient of 10 with the same values gives 0.5.
-                            peakData.quant_limit = (peakData.conc * this.GetChannel((int)calcChs[i]).HakeiParam.QuantLimitCoef * peakData.noise) / peakData.height;
+                            peakData.quant_limit = (peakData.conc * this.GetChannel(calcChs[i]).HakeiParam.QuantLimitCoef * peakData.noise) / peakData.height;
                         }
                     }
 
                     // ---------------------ﾜｰｸｴﾘｱのﾃﾞｰﾀを反映する------------------
                     if (!this.IsPDA)
                     {
-                        var peakTable = this.GetChannel((int)calcChs[i]).LSSPeakTable;
+                        var peakTable = this.GetChannel(calcChs[i]).LSSPeakTable;
                         // The edits above were made in place on this table. Assigning it back goes
                         // through the property setter.
-                        this.GetChannel((int)calcChs[i]).LSSPeakTable = peakTable;
+                        this.GetChannel(calcChs[i]).LSSPeakTable = peakTable;
                     }
                     else
                     {
-                        var pdaPeakTable = this.GetChannel((int)calcChs[i]).PDAPeakTable;
-                        this.GetChannel((int)calcChs[i]).PDAPeakTable = pdaPeakTable;
+                        var pdaPeakTable = this.GetChannel(calcChs[i]).PDAPeakTable;
+                        this.GetChannel(calcChs[i]).PDAPeakTable = pdaPeakTable;
                     }
                 }
 

@@ -102,15 +102,15 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 {
                     row.calc_by = quant.CalcBy;
                 }
-                if (row.function == (short)0)
+                if (row.function == 0)
                 {
                     row.function = quant.Function;
                 }
-                if (row.weighted_regression == (short)0)
+                if (row.weighted_regression == 0)
                 {
                     row.weighted_regression = quant.WeightedRegression;
                 }
-                if (row.zero_through == (short)0)
+                if (row.zero_through == 0)
                 {
                     row.zero_through = quant.ZeroThrough;
                 }
@@ -118,7 +118,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 {
                     row.unit = quant.UnitName;
                 }
-                if (row.peak_select == (short)0)
+                if (row.peak_select == 0)
                 {
                     row.peak_select = quant.PeakSelect;
                 }
@@ -225,8 +225,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // The compound's channel is 1-based. A channel of 0 would index -1 here.
                 int ch = id.LSSCompoundData.channel - 1;
                 var peaks = new List<Peak>();
-                this._PeakTables[ch].FindPeak((long)id.LSSCompoundData.rt,
-                    (long)id.LSSCompoundData.band, peaks);
+                this._PeakTables[ch].FindPeak(id.LSSCompoundData.rt,
+                    id.LSSCompoundData.band, peaks);
                 int ndx = this.SelectPeak(3, peaks);
                 if (ndx >= 0)
                 {
@@ -623,7 +623,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             long rt = trgPeak.lSSPeakData.rt;
             if (2 == this._quantitationParam.DefaultArMode)
             {
-                rt = (long)trgPeak.RelativeRt;
+                rt = trgPeak.RelativeRt;
             }
 
             List<PeakID> ids = new List<PeakID>();
@@ -778,7 +778,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             int ndx = -1;
             PeakID id = null;
             short method = 0;
-            this._PeakTables[ch].FindPeak((short)ID, peaks);
+            this._PeakTables[ch].FindPeak(ID, peaks);
             if (peaks.Count == 0)
             {
                 return true;
@@ -1100,7 +1100,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                 long rt = peak.lSSPeakData.rt;
                                 if (2 == this._quantitationParam.DefaultArMode)
                                 {
-                                    rt = (long)peak.RelativeRt;
+                                    rt = peak.RelativeRt;
                                 }
 
                                 if (minRT <= rt && rt <= maxRT)

@@ -347,7 +347,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                      (this.calc_by != compTblRow.calc_by) ||
                      (this.nStd_id != compTblRow.nStd_id))
                 {
-                    result |= (Int32)(0x01 | 0x02);//Remove Calibration curve and additive curve
+                    result |= 0x01 | 0x02;//Remove Calibration curve and additive curve
                 }
 
 
@@ -359,7 +359,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         if (this.conc[i] != compTblRow.conc[i])
                         {
-                            result |= (Int32)(0x01 | 0x02);//Remove Calibration curve and additive curve
+                            result |= 0x01 | 0x02;//Remove Calibration curve and additive curve
                             break;
                         }
                     }
@@ -377,14 +377,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                      (this.f2 != compTblRow.f2) ||
                      (this.f3 != compTblRow.f3))
                 {
-                    result |= (Int32)0x01;//Remov Calibration curve
+                    result |= 0x01;//Remov Calibration curve
                 }
 
                 // A group change affects only the group curve, so it sets a separate bit that
                 // callers can test apart from the curve bits.
                 if ((this.group_no != compTblRow.group_no))
                 {
-                    result |= (Int32)0x04;//Remov group curve
+                    result |= 0x04;//Remov group curve
                 }
 
                 return result;
@@ -515,11 +515,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             // Only bit 0x02 leads to a full curve delete. A change that sets 0x01 alone (fit
             // settings) with no group change returns S_OK. A curve delete takes priority over a
             // group-curve delete.
-            if ((val & (Int32)0x02) > 0)
+            if ((val & 0x02) > 0)
             {
                 return IoModuleResult.QUANTI_S_DELETECALCURVE;
             }
-            else if ((val & (Int32)0x04) > 0)
+            else if ((val & 0x04) > 0)
             {
                 return IoModuleResult.QUANTI_S_DELETE_GROUP_CURVE;
             }

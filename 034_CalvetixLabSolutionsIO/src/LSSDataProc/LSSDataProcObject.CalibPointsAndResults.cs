@@ -829,7 +829,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 const bool TRUE_ = true;
                 // With grouping off, the grouping table is left untouched and the call counts as
                 // success.
-                if ((int)QuantitationParam.GroupingMode == 0) // 0: OFF
+                if (QuantitationParam.GroupingMode == 0) // 0: OFF
                 {
                     return IoModuleResult.S_OK;
                 }

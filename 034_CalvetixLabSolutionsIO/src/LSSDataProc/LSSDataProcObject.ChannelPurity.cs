@@ -86,7 +86,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         case 0:
                             {
                                 PeakData.WaveLength = pdaMultiCRTableData.Derivative.c_wave;
-                                PeakData.BandWidth = (short)pdaMultiCRTableData.Derivative.bandwidth;
+                                PeakData.BandWidth = pdaMultiCRTableData.Derivative.bandwidth;
                             }
                             break;
 
@@ -262,7 +262,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                                 case 0:
                                     {
                                         PeakData.WaveLength = pdaMultiCRTableData.Derivative.c_wave;
-                                        PeakData.BandWidth = (short)pdaMultiCRTableData.Derivative.bandwidth;
+                                        PeakData.BandWidth = pdaMultiCRTableData.Derivative.bandwidth;
                                     }
                                     break;
 
@@ -540,7 +540,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     PDADeconvolutionResultParam result = null;
                     // This goes through the channel returned by GetChannelProc, so it may read
                     // another channel's serializer and not this one's.
-                    var proc = GetChannelProc() as Channel;
+                    var proc = GetChannelProc();
                    
                     if (proc?._pdaDeconvolutionResultSerializer != null)
                     {
@@ -555,7 +555,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                 set
                 {
-                    var proc = GetChannelProc() as Channel;
+                    var proc = GetChannelProc();
                     if (proc?._pdaDeconvolutionResultSerializer != null)
                     {
                         proc._pdaDeconvolutionResultSerializer.Load(false);

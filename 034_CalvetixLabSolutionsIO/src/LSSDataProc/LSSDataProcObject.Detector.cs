@@ -448,7 +448,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         Conc = peak.conc_calculated,
                         ConcRatio = (useInternalStandard && !isInternalStandard) ? (peak.conc / peak.conc_std) : peak.conc,
                         ConcStd = peak.conc,
-                        LevelNo = (short)(peak.level_no),
+                        LevelNo = peak.level_no,
                         Enable = isLevelEnable,
                     };
 
@@ -481,7 +481,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             AreaIs = peak.area_is[trial - 1],
                             AreaRatio = peak.area_ratio[trial - 1],
                             AreaRaw = peak.area_raw[trial - 1],
-                            Enable = peak.IsEnable((short)trial),
+                            Enable = peak.IsEnable(trial),
                             RF = infoLevel.ConcRatio != 0 ? peak.area_ratio[trial - 1] / infoLevel.ConcRatio : 0,
                             CalibrationCurveResponse = areaHeight,
                             CalibrationCurveConcentration = (useInternalStandard && !isInternalStandard) ? conc / peak.conc_std : conc,
@@ -568,7 +568,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         Conc = peak.conc_calculated,
                         ConcRatio = (useInternalStandard && !isInternalStandard) ? (peak.conc / peak.conc_std) : peak.conc,
                         ConcStd = peak.conc,
-                        LevelNo = (short)(peak.level_no),
+                        LevelNo = peak.level_no,
                         Enable = isLevelEnable,
                     };
 
@@ -594,7 +594,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                             AreaIs = peak.area_is[trial - 1],
                             AreaRatio = peak.area_ratio[trial - 1],
                             AreaRaw = peak.area_raw[trial - 1],
-                            Enable = peak.IsEnable((short)trial),
+                            Enable = peak.IsEnable(trial),
                             RF = infoLevel.ConcRatio != 0 ? peak.area_ratio[trial - 1] / infoLevel.ConcRatio : 0,
                             CalibrationCurveResponse = areaHeight,
                             CalibrationCurveConcentration = (useInternalStandard && !isInternalStandard) ? conc / peak.conc_std : conc,

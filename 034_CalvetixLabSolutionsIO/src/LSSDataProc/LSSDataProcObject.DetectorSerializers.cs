@@ -713,7 +713,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     QuantitationParam.TargWindow = 500;
                     QuantitationParam.DefaultBand = 600;
                     QuantitationParam.DefaultArMode = 1;
-                    QuantitationParam.PeakSelect = (short)(LSSDataProc.IsGCSystem ? LSS_PEAK_SELECT_ALL : LSS_PEAK_SELECT_RT);
+                    QuantitationParam.PeakSelect = LSSDataProc.IsGCSystem ? LSS_PEAK_SELECT_ALL : LSS_PEAK_SELECT_RT;
                     QuantitationParam.RtReplaceMode = 0;
                     QuantitationParam.IdentifyNdPeaks = 0;
                     QuantitationParam.UseCalibNdPeaks = 0;

@@ -244,7 +244,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 }
                 else
                 {
-                    channelIndexes = Enumerable.Range(0, (int)_detChInfoData.ChNum);
+                    channelIndexes = Enumerable.Range(0, _detChInfoData.ChNum);
                 }
 
                 _channels = channelIndexes.Select(index => new Channel(this, index, 0)).ToList();

@@ -439,7 +439,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     QuantitationParam,
                     CompoundTable,
                     GroupingTableParam,
-                    (int)(IsPDA ? nCount : nChNum),
+                    IsPDA ? nCount : nChNum,
                     pLSSPeakTable,
                     calibPoints,
                     groupCalibPoints)))

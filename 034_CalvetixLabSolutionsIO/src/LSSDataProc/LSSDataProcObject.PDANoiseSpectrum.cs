@@ -349,7 +349,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     {
                         for (int k = 0; k < currDataCount; k++)
                         {
-                            chrObject.ChromList[k] = CurrentPDASpecData[(int)k][i];
+                            chrObject.ChromList[k] = CurrentPDASpecData[k][i];
                         }
                     }
                     else

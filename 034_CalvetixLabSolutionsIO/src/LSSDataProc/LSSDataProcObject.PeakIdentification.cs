@@ -833,7 +833,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             var channelNumber = nID == 0 ? PDAMultiCRTable.PDA_DTPROC_MCRTABLE_MAX : nID;
             // CheckMCRTableID accepts nID below PDA_DTPROC_MCRTABLE_MAX, the number of entries
             // the table holds.
-            if (PDAMultiCRTable.Table[(int)nID].Compare(pMultiChromList))
+            if (PDAMultiCRTable.Table[nID].Compare(pMultiChromList))
             {
                 var channel = GetDetectorChannel(this.PDADetectorNumber, channelNumber);
                 channel?.ClearPeakTableContents();
@@ -843,13 +843,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             if (bNoModified)
             {
                 /* 新規追加されたTableに初期化データを入れないようにするため、直接代入する。*/
-                PDAMultiCRTable.Table[(int)nID] = pMultiChromList.Clone();
+                PDAMultiCRTable.Table[nID] = pMultiChromList.Clone();
             }
             else
             {
                 // Assigning through the property setter stores a fresh clone of the whole table.
                 var newParam = PDAMultiCRTable.Clone();
-                newParam.Table[(int)nID] = pMultiChromList.Clone();
+                newParam.Table[nID] = pMultiChromList.Clone();
                 PDAMultiCRTable = newParam;
             }
 
@@ -889,7 +889,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
 
             // A nonzero DispFlag means the entry is shown.
-            bShow = Convert.ToBoolean(PDAMultiCRTable.Table[(int)nID].DispFlag);
+            bShow = Convert.ToBoolean(PDAMultiCRTable.Table[nID].DispFlag);
 
             return ret;
         }

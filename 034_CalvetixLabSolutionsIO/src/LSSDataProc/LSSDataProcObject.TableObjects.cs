@@ -354,10 +354,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         private void InitializePDARefWaveParam()
         {
             this._PDARefWaveParam = new PDARefWaveParam();
-            this._PDARefWaveParam.UseReference = (short)0;
-            this._PDARefWaveParam.ReferenceWevelength = (int)35000;
-            this._PDARefWaveParam.ReferenceBandWidth = (short)20;
-            this._PDARefWaveParam.FineMode = (short)1;
+            this._PDARefWaveParam.UseReference = 0;
+            this._PDARefWaveParam.ReferenceWevelength = 35000;
+            this._PDARefWaveParam.ReferenceBandWidth = 20;
+            this._PDARefWaveParam.FineMode = 1;
         }
 
         /// <summary>
@@ -370,13 +370,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             PDAMultiCRTableData mcrData;
             PDADerivativeData derivData;
 
-            for (int i = (int)0; i < PDA_DTPROC_MCRTABLE_MAX; i++)
+            for (int i = 0; i < PDA_DTPROC_MCRTABLE_MAX; i++)
             {
                 mcrData = new PDAMultiCRTableData();
 
                 derivData = new PDADerivativeData();
 
-                if (i == (int)0)
+                if (i == 0)
                 {
                     mcrData.DispFlag = 1;               // on
                     derivData.bandwidth = PDA_DTPROC_MCR_DEF_BW;
@@ -454,7 +454,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                             // tablesize comes from the data, not from PDA_DTPROC_MCRTABLE_MAX, so
                             // the row count matches whatever was stored.
-                            for (short i = (int)0; i < tablesize; i++)
+                            for (short i = 0; i < tablesize; i++)
                             {
                                 mcrTable = new PDAMultiCRTableData();
                                 // 2 leading bytes of each row are skipped.
@@ -551,7 +551,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             int tmpIdx = 0;
             // Assumes Table has at least PDA_DTPROC_MCRTABLE_MAX rows. A shorter loaded table
             // throws here.
-            for (int i = (int)0; i < PDA_DTPROC_MCRTABLE_MAX; i++)  
+            for (int i = 0; i < PDA_DTPROC_MCRTABLE_MAX; i++)  
             {
                 if (this._multiCRTable.Table[i].DispFlag != 0)
                 {
@@ -899,11 +899,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                     // Reads the stream directly rather than through CompoundFile.ReadStream,
                     // seeking back to the start after peeking at the count.
-                    if (ssread.cbSize > (long)0)
+                    if (ssread.cbSize > 0)
                     {
                         // Rewinds so the leading Int32 entry count is read from offset 0 whatever
                         // position the stream had.
-                        stream.Seek((long)iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
+                        stream.Seek(iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
 
                         byte[] buf = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.Int32))];
                         System.IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(System.UInt32)));
@@ -918,7 +918,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                         buf = null;
 
                         // この段階でSeek位置が構造体途中にあると、sreadにきっちりとしたデータが入らない
-                        stream.Seek((long)iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
+                        stream.Seek(iStartPtr, (int)Generic.STREAM_SEEK.STREAM_SEEK_SET, System.IntPtr.Zero);
 
                         uint uRSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(PDASpectrumTableStruct.S_PDA_SPC_TABLE));
 
@@ -934,13 +934,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                         this._pdaSpectrumTable.ReferenceSpectrumRowNo = sread.ReferenceSpectrumRowNo;
 
-                        if (ExistCompsNum > (int)0)
+                        if (ExistCompsNum > 0)
                         {
                             uint uSSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(PDASpectrumTableStruct.S_PDA_SPC_LIST));
 
                             // Each extra entry is appended, so spc_list ends up with ExistCompsNum
                             // entries for the conversion loop.
-                            for (int i = (int)0; i < (ExistCompsNum - (int)1); i++)
+                            for (int i = 0; i < (ExistCompsNum - 1); i++)
                             {
                                 PDASpectrumTableStruct.S_PDA_SPC_LIST tempStruct = new PDASpectrumTableStruct.S_PDA_SPC_LIST();
 
@@ -956,7 +956,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                         // A count of 0 or less skips this loop, leaving an empty table that still
                         // has ReferenceSpectrumRowNo set.
-                        for (int i = (int)0; i < ExistCompsNum; i++)
+                        for (int i = 0; i < ExistCompsNum; i++)
                         {
                             temp = new PDASpectrumTableData();
                             temp.Type = sread.spc_list[i].Type;
@@ -978,7 +978,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                             // Only the first LInfo element is used. Its counts decide how many
                             // maxima and minima are copied.
-                            for (int index = (int)0; index < sread.spc_list[i].LInfo[0].LmaxCnts; index++)
+                            for (int index = 0; index < sread.spc_list[i].LInfo[0].LmaxCnts; index++)
                             {
                                 PDALamdaDataInfo lambdadata = new PDALamdaDataInfo();
                                 lambdadata.Wavelength = sread.spc_list[i].LInfo[0].s_Lmax[index].Wavelength;
@@ -986,7 +986,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                                 temp.PdaLamdaInfo.LamdaMaxDataList.Add(lambdadata);
                             }
-                            for (int index = (int)0; index < sread.spc_list[i].LInfo[0].LminCnts; index++)
+                            for (int index = 0; index < sread.spc_list[i].LInfo[0].LminCnts; index++)
                             {
                                 PDALamdaDataInfo lambdadata = new PDALamdaDataInfo();
                                 lambdadata.Wavelength = sread.spc_list[i].LInfo[0].s_Lmin[index].Wavelength;
@@ -997,7 +997,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 
                             // Only the first process element is used, and ProcNum ids are copied
                             // in order.
-                            for (int index = (int)0; index < sread.spc_list[i].process[0].ProcNum; index++)
+                            for (int index = 0; index < sread.spc_list[i].process[0].ProcNum; index++)
                             {
                                 temp.PdaProcessInfo.Add(sread.spc_list[i].process[0].process[index].proc_id);
                             }

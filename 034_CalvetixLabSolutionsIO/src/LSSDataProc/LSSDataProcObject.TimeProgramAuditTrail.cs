@@ -218,8 +218,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     // Bit 0x8000 set means the row is disabled (shown as "No"), clear means
                     // enabled ("Yes"); the low 15 bits hold the command code, so 0x8003 gives
                     // state 0 and code 3.
-                    timeProgAutoMANUstate = (short)((item.Code & (ushort)0x8000) != 0 ? 0 : 1);
-                    timeProgCode = (ushort) (item.Code & (ushort) 0x7FFF);
+                    timeProgAutoMANUstate = (short)((item.Code & 0x8000) != 0 ? 0 : 1);
+                    timeProgCode = (ushort) (item.Code & 0x7FFF);
                     timeProgTime = item.Time;
                     timeProgData = item.Data;
                 }
@@ -227,8 +227,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 if (hasItemAtRight)
                 {
                     var item = timeProgListInternal[numIndex];
-                    timeProgAutoMANUstateInternal = (short)((item.Code & (ushort)0x8000) != 0 ? 0 : 1);
-                    timeProgCodeInternal = (ushort)(item.Code & (ushort)0x7FFF);
+                    timeProgAutoMANUstateInternal = (short)((item.Code & 0x8000) != 0 ? 0 : 1);
+                    timeProgCodeInternal = (ushort)(item.Code & 0x7FFF);
                     timeProgTimeInternal = item.Time;
                     timeProgDataInternal = item.Data;
                 }

@@ -278,7 +278,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             {
                 // The chromatogram object is replaced only after the buffers are sized.
                 // CalcDataUnit then reallocates them from the new object's point count.
-                _lssChromatogramObject = lssChromatogram.Clone() as LSSChromatogramObject;
+                _lssChromatogramObject = lssChromatogram.Clone();
 
                 // Retention times are in milliseconds and divided by 60000 to get minutes. StartRT
                 // becomes the delay subtracted in TimeToIndex.
@@ -310,7 +310,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             }
             if (Tool.Succeeded(ret))
             {
-                _massChromatogramObject = stMassChrom.Clone() as MassChromatogramObject;
+                _massChromatogramObject = stMassChrom.Clone();
 
                 double dMsec = _massChromatogramObject.StartRT;
                 _delayTime = dMsec / 60000.0;
@@ -1328,7 +1328,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 dTime = IndexToTime(to) - IndexToTime(from);
                 // The STD drift uses only the two end samples. The LSM drift uses the slope of the
                 // regression line with peaks excluded.
-                dHeight = (double)_chromDataArray[to] - (double)_chromDataArray[from];
+                dHeight = _chromDataArray[to] - _chromDataArray[from];
 
                 if (dTime > 0.0)
                 {
@@ -1732,7 +1732,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 {
                 	if (isPeak == null || 0 == isPeak[i])
                 	{
-                		double loData = (double)_chromDataArray[i];
+                		double loData = _chromDataArray[i];
 
                 		// Each residual is taken against the least-squares line over [f, t] with
                 		// peaks excluded. Baseline drift within the segment is therefore not
@@ -1837,7 +1837,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                     // x = 時間
                     // y = クロマトの値
                     x = _time[i];
-                    y = (double)_chromDataArray[i];
+                    y = _chromDataArray[i];
 
                     sumY += y;
                     sumX += x;
@@ -1978,8 +1978,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// </summary>
         private static IoModuleResult NCBMTool_CalcSlopeTestEx(out float slope, IList<double> chromList, int baseSamplingRate, int samplingRate, int startPoint, int stopPoint, float width)
         {
-            float	nInt =  (float)(samplingRate) / 1000.0f;
-            float	bi   = (float)(baseSamplingRate) /1000.0f;
+            float	nInt = samplingRate / 1000.0f;
+            float	bi   = baseSamplingRate / 1000.0f;
 
             int	num = samplingRate / baseSamplingRate;
             num = num == 0 ? 1 : num;
@@ -1993,8 +1993,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 
             slope = 0.0f;
 
-            float	initial = (float)startPoint * bi;
-            float	end = (float)stopPoint * bi;
+            float	initial = startPoint * bi;
+            float	end = stopPoint * bi;
 
             // At least one full block must fit between start and stop. Otherwise the call fails
             // before any indexing.
@@ -2118,7 +2118,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 if ((stopPoint - _massChromatogramObject.StartRT) % timeInterval != 0)
                 {
                     // スキャン間隔に合わせて丸める
-                    tmp = (uint)(((double)(stopPoint - _massChromatogramObject.StartRT) / (double)timeInterval) + 0.5);
+                    tmp = (uint)(((stopPoint - _massChromatogramObject.StartRT) / (double)timeInterval) + 0.5);
                     if (0 < tmp)
                     {
                         stopPoint = _massChromatogramObject.StartRT + timeInterval * tmp;

@@ -219,7 +219,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 			catch (Exception) {
 			}
 
-			return (T)(convertedValue ?? (object)default(T));
+			return (T)(convertedValue ?? default(T));
 		}
 
 		class FieldMemberInfo : IMemberInfo

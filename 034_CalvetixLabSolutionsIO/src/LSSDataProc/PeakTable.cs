@@ -50,14 +50,14 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 // peak still keeps its original 1-based position number, so numbers can have gaps.
                 if (nSelect != 1)
                 {
-                    Peak peak = new Peak((short)(cnt + 1), peak_tbl.Table[cnt], (int)channel);
+                    Peak peak = new Peak((short)(cnt + 1), peak_tbl.Table[cnt], channel);
                     PeakList.Add(peak);
                 }
                 else
                 {
                     if (1 <= peak_tbl.Table[cnt].id_no)
                     {
-                        Peak peak = new Peak((short)(cnt + 1), peak_tbl.Table[cnt], (int)channel);
+                        Peak peak = new Peak((short)(cnt + 1), peak_tbl.Table[cnt], channel);
                         PeakList.Add(peak);
                     }
                 }

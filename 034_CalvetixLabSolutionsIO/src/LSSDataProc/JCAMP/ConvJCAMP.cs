@@ -834,24 +834,24 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_FIRSTX;                     //Xの最初
-            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.StartWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", description.StartWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_LASTX;                      //Xの最後
-            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.EndWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", description.EndWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_MINX;                       //Xの最小
             // MINX and MAXX repeat FIRSTX and LASTX, which holds only when StartWv is not greater
             // than EndWv.
-            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.StartWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", description.StartWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_MAXX;                       //Xの最大
-            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)description.EndWv / 100.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", description.EndWv / 100.0);
             destStr += CompName;
             destStr += "\r\n";
 
@@ -884,7 +884,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
             destStr += "\r\n";
 
             destStr += JCAMP_STRING_YFACTOR;                    //Yの係数（個別データだからデフォルト1.0にしよう）
-            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)1.0);
+            CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", 1.0);
             destStr += CompName;
             destStr += "\r\n";
 
@@ -909,11 +909,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                     val = intensity[lp];                //吸光度（実数 μV単位）
 
                     // The value is divided as a double first, so 25457 becomes "254.570000".
-                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)(key / 100.0));
+                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", key / 100.0);
                     destStr += CompName;
                     destStr += ",";
 
-                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", (double)(val / 1000000.0));
+                    CompName = string.Format(CultureInfo.InvariantCulture, "{0:f6}", val / 1000000.0);
                     // A negative value so small that rounding to six places prints it without a
                     // sign gets an explicit "-" prefix, so its sign is kept. A value whose text
                     // already starts with "-" is left alone.
