@@ -384,7 +384,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 // If parsing fails, TryParse sets the out value to 0, so a missing or non-numeric
                 // tag yields 0 rather than throwing.
                 Int16.TryParse(data, out temp);
-                this.DataType = (short)temp; 
+                this.DataType = temp; 
                 temp = 0;
                 data = GetTextFromTextNode(node, TAG_DATAKIND);
                 Int16.TryParse(data, out temp);
@@ -394,15 +394,15 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 temp = 0;
                 data = GetTextFromTextNode(node, TAG_LINENUMBER);
                 Int16.TryParse(data, out temp);
-                this.LineNumber = (short)temp;
+                this.LineNumber = temp;
                 temp = 0;
                 data = GetTextFromTextNode(node, TAG_CHANNELNUMBER);
                 Int16.TryParse(data, out temp);
-                this.RawDataChannel = (short)temp;
+                this.RawDataChannel = temp;
                 temp = 0;
                 data = GetTextFromTextNode(node, TAG_CONVENTIONALCHANNELID);
                 Int16.TryParse(data, out temp);
-                this.ConventionalChannelID = (short)temp;
+                this.ConventionalChannelID = temp;
                 // Trim removes '-' only at both ends of the text. The hex text is parsed without
                 // those characters, so any minus sign at either end is dropped before conversion.
                 char[] _Mark = { '-' };
@@ -415,7 +415,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 data = GetTextFromTextNode(node, TAG_RATE);
                 int itemp;
                 Int32.TryParse(data, out itemp);
-                this.Rate = (int)itemp;
+                this.Rate = itemp;
                 data = GetTextFromTextNode(node, TAG_ACQUISITIONTIME);
                 data = data.Trim(_Mark);
                 this.AcqisitionTime = ToolConverter.ParseHexStringToDouble(data);
@@ -429,7 +429,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 data = GetTextFromTextNode(node, TAG_DATANAMERESOURCEID);
                 uint tempu;
                 UInt32.TryParse(data, out tempu);
-                this.DataNameResourceID = (uint)tempu;
+                this.DataNameResourceID = tempu;
                 this.DataName = GetTextFromTextNode(node, TAG_DATANAME);
                 this.DataSourceName = GetTextFromTextNode(node, TAG_DATASOURCENAME);
                 temp = 0;
@@ -437,14 +437,14 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 // from RDC, and it is 0 when RDC is missing or not numeric.
                 data = GetTextFromTextNode(node, TAG_RAWDATACHANNEL);
                 Int16.TryParse(data, out temp);
-                this.RawDataChannel = (short)temp;
+                this.RawDataChannel = temp;
                 this.ConventionalDetectorName = GetTextFromTextNode(node, TAG_CONVENTIONALDETECTORNAME);
                 this.ConventionalChannelName = GetTextFromTextNode(node, TAG_CONVENTIONALCHANNELNAME);
                 this.ASCIIChannelTagName = GetTextFromTextNode(node, TAG_ASCIICHANNELTAGNAME);
                 itemp = 0;
                 data = GetTextFromTextNode(node, TAG_LINKID);
                 Int32.TryParse(data, out itemp);
-                this.LinkID = (int)itemp;
+                this.LinkID = itemp;
                 // DataDisplayInfo
                 XmlNode nodeDDI = node.SelectSingleNode(TAG_DATADISPLAYINFO);
                 if (null != nodeDDI)
@@ -463,13 +463,13 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         data = nodetmp.InnerText;
                         temp = 0;
                         Int16.TryParse(data, out temp);
-                        nAxisid = (short)temp;
+                        nAxisid = temp;
 
                         nodetmp = strList.GetNamedItem(ATTRIB_NAME_DEFAULTUNITSET);
                         data = nodetmp.InnerText;
                         temp = 0;
                         Int16.TryParse(data, out temp);
-                        nDefaultUnitSet = (short)temp;
+                        nDefaultUnitSet = temp;
 
                         // Each Axis needs an Rng child. A null node here makes GetTextFromTextNode
                         // throw on SelectSingleNode.
@@ -512,7 +512,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                             temp = 0;
                             data = GetTextFromTextNode(node5, TAG_UNITTYPE);
                             Int16.TryParse(data, out temp);
-                            short UnitType = (short)temp;
+                            short UnitType = temp;
                             AddUnit(nAxisid, dViewFactor, Unit, UnitType);
                         }
 

@@ -193,14 +193,14 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         // Storage mode
                         int temp;
                         Int32.TryParse(node.InnerText, out temp);
-                        this.StorageMode = (int)temp;
+                        this.StorageMode = temp;
                     }
                     else if (TAG_DATACOUNT == node.Name)
                     {
                         // Data count
                         int temp;
                         Int32.TryParse(node.InnerText, out temp);
-                        this.DataCount = (int)temp;
+                        this.DataCount = temp;
                     }
                     else if (TAG_ZERODATATIME == node.Name)
                     {
@@ -231,7 +231,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         // ZAxisMode
                         short temp;
                         Int16.TryParse(node.InnerText, out temp);
-                        this.ZAxisMode = (short)temp;
+                        this.ZAxisMode = temp;
                     }
                     else if (TAG_WAVELENGTHSTEP == node.Name)
                     {
@@ -344,7 +344,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             int nCount = accessData.Wavelength.Count;
             for (int i = 0; i < nCount; i++)
             {
-                _ElementDataList[i] = (double)accessData.Wavelength[i];
+                _ElementDataList[i] = accessData.Wavelength[i];
             }
         }
 

@@ -219,7 +219,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             {
                 return null;
             }
-            return _AxisUnitData[(int)(nIndex - 1)];
+            return _AxisUnitData[nIndex - 1];
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     // リビジョン
                     int temp;
                     Int32.TryParse(value, out temp);
-                    Revision = (int)temp;
+                    Revision = temp;
                     bRev = true;
                 }
                 else if (0 == string.Compare("RevSrc", key, false))
@@ -55,7 +55,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     //　リビジョン
                     int temp;
                     Int32.TryParse(value, out temp);
-                    SourceRevision = (int)temp;
+                    SourceRevision = temp;
                     bRevSrc = true;
                 }
                 else if (0 != string.Compare("Type", key, false))

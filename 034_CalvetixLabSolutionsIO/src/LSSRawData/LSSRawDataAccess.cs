@@ -275,7 +275,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         if (Tool.Succeeded(ret) && 0 < crb.chrmt_len)
                         {
                             LSSChrom = new LSSChromatogramObject();
-                            LSSChrom.Type = (short)(LSSChromGraphType.Chromatogram);
+                            LSSChrom.Type = LSSChromGraphType.Chromatogram;
                             // Group
                             LSSChrom.Group = 1; // グループ番号
                             // Wave
@@ -380,9 +380,9 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 int lRT = lssChrmt.StartRT;
                 for (uint i = 0; i < lssChrmt.TotalPoints; i++)
                 {
-                    double lData = (double)lssChrmt.ChromList[(int)i] * (double)(this._ChromatogramStatusArray[ChannelNumber - 1].c_fact);
+                    double lData = (double)lssChrmt.ChromList[(int)i] * _ChromatogramStatusArray[ChannelNumber - 1].c_fact;
                     byte saturate = lssChrmt.SaturateList[(int)i];
-                    double lBackData = GetBackChrom(lssChrmt, lssBackChrom, lRT) * (double)(this._BackChromatogramStatusArray[ChannelNumber - 1].c_fact);
+                    double lBackData = GetBackChrom(lssChrmt, lssBackChrom, lRT) * _BackChromatogramStatusArray[ChannelNumber - 1].c_fact;
                     double tmpdouble = 0;
                     double sub = (lData - lBackData) / _ChromatogramStatusArray[ChannelNumber - 1].c_fact;
 
@@ -477,7 +477,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
 
                     ////////////////////////////////////////
                     //  補間比を求める
-                    double dInterPolation = ((long)iInterval > 0 ? ((double)iStep / (double)iInterval) : 0.0);
+                    double dInterPolation = ((long)iInterval > 0 ? (iStep / (double)iInterval) : 0.0);
 
                     // On the last point there is no next point, so its value is returned as is.
                     if (iIndex < lssBackChrom.ChromList.Count - 1)
@@ -1458,7 +1458,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
         /// </summary>
         internal LSSChromatogramStruct.S_CR_STATUS GetStatusPointer(LSSChromagtogramKind chromKind, int rawDataChannelNo)
         {
-            if ((short)chromKind == (short)LSSChromagtogramKind.Chromagtogram)
+            if (chromKind == (short)LSSChromagtogramKind.Chromagtogram)
             {
                 if (0 < rawDataChannelNo && rawDataChannelNo <= this._ChromatogramStatusArray.Length)
                 {
@@ -1488,7 +1488,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
         /// </summary>
         internal IoModuleResult SetStatusPointer(LSSChromagtogramKind chromKind, int rawDataChannelNo, LSSChromatogramStruct.S_CR_STATUS crStatus)
         {
-            if ((short)chromKind == (short)LSSChromagtogramKind.Chromagtogram)
+            if (chromKind == (short)LSSChromagtogramKind.Chromagtogram)
             {
                 if (0 < rawDataChannelNo && rawDataChannelNo <= this._ChromatogramStatusArray.Length)
                 {
@@ -1660,7 +1660,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             }
 
             // オフラインで行う再解析Backクロマト以外は書き込まない
-            if ((int)CHROMMANAGE_TYPE_RAWCHROM == nChromType)
+            if (CHROMMANAGE_TYPE_RAWCHROM == nChromType)
             {
                 return IoModuleResult.S_OK;
             }
@@ -1691,7 +1691,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
 
             // Backgrounds are written from the start and overwrite the stream. Other types append
             // from the resume point that the converter returns.
-            if (nChromType == (int)CHROMMANAGE_TYPE_BACKCHROM)
+            if (nChromType == CHROMMANAGE_TYPE_BACKCHROM)
             {
                 ret = convCh.convraw_open_chrmt_write(0, false, stream, ref cwb, lssChrmt.Interval, 0);
             }

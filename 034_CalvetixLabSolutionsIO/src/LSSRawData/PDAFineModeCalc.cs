@@ -174,7 +174,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 double dEndInten = GetIntensity(iBegChosenEle2);
                 long lBegChEleWave = _accessData.Wavelength[iBegChosenEle1];
                 long lEndChEleWave = _accessData.Wavelength[iBegChosenEle2];
-                double dWave = (double)BegWave;
+                double dWave = BegWave;
 
                 double dTempVal = dBegInten;
                 // Both chosen elements are the same when the wavelength hits an element exactly;
@@ -227,7 +227,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         double dChEleBegWave = _accessData.Wavelength[iBegChosenEle1];
                         double dChEleEndWave = _accessData.Wavelength[iBegChosenEle2];
                         // 始点での線形補間した強度
-                        double dWave = (double)BegWave;
+                        double dWave = BegWave;
                         double dTrapeBegInten = dBegInten + ((dEndInten - dBegInten) * (dWave - dChEleBegWave) / (dChEleEndWave - dChEleBegWave));
                         double dAreaTemp = (dTrapeBegInten + dEndInten) * (dChEleEndWave - dWave) / 2;
 
@@ -260,7 +260,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                         double dChEleBegWave = _accessData.Wavelength[iEndChosenEle1];
                         double dChEleEndWave = _accessData.Wavelength[iEndChosenEle2];
                         // 終点での線形補間した強度
-                        double dWave = (double)EndWave;
+                        double dWave = EndWave;
                         double dTrapeEndInten = dBegInten + ((dEndInten - dBegInten) * (dWave - dChEleBegWave) / (dChEleEndWave - dChEleBegWave));
                         double dAreaTemp = (dTrapeEndInten + dBegInten) * (dWave - dChEleBegWave) / 2;
 

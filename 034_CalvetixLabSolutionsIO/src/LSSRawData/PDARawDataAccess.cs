@@ -257,7 +257,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                     //データ個数取得
                     IntPtr ReadSize = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(uint)));
                     byte[] UintBuffer = new byte[Marshal.SizeOf(typeof(uint))];
-                    pStm.Read(UintBuffer, (int)Marshal.SizeOf(typeof(uint)), ReadSize);
+                    pStm.Read(UintBuffer, Marshal.SizeOf(typeof(uint)), ReadSize);
                     nDataSize = (uint)Marshal.ReadInt32(ReadSize);
                     Marshal.FreeHGlobal(ReadSize);
 
@@ -778,7 +778,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
                 {
                     var nowData = (long)pDt[j];
                     byte bFlag = GetOverFlowFlag(nowData);
-                    hr = convChro.convraw_put_chrmt_dt(stream, (int)(pDt[j]), ref chrExt, bFlag);
+                    hr = convChro.convraw_put_chrmt_dt(stream, pDt[j], ref chrExt, bFlag);
                 }
                 var hrClose = convChro.convraw_close_chrmt_write(stream, ref chrExt);
                 if (Tool.Succeeded(hr))
