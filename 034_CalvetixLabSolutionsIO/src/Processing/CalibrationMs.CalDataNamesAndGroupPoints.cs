@@ -203,11 +203,11 @@ public static partial class CalibrationMs
                     Conc = calibPeakData.ConcCalculated,
                     ConcStd = calibPeakData.Conc,
                     ConcRatio = calibPeakData.ConcRatio,
-                    AreaHeightAverage = 3 == qMethod ? calibPeakData.AvAreaRatio : calibPeakData.AvAreaRaw
+                    AreaHeightAverage = CalcQMethodTypes.Internal == qMethod ? calibPeakData.AvAreaRatio : calibPeakData.AvAreaRaw
                 };
 
                 // Compute Cal Curve Average Response and Cal Curve Average Concentration
-                var calcIs = qMethod == 3;
+                var calcIs = qMethod == CalcQMethodTypes.Internal;
                 var refIsTargetType = groupTable.Type == PeakTypes.Is || groupTable.Type == PeakTypes.IsRef;
                 var useBlankSubtract = quantParam.UseOffsetCorrect == 1;
 
@@ -262,7 +262,7 @@ public static partial class CalibrationMs
                                                                 );
                         }
 
-                        calibPoint.AreaHeight = 3 == qMethod ? calibPeakData.AreaRatio[aveTime - 1] : calibPeakData.AreaRaw[aveTime - 1];
+                        calibPoint.AreaHeight = CalcQMethodTypes.Internal == qMethod ? calibPeakData.AreaRatio[aveTime - 1] : calibPeakData.AreaRaw[aveTime - 1];
                         calibPoint.Enable = calibPeakData.GetEnablePoint((short)aveTime);
                         calibPoint.AreaRaw = calibPeakData.AreaRaw[aveTime - 1];
                         calibPoint.AreaRatio = calibPeakData.AreaRatio[aveTime - 1];

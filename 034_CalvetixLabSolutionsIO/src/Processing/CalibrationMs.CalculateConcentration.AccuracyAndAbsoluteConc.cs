@@ -89,7 +89,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             short currentQMethod = GetCurrentQMethod(quantitationParam, compTbl.QMethod);
             MassPeakTable identifiedPeak = identifiedPeaks.GetValueOrDefault(compTbl.IdNo);
 
-            bool isIqMethod = currentQMethod == 3;
+            bool isIqMethod = currentQMethod == CalcQMethodTypes.Internal;
 
             // Concentration ratio for standard samples
             float standardConcentration = sampleInfo.IsAmount.ElementAtOrDefault(compTbl.GrNoIs - 1, 0f);
@@ -307,7 +307,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // Dilution mode 11 also scales it by the sample amount.
                 if (sampleInfo.Level > 0 && sampleInfo.Level <= compTbl.Conc.Length)
                 {
-                    if (quantParam.UseDilfactor == 11)
+                    if (quantParam.UseDilfactor == QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC)
                     {
                         stdConcValue = compTbl.Conc[sampleInfo.Level - 1] * compTbl.FactorK * sampleInfo.SampleAmount;
                     }
@@ -601,7 +601,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
 
             // Convert ratio by sample amount and dilution factor
-            if (quantParam.UseDilfactor == 10 &&
+            if (quantParam.UseDilfactor == QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA &&
                 PeakTypes.Target == compTbl.Type)
             {
                 float sampleAmount = sampleInfo.SampleAmount != 0 ? sampleInfo.SampleAmount : 1.0f;

@@ -401,7 +401,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     // UseDilfactor 11 takes the concentration stored on the peak,
                                     // narrowed to float. Any other value uses the table
                                     // concentration times FactorK.
-                                    if (quantParam.UseDilfactor == 11)
+                                    if (quantParam.UseDilfactor == QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC)
                                     {
                                         dblConc[makeNum] = pCalPeakList[k].Conc;
                                     }
@@ -617,7 +617,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             calPeakWork = calcPeak;
                             if (calPeakWork != null)
                             {
-                                if (quantParam.UseDilfactor == 11)
+                                if (quantParam.UseDilfactor == QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC)
                                 {
                                     calPeakWork.Conc = pCalPeakList[k].Conc;
                                 }

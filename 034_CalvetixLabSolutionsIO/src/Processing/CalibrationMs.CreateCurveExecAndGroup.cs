@@ -591,7 +591,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                             if (flagOffsetCorrect)
                             {
-                                if (3 == currentQMethod)
+                                if (CalcQMethodTypes.Internal == currentQMethod)
                                 {
                                     value[validCountAll] = 0;
                                     long flag = 1;
@@ -623,7 +623,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     indexBias = quantParam.OffsetCorrectLevel;
                                     biasAverageArea = calibPeakListRef[index].AvAreaRaw;
 
-                                    if (3 != currentQMethod)
+                                    if (CalcQMethodTypes.Internal != currentQMethod)
                                     {
                                         continue;
                                     }
@@ -677,7 +677,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                             // Offset correction works on raw areas, except for method 3, which
                             // starts from the ratio and is recomputed per mass below.
-                            if (flagOffsetCorrect && (3 != currentQMethod))
+                            if (flagOffsetCorrect && (CalcQMethodTypes.Internal != currentQMethod))
                             {
                                 stdAreaArray[validCountAll] = calibPeakListRef[index].AvAreaRaw;
                             }
@@ -688,7 +688,7 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                             // With UseDilfactor 11, the concentration stored on the peak replaces
                             // the table concentration of the level.
-                            if (11 == quantParam.UseDilfactor)
+                            if (QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC == quantParam.UseDilfactor)
                             {
                                 stdConcArray[validCountAll] = calibPeakListRef[index].Conc;
                             }
@@ -700,7 +700,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             // For method 3, the concentration becomes a ratio to the
                             // internal-standard group concentration, for example 50 / 10 = 5. The
                             // back-calculated value is multiplied by the same factor later.
-                            if (3 == currentQMethod)
+                            if (CalcQMethodTypes.Internal == currentQMethod)
                             {
                                 var gr = 0;
                                 gr = groupTbl.IsIdNo - 1;
@@ -721,7 +721,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             // the offset level may come after other levels.
                             for (int i = 0; i < validCountAll; i++)
                             {
-                                if (3 == currentQMethod)
+                                if (CalcQMethodTypes.Internal == currentQMethod)
                                 {
                                     double sum = 0;
 
@@ -863,7 +863,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                                     continue;
                                 }
 
-                                if (3 == currentQMethod)
+                                if (CalcQMethodTypes.Internal == currentQMethod)
                                 {
                                     var gr = 0;
                                     gr = groupTbl.IsIdNo - 1;
@@ -993,7 +993,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // For internal-standard targets, a level the internal standard marks unused (-1)
                 // is also marked unused for the target. IdNoIs is 1-based and is ignored when it
                 // is out of range.
-                if (3 == compound.QMethod && compound.IsTypeTargetKind(MassType.GCMS == massType))
+                if (CalcQMethodTypes.Internal == compound.QMethod && compound.IsTypeTargetKind(MassType.GCMS == massType))
                 {
                     short length = (short)count;
                     short idIs = compound.IdNoIs;
@@ -1003,9 +1003,9 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                         for (int j = 0; j < quant.LevelMax; j++)
                         {
-                            if (-1.0 == comptblIS.Conc[j])
+                            if (MassCompoundTable.ConcValueNotUse == comptblIS.Conc[j])
                             {
-                                compound.Conc[j] = -1.0f;
+                                compound.Conc[j] = MassCompoundTable.ConcValueNotUse;
                             }
                         }
                     }

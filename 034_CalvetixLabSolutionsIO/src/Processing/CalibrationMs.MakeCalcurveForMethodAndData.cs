@@ -481,7 +481,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     var dilAmmount = ((sampleInfo == null) ? 1 : (sampleInfo.DilutionFactor == 0 ? 1 : sampleInfo.DilutionFactor));
 
                     // UseDilfactor = 11 => dilfactor試料量補正(濃度)
-                    if (11 == quantParam.UseDilfactor && pc.Type == PeakTypes.Target)
+                    if (QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC == quantParam.UseDilfactor && pc.Type == PeakTypes.Target)
                     {
                         // Concentration correction scales only Target compounds by the averaged
                         // sample amount; IS and other types keep the concentration from the table.
@@ -489,7 +489,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     }
 
                     // UseDilfactor = 10 => dilfactor試料量補正(ピーク面積)
-                    if (10 == quantParam.UseDilfactor && pc.Type == PeakTypes.Target)
+                    if (QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA == quantParam.UseDilfactor && pc.Type == PeakTypes.Target)
                     {
                         // Peak-area correction: response × dilution / averaged sample amount.
                         // Example: area 1000, dilution 2, amount 0.5 gives 4000. This runs before

@@ -232,14 +232,14 @@ namespace Calvetix.LabSolutions.IO.Processing
 
                     float DilFactor = (sampleInfo != null && sampleInfo.DilutionFactor != 0.0) ? (float)sampleInfo.DilutionFactor : 1.0f;
                     // ignore measured sample amount
-                    if (11 == quantParam.UseDilfactor)
+                    if (QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC == quantParam.UseDilfactor)
                     {
                         // With UseDilfactor 11 the level concentration is multiplied by the sample
                         // amount instead of scaling the response.
                         calibPeak.Conc *= smplAmount;
                     }
 
-                    if (10 == quantParam.UseDilfactor)
+                    if (QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA == quantParam.UseDilfactor)
                     {
                         // With UseDilfactor 10 the response is scaled by dilution over sample
                         // amount. Example: response 1000, dilution 2, amount 4 gives 500.

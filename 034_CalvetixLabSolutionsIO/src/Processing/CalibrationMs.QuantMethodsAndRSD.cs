@@ -445,7 +445,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                 // Method 3 turns the concentration into a ratio to the internal standard's
                 // concentration at the same level; a missing internal standard or one at zero or
                 // below leaves it as it is.
-                if (currentQMethod == 3)
+                if (currentQMethod == CalcQMethodTypes.Internal)
                 {
                     MassCompoundTable compTblIs = compounds.ElementAtOrDefault(compTbl.IdNoIs - 1, null);
 
