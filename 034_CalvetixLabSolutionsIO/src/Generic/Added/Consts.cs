@@ -26,6 +26,6 @@ namespace Calvetix.LabSolutions.IO.Generic
         Unspecified = 0,
         AbsoluteResponse,
         RelativeResponse,
-        AbsoluteOrRelativeResponse = 4, // 3 is "calculation only" (MassDataProcObject.18.cs)
+        AbsoluteOrRelativeResponse = 4, // 3 is "calculation only" (MassDataProcObject.ReferenceIonRatio.cs)
     }
 }

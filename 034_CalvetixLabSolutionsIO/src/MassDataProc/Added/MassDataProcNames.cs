@@ -19,7 +19,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal static class MakeCalcurveMethods
     {
-        internal const short On = 1;    // as MassDataProcObject.31/.32.cs and CalibrationMs.CalDataNamesAndGroupPoints.cs:174 read MakeCalCurve
+        internal const short On = 1;    // as MassDataProcObject.QuantInternalAndGroups.cs / .QuantParam.cs and CalibrationMs.CalDataNamesAndGroupPoints.cs:174 read MakeCalCurve
     }
 
     internal static class SwitchType
@@ -131,9 +131,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             PT_RT = 0,
             PT_WIDTH = 1,
         }
-        // In the order the method texts list them (MassDataProcObject.12.cs), from 1 as QuantitationMode
-        // (0 the default; 3 internal standard as MassDataProcObject.30/.33.cs read it); codes 0 (default) and 1
-        // (area percent) make no calibration curve (MassDataProcObject.16.cs).
+        // In the order the method texts list them (MassDataProcObject.ModeStrings.cs), from 1 as QuantitationMode
+        // (0 the default; 3 internal standard as MassDataProcObject.ConcentrationCalc.cs / .GroupCalibCurve.cs read it); codes 0 (default) and 1
+        // (area percent) make no calibration curve (MassDataProcObject.CalibCurveCreation.cs).
         internal enum eQuantMethod
         {
             ePctAreaAllComp = 1,
@@ -200,7 +200,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpClusterToDataflag
     {
-        GroupingProcess = 2,    // DeleteGroupingprocess 2 groups, as MassDataProcObject.29.cs:420 and twin CalibrationMs.CreateCurveExecAndGroup.cs:366 read it
+        GroupingProcess = 2,    // DeleteGroupingprocess 2 groups, as MassDataProcObject.Quantitate.cs:420 and twin CalibrationMs.CreateCurveExecAndGroup.cs:366 read it
     }
 
     internal enum Qmethod
@@ -216,7 +216,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
     internal enum OpUseDilfactor
     {
-        YES = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC,   // as MassDataProcObject.32/.33.cs and twin CalibrationMs.CreateCurve.cs read it
+        YES = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_CONC,   // as MassDataProcObject.QuantParam.cs / .GroupCalibCurve.cs and twin CalibrationMs.CreateCurve.cs read it
     }
 
     internal enum PeakDataError
@@ -335,7 +335,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     {
         internal enum _AMT_CALC_FLAG
         {
-            AMT_CALC_DATA_QUANTITION_EXCLUDE = 1,   // DeFlag 1 leaves a point out of the curve, as CalibrationMs and MassDataProcObject.33.cs read it
+            AMT_CALC_DATA_QUANTITION_EXCLUDE = 1,   // DeFlag 1 leaves a point out of the curve, as CalibrationMs and MassDataProcObject.GroupCalibCurve.cs read it
         }
         internal enum _AREA_CALC_METHOD
         {
@@ -373,7 +373,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             DUAL_QUANT_AREA100CORRECT = 1,
             DUAL_QUANT_METHOD = 2,
         }
-        internal enum _QUANTI_QUANTI_METHOD     // the method codes as the twin MassDataProcObject.30.cs:142-215 switches on them
+        internal enum _QUANTI_QUANTI_METHOD     // the method codes as the twin MassDataProcObject.ConcentrationCalc.cs:142-215 switches on them
         {
             QUANTI_QMETHOD_ABSOLUTE = 1,
             QUANTI_QMETHOD_EXTABS = 4,
@@ -384,11 +384,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
         internal enum _QUANTI_WAY
         {
-            SPEC_USE_DILFACTOR = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA,   // as the twin MassDataProcObject.30.cs:171,194
+            SPEC_USE_DILFACTOR = Generic.Param.QuantitationParam.USE_DILFACTOR_TO_CURVE_AREA,   // as the twin MassDataProcObject.ConcentrationCalc.cs:171,194
         }
         internal enum _SAMPLE_AMOUNT_MODE
         {
-            SAMP_MODE_AMOUNT_VOLUME = 1,   // as the twin MassDataProcObject.30.cs:113
+            SAMP_MODE_AMOUNT_VOLUME = 1,   // as the twin MassDataProcObject.ConcentrationCalc.cs:113
         }
     }
 

@@ -4,7 +4,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     // from its callers.
     public partial class CalibPeak
     {
-        /// <summary>Codes of DeFlag (0: the point is used; MassDataProcObject.15.cs tests DeFlag == 0).</summary>
+        /// <summary>Codes of DeFlag (0: the point is used; MassDataProcObject.CalibInfo.cs tests DeFlag == 0).</summary>
         public static class DefectivePeakRemoval
         {
             public const short None = 0;

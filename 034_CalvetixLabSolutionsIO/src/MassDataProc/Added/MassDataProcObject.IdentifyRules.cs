@@ -98,7 +98,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             short peakSelect;
             // The compound table numbers the choice one above the quantitation parameter (see
-            // MassDataProcObject.20.cs): 2 -> 1 (by distance), 3 -> 2 (by area/height), 0 -> the common one.
+            // MassDataProcObject.CompoundTableSetting.cs): 2 -> 1 (by distance), 3 -> 2 (by area/height), 0 -> the common one.
             switch (compTbl.PeakSelect)
             {
                 case 2: peakSelect = 1; break;

@@ -8,7 +8,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
     /// Reader of one spectral library (.lib) for the library search (missing from the first commit; written
-    /// from its callers: MassDataProcObject.3.cs, MassQualitativeObject.QualitativeResultEdits.cs, InsightObject.LibSearchHitProperties.cs).
+    /// from its callers: MassDataProcObject.LibSearch.cs, MassQualitativeObject.QualitativeResultEdits.cs, InsightObject.LibSearchHitProperties.cs).
     /// The layout of a .lib file is not known to this library, so a reader opened on a path holds no
     /// entries; the search runs over the entries a reader is given (MassLibCompoundInfo).
     /// </summary>

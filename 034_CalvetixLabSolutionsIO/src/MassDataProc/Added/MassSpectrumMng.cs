@@ -8,7 +8,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
     /// Spectra of a data file (DataObject.MS.Spectrum; missing from the first commit). Written from its
-    /// callers (MassDataProcObject.4.cs, 024's reader) with only the members they call, over the file's
+    /// callers (MassDataProcObject.MlbSearch.cs, 024's reader) with only the members they call, over the file's
     /// raw-data reader (MassRawDataObject) and processing object, in the way of MassChromatogramMng.
     /// </summary>
     public class MassSpectrumMng

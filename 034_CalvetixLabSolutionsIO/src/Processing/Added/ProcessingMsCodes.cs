@@ -26,7 +26,7 @@ namespace Calvetix.LabSolutions.IO.Processing
         Enabled = QuantitationParam.RemoveUnidPeaksMode.RemoveUnident,
     }
 
-    /// <summary>CalibCurve.Function on GC/MS when the curve is not applied: mapped as MassDataProcObject.15.cs
+    /// <summary>CalibCurve.Function on GC/MS when the curve is not applied: mapped as MassDataProcObject.CalibInfo.cs
     /// (GetCalCurve) maps the same functions.</summary>
     internal enum CalCurveFuncKind : short
     {
@@ -39,7 +39,7 @@ namespace Calvetix.LabSolutions.IO.Processing
     }
 
     /// <summary>Bits of MassCompoundResults.QuError: 0x0040 below and 0x0020 above the calibration range
-    /// (MassDataProcObject.30.cs).</summary>
+    /// (MassDataProcObject.ConcentrationCalc.cs).</summary>
     internal static class QuErrorKind
     {
         internal enum MassCompoundResults : short
@@ -50,7 +50,7 @@ namespace Calvetix.LabSolutions.IO.Processing
     }
 
     /// <summary>QuError bits when a quadratic curve has no solution: 0x0080 for a curve opening downward,
-    /// 0x0100 otherwise (MassDataProcObject.30.cs).</summary>
+    /// 0x0100 otherwise (MassDataProcObject.ConcentrationCalc.cs).</summary>
     internal enum MassQuantiError : short
     {
         CurveUpExceeded = 0x0080,
@@ -64,13 +64,13 @@ namespace Calvetix.LabSolutions.IO.Processing
         CurveDownExceeded = MassQuantiError.CurveDownExceeded,
     }
 
-    /// <summary>IdError bit set on GC/MS with it (0x2000, MassDataProcObject.30.cs).</summary>
+    /// <summary>IdError bit set on GC/MS with it (0x2000, MassDataProcObject.ConcentrationCalc.cs).</summary>
     internal enum MassIdError : short
     {
         RetentionTimeNotMatched = 0x2000,
     }
 
-    /// <summary>QuantitationParam.UseDilfactor 10: the dilution is applied per mass (MassDataProcObject.30.cs
+    /// <summary>QuantitationParam.UseDilfactor 10: the dilution is applied per mass (MassDataProcObject.ConcentrationCalc.cs
     /// skips the dilution step on it).</summary>
     internal static class QuantitationParamEntryWordDefs
     {

@@ -3,8 +3,8 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
     // Codes of QuantitationParam fields under the names the stateless MS identification
     // (Processing/IdentificationMs.cs) compares them with. The numbers are those the first commit's
     // MassDataProc code uses for the same fields: ArMode 1 absolute, 2 relative, 3 the calculation-only mode
-    // (judged normal; the default-mode fallback on GC/MS), 4 absolute-or-relative (MassDataProcObject.18.cs);
-    // UseSindex / UseRefIonUpper 1 on; QuantitationParam.PeakSelect 1 biggest, 2 closest (MassDataProcObject.20.cs);
+    // (judged normal; the default-mode fallback on GC/MS), 4 absolute-or-relative (MassDataProcObject.ReferenceIonRatio.cs);
+    // UseSindex / UseRefIonUpper 1 on; QuantitationParam.PeakSelect 1 biggest, 2 closest (MassDataProcObject.CompoundTableSetting.cs);
     // compound-table QMethod codes 1, 2, 5, 6 defer to the common method, 3 and 4 keep their own
     // (QuantitationParamObject.GetCurrentQMethod; the order of 1, 2 and 5 is not known from the code).
     public partial class QuantitationParam

@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
     // commit's MassDataProc code uses for the same fields (literals there), except where a remark says otherwise.
     public partial class MassCompoundTable
     {
-        /// <summary>WbFlag: 0 unset (take the common setting), 1 window around the RT, 2 fixed band (MassDataProcObject.20.cs).</summary>
+        /// <summary>WbFlag: 0 unset (take the common setting), 1 window around the RT, 2 fixed band (MassDataProcObject.CompoundTableSetting.cs).</summary>
         public enum WbFlagValue : short
         {
             Unknown = 0,
@@ -14,7 +14,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
         }
 
         /// <summary>PeakSelect: 0 unset; the common setting 1 / 2 becomes 2 (biggest) / 3 (closest) here
-        /// (MassDataProcObject.20.cs); 1 is the remaining code, "as the common setting".</summary>
+        /// (MassDataProcObject.CompoundTableSetting.cs); 1 is the remaining code, "as the common setting".</summary>
         public enum PeakSelectValue : short
         {
             None = 0,
@@ -35,13 +35,13 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 
     public partial class MassIdentTable
     {
-        /// <summary>ArMode 0: the reference ion takes the common DefaultRefIonMode (MassDataProcObject.18.cs / .20.cs).</summary>
+        /// <summary>ArMode 0: the reference ion takes the common DefaultRefIonMode (MassDataProcObject.ReferenceIonRatio.cs / .CompoundTableSetting.cs).</summary>
         public const short ArModeDefaultValue = 0;
     }
 
     public partial class MassPeakTable
     {
-        /// <summary>Bits of CalcFlag: the detection / quantitation limit is calculated (MassDataProcObject.30.cs).</summary>
+        /// <summary>Bits of CalcFlag: the detection / quantitation limit is calculated (MassDataProcObject.ConcentrationCalc.cs).</summary>
         public enum CalcFlagBit : byte
         {
             DetectLimit = 0x10,
@@ -51,7 +51,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 
     public partial class MassCompoundResults
     {
-        /// <summary>Bits of QuError: 0x0002 "No Internal Standard" (MassDataProcObject.30.cs); the internal-standard
+        /// <summary>Bits of QuError: 0x0002 "No Internal Standard" (MassDataProcObject.ConcentrationCalc.cs); the internal-standard
         /// mass bit is not known from the code and takes a free bit.</summary>
         public static class ErrorCode
         {
