@@ -425,7 +425,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     internal enum IdentifyError
     {
         CONC = (int)Tool.IdErrorBitValue.eLevelZero,
-        DISABLE_SEARCH_FOR_AUTO_IDENT = 0x1000, // as MassDataProcObjectFor.cs sets on an unidentified compound
+        DISABLE_SEARCH_FOR_AUTO_IDENT = 0x1000, // as MassDataProcObject.CompoundResults.cs sets on an unidentified compound
         IS_SUCCESSFUL = (int)Tool.IdErrorBitValue.eCorrectMassResult,
         Ignore = 124,
         REF_ION = (int)Tool.IdErrorBitValue.eMultiplePeaks,
