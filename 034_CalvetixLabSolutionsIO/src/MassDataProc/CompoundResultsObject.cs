@@ -1044,7 +1044,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // stream order.
                             MassCompoundResults compResult = new MassCompoundResults();
 
-                            // #243531 GCMS暫定ピークの場合IdNoに0が設定されるが、
+                            // GCMS暫定ピークの場合IdNoに0が設定されるが、
                             // 量計算ダイアログの隣接ピーク情報はIdNoが0以外のものを
                             // 参照して画面が遷移するためGCMS暫定ピークが参照できず取込みが
                             // 不可になってしまうため、IdNoを有効な値に設定しておく。
@@ -1083,7 +1083,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             this.contDevForGcms = reader.ReadDouble();
                             compResult.Conc = reader.ReadDouble();
 
-                            // #248191
                             // QCQuEr.cppの(AddCompFromStdQurCalcResult)では、
                             // pCalcResObj->QuErが、
                             // pCalcResObj->IdErrと、0x2000（QUANTI_GCMS_SUCEEDED）のAndをとり、

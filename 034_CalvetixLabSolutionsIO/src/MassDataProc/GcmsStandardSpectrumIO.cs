@@ -89,7 +89,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>処理結果</returns>
         /// <remarks>
         /// 呼出をサポートしているのはIsAIFormatFile(fromStorageObject) == FALSEの時のみ．
-        /// ロード先とロード元のコンパウンドはそれぞれ同一であることを前提とする． bug#10685対応
+        /// ロード先とロード元のコンパウンドはそれぞれ同一であることを前提とする．
         /// </remarks>
         public IoModuleResult Load(LssStgObject fromStorageObject, ref CompoundTableObject targetCompTblObj)
         {
@@ -104,7 +104,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             int flagStdSpecCompTable = CMPTBL_NOT_DEFINE;
 
             // exec
-            // bug#16719
             foreach (MassCompoundTable iCompTable in targetCompTblObj.GetMassCompoundTblMapRef().Values)
             {
                 // Every table is cleared first, so a table with no entry in the file ends up with
@@ -342,7 +341,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // it.
                 targetCompTblObj.IsLoadingStandardSpectrum = true;
             }
-            catch (Exception)// bug#22060 暫定対応 catchしたExceptionを変数に代入し、使用していないため、キャッチする変数を捨てる
+            catch (Exception)// catchしたExceptionを変数に代入し、使用していないため、キャッチする変数を捨てる
             {
                 result = IoModuleResult.E_FAIL;
                 targetCompTblObj.IsLoadingStandardSpectrum = false;
@@ -364,7 +363,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>処理結果</returns>
         /// <remarks>
         /// 呼出をサポートしているのはIsAIFormatFile(toStorageObject) == FALSEの時のみ．
-        /// セーブ先のコンパウンドはオリジナルのコンパウンドであることを前提とする． bug#10685対応
+        /// セーブ先のコンパウンドはオリジナルのコンパウンドであることを前提とする．
         /// </remarks>
         public IoModuleResult Save(LssStgObject toStorageObject, CompoundTableObject targetCompTblObj)
         {
@@ -403,7 +402,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // rewritten with a count of 0.
                     if (validIndexList.Count == 0 && !toStorageObject.IsStreamExist(StreamNameStdSpectrumInfo))
                     {
-                        // bug#19964 現時点では存在しないため、このストリームは作成しない
+                        // 現時点では存在しないため、このストリームは作成しない
                         return IoModuleResult.S_OK;
                     }
 
@@ -443,7 +442,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         targetCompTblObj.GetCompTblLocal(validIndexList[iSpectrum], out compTable);
 
-                        // bug#21509 対応
                         MassStandardSpectrum stdSpectrum = compTable.GetStandardSpectrumDataRef();
 
                         if (stdSpectrum != null)

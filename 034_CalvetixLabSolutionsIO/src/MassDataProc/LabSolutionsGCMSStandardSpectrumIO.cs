@@ -59,7 +59,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>処理結果</returns>
         /// <remarks>
         /// 呼出しをサポートしてるのはIsAIFormatFile(fromStorageObject) == FALSEの時のみ．
-        /// ロード先とロード元のコンパウンドはそれぞれ同一であることを前提とする． bug#10685対応
+        /// ロード先とロード元のコンパウンドはそれぞれ同一であることを前提とする．
         /// </remarks>
         public IoModuleResult Load(LssStgObject fromStorageObject, ref CompoundTableObject targetCompTblObj)
         {
@@ -307,7 +307,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>処理結果</returns>
         /// <remarks>
         /// 呼出しをサポートしているのはIsAIFormatFile(toStorageObject) == FALSEの時のみ．
-        /// セーブ先のコンパウンドはオリジナルのコンパウンドであることを前提とする． bug#10685対応
+        /// セーブ先のコンパウンドはオリジナルのコンパウンドであることを前提とする．
         /// </remarks>
         public IoModuleResult Save(LssStgObject toStorageObject, CompoundTableObject targetCompTblObj)
         {
@@ -343,7 +343,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // When no table has a spectrum and the stream is absent, no stream is created.
                     if (validIndexList.Count == 0 && !toStorageObject.IsStreamExist(StreamNameStdSpectrumInfo))
                     {
-                        // bug#19964 現時点では存在しないため、このストリームは作成しない
+                        // 現時点では存在しないため、このストリームは作成しない
                         return IoModuleResult.S_OK;
                     }
 
@@ -368,7 +368,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         targetCompTblObj.GetCompTblLocal(validIndexList[iSpectrumData], out compTable);
 
-                        // bug#21509 対応
                         MassStandardSpectrum stdSpectrum = compTable.GetStandardSpectrumDataRef();
 
                         //ここから下がシリアライズ

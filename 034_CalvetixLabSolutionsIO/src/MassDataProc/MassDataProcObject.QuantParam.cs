@@ -272,7 +272,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     }
                 }
 
-                #region << Czech customize SM#2009-0636 >>
+                #region << Czech customize >>
                 // For GCMS the absolute and relative ion ratio defaults are kept equal. Whichever
                 // one the caller changed is copied into the other, and the absolute value wins if
                 // both changed.
@@ -800,14 +800,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     tmpPeak.CalculateAveragedSampleAmount(aveTimes);
                     tmpSmplAmount = tmpPeak.AvSmplAmount;
 
-                    // Modified for SM#2010-0766 start  2012.10.16 
                     if (tmpSmplAmount == 0f)
                     {
                         // A zero averaged amount falls back to the sample's own amount, then to 1,
                         // so the division below never divides by zero.
                         tmpSmplAmount = sampleInfo != null && sampleInfo.SampleAmount != 0f ? sampleInfo.SampleAmount : 1.0f;
                     }
-                    // Modified for SM#2010-0766 end    2012.10.16
 
                     // Dialution
                     float tmpDilutionFactor = sampleInfo != null && sampleInfo.DilutionFactor != 0f ? sampleInfo.DilutionFactor : 1.0f;
