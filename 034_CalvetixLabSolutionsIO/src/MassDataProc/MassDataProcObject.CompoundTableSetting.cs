@@ -1018,7 +1018,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 }
                 else
                 {
-                    hr = fromObj.CopyCopyIdentTblFromOtherDataProc();
+                    hr = fromObj.CopyIdentTblFromOtherDataProc();
                 }
             }
             if (Tool.Succeeded(hr))

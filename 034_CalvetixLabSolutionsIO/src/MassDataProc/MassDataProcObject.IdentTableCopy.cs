@@ -10,7 +10,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// Loads this object's ident table first, then copies the table held by ParamProc into it;
         /// a failed load skips the copy and returns that failure.
         /// </summary>
-        private Generic.IoModuleResult CopyCopyIdentTblFromOtherDataProc()
+        private Generic.IoModuleResult CopyIdentTblFromOtherDataProc()
         {
             Generic.IoModuleResult rtn = this.LoadIdentTbl(false);
             if (Tool.Succeeded(rtn))
