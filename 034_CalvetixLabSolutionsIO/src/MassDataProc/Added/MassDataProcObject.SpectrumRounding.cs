@@ -3,7 +3,7 @@ using Calvetix.LabSolutions.IO.MassRawData.Gcms;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // Unit-mass rounding of spectra and m/z ranges used by the reference-ion screening (.18.cs); the
+    // Unit-mass rounding of spectra and m/z ranges used by the reference-ion screening (MassDataProcObject.ReferenceIonRatio.cs); the
     // spectrum rounding is the one of the GCMS raw-data reader, the m/z rounding the same 1/20 binning.
     public partial class MassDataProcObject
     {
