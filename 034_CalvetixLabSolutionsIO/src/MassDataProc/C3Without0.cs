@@ -454,7 +454,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
             }
 
             // 標準液配列の動的制成
-            m_pStdConc = new double[(int)m_nStdPoint];
+            m_pStdConc = new double[m_nStdPoint];
             for (int i = 0; i < m_nStdPoint; i++) {
                 // pStdConc must hold at least nStdPoint values, or an IndexOutOfRangeException is
                 // thrown.

@@ -1383,8 +1383,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // scan. Example: TopBinNo 1234 gives scan 123.
                 massSpectrumObject.ScanNo = (uint)Math.Round(componentPeak.TopBinNo / 10.0);
                 massSpectrumObject.RetentionTime = componentPeak.RetentionTime;
-                massSpectrumObject.RawStart = (uint)componentPeak.StartScanNo;
-                massSpectrumObject.RawEnd = (uint)componentPeak.EndScanNo;
+                massSpectrumObject.RawStart = componentPeak.StartScanNo;
+                massSpectrumObject.RawEnd = componentPeak.EndScanNo;
 
                 int totalInt = 0;
                 int maxInt = 0;
@@ -1445,8 +1445,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // data point.
                 chromObj.MaxInt = componentPeak.MassChromatograms[modelNo].intensityList.Max();
                 chromObj.MinInt = componentPeak.MassChromatograms[modelNo].intensityList.Min();
-                chromObj.StartPoint = (uint)componentPeak.StartScanNo;
-                chromObj.EndPoint = (uint)componentPeak.EndScanNo;
+                chromObj.StartPoint = componentPeak.StartScanNo;
+                chromObj.EndPoint = componentPeak.EndScanNo;
                 chromObj.TotalPoints = (uint)componentPeak.DataPoints;
                 chromObj.Transition.Event = componentPeak.EventNo;
                 chromObj.Transition.Segment = componentPeak.SegmentNo;

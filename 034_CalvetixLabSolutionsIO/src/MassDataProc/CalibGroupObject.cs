@@ -1040,7 +1040,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (retCalPeak != null)
             {
-                _calibPeakList[(int)index] = calPeak.Clone(); //重複していたら、その場所を入れ替える
+                _calibPeakList[index] = calPeak.Clone(); //重複していたら、その場所を入れ替える
             }
             else
             {

@@ -412,7 +412,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // Completed PeakQuantify Flag
                         writer.Write((short)(IsCompletedPeakQuantify ? 1 : 0));
 
-                        writer.Write((short)MASS_GRR_TABLE_VERSION);
+                        writer.Write(MASS_GRR_TABLE_VERSION);
 
                         writer.Write(new byte[58]);
 

@@ -1106,11 +1106,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         return false;
                     }
-                    if ( (long)identTblOld.ident[i].abs_ri != absRI )
+                    if (identTblOld.ident[i].abs_ri != absRI )
                     {
                         return false;
                     }
-                    if ((long)identTblOld.ident[i].rel_ri != relRI )
+                    if (identTblOld.ident[i].rel_ri != relRI )
                     {
                         return false;
                     }
@@ -1180,7 +1180,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // the product mass. A non-MRM ion has a zero precursor and becomes
                             // StartMass = mass, EndMass = 0. ConvertFromDictionary reverses this
                             // sign rule, so the two must change together.
-                            tbl.StartMass = (Int32)((pIdentTbl.ident[ident].wMRMPrecursorMass != 0) ? (Tool.ConvertAmuUnitFromGCMS(pIdentTbl.ident[ident].wMRMPrecursorMass)) : (Tool.ConvertAmuUnitFromGCMS(pIdentTbl.ident[ident].mass)));
+                            tbl.StartMass = (pIdentTbl.ident[ident].wMRMPrecursorMass != 0) ? (Tool.ConvertAmuUnitFromGCMS(pIdentTbl.ident[ident].wMRMPrecursorMass)) : (Tool.ConvertAmuUnitFromGCMS(pIdentTbl.ident[ident].mass));
                             tbl.StartMassRaw = tbl.StartMass;
                             tbl.RInt = pIdentTbl.ident[ident].lr_int;
                             tbl.ArMode = pIdentTbl.ident[ident].ar_mode;

@@ -806,7 +806,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (UseMinNoise)
             {
-                _noiseResult = (double)Math.Max(_noiseResult, MinNoiseValue.ASTM());
+                _noiseResult = Math.Max(_noiseResult, MinNoiseValue.ASTM());
             }
             return result;
         }
@@ -990,7 +990,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         if (UseMinNoise)
                         {
-                            _noiseResult = (double)Math.Max(_noiseResult, MinNoiseValue.rms());
+                            _noiseResult = Math.Max(_noiseResult, MinNoiseValue.rms());
                         }
                     }
                 }
@@ -1012,10 +1012,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (ret)
             {
                 // EP noise is half the peak-to-peak deviation from the baseline fit.
-                _noiseResult = (double)(dtmp / 2);
+                _noiseResult = dtmp / 2;
                 if (UseMinNoise)
                 {
-                    _noiseResult = (double)Math.Max(_noiseResult, MinNoiseValue.EP());
+                    _noiseResult = Math.Max(_noiseResult, MinNoiseValue.EP());
                 }
             }
 
@@ -1079,7 +1079,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (UseMinNoise)
             {
-                _noiseResult = (double)Math.Max(_noiseResult, MinNoiseValue.EP());
+                _noiseResult = Math.Max(_noiseResult, MinNoiseValue.EP());
             }
 
             /* Emprical formula 7 Calculation of signal */
@@ -1539,7 +1539,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         for (count = 0; (count < _massChromatogramObject.TotalPoints); count++)
                         {
                             double dmilltm = _massChromatogramObject.RetTimeList[count];
-                            _chromDataArray[count] = (double)_massChromatogramObject.ChromIntList[count];
+                            _chromDataArray[count] = _massChromatogramObject.ChromIntList[count];
                             // With mass data, x values are retention times in minutes. In the
                             // interval-only case, x values are point numbers, which changes the
                             // units of the fitted slope.
@@ -1550,8 +1550,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         for (count = 0; (count < _massChromatogramObject.TotalPoints); count++)
                         {
-                            _chromDataArray[count] = (double)_massChromatogramObject.ChromIntList[count];
-                            _time[count] = (double)(count);
+                            _chromDataArray[count] = _massChromatogramObject.ChromIntList[count];
+                            _time[count] = count;
                         }
                     }
                 }
@@ -1662,7 +1662,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (UseMinNoise)
             {
-                _noiseResult = (double)Math.Max(_noiseResult, MinNoiseValue.ASTM());
+                _noiseResult = Math.Max(_noiseResult, MinNoiseValue.ASTM());
             }
             return result;
         }
@@ -1936,9 +1936,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             long step = ((long)(NoiseInterval * (float)MassCalcConstVal.MinToMillSec + 0.5f));
 
             // Verify sampling width
-            if (step > (long)(_end_ptime - _start_ptime))
+            if (step > _end_ptime - _start_ptime)
             {
-                step = (long)(_end_ptime - _start_ptime);
+                step = _end_ptime - _start_ptime;
                 end_ptime = start_ptime + step;
             }
 

@@ -410,10 +410,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 }
                                 // The mass is converted to unit form without changing the
                                 // spectrum, and the cast value is what goes into the message.
-                                int mass = (int)(stdSpectrum.MzList[i].Mass / 10000);
+                                int mass = stdSpectrum.MzList[i].Mass / 10000;
                                 Mass.StandardSpectrum.GCMSStandardSpectrumData peakdata = new Mass.StandardSpectrum.GCMSStandardSpectrumData();
-                                peakdata.Mz = (int)mass;
-                                peakdata.Intensity = (int)intensity;
+                                peakdata.Mz = mass;
+                                peakdata.Intensity = intensity;
                                 spectrumBuff.Data.Add(peakdata);
                             }
                             //組み立てたデータをccTableに登録

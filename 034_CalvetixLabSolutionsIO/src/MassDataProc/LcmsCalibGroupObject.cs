@@ -182,7 +182,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 for (int id = 0; id < sFileNameLevelCountArray[level]; id++)
                                 {
                                     // ファイル名先頭位置
-                                    int fileNameOffset = (Int32)iDataFileOfset[level, id];
+                                    int fileNameOffset = iDataFileOfset[level, id];
 
                                     // オフセットチェック
                                     if (0 <= fileNameOffset && fileNameOffset <= bytesFileName.Length)

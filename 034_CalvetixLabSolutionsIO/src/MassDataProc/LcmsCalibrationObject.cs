@@ -114,7 +114,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					// Nameの取得
 					if (0 < (bytes.Length - STR_DATA_FILE_FILENAME_OFS))
 					{
-						byte[] nameByte = new byte[bytes.Length - (int)STR_DATA_FILE_FILENAME_OFS];
+						byte[] nameByte = new byte[bytes.Length - STR_DATA_FILE_FILENAME_OFS];
 						Array.Copy(bytes, STR_DATA_FILE_FILENAME_OFS, nameByte, 0, bytes.Length - STR_DATA_FILE_FILENAME_OFS);
 						// Only the first LevelMax levels are read, and each of those reads up to
 						// its stored count of names (at most 10 offsets per level).

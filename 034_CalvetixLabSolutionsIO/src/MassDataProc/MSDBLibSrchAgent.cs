@@ -384,7 +384,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         private void AddPolarityToIndexParam(ref S_MLB_INDEX_TBL mlbIndexTbl, short targetPolarity)
         {
             mlbIndexTbl.IndexParam[mlbIndexTbl.nParamLine].nIndexType = (short)MlbIndexType.Polarity;
-            mlbIndexTbl.IndexParam[mlbIndexTbl.nParamLine].lParam1 = (int)targetPolarity;
+            mlbIndexTbl.IndexParam[mlbIndexTbl.nParamLine].lParam1 = targetPolarity;
             mlbIndexTbl.nParamLine++;
         }
 
@@ -560,8 +560,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (searchParam.PostId.HasFlag(P.MlbPostID.Msstage))
             {
                 indexParam[paramIndex].nIndexType = (short)MlbIndexType.Msstage;
-                indexParam[paramIndex].lParam1 = (int)searchParam.MsStageStart;
-                indexParam[paramIndex].lParam2 = (int)searchParam.MsStageEnd;
+                indexParam[paramIndex].lParam1 = searchParam.MsStageStart;
+                indexParam[paramIndex].lParam2 = searchParam.MsStageEnd;
                 paramIndex++;
             }
 
@@ -715,8 +715,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             var pmsdbSearchIn = new S_MASS_MLB_PARAM();
             // Narrowing casts such as this one truncate without a check, so values must fit in the
             // native field width.
-            pmsdbSearchIn.lib_max = (short)cls.LibMax;
-            pmsdbSearchIn.hit_max = (short)cls.HitMax;
+            pmsdbSearchIn.lib_max = cls.LibMax;
+            pmsdbSearchIn.hit_max = cls.HitMax;
             pmsdbSearchIn.dwPostId = (uint)cls.PostId;
             // This uses the CAS number's string form here. The index table instead carries it as a
             // packed integer.
@@ -740,8 +740,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             pmsdbSearchIn.dwSpIdPrecursorEnd = cls.SpIdPrecursorEnd;
             pmsdbSearchIn.dwPkIdStart = cls.PkIdStart;
             pmsdbSearchIn.dwPkIdEnd = cls.PkIdEnd;
-            pmsdbSearchIn.wMsStageStart = (ushort)cls.MsStageStart;
-            pmsdbSearchIn.wMsStageEnd = (ushort)cls.MsStageEnd;
+            pmsdbSearchIn.wMsStageStart = cls.MsStageStart;
+            pmsdbSearchIn.wMsStageEnd = cls.MsStageEnd;
             pmsdbSearchIn.nChargeStart = cls.ChargeStart;
             pmsdbSearchIn.nChargeEnd = cls.ChargeEnd;
             pmsdbSearchIn.szIonization = GO.Tool.StringToBytes(cls.Ionization, 32);
@@ -780,14 +780,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             pmsdbSearchIn.nChargeNegativeStart = cls.ChargeNegativeStart;
             pmsdbSearchIn.nChargeNegativeEnd = cls.ChargeNegativeEnd;
             pmsdbSearchIn.nDeleteSameCasNo = (short)(cls.DeleteSameCasNo ? 1 : 0);
-            pmsdbSearchIn.nSamePrecursor = (short)cls.SamePrecursor;
-            pmsdbSearchIn.nSpecIntThreshold = (short)cls.SpecIntThreshold;
+            pmsdbSearchIn.nSamePrecursor = cls.SamePrecursor;
+            pmsdbSearchIn.nSpecIntThreshold = cls.SpecIntThreshold;
 
             pmsdbSearchIn.nIntensity = (short)cls.Intensity;
-            pmsdbSearchIn.nExcludeSpecPrecursor = (short)cls.ExcludeSpecPrecursor;
+            pmsdbSearchIn.nExcludeSpecPrecursor = cls.ExcludeSpecPrecursor;
             pmsdbSearchIn.lThreshold = cls.Threshold;
-            pmsdbSearchIn.nExcludeLower = (short)cls.ExcludeLower;
-            pmsdbSearchIn.nExcludeUpper = (short)cls.ExcludeUpper;
+            pmsdbSearchIn.nExcludeLower = cls.ExcludeLower;
+            pmsdbSearchIn.nExcludeUpper = cls.ExcludeUpper;
             pmsdbSearchIn.nUseMlb = (short)(cls.IsUseMlb ? 1 : 0);
             pmsdbSearchIn.nAdductMZCorr = (short)(cls.IsAdductMZCorr ? 1 : 0);
             pmsdbSearchIn.nAddNLPk = (short)(cls.IsAddNLPk ? 1 : 0);

@@ -66,7 +66,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (true == massChrom.IsUseMassChromData && true != massChrom.IsSameInterval)
             {
                 int     iPostRtDiff = GetChromRT(massChrom, (UInt32)1) - massChrom.StartRT;
-                int     iPreRtDiff = massChrom.EndRT - GetChromRT(massChrom, (UInt32)(massChrom.TotalPoints - 2));
+                int     iPreRtDiff = massChrom.EndRT - GetChromRT(massChrom, massChrom.TotalPoints - 2);
 
                 UnfixedWidthData    calcDat = null;
                 calcDat = new UnfixedWidthData(massChrom, massChrom.TotalPoints);
@@ -236,7 +236,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 UInt32      uiMasschorInterval = 0;
 
                 piMasscorrVal = (UInt32)(hakeiParam.SmoothingWidth * 10);
-                uiMasschorInterval = (UInt32)massChrom.MinInterval;
+                uiMasschorInterval = massChrom.MinInterval;
                 // The width is converted to points by dividing by MinInterval. MinInterval of 0
                 // would throw here.
                 piMasscorrVal /= uiMasschorInterval;
@@ -358,7 +358,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // This builds a triangular kernel peaking at 1.0 at the centre and
                             // falling by 2/iWidth per step. For example, iWidth 5 gives 0.2, 0.6,
                             // 1.0, 0.6, 0.2, which sum to 2.6, so each weight becomes w/2.6.
-                            coef[halfWidth + i] = 1.0 - 2.0 * (double)i / iWidth;
+                            coef[halfWidth + i] = 1.0 - 2.0 * i / iWidth;
                             coef[halfWidth - i] = coef[halfWidth + i];
                         }
                         // Only the first iWidth entries are summed and normalised. The extra array
@@ -447,12 +447,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 iInt = massChrom.ChromIntList[(int)i];
                 if (iMin > iInt)
                 {
-                    iMin = (Int32)iInt;
+                    iMin = iInt;
                 }
 
                 if (iMax < iInt)
                 {
-                    iMax = (Int32)iInt;
+                    iMax = iInt;
                 }
             }
 
@@ -542,7 +542,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     UInt32      halfWidth   = smoothPoint / 2 ;
                     for( UInt32 cnt = 0 ; cnt <= halfWidth ; cnt++ )
                     {
-                        coef[ halfWidth + cnt ] = 1.0 - 2.0 * (double)cnt / smoothPoint ;
+                        coef[ halfWidth + cnt ] = 1.0 - 2.0 * cnt / smoothPoint ;
                         coef[ halfWidth - cnt ] = coef[ halfWidth + cnt ] ;
                     }
                     double      total = 0.0 ;
@@ -593,14 +593,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         masterBef = p2dChrom[ ranbu - 1].Interval ;
                                     }
                                     UInt32      maxloop = (UInt32)(
-                                        pHakeiParam.SmoothingWidth * 10 / (long)p2dChrom[ ranbu - 1 ].Interval ) ;
+                                        pHakeiParam.SmoothingWidth * 10 / p2dChrom[ranbu - 1].Interval) ;
                                     // This counts the previous segment's points, stepping back
                                     // from its EndRT, that fall within the window start, up to the
                                     // full window width in points.
                                     for( UInt32 hose = 0; hose < maxloop ; hose ++)
                                     {
                                         long    ParentRt = 
-                                          (long)p2dChrom[ ranbu -1].EndRT - 
+                                          p2dChrom[ranbu - 1].EndRT - 
                                           (long)p2dChrom[ ranbu - 1].Interval * hose ;
                                         if( startRTTmp > ParentRt )
                                         {
@@ -613,7 +613,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 {
                                     mint_point = (UInt32)(
                                         ( p2dChrom[ ranbu].StartRT - startRTTmp) / 
-                                        (long)p2dChrom[ ranbu].Interval) + 1 ;
+                                        p2dChrom[ranbu].Interval) + 1 ;
                                 }
                                 // maxt_point is the number of this segment's own points from its
                                 // start up to the window's right edge, capped at the total point
@@ -646,7 +646,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     }
                                     UInt32      maxloop = (UInt32)( 
                                         pHakeiParam.SmoothingWidth * 10 / 
-                                        (long)p2dChrom[ ranbu + 1].Interval ) ;
+                                        p2dChrom[ranbu + 1].Interval) ;
                                     for( UInt32 hose = 0; hose < maxloop ; hose ++)
                                     {
                                         if( endRtTmp < p2dChrom[ ranbu + 1].StartRT + 
@@ -661,7 +661,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 {
                                     mint_pointAft = (UInt32)( 
                                         ( endRtTmp - p2dChrom[ ranbu].EndRT)/ 
-                                        (long)p2dChrom[ ranbu].Interval) + 1 ;
+                                        p2dChrom[ranbu].Interval) + 1 ;
                                 }
                                 // When the window runs past the end, maxt_point counts this
                                 // segment's points from the window's left edge to EndRT. It
@@ -670,7 +670,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     (p2dChrom[ ranbu].EndRT - GetChromRT( 
                                         p2dChrom[ ranbu] , strawberry) + 
                                     pHakeiParam.SmoothingWidth * 5)/
-                                    (long)p2dChrom[ ranbu].Interval + 1 );
+                                    p2dChrom[ranbu].Interval + 1 );
                                 if( tpnt < maxt_point )
                                 {
                                     maxt_point = tpnt ;
@@ -886,12 +886,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     {
                                         double[]    checkMass = new double[ totalSmooth ] ;
                                         double[]    checInten = new double[ totalSmooth ] ;
-                                        Int64       minus = (Int64)hist[ 0].lRTX ;
+                                        Int64       minus = hist[0].lRTX;
                                         for( UInt32 cnt = 0 ; cnt < totalSmooth ; cnt++ )
                                         {
                                             // RTs are shifted so that the window starts at 0,
                                             // which keeps the weight distances small.
-                                            checkMass[ cnt] = (Int64)hist[ cnt].lRTX - minus ;
+                                            checkMass[ cnt] = hist[cnt].lRTX - minus ;
                                         }
                                         double[]    check2 = new double[  totalSmooth] ;
                                         checkMass.CopyTo( check2, 0 ) ;
@@ -1010,7 +1010,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 int     iPostRtDiff = GetChromRT(massChrom, (UInt32)1) - massChrom.StartRT;
                 int     iPreRtDiff =
-                    massChrom.EndRT - GetChromRT(massChrom, (UInt32)(uiTotalPoint - 2));
+                    massChrom.EndRT - GetChromRT(massChrom, uiTotalPoint - 2);
 
                 UnfixedWidthData    calcDat = null;
                 calcDat = new UnfixedWidthData(massChrom, uiTotalPoint);
@@ -1060,7 +1060,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                             if (datA == -1)
                             {
-                                datA = massChrom.StartRT + iPostRtDiff * ((Int32)j - (Int32)dat4);
+                                datA = massChrom.StartRT + iPostRtDiff * ((Int32)j - dat4);
                             }
 
                             if (1 == dat4)
@@ -1148,7 +1148,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 // The width is converted to points using MinInterval. Five times that is the
                 // kernel length. Values that round to 0 leave the data unchanged.
-                double      dInterval = hakeiParam.SmoothingWidth * 10f / (float)massChrom.MinInterval;
+                double      dInterval = hakeiParam.SmoothingWidth * 10f / massChrom.MinInterval;
                 UInt32      uiLooseSmoothingNum = (UInt32)(dInterval * 5);
 
                 if (0 == uiLooseSmoothingNum)
@@ -1179,7 +1179,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             }
             else
             {
-                double      dWidth = hakeiParam.SmoothingWidth * 10f / (float)massChrom.Interval;
+                double      dWidth = hakeiParam.SmoothingWidth * 10f / massChrom.Interval;
                 UInt32      uiLooseSmoothingNum = (UInt32)(dWidth * 5);
 
                 if (0 == uiLooseSmoothingNum)
@@ -1246,12 +1246,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 iInt = massChrom.ChromIntList[i];
                 if (iMin > iInt)
                 {
-                    iMin = (Int32)iInt;
+                    iMin = iInt;
                 }
 
                 if (iMax < iInt)
                 {
-                    iMax = (Int32)iInt;
+                    iMax = iInt;
                 }
             }
 
@@ -1311,7 +1311,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                 int     iPostRtDiff = GetChromRT(massChrom, (UInt32)1) - massChrom.StartRT;
                 int     iPreRtDiff =
-                     massChrom.EndRT - GetChromRT(massChrom, (UInt32)(uiTotalPoint - 2));
+                     massChrom.EndRT - GetChromRT(massChrom, uiTotalPoint - 2);
 
                 UnfixedWidthData    calcDataT = new UnfixedWidthData(massChrom, uiTotalPoint);
 
@@ -1354,11 +1354,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // The index arithmetic is unsigned, so going past the start wraps and
                         // GetChromRT returns -1. The RT is then extrapolated from the first
                         // spacing.
-                        datC = GetChromRT(massChrom, (UInt32)(uiIndex - dat));
+                        datC = GetChromRT(massChrom, uiIndex - dat);
 
                         if (-1 == datC)
                         {
-                            datC = (int)(massChrom.StartRT + iPostRtDiff * (Int32)((UInt32)uiIndex - dat));
+                            datC = massChrom.StartRT + iPostRtDiff * (Int32)(uiIndex - dat);
                         }
 
                         if (1 == dat)
@@ -1366,11 +1366,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             datG = datF - datC;
                         }
                         dat8 = (UInt32)datD;
-                        datD = GetChromRT(massChrom, (UInt32)(uiIndex + dat));
+                        datD = GetChromRT(massChrom, uiIndex + dat);
 
                         if (-1 == datD)
                         {
-                            datD = (int)(massChrom.EndRT + iPreRtDiff * (Int32)(uiIndex + dat - uiTotalPoint + 1));
+                            datD = massChrom.EndRT + iPreRtDiff * (Int32)(uiIndex + dat - uiTotalPoint + 1);
                         }
 
                         if (datA <= datC)
@@ -1413,7 +1413,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         iSavitzkyDatNum != uiTempPoints2 ||
                         0 == uiTempPoints % 2)
                     {
-                        calcData.CalcSavitzkyData(uiIndex, (Int32)(uiIndex - iSavitzkyDatNum), (UInt32)uiTempPoints);
+                        calcData.CalcSavitzkyData(uiIndex, (Int32)(uiIndex - iSavitzkyDatNum), uiTempPoints);
                         bFlgDiff = false;
                         iSavitzkyDatNum2 = 0;
                         continue;
@@ -1423,7 +1423,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // differs from the last symmetric window.
                     if (uiTempPoints != iSavitzkyDatNum2)
                     {
-                        calcDataT.SetNumData((UInt32)uiTempPoints);
+                        calcDataT.SetNumData(uiTempPoints);
                         calcDataT.CalcSavitzky2();
                     }
 
@@ -1449,7 +1449,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                     for (UInt32 i = 0; i < uiTotalPoint; i++)
                     {
-                        calcData.Convolution(calcData2, (Int32)iWidth, (Int32)i, (Int32)(i - uiTempPt));
+                        calcData.Convolution(calcData2, iWidth, (Int32)i, (Int32)(i - uiTempPt));
                     }
                 }
                 else
@@ -1511,15 +1511,15 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             for (UInt32 i = 0; i < uiCount; ++i)
             {
-                iInt2 = (Int32)massChrom.ChromIntList[(int)i];
+                iInt2 = massChrom.ChromIntList[(int)i];
 
                 if (iMin > iInt2)
                 {
-                    iMin = (Int32)iInt2;
+                    iMin = iInt2;
                 }
                 if (iMax < iInt2)
                 {
-                    iMax = (Int32)iInt2;
+                    iMax = iInt2;
                 }
             }
             if (0 < uiCount)

@@ -760,7 +760,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 if (smooth)
                 {
                     // スムージング済みなので、クロマトグラムをキャッシュに格納する。
-                    massChrom.ProcFlag = (short)refIonNo;
+                    massChrom.ProcFlag = refIonNo;
                     // データ変換して圧縮。
                     var byt = massChrom.Serialize();
                     var mem = Tool.Compress(byt);
@@ -1500,7 +1500,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 for (int i = 0; i < paryMassChrom.Count; i++)
                 {
-                    MassChromatogramObject pMassChrom = (MassChromatogramObject)paryMassChrom[i];
+                    MassChromatogramObject pMassChrom = paryMassChrom[i];
                     dwPointCt += pMassChrom.TotalPoints;
                     if (pMassChrom.Transition.Segment == RtSegment)
                     {
@@ -1526,7 +1526,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // be moved back by that many points.
                     for (int i = 0; i < refMassChromIdx; i++)
                     {
-                        MassChromatogramObject pMassChrom = (MassChromatogramObject)paryMassChrom[i];
+                        MassChromatogramObject pMassChrom = paryMassChrom[i];
                         dwPrevScanDataCt += pMassChrom.TotalPoints;
                     }
 
@@ -1537,7 +1537,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         for (int i = 0; i < paryMassChrom.Count; i++)
                         {
-                            MassChromatogramObject pMassChrom = (MassChromatogramObject)paryMassChrom[i];
+                            MassChromatogramObject pMassChrom = paryMassChrom[i];
                             for (uint j = 0; j < pMassChrom.TotalPoints; j++)
                             {
                                 massChrom.ChromIntList[dwSetChromCount] = pMassChrom.ChromIntList[j];
@@ -1562,7 +1562,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // Assumes a single shared interval. For example, with an interval of 500, 10
                     // earlier points and a reference StartRT of 20000, the joined StartRT is 20000
                     // - 5000 = 15000.
-                    massChrom.StartRT = (int)(lStartRT - (int)(massChrom.Interval * dwPrevScanDataCt));
+                    massChrom.StartRT = lStartRT - (int)(massChrom.Interval * dwPrevScanDataCt);
                     massChrom.EndRT = massChrom.StartRT + (int)(massChrom.Interval * (dwPointCt));
                     massChrom.MaxInt = lMaxInt;
                     massChrom.MinInt = lMinInt;
@@ -1588,7 +1588,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 for (int i = 0; i < paryMassChrom.Count; i++)
                 {
-                    MassChromatogramObject pMassChrom = (MassChromatogramObject)paryMassChrom[i];
+                    MassChromatogramObject pMassChrom = paryMassChrom[i];
                     dwPointCt += pMassChrom.TotalPoints;
                     if (pMassChrom.Transition.Segment == RtSegment)
                     {
@@ -1627,7 +1627,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         {
                             for (int i = 0; i < paryMassChrom.Count; i++)
                             {
-                                MassChromatogramObject pMassChrom = (MassChromatogramObject)paryMassChrom[i];
+                                MassChromatogramObject pMassChrom = paryMassChrom[i];
                                 for (uint j = 0; j < pMassChrom.TotalPoints; j++)
                                 {
                                     // Each point's time is rebuilt from its own piece's StartRT
@@ -1648,8 +1648,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 }
                             }
                         }
-                        MassChromatogramObject pLastMassChrom = (MassChromatogramObject)paryMassChrom[paryMassChrom.Count - 1];
-                        MassChromatogramObject pFirstMassChrom = (MassChromatogramObject)paryMassChrom[0];
+                        MassChromatogramObject pLastMassChrom = paryMassChrom[paryMassChrom.Count - 1];
+                        MassChromatogramObject pFirstMassChrom = paryMassChrom[0];
 
                         // Interval 0 marks the trace as using the explicit RetTimeList.
                         // CutRangeMassChromato relies on this to pick its list-based branch.
@@ -2136,8 +2136,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             bool lRet = false;
             // The caller's transition masses are converted to instrument precision in place before
             // the tolerance of 10 units is applied.
-            transition.StartMass = (int)Tool.ConvertToInstPrecisionMass((int)transition.StartMass, _fileObj.GetMassType());
-            transition.EndMass = (int)Tool.ConvertToInstPrecisionMass((int)transition.EndMass, _fileObj.GetMassType());
+            transition.StartMass = (int)Tool.ConvertToInstPrecisionMass(transition.StartMass, _fileObj.GetMassType());
+            transition.EndMass = (int)Tool.ConvertToInstPrecisionMass(transition.EndMass, _fileObj.GetMassType());
             if (transition.Channel > 0)
             {
                 if (transition.Channel <= transList.Count)

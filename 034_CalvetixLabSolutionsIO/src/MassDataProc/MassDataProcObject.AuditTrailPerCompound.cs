@@ -97,9 +97,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			// the loop would never end.
 			for (short num10 = 0; num10 < num9; num10 += 1)
 			{
-				if ((int)num10 < timeProgCount)
+				if (num10 < timeProgCount)
 				{
-					TimeProg timeProg = timeProgList[(int)num10];
+					TimeProg timeProg = timeProgList[num10];
 					flag = true;
 					// Bit 15 of Code is an inverted enable flag: set means disabled (0), clear
 					// means enabled (1). Example: 0x8005 gives enable 0, command code 5; 0x0005
@@ -114,9 +114,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				{
 					flag = false;
 				}
-				if ((int)num10 < timeProgCountInternal)
+				if (num10 < timeProgCountInternal)
 				{
-					TimeProg timeProg2 = timeProgListInternal[(int)num10];
+					TimeProg timeProg2 = timeProgListInternal[num10];
 					flag2 = true;
 					num2 = (short)(((timeProg2.Code & 32768) != 0) ? 0 : 1);
 					num4 = (ushort)(timeProg2.Code & 32767);
@@ -155,7 +155,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
 						arg2,
-						(int)(num10 + 1),
+                        num10 + 1,
 						arg,
 						text2
 					});
@@ -184,7 +184,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
 						arg2,
-						(int)(num10 + 1),
+                        num10 + 1,
 						arg,
 						text2
 					});
@@ -215,7 +215,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
 						arg2,
-						(int)(num10 + 1),
+                        num10 + 1,
 						arg,
 						text2
 					});
@@ -244,7 +244,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
 						arg2,
-						(int)(num10 + 1),
+                        num10 + 1,
 						arg,
 						text2
 					});
@@ -664,9 +664,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				string format = resMng.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_PEAK_INFO));
 				object[] array = new object[5];
 				array[0] = num++;
-				array[1] = string.Format("{0:f3}", (float)massPeakTable.T1 / 60000f);
+				array[1] = string.Format("{0:f3}", massPeakTable.T1 / 60000f);
 				array[2] = Math.Round((double)massPeakTable.H1);
-				array[3] = string.Format("{0:f3}", (float)massPeakTable.T2 / 60000f);
+				array[3] = string.Format("{0:f3}", massPeakTable.T2 / 60000f);
 				array[4] = Math.Round((double)massPeakTable.H2);
 				text = str + string.Format(format, array) + ",";
 			}
@@ -684,7 +684,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 		{
 			hakeiParam = null;
 			int num;
-			MassPPParamLocal ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, (short)compId, 0, out num);
+			MassPPParamLocal ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, compId, 0, out num);
 			if (ppparamLocal != null && ppparamLocal.Hakei != null)
 			{
 				hakeiParam = ppparamLocal.Hakei.Clone();

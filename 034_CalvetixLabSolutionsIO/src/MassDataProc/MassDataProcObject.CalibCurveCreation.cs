@@ -106,12 +106,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         {
             IoModuleResult ret = IoModuleResult.S_OK;
 
-            double[] stdArea = new double[(int)Generic.Consts.MAX_LEVEL_NUM];
-            double[] stdConc = new double[(int)Generic.Consts.MAX_LEVEL_NUM];
-            double[] concUnknown = new double[(int)Generic.Consts.MAX_LEVEL_NUM];
-            double[,] areaDataArray = new double[(int)Generic.Consts.MAX_LEVEL_NUM, CustomParamCount];
-            double[,] denDataArray = new double[(int)Generic.Consts.MAX_LEVEL_NUM, CustomParamCount];
-            short[] num = new short[(int)Generic.Consts.MAX_LEVEL_NUM];
+            double[] stdArea = new double[Consts.MAX_LEVEL_NUM];
+            double[] stdConc = new double[Consts.MAX_LEVEL_NUM];
+            double[] concUnknown = new double[Consts.MAX_LEVEL_NUM];
+            double[,] areaDataArray = new double[Consts.MAX_LEVEL_NUM, CustomParamCount];
+            double[,] denDataArray = new double[Consts.MAX_LEVEL_NUM, CustomParamCount];
+            short[] num = new short[Consts.MAX_LEVEL_NUM];
 
             short validCount = 0;
 
@@ -859,7 +859,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // or area also keeps weight 1, which avoids dividing by zero.
                     if (5 != calCurve.Function)
                     {
-                        if ((int)compTbl.WeightedRegression <= 3)
+                        if (compTbl.WeightedRegression <= 3)
                         {
                             switch (compTbl.WeightedRegression)
                             {
@@ -1043,7 +1043,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     targetTbl.F0 = stdTbl.F0;
                     targetTbl.Unit = stdTbl.Unit;
 
-                    for (int level = 0; level < (int)Generic.Consts.MAX_LEVEL_NUM; level++)
+                    for (int level = 0; level < Consts.MAX_LEVEL_NUM; level++)
                     {
                         targetTbl.Conc[level] = stdTbl.Conc[level];
                     }
@@ -1152,7 +1152,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // -1 clears every curve.
             if (-1 == compId)
             {
-                return ClearCalcurve(true, (short[])null, (short[])null, 0);
+                return ClearCalcurve(true, null, null, 0);
             }
 
             short compTblCnt = this.ParamProc._compoundTableObj.GetCompTblCount();

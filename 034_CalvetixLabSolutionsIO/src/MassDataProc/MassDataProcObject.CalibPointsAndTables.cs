@@ -401,29 +401,29 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 // Each check runs only when its flag is in errflg; the first check that fails
                 // returns at once.
-                if ((errflg & (UInt32)ParamError.LEVELMAX) != 0 && levelNo > quantParam.LevelMax)
+                if ((errflg & ParamError.LEVELMAX) != 0 && levelNo > quantParam.LevelMax)
                 {
                     return IoModuleResult.QUANTI_E_OVERCALLEVEL;
                 }
-                if ((errflg & (UInt32)ParamError.LEVEL) != 0 && levelNo <= 0)
+                if ((errflg & ParamError.LEVEL) != 0 && levelNo <= 0)
                 {
                     return IoModuleResult.E_INVALIDARG;
                 }
 
-                if ((errflg & ((UInt32)ParamError.COMPIDMAX | (UInt32)ParamError.COMPIDMIN)) != 0)
+                if ((errflg & (ParamError.COMPIDMAX | ParamError.COMPIDMIN)) != 0)
                 {
                     // compId above the compound count is always rejected once a compound ID flag
                     // is set; COMPIDMIN also rejects below 1 and TMCOMPIDMIN only below -1, so -1
                     // can mean all compounds.
                     if ((compId > cIndexMaxTemp)
-                     || (((errflg & (UInt32)ParamError.COMPIDMIN) != 0) && (compId < 1))
-                     || (((errflg & (UInt32)ParamError.TMCOMPIDMIN) != 0) && (compId < -1)))
+                     || (((errflg & ParamError.COMPIDMIN) != 0) && (compId < 1))
+                     || (((errflg & ParamError.TMCOMPIDMIN) != 0) && (compId < -1)))
                     {
                         return IoModuleResult.E_INVALIDARG;
                     }
                 }
 
-                if ((errflg & (UInt32)ParamError.RUNNO) != 0)
+                if ((errflg & ParamError.RUNNO) != 0)
                 {
                     Int16 aveMax;
                     ret = ParamProc._calibrationObj.GetAveTimes(out aveMax, levelNo);
@@ -435,7 +435,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     }
                 }
 
-                if ((errflg & (UInt32)ParamError.ARBINFO) != 0)
+                if ((errflg & ParamError.ARBINFO) != 0)
                 {
                     // ARBINFO requires aveTime in 1 to CustomParamCount.
                     if (aveTime > CustomParamCount || aveTime <= 0)
@@ -444,7 +444,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     }
                 }
 
-                if ((errflg & (UInt32)ParamError.CALIBTYPE) != 0)
+                if ((errflg & ParamError.CALIBTYPE) != 0)
                 {
                     // convolutionで利用する検量線データの作成状態をチェック
                     if (!ParamProc._calibrationObj.IsMakeCalibCurve)

@@ -23,7 +23,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // when the table cannot be loaded.
             if (Tool.Succeeded(this.LoadComptblParam(false)))
             {
-                return (short)this.ParamProc._compoundTableObj.GetCompTblCount();
+                return this.ParamProc._compoundTableObj.GetCompTblCount();
             }
 
             return 0;
@@ -49,10 +49,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             groupId = NoGroup;
             MassCompoundTable compTbl;
 
-            IoModuleResult ret = this.ParamProc._compoundTableObj.GetCompTblOneRef(out compTbl, (short)compId);
+            IoModuleResult ret = this.ParamProc._compoundTableObj.GetCompTblOneRef(out compTbl, compId);
             if (Tool.Succeeded(ret))
             {
-                groupId = (short)compTbl.GroupNo;
+                groupId = compTbl.GroupNo;
             }
 
             return ret;

@@ -242,7 +242,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 					}
 					else
 					{
-						wresult.QuError &= (short)Tool.BitReverse((int)(0x01E0));
+						wresult.QuError &= (short)Tool.BitReverse(0x01E0);
 					}
 					ioResult = this._compoundResultObj.AddCompList(compId, wresult);
 				}
@@ -310,7 +310,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			}
 			// 0x0040 marks below range and 0x0020 marks above, both reset before being
 			// re-evaluated.
-			quError = (short)(quError & Tool.BitReverse((int)(0x0040 | 0x0020)));
+			quError = (short)(quError & Tool.BitReverse(0x0040 | 0x0020));
 			if (workConc < minConc)
 			{
 				quError = (short)(quError | 0x0040);
@@ -632,7 +632,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						// The LOD/LOQ bits and values are reset first. They are set again only for
 						// identified peaks with positive height, which also keeps the height
 						// divisor nonzero.
-						peakTableRef.CalcFlag &= Tool.BitReverse((byte)(0x10));
+						peakTableRef.CalcFlag &= Tool.BitReverse(0x10);
 						peakTableRef.DetectLimit = 0;
 						if ((0 < peakTableRef.Height) && (0 < peakTableRef.IdNo))
 						{
@@ -641,7 +641,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 							// and height 60 give 1.
 							peakTableRef.DetectLimit = hakeiParam.DetectLimitCoef * peakTableRef.Conc * peakTableRef.Noise / peakTableRef.Height;
 						}
-						peakTableRef.CalcFlag &= Tool.BitReverse((byte)(0x20));
+						peakTableRef.CalcFlag &= Tool.BitReverse(0x20);
 						peakTableRef.QuantLimit = 0;
 						if ((0 < peakTableRef.Height) && (0 < peakTableRef.IdNo))
 						{

@@ -282,13 +282,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 										int idIs = 0;
 										idIs = allGroupTbl[index].IsIdNo - 1;
 										if ((idIs < allGroupTbl.Count && idIs >= 0) &&
-											allGroupTbl[idIs].Conc[(int)level] > 0)
+											allGroupTbl[idIs].Conc[level] > 0)
 										{
 											// With Method 3 the concentration becomes a ratio to
 											// the IS group's concentration at the same level. This
 											// only happens when the IS index is in range and that
 											// concentration is positive.
-											conc[pointCount] /= allGroupTbl[idIs].Conc[(int)level];
+											conc[pointCount] /= allGroupTbl[idIs].Conc[level];
 										}
 									}
 
@@ -421,12 +421,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 											int idIs = 0;
 											idIs = allGroupTbl[index].IsIdNo - 1;
 											if ((idIs < allGroupTbl.Count && idIs >= 0) &&
-												allGroupTbl[idIs].Conc[(int)cLevel] > 0)
+												allGroupTbl[idIs].Conc[cLevel] > 0)
 											{
 												// The back-calculated value is multiplied by the
 												// same IS concentration, undoing the division made
 												// when the points were collected.
-												concCalc[pointCount] *= allGroupTbl[idIs].Conc[(int)cLevel];
+												concCalc[pointCount] *= allGroupTbl[idIs].Conc[cLevel];
 											}
 										}
 										short peakIndex = 0;

@@ -68,7 +68,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                   if (0 == i && k > compId && qualtComp.PeakTblNo > 0)
                   {
                      int tmpvalue = qualtComp.PeakTblNo;
-                     tmpvalue += (int)Change[i];
+                     tmpvalue += Change[i];
                      if (0 < tmpvalue)
                      {
                         qualtComp.PeakTblNo = (ushort)tmpvalue;
@@ -93,7 +93,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         if (0 == i || (k == compId && j > NO) || k > compId)
                         {
                            int tmpvalue = qualtComp.IndTblNo[j];
-                           tmpvalue += (int)Change[i];
+                           tmpvalue += Change[i];
                            if (0 < tmpvalue)
                            {
                               qualtComp.IndTblNo[j] = (ushort)tmpvalue;
@@ -168,7 +168,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                            if (qualtComp.PeakTblNo > 0)
                            {
                               int tmpvalue = qualtComp.PeakTblNo;
-                              tmpvalue += (int)Change[i];
+                              tmpvalue += Change[i];
                               if (0 < tmpvalue)
                               {
                                  qualtComp.PeakTblNo = (ushort)tmpvalue;
@@ -186,7 +186,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                            if (qualtComp.IndTblNo[j - 1] != 0)
                            {
                               int tmpvalue = qualtComp.IndTblNo[j - 1];
-                              tmpvalue += (int)Change[i];
+                              tmpvalue += Change[i];
                               if (0 < tmpvalue)
                               {
                                  qualtComp.IndTblNo[j - 1] = (ushort)tmpvalue;

@@ -186,7 +186,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         }
                         else if ((mzTran.StartMass <= 0xFFFFFFFF) && (mzTran.StartMass >= (0xFFFFFFFF - 0x0D)))//For the LabDataObj Case(Mass=-1=0xFFFFFFFF...)
                         {
-                            iret = massRawdate.GetMIC(massChrom, nStartRetTime, nEndRetTime, (int)mzTran.StartMass, mzTran.Event);
+                            iret = massRawdate.GetMIC(massChrom, nStartRetTime, nEndRetTime, mzTran.StartMass, mzTran.Event);
                         }
                         else
                         {
@@ -383,7 +383,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     if (calculateByTIC)
                     {
                         iret = ConvertPeakDataByEvent(rawData, compoundTable.Rt, ref peakTableForSpec,
-                            (short)EventNoType.TicEvent);
+                            EventNoType.TicEvent);
                     }
 
                     if (Tool.Succeeded(iret))
@@ -406,7 +406,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         if (calculateByTIC)
                         {
-                            peakDataSpecList2.EventNo = (short)EventNoType.TicEvent;
+                            peakDataSpecList2.EventNo = EventNoType.TicEvent;
                         }
 
                         iret = rawData.GetSpcListSpectrum(out spec, peakDataSpecList2, bProfile);
@@ -490,10 +490,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 // When quantitation is on TIC but the peak comes from a specific event, the peak's
                 // times are moved onto the TIC event before its spectrum is read. Rt is first
                 // snapped to the start time of its scan in the original event.
-                if (iret.Succeeded() && quantitationParam.QuantEvent == (short)QuantEventType.TIC && peakTable.EventNo != (short)EventNoType.TicEvent)
+                if (iret.Succeeded() && quantitationParam.QuantEvent == (short)QuantEventType.TIC && peakTable.EventNo != EventNoType.TicEvent)
                 {
                     // QuantEventがTICの場合でのpeakTableをTICイベントに変換
-                    peakTableForSpec.EventNo = (short)EventNoType.TicEvent;
+                    peakTableForSpec.EventNo = EventNoType.TicEvent;
 
                     var timeList = new List<int>();
 
@@ -519,7 +519,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     List<int> timeListConverted = null;
                     if (iret.Succeeded())
                     {
-                        iret = rawData.ConvertToRTimeForSpecifiedEvent(out timeListConverted, timeList, compoundTable.Rt, (int)EventNoType.TicEvent);
+                        iret = rawData.ConvertToRTimeForSpecifiedEvent(out timeListConverted, timeList, compoundTable.Rt, EventNoType.TicEvent);
                     }
 
                     // timeListConverted is read positionally in the order added above: index 0 is

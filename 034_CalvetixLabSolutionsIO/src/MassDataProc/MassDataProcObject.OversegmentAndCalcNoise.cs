@@ -130,7 +130,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // Shifts by -avePoint scans from the top but stays inside T1..T2. With
                             // 5 points, StartScan is 2 scans before the top. The seq and ret
                             // values are seeded from the current start values for the callee.
-                            res = massRawData.ShiftScanOnConnectChrom((uint)(massSpecListObject.RawSpc.TopScan),
+                            res = massRawData.ShiftScanOnConnectChrom(massSpecListObject.RawSpc.TopScan,
                                                                               (-avePoint), peakData.T1,
                                                                               peakData.T2, ref scanBuf, ref retBuf,
                                                                               ref seqBuf, ref nRetBuf);
@@ -146,7 +146,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             nRetBuf = massSpecListObject.RawSpc.EndRetentionTime;
                             // This mirrors the start shift with +avePoint. It runs only if the
                             // start shift succeeded, because res is shared.
-                            res = massRawData.ShiftScanOnConnectChrom((uint)(massSpecListObject.RawSpc.TopScan),
+                            res = massRawData.ShiftScanOnConnectChrom(massSpecListObject.RawSpc.TopScan,
                                                                               avePoint, peakData.T1,
                                                                               peakData.T2, ref scanBuf, ref retBuf,
                                                                               ref seqBuf, ref nRetBuf);
@@ -870,7 +870,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 if (Tool.Succeeded(res) && false != bRet)
                 {
                     // ⅲ)計算モードがＥＰ＋自動算出の場合の専用処理
-                    if (0 == (int)hakeiParam.CalcMethod && 3 == hakeiParam.TimeRange)
+                    if (0 == hakeiParam.CalcMethod && 3 == hakeiParam.TimeRange)
                     {
                         noiseCalculator.GetMinNoiseStartAndEndTime(ref noiseStartTime, ref noiseEndTime, ref noise);
                         noiseFrom = noiseStartTime;

@@ -944,7 +944,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 else
                 {
                     // Without range checking, any range flags left from earlier runs are cleared.
-                    groupResult.GroupError &= ~((int)((int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_ADDITIVE_DIR) | (int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_OVER_POINT) | (int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_MIN_MAX)));
+                    groupResult.GroupError &= ~((int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_ADDITIVE_DIR) | (int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_OVER_POINT) | (int)(_QUANTI_ERROR.QUANTI_ERROR_CALI_MIN_MAX));
                 }
             }
 

@@ -726,7 +726,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                     calPeak.IdNo = (short)(i + 1);
                     calPeak.LevelNo = levelNo;
-                    calPeak.Conc = (float)groupTbl.Conc[levelNo - 1];
+                    calPeak.Conc = groupTbl.Conc[levelNo - 1];
                     if (groupTbl.CalcBy == 1)
                     {
                         calPeak.AreaRatio[time - 1] = calPeakTblArray[i].area;
@@ -790,7 +790,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     // If the sample amount =0, the sample amount is set to 1. 
                     float tmpSmplAmount = 0f;
 
-                    CalibPeak tmpPeak = calPeak.Clone() as CalibPeak;
+                    CalibPeak tmpPeak = calPeak.Clone();
 
                     // The replicate counts toward the averaged sample amount only if it is enabled
                     // and has a nonzero concentration and value. Working on a clone keeps

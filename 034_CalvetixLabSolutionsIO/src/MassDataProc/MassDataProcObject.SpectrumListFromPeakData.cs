@@ -47,8 +47,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // windows below.
             massSpecListObject.SubavePoints = (0 < spcProcessParam.SubavePoints) ? spcProcessParam.SubavePoints : (short)1;
 
-            massSpecListObject.SegmentNo = (short)peakData.Segment;
-            massSpecListObject.EventNo = (specifiedEvent == 0) ? (short)peakData.EventNo : specifiedEvent;
+            massSpecListObject.SegmentNo = peakData.Segment;
+            massSpecListObject.EventNo = (specifiedEvent == 0) ? peakData.EventNo : specifiedEvent;
             // Segment and event numbers start at 1. Zero or negative values, including the default
             // specifiedEvent 0 with no event on the peak, become 1.
             if (0 >= massSpecListObject.SegmentNo)
@@ -66,7 +66,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (Tool.Failed(result))
                 return result;
 
-            massSpecListObject.RawSpc.TopRetentionTime = (int)peakData.Rt;
+            massSpecListObject.RawSpc.TopRetentionTime = peakData.Rt;
             if (massSpecListObject.RawSpc.TopRetentionTime < preSegTime)
                 massSpecListObject.RawSpc.TopRetentionTime = preSegTime;
             if (massSpecListObject.RawSpc.TopRetentionTime > postSegTime)
@@ -127,7 +127,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 massSpecListObject.RawSpc.EndScan = postEndScan;
                             }
 
-                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.RawSpc.StartScan);
                             massSpecListObject.RawSpc.StartRetentionTime = rtTmp;
                         }
 
@@ -135,19 +135,19 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // なるべくピーク範囲内で平均化するため
                         if (massSpecListObject.RawSpc.StartRetentionTime < peakData.T1 &&
                             preSegTime <= peakData.T1 && peakData.T1 <= postSegTime)
-                            massSpecListObject.RawSpc.StartRetentionTime = (int)peakData.T1;
+                            massSpecListObject.RawSpc.StartRetentionTime = peakData.T1;
                     }
 
                     if (Tool.Succeeded(result))
                     {
-                        result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.EndScan);
+                        result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.RawSpc.EndScan);
                         massSpecListObject.RawSpc.EndRetentionTime = rtTmp;
 
                         // Same as the start: the end is cut back to T2 only when T2 lies inside
                         // the segment.
                         if (massSpecListObject.RawSpc.EndRetentionTime > peakData.T2 &&
                             preSegTime <= peakData.T2 && peakData.T2 <= postSegTime)
-                            massSpecListObject.RawSpc.EndRetentionTime = (int)peakData.T2;
+                            massSpecListObject.RawSpc.EndRetentionTime = peakData.T2;
                     }
 
                     // Raw averaging with a nonzero width is recorded as RAW_SPEC, whatever mode 0
@@ -167,8 +167,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 // I can't change ps.raw.start(end) in order not to touch
                 // parameters.db. so I use peak.t1(t2) to get ps.raw.tim1(tim2) scanNo.
-                massSpecListObject.RawSpc.StartRetentionTime = (int)peakData.T1;
-                massSpecListObject.RawSpc.EndRetentionTime = (int)peakData.T2;
+                massSpecListObject.RawSpc.StartRetentionTime = peakData.T1;
+                massSpecListObject.RawSpc.EndRetentionTime = peakData.T2;
             }
 
             switch (spcProcessParam.BgSpec)
@@ -179,7 +179,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     massSpecListObject.BackSpc.EndRetentionTime = 0;
                     break;
                 case (short)MassBgSpecMode.SR_SPC_BGLEFT:
-                    massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.T1;
+                    massSpecListObject.BackSpc.TopRetentionTime = peakData.T1;
                     // With a single background point no window is built. Both times stay 0, which
                     // skips the segment clamps below.
                     if (1 < massSpecListObject.SubavePoints)
@@ -194,7 +194,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // unsigned and subtracting SubavePoints - 1 would wrap around. With
                             // SubavePoints 4 and TopScan 10 the window is 7..10; with TopScan 3
                             // the test 3 <= 3 holds, so it starts at 1 instead.
-                            if ((long)massSpecListObject.BackSpc.TopScan <= massSpecListObject.SubavePoints - 1)
+                            if (massSpecListObject.BackSpc.TopScan <= massSpecListObject.SubavePoints - 1)
                                 massSpecListObject.BackSpc.StartScan = 1;
                             else
                                 massSpecListObject.BackSpc.StartScan = massSpecListObject.BackSpc.TopScan -
@@ -205,7 +205,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.StartScan);
                             massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
 
                             // 【視線調査】 今は何も不整合をおこしていないが視線調査
@@ -221,14 +221,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                 RTimeToScanOrGetLoopTop(massRawData, out scanNo,
                                     preSegRt, massSpecListObject.EventNo);
                                 massSpecListObject.BackSpc.StartScan = scanNo;
-                                massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
+                                massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.StartScan);
                                 massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                             }
                         }
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
+                            result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.EndScan);
                             massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                         }
 
@@ -243,7 +243,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     }
                     break;
                 case (short)MassBgSpecMode.SR_SPC_BGRIGHT:
-                    massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.T2;
+                    massSpecListObject.BackSpc.TopRetentionTime = peakData.T2;
                     if (1 < massSpecListObject.SubavePoints)
                     {
                         result = RTimeToScanOrGetLoopTop(massRawData, out scanNo,
@@ -261,13 +261,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
+                            result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.StartScan);
                             massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                         }
 
                         if (Tool.Succeeded(result))
                         {
-                            result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
+                            result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.EndScan);
                             massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                             if (Tool.Succeeded(result))
                             {
@@ -294,7 +294,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                         // segment, so the background end lands on the last scan
                                         // still inside this segment.
                                         tempScanNo--;
-                                        result = massRawData.ScanToRTime(out rtTmp, (uint)tempScanNo);
+                                        result = massRawData.ScanToRTime(out rtTmp, tempScanNo);
                                         massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                                     }
                                     if (Tool.Succeeded(result))
@@ -308,7 +308,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                                     }
                                     if (Tool.Succeeded(result))
                                     {
-                                        result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
+                                        result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.EndScan);
                                         postSegRt = massSpecListObject.BackSpc.EndRetentionTime;
                                     }
                                 }
@@ -332,9 +332,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     break;
                 case (short)MassBgSpecMode.SR_SPC_BGSMOOTH:
                     // Smoothing background uses the peak's own top and edges.
-                    massSpecListObject.BackSpc.TopRetentionTime = (int)peakData.Rt;
-                    massSpecListObject.BackSpc.StartRetentionTime = (int)peakData.T1;
-                    massSpecListObject.BackSpc.EndRetentionTime = (int)peakData.T2;
+                    massSpecListObject.BackSpc.TopRetentionTime = peakData.Rt;
+                    massSpecListObject.BackSpc.StartRetentionTime = peakData.T1;
+                    massSpecListObject.BackSpc.EndRetentionTime = peakData.T2;
                     break;
                 default:
                     // An unknown background mode fails, so the scan lookups below are skipped and
@@ -408,42 +408,42 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // More precise absolute value using scanNo
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.TopScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.TopScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.RawSpc.TopScan);
                 massSpecListObject.RawSpc.TopRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.TopRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.StartScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.StartScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.RawSpc.StartScan);
                 massSpecListObject.RawSpc.StartRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.StartRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.RawSpc.EndScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.RawSpc.EndScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.RawSpc.EndScan);
                 massSpecListObject.RawSpc.EndRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.RawSpc.EndRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.TopScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.TopScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.TopScan);
                 massSpecListObject.BackSpc.TopRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.TopRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.StartScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.StartScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.StartScan);
                 massSpecListObject.BackSpc.StartRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.StartRetentionTime = 0;
             }
             if (Tool.Succeeded(result) && massSpecListObject.BackSpc.EndScan != 0)
             {
-                result = massRawData.ScanToRTime(out rtTmp, (uint)massSpecListObject.BackSpc.EndScan);
+                result = massRawData.ScanToRTime(out rtTmp, massSpecListObject.BackSpc.EndScan);
                 massSpecListObject.BackSpc.EndRetentionTime = rtTmp;
                 if (Tool.Failed(result))
                     massSpecListObject.BackSpc.EndRetentionTime = 0;

@@ -652,7 +652,7 @@ public partial class MassDataProcObject : Calvetix.LabSolutions.IO.Generic.LssSt
 
     private void DeleteResultParameter(MassDataProcObject trgObj)
     {
-        ClearCalcurve(false, (short[])null, (short[])null, 0);
+        ClearCalcurve(false, null, null, 0);
         ClearQuantPeakPickResultsInternal(null);
         ClearQuantIdentResults(null);
     }

@@ -680,7 +680,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         Int16 refPeakTableNo = GetTargetPeakTableNo(compId, identMode, cnvTbl, peaks, quantParam, compTbl, maxArHt, ref refIonNo);
                         if (0 <= refPeakTableNo && refPeakTableNo < identRefList.Count)
                         {// Identified
-                            RefIdent refIdent = identRefList[(Int32)refPeakTableNo];
+                            RefIdent refIdent = identRefList[refPeakTableNo];
                             peakTableNo = refIdent._targetPeakIndex;
                             compResult.IdError |= (int)IdentifyError.IS_SUCCESSFUL;
                             //リファレンスに一致した判定波形の配列番号をターゲットの配列番号にコピー
@@ -749,7 +749,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         // Peak table number = this compound's offset + index within the RT-window
                         // list. For example, offset 40 and index 2 give 42.
                         compResult.PeakTblNo = (UInt16)(offset + peakTableNo2);
-                        compResultPeakTable = schPeakListInRT[(Int32)peakTableNo2];
+                        compResultPeakTable = schPeakListInRT[peakTableNo2];
                         compResult.IdError |= (int)IdentifyError.IS_SUCCESSFUL;
                         compResult.CalculatedSi = compResultPeakTable.CalculatedSi;
                     }
@@ -767,7 +767,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         //リファレンスイオン番号の基準位置が判定結果でない場合
                         Int32 offset = GetOffsetById(peakCountArray, compId, 0);
                         compResult.PeakTblNo = (UInt16)(offset + peakTableNo);
-                        compResultPeakTable = schPeakListInRT[(Int32)peakTableNo];
+                        compResultPeakTable = schPeakListInRT[peakTableNo];
                         compResult.CalculatedSi = compResultPeakTable.CalculatedSi;
                     }
                 }
@@ -780,7 +780,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 {
                     Int32 offset = GetOffsetById(peakCountArray, compId, 0);
                     compResult.PeakTblNo = (UInt16)(offset + peakTableNo);
-                    compResultPeakTable = schPeakListInRT[(Int32)peakTableNo];
+                    compResultPeakTable = schPeakListInRT[peakTableNo];
                     compResult.IdError |= (int)IdentifyError.IS_SUCCESSFUL;
 					compResult.CalculatedSi = compResultPeakTable.CalculatedSi;
 					// With SI in use, a negative SI is treated as not calculated and never fails

@@ -672,7 +672,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         if (compoundTable != null && 1 == compoundTable.Count)
                         {
-                            ret = (double)compoundTable[0].Rt / 1000.0 / 60.0;
+                            ret = compoundTable[0].Rt / 1000.0 / 60.0;
                         }
                     }
 
@@ -717,7 +717,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // index by subtracting one. The nested lookup gives the retention time
                             // stored in the compound table for the internal-standard compound of
                             // the target, converted from milliseconds to minutes.
-                            ret = (double)compoundTable[compoundTable[targetID - 1].IdNoIs - 1].Rt / 1000.0 / 60.0;
+                            ret = compoundTable[compoundTable[targetID - 1].IdNoIs - 1].Rt / 1000.0 / 60.0;
                         }
                     }
                 }
@@ -760,7 +760,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // If either 10% edge is 0, the width is reported as 0 instead of being
                             // computed from a missing edge. Otherwise the value is end minus
                             // start, in minutes, e.g. T10_s = 60000 and T10_e = 72000 give 0.2.
-                            ret = massPeakTable.T10_e == 0 || massPeakTable.T10_s == 0 ? 0 : (double)(massPeakTable.T10_e - massPeakTable.T10_s) / 1000.0 / 60.0;
+                            ret = massPeakTable.T10_e == 0 || massPeakTable.T10_s == 0 ? 0 : (massPeakTable.T10_e - massPeakTable.T10_s) / 1000.0 / 60.0;
                         }
                     }
                 }
@@ -803,7 +803,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             // This is the span from the 10% start edge to the apex, in minutes. It
                             // is 0 when either Rt or T10_s is 0, e.g. Rt = 66000 and T10_s = 60000
                             // give 0.1.
-                            ret = massPeakTable.Rt == 0 || massPeakTable.T10_s == 0 ? 0 : (double)(massPeakTable.Rt - massPeakTable.T10_s) / 1000.0 / 60.0;
+                            ret = massPeakTable.Rt == 0 || massPeakTable.T10_s == 0 ? 0 : (massPeakTable.Rt - massPeakTable.T10_s) / 1000.0 / 60.0;
                         }
                     }
                 }
@@ -908,7 +908,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         {
                             // This works the same way as the 10% width but uses the 50% edges, so
                             // a 0 on either edge gives 0.
-                            ret = massPeakTable.T50_e == 0 || massPeakTable.T50_s == 0 ? 0 : (double)(massPeakTable.T50_e - massPeakTable.T50_s) / 1000.0 / 60.0;
+                            ret = massPeakTable.T50_e == 0 || massPeakTable.T50_s == 0 ? 0 : (massPeakTable.T50_e - massPeakTable.T50_s) / 1000.0 / 60.0;
                         }
                     }
                 }

@@ -238,7 +238,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         token.value =
                             (token.value*10)
-                            + (double)(Formula.Get(0) - '0');
+                            + (Formula.Get(0) - '0');
                     }
                     Formula.NextPos();
                 }
@@ -252,7 +252,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     {
                         token.value +=
                             (
-                                (double)(Formula.Get(0) - '0')
+                                (Formula.Get(0) - '0')
                                 /
                                 iDigit
                             );

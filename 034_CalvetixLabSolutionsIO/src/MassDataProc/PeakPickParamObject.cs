@@ -2046,7 +2046,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             if (paramEx != null)
             {
                 // A stored range of 0 reads as 3. SplitHakeiParam maps 3 back to 0.
-                result.TimeRange = (paramEx.nNoiseRange) == 0 ? (Int16)3 : (Int16)(paramEx.nNoiseRange);
+                result.TimeRange = (paramEx.nNoiseRange) == 0 ? (Int16)3 : paramEx.nNoiseRange;
             }
             else
             {
@@ -2131,7 +2131,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             sHakeiParam.integ_method = (Int16)hakeiParam.IntegMethod;
             sHakeiParam.min_count_mode = hakeiParam.MinCountMode;
             sHakeiParam.nProcessbyGroup = _nProcessbyGroup;
-            sHakeiParam.sm_intensity = (UInt16)hakeiParam.SmoothingIntensity;
+            sHakeiParam.sm_intensity = hakeiParam.SmoothingIntensity;
 
             sHakeiParamEx = new S_HAKEI_PARAM_EX();
             switch (hakeiParam.CalcMethod)

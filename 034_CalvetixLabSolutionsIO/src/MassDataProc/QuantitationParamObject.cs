@@ -634,13 +634,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             switch (quant.make_group_calib)
             {
                 case MAKECALCURVE_GROUP_OFF://1
-                    result.GroupingMode = (int)GroupingMode.GROUP_CALCULATE;
+                    result.GroupingMode = GroupingMode.GROUP_CALCULATE;
                     break;
                 case MAKECALCURVE_GROUP_ON://2
-                    result.GroupingMode = (int)GroupingMode.GROUP_SINGLE_LEVEL;
+                    result.GroupingMode = GroupingMode.GROUP_SINGLE_LEVEL;
                     break;
                 default:
-                    result.GroupingMode = (int)GroupingMode.GROUP_NOT_USED; ;
+                    result.GroupingMode = GroupingMode.GROUP_NOT_USED; ;
                     break;
             }
 
@@ -771,11 +771,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             switch (param.GroupingMode)
             {
-                case (int)GroupingMode.GROUP_SINGLE_LEVEL://1
+                case GroupingMode.GROUP_SINGLE_LEVEL://1
                     result.make_group_calib = 2;
                     break;
-                case (int)GroupingMode.GROUP_NOT_USED://0
-                case (int)GroupingMode.GROUP_CALCULATE://2
+                case GroupingMode.GROUP_NOT_USED://0
+                case GroupingMode.GROUP_CALCULATE://2
                     result.make_group_calib = 1;
                     break;
                 default:

@@ -161,7 +161,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 {
                     // On matching masses, half the intensity difference is added, because the
                     // denominator counts both sides. For example, 800 versus 600 adds 100.
-                    absentInTotalResult += (long)Math.Abs(standardDataIntensity - targetDataIntensity) / 2L;
+                    absentInTotalResult += Math.Abs(standardDataIntensity - targetDataIntensity) / 2L;
                     index2++;
                     index1++;
                 }
@@ -171,12 +171,12 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     if (standardCompareMz < targetCompareMz)
                     {
                         // A peak present only on one side adds its full intensity.
-                        absentInTotalResult += (long)standardDataIntensity;
+                        absentInTotalResult += standardDataIntensity;
                         ++index2;
                     }
                     else
                     {
-                        absentInTotalResult += (long)targetDataIntensity;
+                        absentInTotalResult += targetDataIntensity;
                         ++index1;
                     }
                 }

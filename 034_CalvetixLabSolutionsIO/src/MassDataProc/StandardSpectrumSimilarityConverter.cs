@@ -34,7 +34,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             {
                 // The source order is kept as it is. The merge in Calculate needs ascending mass,
                 // so the library spectrum is expected to arrive already sorted.
-                this.MzList.Add(new SimilarityCalculationSpectrumMz(mzData.Mass, (int)mzData.Intensity));
+                this.MzList.Add(new SimilarityCalculationSpectrumMz(mzData.Mass, mzData.Intensity));
             }
 
             SimilarityCalculationSpectrumMz basePeak;

@@ -251,9 +251,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         }
         internal enum EIDError
         {
-            AbnormalReferenceForced = (int)Tool.IdErrorBitValue.eWeaklyDetected,   // as the twin Processing/IdentificationMs.cs:2664-2672
-            AbnormalReferenceSuccessFlag = (int)Tool.IdErrorBitValue.eManualIdent,
-            IdNotFound = (int)Tool.IdErrorBitValue.ePeakOutOfRange,   // the identification's result when no peak lies in the window
+            AbnormalReferenceForced = Tool.IdErrorBitValue.eWeaklyDetected,   // as the twin Processing/IdentificationMs.cs:2664-2672
+            AbnormalReferenceSuccessFlag = Tool.IdErrorBitValue.eManualIdent,
+            IdNotFound = Tool.IdErrorBitValue.ePeakOutOfRange,   // the identification's result when no peak lies in the window
         }
         internal enum EQuError
         {
@@ -424,13 +424,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     // same bits at the same steps; Ignore is the mask of the reference-ion failure bits).
     internal enum IdentifyError
     {
-        CONC = (int)Tool.IdErrorBitValue.eLevelZero,
+        CONC = Tool.IdErrorBitValue.eLevelZero,
         DISABLE_SEARCH_FOR_AUTO_IDENT = 0x1000, // as MassDataProcObject.CompoundResults.cs sets on an unidentified compound
-        IS_SUCCESSFUL = (int)Tool.IdErrorBitValue.eCorrectMassResult,
+        IS_SUCCESSFUL = Tool.IdErrorBitValue.eCorrectMassResult,
         Ignore = 124,
-        REF_ION = (int)Tool.IdErrorBitValue.eMultiplePeaks,
-        RT = (int)Tool.IdErrorBitValue.ePeakOutOfRange,
-        SI = (int)Tool.IdErrorBitValue.eBelowStandardSi,
+        REF_ION = Tool.IdErrorBitValue.eMultiplePeaks,
+        RT = Tool.IdErrorBitValue.ePeakOutOfRange,
+        SI = Tool.IdErrorBitValue.eBelowStandardSi,
     }
 
     internal enum PeakHeader

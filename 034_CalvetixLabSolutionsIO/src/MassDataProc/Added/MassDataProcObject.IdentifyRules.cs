@@ -267,7 +267,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             MassCompoundResults compResult, QuantitationParam quantParam, List<MassIdentTable> refIonList, MassType massType)
         {
             if (spectrumList == null || spectrumList.Count == 0 || refIonList == null) return 0;
-            short refIonCount = (short)Math.Min(refIonList.Count, (int)RefIonCountMax);
+            short refIonCount = (short)Math.Min(refIonList.Count, RefIonCountMax);
             double target = GetIntensityInRange(spectrumList[0], startMass, endMass);
             short successCount = 0;
             for (short i = 0; i < refIonCount; i++)

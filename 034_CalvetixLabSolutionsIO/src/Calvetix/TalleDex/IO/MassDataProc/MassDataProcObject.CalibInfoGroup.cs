@@ -568,7 +568,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                         out string finalPath, calibFilepath, dummyFilepath,
                         ParamProc._fileObj.FileName, false);
 
-                    if (!calibData.TryGetValue((short)levelNo, out List<string> pathList))
+                    if (!calibData.TryGetValue(levelNo, out List<string> pathList))
                     {
                         pathList = new List<string>();
                         calibData[levelNo] = pathList;
