@@ -632,20 +632,20 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						// The LOD/LOQ bits and values are reset first. They are set again only for
 						// identified peaks with positive height, which also keeps the height
 						// divisor nonzero.
-						peakTableRef.CalcFlag &= Tool.BitReverse(0x10);
+						peakTableRef.CalcFlag &= Tool.BitReverse((byte)MassPeakTable.CalcFlagBit.DetectLimit);
 						peakTableRef.DetectLimit = 0;
 						if ((0 < peakTableRef.Height) && (0 < peakTableRef.IdNo))
 						{
-							peakTableRef.CalcFlag |= 0x0010;
+							peakTableRef.CalcFlag |= (byte)MassPeakTable.CalcFlagBit.DetectLimit;
 							// LOD = coef*conc*noise/height. For example, coef 3, conc 10, noise 2
 							// and height 60 give 1.
 							peakTableRef.DetectLimit = hakeiParam.DetectLimitCoef * peakTableRef.Conc * peakTableRef.Noise / peakTableRef.Height;
 						}
-						peakTableRef.CalcFlag &= Tool.BitReverse(0x20);
+						peakTableRef.CalcFlag &= Tool.BitReverse((byte)MassPeakTable.CalcFlagBit.QuantLimit);
 						peakTableRef.QuantLimit = 0;
 						if ((0 < peakTableRef.Height) && (0 < peakTableRef.IdNo))
 						{
-							peakTableRef.CalcFlag |= 0x0020;
+							peakTableRef.CalcFlag |= (byte)MassPeakTable.CalcFlagBit.QuantLimit;
 							peakTableRef.QuantLimit = hakeiParam.QuantLimitCoef * peakTableRef.Conc * peakTableRef.Noise / peakTableRef.Height;
 						}
 					}
