@@ -40,8 +40,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         internal IoModuleResult SimilaritySearch(out List<MassMlbSIList> mlbHitList,
                                                  MassMlbParam mlbParam, List<MassMlbFile> mlbFileList, List<MassSpectrumObject> massSpecList)
         {
-            IoModuleResult result = _mlbSrchAgent.SimilaritySearch(out mlbHitList, mlbParam, mlbFileList, massSpecList);
-            return result;
+            return _mlbSrchAgent.SimilaritySearch(out mlbHitList, mlbParam, mlbFileList, massSpecList);
         }
 
         /// <summary>
@@ -50,8 +49,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// </summary>
         internal IoModuleResult GetSpectrumTable(List<MassMlbSIList> mlbHitList, List<MassMlbFile> mlbFileList)
         {
-            IoModuleResult result = _mlbSrchAgent.GetSpectrumTable(mlbHitList, mlbFileList);
-            return result;
+            return _mlbSrchAgent.GetSpectrumTable(mlbHitList, mlbFileList);
         }
 
         internal IoModuleResult LoadSpecMlb(out MassSpectrumObject msSpec, uint spID)
@@ -59,8 +57,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // Clears the out value first so that msSpec holds null, not stale data, if the agent
             // call does not assign it.
             msSpec = null;
-            IoModuleResult result = _mlbSrchAgent.LoadSpecMlb(out msSpec, spID);
-            return result;
+            return _mlbSrchAgent.LoadSpecMlb(out msSpec, spID);
         }
     }
 }

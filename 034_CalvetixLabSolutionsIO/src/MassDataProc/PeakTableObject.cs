@@ -1167,8 +1167,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns> true=成功 / false=メモリ不足 </returns>
         private bool AddPeakData(int startMass, int startMassRaw, int endMass, int endMassRaw, short segment, short eventNo, short channel, short compId, short refIon, MassPeakTable peakData)
         {
-            bool result = AddPeakTblLocal(startMass, startMassRaw, endMass, endMassRaw, segment, eventNo, channel, compId, refIon, peakData);
-            return result;
+            return AddPeakTblLocal(startMass, startMassRaw, endMass, endMassRaw, segment, eventNo, channel, compId, refIon, peakData);
         }
 
         /// <summary>
