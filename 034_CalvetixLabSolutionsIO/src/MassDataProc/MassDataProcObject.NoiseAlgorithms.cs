@@ -126,8 +126,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
             if (massPeakTableList.Count == 0)
             {
-                // -99998 is returned both for an empty peak list and for an unknown noise method.
-                ret = (IoModuleResult)(-99998);
+                // E_INVALIDARG (-99998) is returned both for an empty peak list and for an unknown noise method.
+                ret = IoModuleResult.E_INVALIDARG;
                 return ret;
             }
 
@@ -275,7 +275,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                 default:
                     // Leaves at once, so no peak is changed for an unknown method.
-                    ret = (IoModuleResult)(-99998);
+                    ret = IoModuleResult.E_INVALIDARG;
                     return ret;
                 }
 
