@@ -23,27 +23,27 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				return ioModuleResult;
 			}
 			ioModuleResult = IoModuleResult.S_OK;
-			string text = "";
-			string text2 = "";
+			string modelName = "";
+			string modelNameInternal = "";
 			// If the first lookup fails, the second is skipped and its failure code is returned,
 			// and no entry is added.
 			if (Tool.Succeeded(ioModuleResult) && ptmpHakeiParam.SelectAIModelID != 0)
 			{
 				AIPeakIntegrationModel aipeakIntegrationModel;
 				ioModuleResult = GetAIPeakIntegrationModel(ptmpHakeiParam.SelectAIModelID, out aipeakIntegrationModel);
-				text = aipeakIntegrationModel.ModelName;
+				modelName = aipeakIntegrationModel.ModelName;
 			}
 			if (Tool.Succeeded(ioModuleResult) && ptmpHakeiParamInternal.SelectAIModelID != 0)
 			{
 				AIPeakIntegrationModel aipeakIntegrationModel2;
 				ioModuleResult = GetAIPeakIntegrationModel(ptmpHakeiParamInternal.SelectAIModelID, out aipeakIntegrationModel2);
-				text2 = aipeakIntegrationModel2.ModelName;
+				modelNameInternal = aipeakIntegrationModel2.ModelName;
 			}
 			// Models are compared by name, not by ID, so two IDs that resolve to the same name
 			// produce no entry.
-			if (Tool.Succeeded(ioModuleResult) && text != text2)
+			if (Tool.Succeeded(ioModuleResult) && modelName != modelNameInternal)
 			{
-				string contains = string.Format("{0}: {1} -> {2}", compName, text, text2);
+				string contains = string.Format("{0}: {1} -> {2}", compName, modelName, modelNameInternal);
 				auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, nGroup, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_PEAKPROCESSINGSECTION), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_SELECTMODEL), 0U, contains));
 			}
 			return ioModuleResult;
@@ -56,199 +56,199 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 		/// </summary>
 		internal IoModuleResult GetAudittrailContentsPeakPickParam_TimeProgram(List<AuditTrailContents> auditTrailList, bool forData, PeakPickAlgorithms algorithms, int timeProgCount, List<TimeProg> timeProgList, int timeProgCountInternal, List<TimeProg> timeProgListInternal)
 		{
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			short num = 0;
-			short num2 = 0;
-			ushort num3 = 0;
-			ushort num4 = 0;
-			int num5 = 0;
-			int num6 = 0;
-			float num7 = 0f;
-			float num8 = 0f;
+			bool rowExists = false;
+			bool rowExistsInternal = false;
+			bool rowExistsOnOneSide = false;
+			short enable = 0;
+			short enableInternal = 0;
+			ushort code = 0;
+			ushort codeInternal = 0;
+			int time = 0;
+			int timeInternal = 0;
+			float data = 0f;
+			float dataInternal = 0f;
 			string contains = "";
-			string arg = "";
-			string text = "";
+			string valueText = "";
+			string timeProgLabel = "";
 			// Null lists give S_FALSE with nothing logged, which callers checking Tool.Failed
 			// treat as success.
 			if (timeProgList == null || timeProgListInternal == null)
 			{
 				return IoModuleResult.S_FALSE;
 			}
-			text = Resources.IDS_GLB_PROCMETHOD_TIMEPRG_METHOD;
+			timeProgLabel = Resources.IDS_GLB_PROCMETHOD_TIMEPRG_METHOD;
 			if (forData)
 			{
-				text = Resources.IDS_GLB_PROCMETHOD_TIMEPRG_DATA;
+				timeProgLabel = Resources.IDS_GLB_PROCMETHOD_TIMEPRG_DATA;
 			}
 			if (timeProgCount != timeProgCountInternal)
 			{
 				contains = string.Format("{0} -> {1}", timeProgCount, timeProgCountInternal);
-				auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(text), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_NUMTIMEPROG), 0U, contains));
+				auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(timeProgLabel), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_NUMTIMEPROG), 0U, contains));
 			}
 			// Walk up to the longer of the two lists so rows present on only one side are still
 			// reported, with an empty string standing for the missing side.
-			int num9 = Math.Max(timeProgCount, timeProgCountInternal);
+			int rowCount = Math.Max(timeProgCount, timeProgCountInternal);
 			ItgProgCode itgProgCode = new ItgProgCode();
 			itgProgCode.Init(algorithms, 0);
 			ItgProgCode itgProgCode2 = new ItgProgCode();
 			itgProgCode2.Init(algorithms, 1);
 			// The counter is a short, so counts above short.MaxValue would wrap it negative and
 			// the loop would never end.
-			for (short num10 = 0; num10 < num9; num10 += 1)
+			for (short row = 0; row < rowCount; row += 1)
 			{
-				if (num10 < timeProgCount)
+				if (row < timeProgCount)
 				{
-					TimeProg timeProg = timeProgList[num10];
-					flag = true;
+					TimeProg timeProg = timeProgList[row];
+					rowExists = true;
 					// Bit 15 of Code is an inverted enable flag: set means disabled (0), clear
 					// means enabled (1). Example: 0x8005 gives enable 0, command code 5; 0x0005
 					// gives enable 1, command code 5.
-					num = (short)(((timeProg.Code & 32768) != 0) ? 0 : 1);
+					enable = (short)(((timeProg.Code & 32768) != 0) ? 0 : 1);
 					// The low 15 bits are the command code, looked up below by ItgProgCode.
-					num3 = (ushort)(timeProg.Code & 32767);
-					num5 = timeProg.Time;
-					num7 = timeProg.Data;
+					code = (ushort)(timeProg.Code & 32767);
+					time = timeProg.Time;
+					data = timeProg.Data;
 				}
 				else
 				{
-					flag = false;
+					rowExists = false;
 				}
-				if (num10 < timeProgCountInternal)
+				if (row < timeProgCountInternal)
 				{
-					TimeProg timeProg2 = timeProgListInternal[num10];
-					flag2 = true;
-					num2 = (short)(((timeProg2.Code & 32768) != 0) ? 0 : 1);
-					num4 = (ushort)(timeProg2.Code & 32767);
-					num6 = timeProg2.Time;
-					num8 = timeProg2.Data;
+					TimeProg timeProgInternal = timeProgListInternal[row];
+					rowExistsInternal = true;
+					enableInternal = (short)(((timeProgInternal.Code & 32768) != 0) ? 0 : 1);
+					codeInternal = (ushort)(timeProgInternal.Code & 32767);
+					timeInternal = timeProgInternal.Time;
+					dataInternal = timeProgInternal.Data;
 				}
 				else
 				{
-					flag2 = false;
+					rowExistsInternal = false;
 				}
 				// When a row exists on only one side, every field is logged for it even if the
 				// stale values left from an earlier row happen to match.
-				flag3 = (flag != flag2);
-				string text2 = "";
-				string arg2 = Calvetix.LabSolutions.IO.Generic.Tool.RCtoSTR(Resources.IDS_GLB_COMMON_ROW);
-				// The num, num3, num5 and num7 values keep whatever the last present row set,
-				// which is why the existence mismatch in flag3 is checked separately.
-				if (num != num2 || flag3)
+				rowExistsOnOneSide = (rowExists != rowExistsInternal);
+				string valueTextInternal = "";
+				string rowLabel = Calvetix.LabSolutions.IO.Generic.Tool.RCtoSTR(Resources.IDS_GLB_COMMON_ROW);
+				// The enable, code, time and data values keep whatever the last present row set,
+				// which is why the existence mismatch in rowExistsOnOneSide is checked separately.
+				if (enable != enableInternal || rowExistsOnOneSide)
 				{
-					if (flag)
+					if (rowExists)
 					{
-						arg = ((num != 0) ? "Yes" : "No");
+						valueText = ((enable != 0) ? "Yes" : "No");
 					}
 					else
 					{
-						arg = "";
+						valueText = "";
 					}
-					if (flag2)
+					if (rowExistsInternal)
 					{
-						text2 = ((num2 != 0) ? "Yes" : "No");
+						valueTextInternal = ((enableInternal != 0) ? "Yes" : "No");
 					}
 					else
 					{
-						text2 = "";
+						valueTextInternal = "";
 					}
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
-						arg2,
-                        num10 + 1,
-						arg,
-						text2
+						rowLabel,
+                        row + 1,
+						valueText,
+						valueTextInternal
 					});
-					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(text), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_ENABLE), 0U, contains));
+					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(timeProgLabel), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_ENABLE), 0U, contains));
 				}
-				if (num5 != num6 || flag3)
+				if (time != timeInternal || rowExistsOnOneSide)
 				{
-					if (flag)
+					if (rowExists)
 					{
 						// Time is stored in milliseconds and shown in minutes with three decimals,
 						// so 90000 becomes "1.500".
-						arg = string.Format("{0:F3}", num5 / 60000d);
+						valueText = string.Format("{0:F3}", time / 60000d);
 					}
 					else
 					{
-						arg = "";
+						valueText = "";
 					}
-					if (flag2)
+					if (rowExistsInternal)
 					{
-						text2 = string.Format("{0:F3}", num6 / 60000d);
+						valueTextInternal = string.Format("{0:F3}", timeInternal / 60000d);
 					}
 					else
 					{
-						text2 = "";
+						valueTextInternal = "";
 					}
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
-						arg2,
-                        num10 + 1,
-						arg,
-						text2
+						rowLabel,
+                        row + 1,
+						valueText,
+						valueTextInternal
 					});
-					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(text), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_TIME), 0U, contains));
+					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(timeProgLabel), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_TIME), 0U, contains));
 				}
-				if (num3 != num4 || flag3)
+				if (code != codeInternal || rowExistsOnOneSide)
 				{
-					arg = "";
-					if (flag)
+					valueText = "";
+					if (rowExists)
 					{
 						// A code is first looked up with the table built by Init(algorithms, 0); a
 						// null result falls back to the table from Init(algorithms, 1).
-						arg = itgProgCode.CodeToCommand(num3);
-						if (arg == null)
+						valueText = itgProgCode.CodeToCommand(code);
+						if (valueText == null)
 						{
-							arg = itgProgCode2.CodeToCommand(num3);
+							valueText = itgProgCode2.CodeToCommand(code);
 						}
 					}
-					text2 = "";
-					if (flag2)
+					valueTextInternal = "";
+					if (rowExistsInternal)
 					{
-						text2 = itgProgCode.CodeToCommand(num4);
-						if (text2 == null)
+						valueTextInternal = itgProgCode.CodeToCommand(codeInternal);
+						if (valueTextInternal == null)
 						{
-							text2 = itgProgCode2.CodeToCommand(num4);
+							valueTextInternal = itgProgCode2.CodeToCommand(codeInternal);
 						}
 					}
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
-						arg2,
-                        num10 + 1,
-						arg,
-						text2
+						rowLabel,
+                        row + 1,
+						valueText,
+						valueTextInternal
 					});
-					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(text), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COMMAND), 0U, contains));
+					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(timeProgLabel), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COMMAND), 0U, contains));
 				}
-				if (num7 != num8 || flag3)
+				if (data != dataInternal || rowExistsOnOneSide)
 				{
-					if (flag)
+					if (rowExists)
 					{
 						// G7 keeps up to seven significant digits of the float, enough to show it
 						// without spurious digits from widening it to double.
-						arg = string.Format("{0:G7}", (double)num7);
+						valueText = string.Format("{0:G7}", (double)data);
 					}
 					else
 					{
-						arg = "";
+						valueText = "";
 					}
-					if (flag2)
+					if (rowExistsInternal)
 					{
-						text2 = string.Format("{0:G7}", (double)num8);
+						valueTextInternal = string.Format("{0:G7}", (double)dataInternal);
 					}
 					else
 					{
-						text2 = "";
+						valueTextInternal = "";
 					}
 					contains = string.Format("{0}{1}: {2} -> {3}", new object[]
 					{
-						arg2,
-                        num10 + 1,
-						arg,
-						text2
+						rowLabel,
+                        row + 1,
+						valueText,
+						valueTextInternal
 					});
-					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(text), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_VALUE), 0U, contains));
+					auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP), Tool.RCtoID(timeProgLabel), Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_VALUE), 0U, contains));
 				}
 			}
 			return IoModuleResult.S_OK;
@@ -304,25 +304,25 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			}
 			ModuleResourceMng instance = ModuleResourceMng.GetInstance();
 			// Compound IDs run from 1 to compoundMax inclusive.
-			for (short num = 1; num <= compoundMax; num += 1)
+			for (short compId = 1; compId <= compoundMax; compId += 1)
 			{
-				List<MassPeakTable> list;
-				result = GetPeakDataFromCompTblRef(out list, num, 0);
+				List<MassPeakTable> peakDataList;
+				result = GetPeakDataFromCompTblRef(out peakDataList, compId, 0);
 				// A compound with no detected peaks counts as an empty peak list rather than an
 				// error, so deleting every peak can still be logged.
 				if (IoModuleResult.QUANTI_E_NOTPEAKDETECT == result)
 				{
-					list = new List<MassPeakTable>();
+					peakDataList = new List<MassPeakTable>();
 					result = IoModuleResult.S_OK;
 				}
 				if (Tool.Failed(result))
 				{
 					return result;
 				}
-				List<MassPeakTable> list2;
+				List<MassPeakTable> srcPeakDataList;
 				if (peakTableObject.IsPeakPicking)
 				{
-					result = peakTableObject.GetPeakDataRef(out list2, 0, 0, 0, 0, 0, 0, 0, num, 0);
+					result = peakTableObject.GetPeakDataRef(out srcPeakDataList, 0, 0, 0, 0, 0, 0, 0, compId, 0);
 					if (Tool.Failed(result))
 					{
 						return result;
@@ -330,16 +330,16 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				}
 				else
 				{
-					list2 = new List<MassPeakTable>();
+					srcPeakDataList = new List<MassPeakTable>();
 				}
 				MassDataProcObject.ChangeStatus changeStatus = MassDataProcObject.ChangeStatus.Same;
 				// Lists are compared position by position, so the same peaks in a different order
 				// still count as Different. Compare returns true when the entries differ.
-				if (list.Count == list2.Count)
+				if (peakDataList.Count == srcPeakDataList.Count)
 				{
-					for (int i = 0; i < list.Count; i++)
+					for (int i = 0; i < peakDataList.Count; i++)
 					{
-						if (list[i].Compare(list2[i]))
+						if (peakDataList[i].Compare(srcPeakDataList[i]))
 						{
 							changeStatus = MassDataProcObject.ChangeStatus.Different;
 						}
@@ -353,17 +353,17 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				{
 					// No peaks now: this is logged as "delete all peaks" unless the compound's
 					// current time program for data is also empty.
-					if (list.Count == 0)
+					if (peakDataList.Count == 0)
 					{
 						MassDataProcObject.ChangeStatus timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Same;
-						result = CheckChangeStatusTimeProgramForData(out timeProgramForDataDiffFlag, num, peakPickParamObject, true);
+						result = CheckChangeStatusTimeProgramForData(out timeProgramForDataDiffFlag, compId, peakPickParamObject, true);
 						if (Tool.Failed(result))
 						{
 							return result;
 						}
 						if (MassDataProcObject.ChangeStatus.Empty != timeProgramForDataDiffFlag)
 						{
-							string contains = string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_IDNO)), num);
+							string contains = string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_IDNO)), compId);
 							auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_MASS_PROCRESULT_DATAPROCGROUP), Tool.RCtoID(Resources.PROCFILEOBJECT_MANUAL_INTEGRATION), Tool.RCtoID(Resources.PROCFILEOBJECT_DELETE), 0U, string.Format("{0}: {1}", contains, instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_ALLPEAKS)))));
 						}
 					}
@@ -373,15 +373,15 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						// data changed. Empty means it was cleared, Different means it was cleared
 						// and the current peaks were added, and Same logs nothing.
 						changeStatus = MassDataProcObject.ChangeStatus.Same;
-						result = CheckChangeStatusTimeProgramForData(out changeStatus, num, peakPickParamObject, false);
+						result = CheckChangeStatusTimeProgramForData(out changeStatus, compId, peakPickParamObject, false);
 						if (MassDataProcObject.ChangeStatus.Empty == changeStatus)
 						{
-							auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_MASS_PROCRESULT_DATAPROCGROUP), Tool.RCtoID(Resources.PROCFILEOBJECT_MANUAL_INTEGRATION), Tool.RCtoID(Resources.PROCFILEOBJECT_CLEAR), 0U, string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_IDNO)), num)));
+							auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_MASS_PROCRESULT_DATAPROCGROUP), Tool.RCtoID(Resources.PROCFILEOBJECT_MANUAL_INTEGRATION), Tool.RCtoID(Resources.PROCFILEOBJECT_CLEAR), 0U, string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_IDNO)), compId)));
 						}
 						else if (MassDataProcObject.ChangeStatus.Different == changeStatus)
 						{
-							string peakTableInfoString = GetPeakTableInfoString(num, list, instance);
-							auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_MASS_PROCRESULT_DATAPROCGROUP), Tool.RCtoID(Resources.PROCFILEOBJECT_MANUAL_INTEGRATION), Tool.RCtoID(Resources.PROCFILEOBJECT_CLEAR_AND_ADD), 0U, string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_COMPOUND_PEAK_INFO)), num, peakTableInfoString)));
+							string peakTableInfoString = GetPeakTableInfoString(compId, peakDataList, instance);
+							auditTrailList.Add(new AuditTrailContents(AuditTrailContents.Categoy.LCMS, Tool.RCtoID(Resources.IDS_GLB_MASS_PROCRESULT_DATAPROCGROUP), Tool.RCtoID(Resources.PROCFILEOBJECT_MANUAL_INTEGRATION), Tool.RCtoID(Resources.PROCFILEOBJECT_CLEAR_AND_ADD), 0U, string.Format(instance.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_COMPOUND_PEAK_INFO)), compId, peakTableInfoString)));
 						}
 					}
 				}
@@ -572,22 +572,22 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			{
 				return ioModuleResult;
 			}
-			List<TimeProg> list;
-			ioModuleResult = GetTimeProgramForData(out list, compId, 0, hakeiParam.PeakPickAlgorithm);
+			List<TimeProg> timeProgList;
+			ioModuleResult = GetTimeProgramForData(out timeProgList, compId, 0, hakeiParam.PeakPickAlgorithm);
 			if (Tool.Failed(ioModuleResult))
 			{
 				return ioModuleResult;
 			}
 			if (isCheckNowEmpty)
 			{
-				if (list.Count == 0)
+				if (timeProgList.Count == 0)
 				{
 					timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Empty;
 				}
 				return ioModuleResult;
 			}
-			HakeiParam hakeiParam2;
-			ioModuleResult = GetOrgnalPeakPickParam(srcPeakPickParamObj, out hakeiParam2, compId);
+			HakeiParam srcHakeiParam;
+			ioModuleResult = GetOrgnalPeakPickParam(srcPeakPickParamObj, out srcHakeiParam, compId);
 			if (Tool.Failed(ioModuleResult))
 			{
 				return ioModuleResult;
@@ -595,23 +595,23 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			// Rows are compared only when the algorithm is unchanged, since codes are decoded per
 			// algorithm. Equal counts go through the detailed comparison into a scratch list, and
 			// any entry produced means Different.
-			if (hakeiParam2.PeakPickAlgorithm == hakeiParam.PeakPickAlgorithm)
+			if (srcHakeiParam.PeakPickAlgorithm == hakeiParam.PeakPickAlgorithm)
 			{
-				List<TimeProg> list2;
-				ioModuleResult = srcPeakPickParamObj.GetTimeProgramForData(out list2, 0, 0, 0, 0, 0, compId, 0, hakeiParam.PeakPickAlgorithm);
+				List<TimeProg> srcTimeProgList;
+				ioModuleResult = srcPeakPickParamObj.GetTimeProgramForData(out srcTimeProgList, 0, 0, 0, 0, 0, compId, 0, hakeiParam.PeakPickAlgorithm);
 				if (Tool.Failed(ioModuleResult))
 				{
 					return ioModuleResult;
 				}
-				if (list.Count == list2.Count)
+				if (timeProgList.Count == srcTimeProgList.Count)
 				{
-					List<AuditTrailContents> list3 = new List<AuditTrailContents>();
-					ioModuleResult = GetAudittrailContentsPeakPickParam_TimeProgram(list3, true, hakeiParam.PeakPickAlgorithm, list2.Count, list2, list.Count, list);
+					List<AuditTrailContents> timeProgDiffList = new List<AuditTrailContents>();
+					ioModuleResult = GetAudittrailContentsPeakPickParam_TimeProgram(timeProgDiffList, true, hakeiParam.PeakPickAlgorithm, srcTimeProgList.Count, srcTimeProgList, timeProgList.Count, timeProgList);
 					if (Tool.Failed(ioModuleResult))
 					{
 						return ioModuleResult;
 					}
-					if (0 < list3.Count)
+					if (0 < timeProgDiffList.Count)
 					{
 						timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Different;
 					}
@@ -622,7 +622,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				}
 				// If the current list is empty but the original had rows, the change is reported
 				// as Empty, so the caller logs a clear rather than a clear-and-add.
-				if (MassDataProcObject.ChangeStatus.Different == timeProgramForDataDiffFlag && list.Count == 0)
+				if (MassDataProcObject.ChangeStatus.Different == timeProgramForDataDiffFlag && timeProgList.Count == 0)
 				{
 					timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Empty;
 				}
@@ -632,11 +632,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				// With a changed algorithm, an empty current program counts as Same only when the
 				// original under its own algorithm was empty too.
 				timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Different;
-				if (list.Count == 0)
+				if (timeProgList.Count == 0)
 				{
-					List<TimeProg> list4;
-					ioModuleResult = srcPeakPickParamObj.GetTimeProgramForData(out list4, 0, 0, 0, 0, 0, compId, 0, hakeiParam2.PeakPickAlgorithm);
-					if (list4.Count == 0)
+					List<TimeProg> srcTimeProgListOwnAlgorithm;
+					ioModuleResult = srcPeakPickParamObj.GetTimeProgramForData(out srcTimeProgListOwnAlgorithm, 0, 0, 0, 0, 0, compId, 0, srcHakeiParam.PeakPickAlgorithm);
+					if (srcTimeProgListOwnAlgorithm.Count == 0)
 					{
 						timeProgramForDataDiffFlag = MassDataProcObject.ChangeStatus.Same;
 					}
@@ -656,21 +656,21 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 		/// </summary>
 		private string GetPeakTableInfoString(short compId, List<MassPeakTable> peakDataList, ModuleResourceMng resMng)
 		{
-			string text = string.Empty;
-			int num = 1;
+			string peakInfoText = string.Empty;
+			int peakNo = 1;
 			foreach (MassPeakTable massPeakTable in peakDataList)
 			{
-				string str = text;
+				string str = peakInfoText;
 				string format = resMng.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_PEAK_INFO));
 				object[] array = new object[5];
-				array[0] = num++;
+				array[0] = peakNo++;
 				array[1] = string.Format("{0:f3}", massPeakTable.T1 / 60000f);
 				array[2] = Math.Round((double)massPeakTable.H1);
 				array[3] = string.Format("{0:f3}", massPeakTable.T2 / 60000f);
 				array[4] = Math.Round((double)massPeakTable.H2);
-				text = str + string.Format(format, array) + ",";
+				peakInfoText = str + string.Format(format, array) + ",";
 			}
-			return text.TrimEnd(new char[]
+			return peakInfoText.TrimEnd(new char[]
 			{
 				','
 			});
@@ -683,15 +683,15 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 		internal IoModuleResult GetOrgnalPeakPickParam(PeakPickParamObject srcPeakPickParamObj, out HakeiParam hakeiParam, short compId)
 		{
 			hakeiParam = null;
-			int num;
-			MassPPParamLocal ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, compId, 0, out num);
+			int index;
+			MassPPParamLocal ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, compId, 0, out index);
 			if (ppparamLocal != null && ppparamLocal.Hakei != null)
 			{
 				hakeiParam = ppparamLocal.Hakei.Clone();
 			}
 			else
 			{
-				ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, 0, 0, out num);
+				ppparamLocal = srcPeakPickParamObj.GetPPParamLocal(0, 0, 0, 0, 0, 0, 0, out index);
 				if (ppparamLocal != null && ppparamLocal.Hakei != null)
 				{
 					hakeiParam = ppparamLocal.Hakei.Clone();
