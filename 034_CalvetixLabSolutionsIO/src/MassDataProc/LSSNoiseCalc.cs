@@ -387,23 +387,23 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 _time = null;
             }
 
-            uint num = 0;
+            uint bufferSize = 0;
             if (!_useMassChromato)
             {
-                num = _chromatogramStruct.totalPoints + 1;
+                bufferSize = _chromatogramStruct.totalPoints + 1;
             }
             else
             {
-                num = _massChromatogramObject.TotalPoints + 1;
+                bufferSize = _massChromatogramObject.TotalPoints + 1;
             }
 
             // Buffers get one slot more than TotalPoints, and with zero points they are left null.
-            if (1 < num)
+            if (1 < bufferSize)
             {
-                _chromDataArray = Enumerable.Repeat(0.0, (int)num).ToArray();
+                _chromDataArray = Enumerable.Repeat(0.0, (int)bufferSize).ToArray();
                 if (null != _chromDataArray)
                 {
-                    _time = Enumerable.Repeat(0.0, (int)num).ToArray();
+                    _time = Enumerable.Repeat(0.0, (int)bufferSize).ToArray();
                     if (null == _time)
                     {
                         _chromDataArray = null;

@@ -660,7 +660,6 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			int peakNo = 1;
 			foreach (MassPeakTable massPeakTable in peakDataList)
 			{
-				string str = peakInfoText;
 				string format = resMng.GetString(Tool.RCtoID(Resources.PROCFILEOBJECT_PEAK_INFO));
 				object[] array = new object[5];
 				array[0] = peakNo++;
@@ -668,7 +667,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 				array[2] = Math.Round((double)massPeakTable.H1);
 				array[3] = string.Format("{0:f3}", massPeakTable.T2 / 60000f);
 				array[4] = Math.Round((double)massPeakTable.H2);
-				peakInfoText = str + string.Format(format, array) + ",";
+				peakInfoText += string.Format(format, array) + ",";
 			}
 			return peakInfoText.TrimEnd(new char[]
 			{

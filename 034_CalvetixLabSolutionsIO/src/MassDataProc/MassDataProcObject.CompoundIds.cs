@@ -66,9 +66,9 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
         /// <returns>IoModuleの戻り値</returns>
         private IoModuleResult IsExistGroup(short groupId, ref bool isExist)
         {
-            short num = this.ParamProc._groupTableObj.GetGroupTblCount();
+            short groupCount = this.ParamProc._groupTableObj.GetGroupTblCount();
             // Group numbers are 1-based; 0 and anything above the group count count as missing.
-            if ((0 < groupId) && (groupId <= num))
+            if ((0 < groupId) && (groupId <= groupCount))
             {
                 isExist = true;
             }
