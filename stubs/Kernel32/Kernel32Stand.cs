@@ -1,7 +1,7 @@
 // STAND-IN for the Windows kernel32.dll calls of the library (GetDllDirectory / SetDllDirectory in
 // CalcFuncWrapperSetting, GetSystemTimeAsFileTime / LCMapString in UVLibrary), reached by a
 // `using static` where their [DllImport] lines stood. Managed code doing the same work.
-// Compiled into Calvetix.LabSolutions.IO (034_CalvetixLabSolutionsIO/Calvetix.LabSolutions.IO.csproj).
+// Compiled into Calvetix.LabSolutions.IO (Calvetix.LabSolutions.IO/Calvetix.LabSolutions.IO.csproj).
 using System.Text;
 
 namespace Calvetix.LabSolutions.IO.Generic

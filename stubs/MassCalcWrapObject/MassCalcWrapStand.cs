@@ -1,7 +1,7 @@
 // STAND-IN for the vendor calculation library MassCalcWrapObject.dll (its LC/GC functions Calc_*), which
 // cannot be had. Reached from LSSDataProc/CalcFuncWrapper.cs, whose [DllImport] declarations now forward
 // here: the same names and signatures, handles in and out as the wrapper's ConversionStreams make them.
-// Compiled into Calvetix.LabSolutions.IO (034_CalvetixLabSolutionsIO/Calvetix.LabSolutions.IO.csproj).
+// Compiled into Calvetix.LabSolutions.IO (Calvetix.LabSolutions.IO/Calvetix.LabSolutions.IO.csproj).
 // Calc_AutoPeakIntegration does a plain slope-threshold integration with straight baselines (or takes
 // the peaks a time program forces, as the AI adapter writes them), Calc_ColumnPerformance a plain plate
 // count, Calc_GetCalibPeakInfo collects a standard's calibration points, Calc_CalibrationCurve fits a

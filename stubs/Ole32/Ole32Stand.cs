@@ -3,7 +3,7 @@
 // on to OpenMcdf: a compound file is read into memory, worked on there through the library's own
 // IStorage / ComTypes.IStream (McdfStorage, McdfStream), and written back whole when the root
 // storage commits; no file handle stays open, as the callers never release their objects.
-// Compiled into Calvetix.LabSolutions.IO (034_CalvetixLabSolutionsIO/Calvetix.LabSolutions.IO.csproj).
+// Compiled into Calvetix.LabSolutions.IO (Calvetix.LabSolutions.IO/Calvetix.LabSolutions.IO.csproj).
 using System;
 using System.IO;
 using OpenMcdf;
