@@ -8,8 +8,8 @@ namespace Calvetix.LabSolutions.IO
     public partial class IoModuleObject
     {
         /// <summary>
-        /// The data objects loaded into the module, in load order (IoModuleObject.DataCollection); missing from the
-        /// first commit, used by the IoModuleObject pieces, ProcFileObject and the tests. Paths are compared as
+        /// The data objects loaded into the module, in load order (IoModuleObject.DataCollection), used by the
+        /// IoModuleObject pieces, ProcFileObject and the tests. Paths are compared as
         /// ProcFile's ProcFileDataCollectionObj compares them.
         /// </summary>
         public class DataCollectionObject : IEnumerable<DataObject>

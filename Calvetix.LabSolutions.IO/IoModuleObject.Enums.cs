@@ -3,8 +3,7 @@ namespace Calvetix.LabSolutions.IO
     public partial class IoModuleObject
     {
         /// <summary>
-        /// Bits of a file object's GetStatus() (the values BatchObject.GetStatus sets); missing from the first commit,
-        /// read by ProcFileObject.
+        /// Bits of a file object's GetStatus() (the values BatchObject.GetStatus sets), read by ProcFileObject.
         /// </summary>
         [System.Flags]
         public enum IoModuleStatus : uint
@@ -15,7 +14,7 @@ namespace Calvetix.LabSolutions.IO
 
         public partial class IoObject
         {
-            /// <summary>What IoObject.Close releases; missing from the first commit, used by the IoModuleObject pieces.</summary>
+            /// <summary>What IoObject.Close releases; used by the IoModuleObject pieces.</summary>
             [System.Flags]
             internal enum CloseProcActionKind
             {

@@ -8,7 +8,7 @@ namespace Calvetix.LabSolutions.IO
         {
             /// <summary>
             /// Sets the data-file-to-data-number mappings that the processing-file audit trail appends to each data
-            /// file name (IoModuleObject.ProcFileAuditTrail.cs reads them, the final one first); missing from the first commit.
+            /// file name (IoModuleObject.ProcFileAuditTrail.cs reads them, the final one first).
             /// Closing the processing file clears them.
             /// </summary>
             public void SetDataFilesToDataNumberMappingInformation(

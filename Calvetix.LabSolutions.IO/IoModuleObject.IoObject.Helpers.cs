@@ -12,8 +12,7 @@ namespace Calvetix.LabSolutions.IO
     public partial class IoModuleObject
     {
         /// <summary>
-        /// Private steps of the IO object that its loaders and savers call (missing from the first commit; written
-        /// from those callers in IoModuleObject*.cs).
+        /// Private steps of the IO object that its loaders and savers in IoModuleObject*.cs call.
         /// </summary>
         public partial class IoObject
         {

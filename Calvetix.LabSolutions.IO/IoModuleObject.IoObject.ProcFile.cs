@@ -10,8 +10,8 @@ namespace Calvetix.LabSolutions.IO
     public partial class IoModuleObject
     {
         /// <summary>
-        /// Private steps of the IO object's processing-file loaders (missing from the first commit; written from
-        /// their callers in IoModuleObject.ProcFileIo.cs and IoModuleObject.ProcFileMethod.cs and the ProcFileObject members they reach).
+        /// Private steps of the IO object's processing-file loaders (called from IoModuleObject.ProcFileIo.cs and
+        /// IoModuleObject.ProcFileMethod.cs), over the ProcFileObject members they reach.
         /// </summary>
         public partial class IoObject
         {

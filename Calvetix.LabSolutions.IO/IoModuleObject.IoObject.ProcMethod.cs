@@ -9,8 +9,7 @@ namespace Calvetix.LabSolutions.IO
         {
             /// <summary>
             /// Saves the loaded method as a processing method file (.iprom) without saving the data; the
-            /// module's entry to MethodObject.IO.SaveAsProcMethodwoSaveData, made like SaveAsMethodwoSaveData
-            /// (missing from the first commit).
+            /// module's entry to MethodObject.IO.SaveAsProcMethodwoSaveData, made like SaveAsMethodwoSaveData.
             /// </summary>
             public IoModuleResult SaveAsProcMethodwoSaveData(string filePath, Dictionary<string, string> fileNameToLogicalFilePathMapping = null)
             {

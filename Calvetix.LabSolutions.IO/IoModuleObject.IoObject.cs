@@ -7,8 +7,8 @@ namespace Calvetix.LabSolutions.IO
         public partial class IoObject
         {
             /// <summary>
-            /// The full path of fileName in the folder defPath (fileName itself when rooted); missing from the first
-            /// commit, called by IoModuleObject.BatchAndMethodIo.cs and Batch/BatchTableLineObject.cs. The work is Tool's.
+            /// The full path of fileName in the folder defPath (fileName itself when rooted); called by
+            /// IoModuleObject.BatchAndMethodIo.cs and Batch/BatchTableLineObject.cs. The work is Tool's.
             /// </summary>
             public bool MakeFullPathNameFromDefPathAndFileName(out string fullPathName, string defPath, string fileName)
                 => Tool.MakeFullPathNameFromDefPathAndFileName(out fullPathName, defPath, fileName);

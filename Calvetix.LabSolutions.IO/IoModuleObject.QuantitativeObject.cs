@@ -7,8 +7,8 @@ namespace Calvetix.LabSolutions.IO
     {
         /// <summary>
         /// Container of the MS quantitative calculations (IoModuleObject.Quantitative), as QualitativeObject is of
-        /// the qualitative ones; its constructor, MS and the members below are missing from the first commit and
-        /// called by the IoModuleObject pieces. Each passes the call to MS.
+        /// the qualitative ones; its constructor, MS and the members below are called by the IoModuleObject pieces.
+        /// Each passes the call to MS.
         /// </summary>
         public partial class QuantitativeObject
         {

@@ -3,8 +3,8 @@ namespace Calvetix.LabSolutions.IO.Data
     public partial class DataObject
     {
         /// <summary>
-        /// Bits of GetStatus() that IoModuleObject tests before connecting a data object to the method (missing from
-        /// the first commit): bit 1 (value 2) is the one FileObject.GetStatus sets for a file holding no usable data.
+        /// Bits of GetStatus() that IoModuleObject tests before connecting a data object to the method: bit 1
+        /// (value 2) is the one FileObject.GetStatus sets for a file holding no usable data.
         /// </summary>
         [System.Flags]
         internal enum ErrFlag : uint

@@ -9,7 +9,7 @@ namespace Calvetix.LabSolutions.IO.FileProperty
 {
     /// <summary>
     /// Manages the DataFilePropTagObject of one data file, as FilePropTagMng does for the file property tag
-    /// (missing from the first commit; written from the callers in Lcms/GcmsFilePropertyObject).
+    /// (used by Lcms/GcmsFilePropertyObject).
     /// </summary>
     class DataFilePropTagMng
     {

@@ -6,7 +6,7 @@ using Calvetix.LabSolutions.IO.LSSDataProc;
 namespace Calvetix.LabSolutions.IO.FileProperty
 {
     /// <summary>
-    /// Data-file property tag of a file property (missing from the first commit; written from its callers).
+    /// Data-file property tag of a file property.
     /// Its binary form is the data-file header block (S_LSS_DATAFILEPROPERTY) that LSSDataFileProperty reads and writes;
     /// its XML form is a "DataFileProperty" element with the same field names.
     /// </summary>

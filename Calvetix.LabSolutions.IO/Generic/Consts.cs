@@ -1,8 +1,8 @@
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// Constants of the calibration that the MS data processing uses (missing from the first commit;
-    /// written from its callers). The largest level count is not known from the code: 32 holds the
+    /// Constants of the calibration that the MS data processing uses.
+    /// The largest level count is not known from the code: 32 holds the
     /// levels a curve is made from.
     /// </summary>
     internal static class Consts
@@ -18,8 +18,7 @@ namespace Calvetix.LabSolutions.IO.Generic
     }
 
     /// <summary>
-    /// How the identification checks the ratio of a reference ion (missing from the first commit;
-    /// written from its callers).
+    /// How the identification checks the ratio of a reference ion.
     /// </summary>
     internal enum QtAbsoluteResponseModeSet : short
     {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// The write side of ConvertChromato.S_LCRAWHEADER.ReadFromStream (missing from the first commit).
+    /// The write side of ConvertChromato.S_LCRAWHEADER.ReadFromStream.
     /// </summary>
     internal static class ConvertChromatoExtension
     {

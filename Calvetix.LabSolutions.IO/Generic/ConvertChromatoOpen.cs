@@ -5,8 +5,8 @@ using System.Runtime.InteropServices.ComTypes;
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// The opening calls of ConvertChromato's reader and writer (missing from the first commit; written from
-    /// their callers and from the close/get/put calls they pair with). A chromatogram is an S_LCRAWHEADER at
+    /// The opening calls of ConvertChromato's reader and writer, which pair with its close/get/put calls.
+    /// A chromatogram is an S_LCRAWHEADER at
     /// Offset followed by its blocks; several stand one after another in a stream when multi is set (PDA
     /// spectra), each close moving Offset past the one just handled.
     /// </summary>

@@ -1,6 +1,6 @@
 namespace Calvetix.LabSolutions.IO.Generic
 {
-    // Small enums the Generic code uses and the first commit does not hold (written from their callers).
+    // Small enums the Generic code uses.
 
     /// <summary>
     /// Bits of a result's ConcCalcFlag that Tool.Tool_GetJudgementString tests: the calibration code

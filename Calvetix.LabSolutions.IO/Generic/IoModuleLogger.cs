@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// The module's logger (missing from the first commit; written from its callers): one shared
+    /// The module's logger: one shared
     /// TraceSource that IoModuleLoggerHandler attaches listeners to and sets the level of.
     /// </summary>
     public static class IoModuleLogger

@@ -1,8 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// The result tests the callers write on the value (missing from the first commit; written from its
-    /// callers): the same sign rule as Tool.Succeeded / Tool.Failed.
+    /// The result tests the callers write on the value: the same sign rule as Tool.Succeeded / Tool.Failed.
     /// </summary>
     public static class IoModuleResultExtension
     {

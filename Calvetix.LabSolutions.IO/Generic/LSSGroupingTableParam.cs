@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// Grouping parameters of quantitation (missing from the first commit; written from its callers).
+    /// Grouping parameters of quantitation.
     /// NativeStructures.S_LSS_GROUPTBL_PARAM / S_LSS_GROUPTBL convert into these members by name.
     /// </summary>
     [Serializable]

@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic
 {
     /// <summary>
-    /// Values of MassSpecListObject.RawMode (missing from the first commit; written from its callers): the raw
+    /// Values of MassSpecListObject.RawMode: the raw
     /// spectrum is the top scan alone, or averaged over a scan range of the chromatogram.
     /// </summary>
     internal static class RawMode

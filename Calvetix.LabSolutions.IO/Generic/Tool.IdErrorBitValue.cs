@@ -3,8 +3,8 @@ namespace Calvetix.LabSolutions.IO.Generic
     public static partial class Tool
     {
         /// <summary>
-        /// Bits of MassCompoundResults.IdError that the MS identification (Processing/IdentificationMs.cs) sets,
-        /// written from the code that reads them: bit 0 marks the identified compound (IoModuleObject.MassQuantitativeResults.cs,
+        /// Bits of MassCompoundResults.IdError that the MS identification (Processing/IdentificationMs.cs) sets
+        /// and other code reads: bit 0 marks the identified compound (IoModuleObject.MassQuantitativeResults.cs,
         /// MassDataProcObject.MlbSearch.cs), 0x200 a manual identification (MassDataProcObject.PeakPickIDs.cs / .IdentPeakTable.cs), and the
         /// five reference-ion failure bits lie in 0x04..0x40 (IdentificationMs clears 0x7C before setting them,
         /// eRef1Fail shifted by the ion index). The other bits take free numbers (not known from the code).

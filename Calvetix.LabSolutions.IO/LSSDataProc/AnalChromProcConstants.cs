@@ -2,8 +2,8 @@ using System;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
-    // Constants of the LC/GC/PDA data processing that the first commit names but does not define (written from
-    // their callers in LSSDataProcObject.ConcAccuracy.cs/.DynamicRangeExtension.cs). Where Processing writes the same flags as literals, the
+    // Constants of the LC/GC/PDA data processing that LSSDataProcObject.ConcAccuracy.cs/.DynamicRangeExtension.cs
+    // use. Where Processing writes the same flags as literals, the
     // values are taken from there; the others are chosen, distinct, as noted.
 
     /// <summary>

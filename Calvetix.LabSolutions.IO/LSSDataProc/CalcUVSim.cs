@@ -4,8 +4,8 @@ using Calvetix.LabSolutions.IO.Generic;
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
-    /// UV spectrum similarity (missing from the first commit; written from its callers: library search,
-    /// identification and peak-purity comparisons). Wavelengths are in 1/100 nm like UVSpectrumData.
+    /// UV spectrum similarity, used by the library search, identification and peak-purity comparisons.
+    /// Wavelengths are in 1/100 nm like UVSpectrumData.
     /// </summary>
     public static class CalcUVSim
     {

@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
     /// The compound results of one identification run, one per identification-table row with the peaks found
-    /// for it (missing from the first commit; written from IdentificationRun, which fills it).
+    /// for it (IdentificationRun fills it).
     /// </summary>
     internal class CompoundResult
     {

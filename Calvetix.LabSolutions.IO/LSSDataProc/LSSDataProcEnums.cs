@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
-    /// Results of LSSNoiseCalc.Tool_CompareDouble (missing from the first commit): the sign of val1 - val2,
+    /// Results of LSSNoiseCalc.Tool_CompareDouble: the sign of val1 - val2,
     /// as MassCalcTool.Tool_CompareDouble returns it.
     /// </summary>
     public enum ECompareResult : short
@@ -15,8 +15,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
-    /// Event codes of the peak-integration time program that the AI adapters write (missing from the first
-    /// commit; the values are this library's own): a forced ("bunch") integration block begins, each peak
+    /// Event codes of the peak-integration time program that the AI adapters write (the values are this
+    /// library's own): a forced ("bunch") integration block begins, each peak
     /// starts (BunchCalSt) and ends (BunchCalEn) at the given time, and the block is applied to all peaks.
     /// </summary>
     public enum EvType : ushort
@@ -28,7 +28,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
     }
 
     /// <summary>
-    /// Option bits of HakeiParam.OnOffFlag for the iPreCFinder integration (missing from the first commit):
+    /// Option bits of HakeiParam.OnOffFlag for the iPreCFinder integration:
     /// the same bits as OnOffFlagForLcV2, which the AI adapter maps onto them.
     /// </summary>
     [System.Flags]
@@ -41,7 +41,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         UsesRelativeValue = (ushort)Generic.OnOffFlagForLcV2.UsesRelativeValue,
     }
 
-    /// <summary>The 3D (PDA) option bits of HakeiParam.OnOffFlag (missing from the first commit; as OnOffFlagForLcV2).</summary>
+    /// <summary>The 3D (PDA) option bits of HakeiParam.OnOffFlag (as OnOffFlagForLcV2).</summary>
     [System.Flags]
     public enum OnOffFlag_3D : ushort
     {
@@ -49,7 +49,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
     }
 
     /// <summary>
-    /// Baseline kinds in LSSPeakData.flag (missing from the first commit; the values are this library's own):
+    /// Baseline kinds in LSSPeakData.flag (the values are this library's own):
     /// a peak whose flag is exactly StoU | UtoE is a baseline row, not a detected peak.
     /// </summary>
     [System.Flags]
@@ -63,7 +63,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     /// <summary>
-    /// Constants of the LC/GC data processing named by its callers (missing from the first commit):
+    /// Constants of the LC/GC data processing named by its callers:
     /// the group/curve id that stands for "all" (-100, as LSSDataProcObject.CalibPointsAndResults.cs documents it).
     /// </summary>
     internal static class CONST

@@ -2,8 +2,8 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
     public partial class LSSDataProcObject
     {
-        /// <summary>The name a file object keeps this storage object under (GetLssStgObject); missing from the first
-        /// commit, used by the root LSSQuantitativeObject.</summary>
+        /// <summary>The name a file object keeps this storage object under (GetLssStgObject), used by the
+        /// root LSSQuantitativeObject.</summary>
         internal const string ClassName = "Calvetix.LabSolutions.IO.LSSDataProc.LSSDataProcObject";
     }
 }

@@ -6,15 +6,15 @@ using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.LSSDataProc
 {
-    /// <summary>Maps a stream name to the one of a detector or channel (missing from the first commit).</summary>
+    /// <summary>Maps a stream name to the one of a detector or channel.</summary>
     public interface IStreamNameResolver
     {
         string ResolveName(string streamName, bool isOldNameUsing);
     }
 
     /// <summary>
-    /// One stream of a data-processing storage opened for loading or saving (missing from the first commit;
-    /// written from its callers). Loading falls back to the old stream name when the new one is absent;
+    /// One stream of a data-processing storage opened for loading or saving.
+    /// Loading falls back to the old stream name when the new one is absent;
     /// what is written through CreateBinaryWriter / CreateXmlWriter reaches the stream on Dispose.
     /// </summary>
     public class StreamWrapper : IDisposable

@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     internal partial class LCGCRawDataObject
     {
         /// <summary>
-        /// LC/GC data hold no PDA channel (missing from the first commit): the same answer as the base class's
+        /// LC/GC data hold no PDA channel: the same answer as the base class's
         /// other PDA getters, S_OK with no chromatogram.
         /// </summary>
         public override IoModuleResult GetPDAChromatogramData(out LSSChromatogramObject lssChrom, short ConventionalChannelID,

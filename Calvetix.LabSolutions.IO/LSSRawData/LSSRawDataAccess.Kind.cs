@@ -5,7 +5,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
     internal partial class LSSRawDataAccess
     {
         // LCGCRawDataObject names the chromatogram by its kind where these methods take the CHROMMANAGE_TYPE_*
-        // code (missing from the first commit): the kind is mapped to its code.
+        // code: the kind is mapped to its code.
 
         private static int ToChromType(LSSChromagtogramKind kind)
         {
@@ -25,7 +25,7 @@ namespace Calvetix.LabSolutions.IO.LSSRawData
             => SetChromatogramData(lssChrmt, ChannelNumber, ToChromType(chromKind));
     }
 
-    /// <summary>The data kind of a 2D data item as LCGCRawDataObject tests it (missing from the first commit).</summary>
+    /// <summary>The data kind of a 2D data item as LCGCRawDataObject tests it.</summary>
     internal static class LSSChromagtogramType
     {
         internal enum dataKind : short

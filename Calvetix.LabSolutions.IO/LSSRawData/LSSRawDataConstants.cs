@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {
-    // Kinds and groups of the LSSChromatogramObjects the raw-data readers build (missing from the first
-    // commit; the values are this library's own, nothing stores them).
+    // Kinds and groups of the LSSChromatogramObjects the raw-data readers build (the values are this
+    // library's own, nothing stores them).
 
     internal static class LSSChromGraphType
     {

@@ -7,8 +7,8 @@ using Calvetix.LabSolutions.IO.Generic;
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {
     /// <summary>
-    /// PDA 3D raw data of a data file (missing from the first commit; written from its callers, which reach it
-    /// by FileObject.PDARAWDATAOBJ, and over PDARawDataAccess, which reads its status, wavelength table and
+    /// PDA 3D raw data of a data file, which its callers reach by FileObject.PDARAWDATAOBJ; read over
+    /// PDARawDataAccess, which reads its status, wavelength table and
     /// 3D raw data streams). Wavelengths are in nm*100 as in the table, band widths in nm, times in msec.
     /// </summary>
     internal class PDARawDataObject : LSSRawDataObject, Processing.IPDARawData

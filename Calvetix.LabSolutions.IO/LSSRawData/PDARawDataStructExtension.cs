@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Calvetix.LabSolutions.IO.LSSRawData
 {
     /// <summary>
-    /// The write side of the S_PDA_STATUS read in PDARawDataAccess (missing from the first commit).
+    /// The write side of the S_PDA_STATUS read in PDARawDataAccess.
     /// </summary>
     internal static class PDARawDataStructExtension
     {

@@ -5,7 +5,7 @@ using AIChromatoID = Calvetix.LabSolutions.IO.LSSDataProc.AIChromatoID;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// The AI peaks of the MS peak integration per chromatogram (missing from the first commit; the
+    /// The AI peaks of the MS peak integration per chromatogram (the
     /// MS callers read Calvetix.AIPeakIntegration peaks, the LC one of LSSDataProc holds the LC
     /// client's peaks).
     /// </summary>

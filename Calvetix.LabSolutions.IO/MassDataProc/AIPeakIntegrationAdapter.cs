@@ -12,7 +12,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
     /// Adapter of the MS peak integration (LC-MS AI_V2, GC-MS AI) to the AI peak-integration service
-    /// (missing from the first commit; written from its callers in MassDataProcObject and
+    /// (used by MassDataProcObject and
     /// PeakIntegrationMs). One instance serves one algorithm: the algorithm chooses the installed
     /// service that answers.
     /// </summary>

@@ -3,10 +3,10 @@ using Calvetix.LabSolutions.IO.Generic;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// The equally spaced counterpart of UnfixedWidthData that MassChromatoSmoothObject uses (missing
-    /// from the first commit; the root CFixedWidthData is an empty class): a double buffer used as the
+    /// The equally spaced counterpart of UnfixedWidthData that MassChromatoSmoothObject uses (the root
+    /// CFixedWidthData is an empty class): a double buffer used as the
     /// intensities of a chromatogram (read from a copy, results written into the chromatogram's
-    /// intensity array) or as a smoothing kernel. Written from its callers after UnfixedWidthData.
+    /// intensity array) or as a smoothing kernel. Its members follow UnfixedWidthData.
     /// </summary>
     internal class FixedWidthData
     {

@@ -4,7 +4,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
     /// The chromatograms of a compound's reference ions as the MS peak detection reads them
-    /// (missing from the first commit; written from its callers, implemented by MassChromatogramMng).
+    /// (implemented by MassChromatogramMng).
     /// </summary>
     public interface IMassChromatogramMng
     {

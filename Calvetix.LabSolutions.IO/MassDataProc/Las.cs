@@ -2,8 +2,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
     /// Codes of the calibration-curve arithmetic (C*.cs curve classes): result codes, coefficient
-    /// indices, the number of real solutions and the curve restriction (missing from the first
-    /// commit; written from their callers).
+    /// indices, the number of real solutions and the curve restriction.
     /// </summary>
     internal static class Las
     {

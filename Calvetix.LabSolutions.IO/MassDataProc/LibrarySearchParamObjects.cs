@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     // The library-search parameters of a method (streams STMN_LIBRARYSEARCHPARAM and STMN_MLBSEARCHPARAM),
-    // written from MassDataProcObject's calls; patterned on SpcProcessParamObject. The stored layout of
+    // used by MassDataProcObject and shaped like SpcProcessParamObject. The stored layout of
     // these streams is not known from the code: they are kept here as JSON text (parameters and the
     // numbered library files), so only streams this library wrote are read back.
 

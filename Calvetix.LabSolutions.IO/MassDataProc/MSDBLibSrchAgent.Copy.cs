@@ -8,8 +8,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     using P = GO.Param.MS;
 
     /// <summary>
-    /// The two conversions of the library search wrapper that the first commit calls and does not
-    /// hold: a library entry and a search hit, copied out of the engine's records before the engine
+    /// The two conversions of the library search wrapper that its callers use:
+    /// a library entry and a search hit, copied out of the engine's records before the engine
     /// releases them.
     /// </summary>
     internal partial class MSDBLibSrchAgent

@@ -2,8 +2,8 @@ using Calvetix.LabSolutions.IO.Generic;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // Enums and code holders of the MS data processing that the first commit uses and does not hold,
-    // written from their callers: the members are the names the callers use. Their numeric values are
+    // Enums and code holders of the MS data processing: the members are the names the callers use.
+    // Their numeric values are
     // not known from the code; they are numbered in order, or as single bits where the callers combine
     // them with & and |. Holders whose names the callers use as plain numbers are constants.
 

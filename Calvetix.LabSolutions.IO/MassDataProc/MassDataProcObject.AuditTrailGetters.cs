@@ -8,8 +8,8 @@ using Calvetix.LabSolutions.IO.Properties;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // The audit-trail getters that GetAudittrailData (MassDataProcObject.AuditTrailUpdate.cs) calls and the first commit
-    // does not hold. Written in the way of the getters beside them (MassDataProcObject.AuditTrailProcessParams.cs): the stored
+    // The audit-trail getters that GetAudittrailData (MassDataProcObject.AuditTrailUpdate.cs) calls, made in the way of
+    // the getters beside them (MassDataProcObject.AuditTrailProcessParams.cs): the stored
     // settings are read into a fresh object (a failed read returns its code and adds nothing), the old
     // side is the stored one and the new side the current one; a difference found by the objects' own
     // Compare (true = different) gives one "changed" entry under the section of the setting.

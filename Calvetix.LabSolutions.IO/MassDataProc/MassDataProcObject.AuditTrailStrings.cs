@@ -6,8 +6,8 @@ using Calvetix.LabSolutions.IO.Properties;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // Texts of parameter values in the audit-trail entries (the GetAudittrail* pieces call these and the
-    // first commit does not hold them); written in the way of MassDataProcObject.ModeStrings.cs: a value with its
+    // Texts of parameter values in the audit-trail entries (the GetAudittrail* pieces call these), made
+    // in the way of MassDataProcObject.ModeStrings.cs: a value with its
     // resource text where the resources name one, the value itself otherwise, and the "Default" text for
     // 0 where the name says "WithDefault".
     public partial class MassDataProcObject

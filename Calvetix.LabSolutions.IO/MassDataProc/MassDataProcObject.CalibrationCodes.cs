@@ -1,7 +1,6 @@
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // Codes the group-calibration piece (Calvetix/TalleDex/IO/MassDataProc) compares by name; written
-    // from its callers.
+    // Codes the group-calibration piece (Calvetix/TalleDex/IO/MassDataProc) compares by name.
     public partial class CalibPeak
     {
         /// <summary>Codes of DeFlag (0: the point is used; MassDataProcObject.CalibInfo.cs tests DeFlag == 0).</summary>

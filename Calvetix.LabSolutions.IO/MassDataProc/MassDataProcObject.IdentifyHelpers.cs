@@ -4,9 +4,8 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // Look-ups of the identification (MassDataProcObject_Identify.cs and the pieces that read identified
-    // peaks) that the first commit calls and does not hold; written from the callers and the comments
-    // beside them.
+    // Look-ups that the identification (MassDataProcObject_Identify.cs and the pieces that read identified
+    // peaks) calls.
     public partial class MassDataProcObject
     {
         /// <summary>Table-wide offsets (1-based) of each compound / reference-ion peak list of this data.</summary>

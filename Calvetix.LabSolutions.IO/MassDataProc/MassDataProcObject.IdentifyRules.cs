@@ -9,8 +9,8 @@ using Calvetix.LabSolutions.IO.MassRawData;
 
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
-    // The identification steps that MassDataProcObject_Identify.cs / .PeakPickIDs.cs call and the first commit does
-    // not hold, in the object's form: the rules are those of the stateless Processing/IdentificationMs.cs
+    // The identification steps that MassDataProcObject_Identify.cs / .PeakPickIDs.cs call, in the object's form:
+    // the rules are those of the stateless Processing/IdentificationMs.cs
     // (JudgeTargetPeak, GetTargetPeakTableNo, JudgeIndicativePeakByPeak, RemoveUnidentifiedPeaks), read
     // over this object's peak tables, compound results and its RT conversion table (cnvTbl[0] pairs of
     // compound-table RT / found RT at 2k-1, 2k).

@@ -7,8 +7,8 @@ using Calvetix.LabSolutions.IO.Generic.Param.MS;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// Reader of one spectral library (.lib) for the library search (missing from the first commit; written
-    /// from its callers: MassDataProcObject.LibSearch.cs, MassQualitativeObject.QualitativeResultEdits.cs, InsightObject.LibSearchHitProperties.cs).
+    /// Reader of one spectral library (.lib) for the library search, used by MassDataProcObject.LibSearch.cs,
+    /// MassQualitativeObject.QualitativeResultEdits.cs and InsightObject.LibSearchHitProperties.cs.
     /// The layout of a .lib file is not known to this library, so a reader opened on a path holds no
     /// entries; the search runs over the entries a reader is given (MassLibCompoundInfo).
     /// </summary>
@@ -36,8 +36,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
     }
 
     /// <summary>
-    /// Similarity search of a spectrum over the library readers (missing from the first commit; written
-    /// from its caller, MassDataProcObject.LibSimilaritySearch). Entries outside the molecular-weight range
+    /// Similarity search of a spectrum over the library readers, used by MassDataProcObject.LibSimilaritySearch.
+    /// Entries outside the molecular-weight range
     /// of the parameters (when EndMW is set) are skipped; the similarity is the squared cosine of the two
     /// spectra on integer m/z, in 0.1 units (0..1000), as the SI values elsewhere; hits are sorted by
     /// similarity and cut to HitMax (when set).

@@ -1,8 +1,7 @@
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// Holder of the hit record of the .lib library search (missing from the first commit; written
-    /// from its caller, MassLibSiList).
+    /// Holder of the hit record of the .lib library search, used by MassLibSiList.
     /// </summary>
     internal static class MassLibLibrarySearchAgent
     {

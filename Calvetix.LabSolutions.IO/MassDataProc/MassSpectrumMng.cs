@@ -7,8 +7,8 @@ using Calvetix.LabSolutions.IO.MassRawData;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// Spectra of a data file (DataObject.MS.Spectrum; missing from the first commit). Written from its
-    /// callers (MassDataProcObject.MlbSearch.cs, 024's reader) with only the members they call, over the file's
+    /// Spectra of a data file (DataObject.MS.Spectrum), with only the members its callers
+    /// (MassDataProcObject.MlbSearch.cs, 024's reader) call, over the file's
     /// raw-data reader (MassRawDataObject) and processing object, in the way of MassChromatogramMng.
     /// </summary>
     public class MassSpectrumMng

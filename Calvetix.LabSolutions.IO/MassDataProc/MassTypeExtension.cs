@@ -3,8 +3,7 @@ using Calvetix.LabSolutions.IO.Generic;
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     /// <summary>
-    /// The mass-type test the MS processing calls on a MassType (missing from the first commit;
-    /// the test itself is Tool.IsLabSolutionsGCMS).
+    /// The mass-type test the MS processing calls on a MassType; the test itself is Tool.IsLabSolutionsGCMS.
     /// </summary>
     internal static class MassTypeExtension
     {

@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.MassDataProc
 {
     // Codes of QuantitationParam.KeepManualIdentification and DefaultArMode that MassDataProcObject
-    // compares by name (written from the callers; the numbers are not known from the code).
+    // compares by name (the numbers are not known from the code).
     internal partial class QuantitationParamObject
     {
         internal enum KeepManualIdentificationParam : short

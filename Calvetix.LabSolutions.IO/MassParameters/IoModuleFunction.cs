@@ -1,8 +1,8 @@
 namespace Calvetix.LabSolutions.IO.MassParameters
 {
     /// <summary>
-    /// Function codes (bits) that LabSolutionsGCMSParametersObject.IsSupported answers (missing from the first commit;
-    /// written from its caller, which supports both): the bits 1 and 2 that the MS processing asks, as FuncCode.
+    /// Function codes (bits) that LabSolutionsGCMSParametersObject.IsSupported answers (it supports both):
+    /// the bits 1 and 2 that the MS processing asks, as FuncCode.
     /// </summary>
     internal enum IoModuleFunction : ushort
     {

@@ -3,7 +3,7 @@ namespace Calvetix.LabSolutions.IO.Method
     public partial class MethodObject
     {
         /// <summary>
-        /// Bits of GetStatus() that IoModuleObject tests after loading a method (missing from the first commit): bit 1
+        /// Bits of GetStatus() that IoModuleObject tests after loading a method: bit 1
         /// (value 2) is the one FileObject.GetStatus sets for a file holding no usable data.
         /// </summary>
         [System.Flags]

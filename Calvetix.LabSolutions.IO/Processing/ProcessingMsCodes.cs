@@ -7,7 +7,7 @@ using Calvetix.LabSolutions.IO.MassDataProc;
 namespace Calvetix.LabSolutions.IO.Processing
 {
     // Codes the stateless MS identification / calibration and the PDA purity compare by name; the numbers are
-    // those the first commit's MassDataProc / LSSDataProc code uses for the same fields (literals or its enums).
+    // those the MassDataProc / LSSDataProc code uses for the same fields (literals or its enums).
 
     /// <summary>Bits of MassPeakTable.PeakFlag: a split main peak keeps the leading (before) and tailing (after)
     /// parts flagged beside it; the identified peak carries the identification bit.</summary>

@@ -1,8 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic.Param
 {
     /// <summary>
-    /// A compound's calibration curve (missing from the first commit; written from its callers, with the
-    /// members the compiled code uses).
+    /// A compound's calibration curve, with the members its callers use.
     /// </summary>
     public class CalibCurve
     {

@@ -2,7 +2,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
 {
     /// <summary>
     /// One repeat (standard data file) of a calibration level, as CalibPointInfo.CalibPointList hands
-    /// it out (missing from the first commit; written from the MS calibration code that fills it).
+    /// it out and the MS calibration code fills it.
     /// </summary>
     public class CalibPoint
     {

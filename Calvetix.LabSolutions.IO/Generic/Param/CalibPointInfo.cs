@@ -2,8 +2,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
 {
     /// <summary>
     /// One level (calibration point) of a compound's calibration curve, as the curve getters hand
-    /// it out (missing from the first commit; written from its callers, with the members the MS
-    /// calibration code sets).
+    /// it out, with the members the MS calibration code sets.
     /// </summary>
     public class CalibPointInfo
     {

@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic.Param
 {
     // Codes of QuantitationParam fields under the names the stateless MS identification
-    // (Processing/IdentificationMs.cs) compares them with. The numbers are those the first commit's
+    // (Processing/IdentificationMs.cs) compares them with. The numbers are those the
     // MassDataProc code uses for the same fields: ArMode 1 absolute, 2 relative, 3 the calculation-only mode
     // (judged normal; the default-mode fallback on GC/MS), 4 absolute-or-relative (MassDataProcObject.ReferenceIonRatio.cs);
     // UseSindex / UseRefIonUpper 1 on; QuantitationParam.PeakSelect 1 biggest, 2 closest (MassDataProcObject.CompoundTableSetting.cs);

@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic.Param
 {
-    // Codes of QuantitationParam fields that MassDataProc compares by name (written from the callers and
-    // the remarks on the fields): IdentifyPriority is a set of bits per compound type, RemoveUnidPeaks
+    // Codes of QuantitationParam fields that MassDataProc compares by name (as the callers and the
+    // remarks on the fields give them): IdentifyPriority is a set of bits per compound type, RemoveUnidPeaks
     // 1 is "erase", UseRefions 1 the first "use" code; IrefpIdentifyMode 1 is taken as "by spectrum".
     // The IdentifyPriority bits are those Processing/IdentificationMs.cs tests (1, 2, 4, 8, 64).
     public partial class QuantitationParam

@@ -6,7 +6,7 @@ using Calvetix.LabSolutions.IO.MassDataProc;
 namespace Calvetix.LabSolutions.IO.Generic.Param
 {
     /// <summary>
-    /// A peak-picking time program (missing from the first commit; written from its callers).
+    /// A peak-picking time program.
     /// NativeStructures.S_LSS_PEAKPICKPROG converts into these members by name; its steps are the
     /// library's TimeProg.
     /// </summary>
@@ -47,7 +47,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
         }
     }
 
-    /// <summary>The key of a peak-picking time program (missing from the first commit; written from its callers).</summary>
+    /// <summary>The key of a peak-picking time program.</summary>
     [Serializable]
     public sealed class TimeProgKey : IEquatable<TimeProgKey>
     {

@@ -4,8 +4,8 @@ using Calvetix.LabSolutions.IO.LSSParameters;
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {
     /// <summary>
-    /// An additional flow controller (APC) unit of a GC (missing from the first commit; written from its
-    /// callers on the shape of GCAdditionalHeaterParam, the parser of the additional heater units).
+    /// An additional flow controller (APC) unit of a GC, parsed in the way of GCAdditionalHeaterParam, the parser of
+    /// the additional heater units.
     /// </summary>
     public class GCAdditionalFlowParam : GCParamBase
     {

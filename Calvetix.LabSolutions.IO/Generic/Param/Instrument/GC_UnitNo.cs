@@ -2,7 +2,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {
     /// <summary>
     /// Unit numbers of a GC line's autosampler in the system configuration ("LNI$LN$Aoc#n"), as
-    /// GCParametersObject tells them apart (missing from the first commit). The AOC numbers follow
+    /// GCParametersObject tells them apart. The AOC numbers follow
     /// GC_AutosamplerType, which names the same units.
     /// </summary>
     public enum GC_UnitNo : int

@@ -4,8 +4,8 @@ using System.Xml;
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {
     /// <summary>
-    /// Base of the LC/GC instrument-parameter parsers (missing from the first commit; written from its
-    /// callers, on the shape of its PDA sibling PDAParamData): parameters of the instrument-method XML,
+    /// Base of the LC/GC instrument-parameter parsers, shaped like its PDA sibling PDAParamData:
+    /// parameters of the instrument-method XML,
     /// keyed by stream type and parameter ID, each an "Val" text of a "Type".
     /// </summary>
     public class LSSParamData

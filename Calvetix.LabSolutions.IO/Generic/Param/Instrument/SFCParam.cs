@@ -4,8 +4,8 @@ using System.Xml;
 namespace Calvetix.LabSolutions.IO.Generic.Param.Instrument
 {
     /// <summary>
-    /// Parameters of the LC method's "SFC" unit (missing from the first commit; written from its caller,
-    /// LCParametersObject, on the shape of the other LC unit parsers).
+    /// Parameters of the LC method's "SFC" unit, used by LCParametersObject and shaped like the other LC
+    /// unit parsers.
     /// </summary>
     public class SFCParam : LSSParamData
     {

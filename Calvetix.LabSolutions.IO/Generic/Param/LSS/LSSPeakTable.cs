@@ -5,7 +5,7 @@ using System.Linq;
 namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
 {
     /// <summary>
-    /// The peak table of one detector channel (missing from the first commit; written from its callers).
+    /// The peak table of one detector channel.
     /// NativeStructures.S_LSS_PEAK_TBL converts into these members by name.
     /// </summary>
     [Serializable]
@@ -73,7 +73,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
     }
 
     /// <summary>
-    /// The PDA peak table of one channel (missing from the first commit; written from its callers).
+    /// The PDA peak table of one channel.
     /// NativeStructures.S_PDA_PEAK_TBL converts into these members by name.
     /// </summary>
     [Serializable]

@@ -3,8 +3,8 @@ using Calvetix.LabSolutions.IO.Generic.Param.PDA;
 namespace Calvetix.LabSolutions.IO.Generic.Param.LSS
 {
     /// <summary>
-    /// One peak of a PDA peak table: the peak and its purity results (missing from the first commit;
-    /// written from its callers). NativeStructures.S_PDA_PEAK_DATA converts into these members by name.
+    /// One peak of a PDA peak table: the peak and its purity results.
+    /// NativeStructures.S_PDA_PEAK_DATA converts into these members by name.
     /// </summary>
     public class PDAPeakTableData
     {

@@ -2,7 +2,7 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     /// <summary>
     /// Column-performance calculation methods: the slot of each method in MassPeakTable's result and
-    /// error-flag arrays, as MassColumnPerformance fills them (missing from the first commit).
+    /// error-flag arrays, as MassColumnPerformance fills them.
     /// </summary>
     public enum ECalculationMethod : short
     {

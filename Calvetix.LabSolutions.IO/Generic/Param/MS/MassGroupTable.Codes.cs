@@ -1,7 +1,7 @@
 namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
-    // Codes of MassGroupTable.MakeCalCurve, Function and WeightedRegression, written from their callers
-    // (MassDataProc/GroupTable.cs). Codes 0 to 4 of Function and 0, 1 of WeightedRegression are those
+    // Codes of MassGroupTable.MakeCalCurve, Function and WeightedRegression, as their callers
+    // (MassDataProc/GroupTable.cs) use them. Codes 0 to 4 of Function and 0, 1 of WeightedRegression are those
     // of the GC layout (copied unchanged there), 5 is the spline (CompoundTableObject maps 5 to GC code 6)
     // and 6 the log curve; weightings 2 to 5 are 1/C^2, 1/C, 1/A^2, 1/A (MassDataProcObject.CalibCurveCreation.cs). The other numbers are not known from the code.
     public partial class MassGroupTable

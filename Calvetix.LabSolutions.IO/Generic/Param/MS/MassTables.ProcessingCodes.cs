@@ -1,8 +1,8 @@
 namespace Calvetix.LabSolutions.IO.Generic.Param.MS
 {
     // Codes of the MS method and result tables under the names the stateless processing API
-    // (Processing/IdentificationMs.cs, CalibrationMs*.cs) compares them with. The numbers are those the first
-    // commit's MassDataProc code uses for the same fields (literals there), except where a remark says otherwise.
+    // (Processing/IdentificationMs.cs, CalibrationMs*.cs) compares them with. The numbers are those the
+    // MassDataProc code uses for the same fields (literals there), except where a remark says otherwise.
     public partial class MassCompoundTable
     {
         /// <summary>WbFlag: 0 unset (take the common setting), 1 window around the RT, 2 fixed band (MassDataProcObject.CompoundTableSetting.cs).</summary>
