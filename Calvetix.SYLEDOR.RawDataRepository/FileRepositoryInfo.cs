@@ -1,4 +1,4 @@
-// Written from its callers (FileRepository) in the protoc style: the repository's StreamInfo
+// In the protoc style, used by FileRepository: the repository's StreamInfo
 // message, whose descriptor is not in the project. Binary serialization works; JSON, ToString and
 // reflection need a descriptor and are not available for it.
 using pb = global::Google.Protobuf;

@@ -3,7 +3,7 @@
 // </auto-generated>
 #pragma warning disable 1591, 0612, 3021, 8981
 #region Designer generated code
-// Written from the callers in the protoc style; their descriptor is in SYLEDORFirmwareAcquisitionDataReflection.cs.
+// Types in the protoc style; their descriptor is in SYLEDORFirmwareAcquisitionDataReflection.cs.
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;

@@ -4,8 +4,8 @@
 // </auto-generated>
 #pragma warning disable 1591, 0612, 3021, 8981
 #region Designer generated code
-// The types of this file whose C# was missing from the first commit; the rest of the file
-// and its descriptor holder are in the project already.
+// Some types of this proto file; the rest of its types and its descriptor holder are in other
+// files of the project.
 
 using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
