@@ -6,7 +6,7 @@ using System.IO.Compression;
 namespace TestIoModule
 {
     /// <summary>
-    /// Shared helpers of the tests (missing from the first commit; written from their callers): the test
+    /// Shared helpers of the tests: the test
     /// data folder and number checks. The zip layouts that ZipStorageTest and ZipStreamTest state are made
     /// here from synthetic values the first time they are asked for; no vendor file is made.
     /// </summary>

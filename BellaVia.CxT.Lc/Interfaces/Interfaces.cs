@@ -1,5 +1,4 @@
-// The interfaces of the LC data access that the wrappers in BellaVia.CxT.Lc implement and forward to,
-// written from their use there.
+// The interfaces of the LC data access that the wrappers in BellaVia.CxT.Lc implement and forward to.
 namespace BellaVia.CxT.Lc.Interfaces
 {
   /// <summary>Kind of a trace.</summary>
