@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Calvetix.MIVILIA.Data.Extensions;
 using Calvetix.MIVILIA.Debugger;
 using Calvetix.MIVILIA.Device;
 using NUnit.Framework;
@@ -57,6 +58,15 @@ namespace Calvetix.MIVILIA.Tests
             Assert.That(back.GetTargetIonMode(IonSource.EiCi), Is.EqualTo(new[] { IonizationMode.Ei }));
             Assert.That(back.GetTargetIonMode(IonSource.Nci), Is.EqualTo(new[] { IonizationMode.Nci }));
             Assert.That(back.GetTargetCond(IonizationMode.Ci).ExecTune, Is.False);
+        }
+
+        [Test]
+        public void ResolutionTable_IsRemovedByItsResolution()
+        {
+            var tables = new MIVILIASpeedCalibTableData().ResTableForResolutionType;
+            tables.Add(Resolution.Unit, new MIVILIAResTable());
+            tables.Remove(Resolution.Unit);
+            Assert.That(tables, Is.Empty);
         }
 
         [Test]

@@ -136,9 +136,9 @@ namespace Calvetix.MIVILIA.Data.Extensions
         }
 
         public static void Remove(this MapField<int, MIVILIAResTable> thisMap,
-                                  AcqMode acqMode)
+                                  Resolution resolution)
         {
-            thisMap.Remove((int)acqMode);
+            thisMap.Remove((int)resolution);
         }
 
         public static void Add(this MapField<int, MIVILIAPeakReportForCIGas> thisMap,
