@@ -165,6 +165,42 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
         }
     }
 
+    /// <summary>Writes into a new, empty repository.</summary>
+    [TestFixture]
+    public class RawDataRepositoryWriterTests
+    {
+        private string _path;
+        private StorageFile _file;
+        private RawDataRepository _writer;
+
+        [SetUp]
+        public void CreateRun()
+        {
+            _path = Path.Combine(Path.GetTempPath(), $"mivilia-run-{Guid.NewGuid():N}.dat");
+            _file = StorageFile.Create(_path, StreamSet.GetStreamNameList());
+            _writer = new RawDataRepository(SyntheticRun.Streams(_file), false);
+        }
+
+        [TearDown]
+        public void DeleteRun()
+        {
+            _writer.Dispose();
+            _file.Dispose();
+            File.Delete(_path);
+        }
+
+        [Test]
+        public void AClearedOperationLogIsEmptyAndTakesNewItems()
+        {
+            _writer.AddOperationLog(new OperationLogItem { Comment1 = "op1" });
+            _writer.AddOperationLog(new OperationLogItem { Comment1 = "op2" });
+            _writer.ClearAllEventLog();
+            Assert.That(_writer.GetOperationLogList(), Is.Empty);
+            _writer.AddOperationLog(new OperationLogItem { Comment1 = "op3" });
+            Assert.That(_writer.GetOperationLogList().Select(x => x.Comment1), Is.EqualTo(new[] { "op3" }));
+        }
+    }
+
     /// <summary>Repositories that the reader must not take as they are.</summary>
     [TestFixture]
     public class DamagedRepositoryTests
