@@ -1502,8 +1502,8 @@ namespace Calvetix.MIVILIA.DataRepository
         /// <summary>
         /// Runs a write under _lock. If Lock(true) holds the semaphore, the writer blocks here
         /// until Lock(false) releases it, then releases it again at once so the count stays at one.
-        /// Every exception from the action is swallowed, so a failed write (including the
-        /// ArgumentNullException from AddSpectrum) is silent to the caller.
+        /// Only an ObjectDisposedException (the repository closed while locked) is swallowed; any
+        /// other failed write (such as the ArgumentNullException from AddSpectrum) reaches the caller.
         /// </summary>
         private void CriticalSection(Action action)
         {
@@ -1521,7 +1521,7 @@ namespace Calvetix.MIVILIA.DataRepository
                     action.Invoke();
                 }
             }
-            catch (Exception)
+            catch (ObjectDisposedException)
             {
             }
         }

@@ -1423,9 +1423,9 @@ namespace Calvetix.SYLEDOR.RawDataRepository
         private SemaphoreSlim _semaphoreLockSlim = new SemaphoreSlim(1, 1);
         /// <summary>
         /// A Lock(true) holds the semaphore, so every write waits here until Lock(false) releases
-        /// it. The Wait/Release pair only passes the gate and never keeps the semaphore. Any
-        /// exception from the action, including the ArgumentNullException in AddSpectrum, stops
-        /// here and never reaches the caller.
+        /// it. The Wait/Release pair only passes the gate and never keeps the semaphore. Only an
+        /// ObjectDisposedException stops here; any other exception from the action, including the
+        /// ArgumentNullException in AddSpectrum, reaches the caller.
         /// </summary>
         private void CriticalSection(Action action)
         {
@@ -1442,7 +1442,7 @@ namespace Calvetix.SYLEDOR.RawDataRepository
                     action();
                 }
             }
-            catch (Exception)
+            catch (ObjectDisposedException)
             {
                 // ロック中にクローズされるとObjectDisposedになる可能性があるため握り潰す
             }

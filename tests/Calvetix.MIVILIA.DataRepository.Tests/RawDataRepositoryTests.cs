@@ -199,6 +199,13 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
             _writer.AddOperationLog(new OperationLogItem { Comment1 = "op3" });
             Assert.That(_writer.GetOperationLogList().Select(x => x.Comment1), Is.EqualTo(new[] { "op3" }));
         }
+
+        [Test]
+        public void ASpectrumWithoutHeaderIsRefusedToTheCaller()
+        {
+            Assert.Throws<ArgumentNullException>(() => _writer.AddSpectrum(null, SyntheticRun.ScanCentroid(1), new Device.ScanData(), 1));
+            Assert.That(_writer.GetSpectrumCount(), Is.Zero);
+        }
     }
 
     /// <summary>Repositories that the reader must not take as they are.</summary>

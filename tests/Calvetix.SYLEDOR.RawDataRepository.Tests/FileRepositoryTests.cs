@@ -236,13 +236,13 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
     public class FileRepositoryWriterTests
     {
         [Test]
-        public void ASpectrumWithoutCentroidIsDroppedAndTheListsStayAligned()
+        public void ASpectrumWithoutCentroidIsRefusedAndTheListsStayAligned()
         {
             var writer = InMemory(out var streamSet);
             writer.SetVersion(1);
             writer.SetAcquisitionMethod(Method());
             var header = new EventHeader { LoopNumber = 1, EventNumber = 1, ScanNumber = 1 };
-            writer.AddSpectrum(header, null, new ScanData(), 1);
+            Assert.Throws<System.ArgumentNullException>(() => writer.AddSpectrum(header, null, new ScanData(), 1));
             writer.AddSpectrum(header, Centroid(1, 1), new ScanData(), 1);
 
             var reader = new FileRepository(streamSet);
