@@ -61,12 +61,12 @@ namespace Calvetix.SYLEDOR
                 new AdductItem()
                 {
                     AdductName = "HCOO",
-                    Polarity = Polarity.Positive,
+                    Polarity = Polarity.Negative,
                 },
                 new AdductItem()
                 {
                     AdductName = "CH3COO",
-                    Polarity = Polarity.Positive,
+                    Polarity = Polarity.Negative,
                 },
             };
         }

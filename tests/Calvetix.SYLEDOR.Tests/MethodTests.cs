@@ -67,6 +67,13 @@ namespace Calvetix.SYLEDOR.Tests
         }
 
         [Test]
+        public void DefaultAdductListsCarryTheirListsPolarity()
+        {
+            Assert.That(AdductIon.DefaultNegativeAdducts().Select(a => a.Polarity), Is.All.EqualTo(Polarity.Negative));
+            Assert.That(AdductIon.DefaultPositiveAdducts().Select(a => a.Polarity), Is.All.EqualTo(Polarity.Positive));
+        }
+
+        [Test]
         public void ChemicalFormulaMasses()
         {
             Assert.That(MzConverter.ChemicalFormulaToMonoisotopicMass("C6H12O6"), Is.EqualTo(180.063388).Within(1e-5));
