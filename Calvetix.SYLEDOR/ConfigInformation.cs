@@ -69,8 +69,8 @@ namespace Calvetix.SYLEDOR {
 
     /// <summary>
     /// Returns the wire-format bytes. Throws ArgumentNullException when nothing is written. A
-    /// constructed instance always writes both sub-message tags and the settling time of 5, so this
-    /// happens only when both sub-messages are null and every scalar is at its default.
+    /// constructed instance always writes both sub-message tags, so this happens only when both
+    /// sub-messages are null and every scalar is at its default (the settling time at 5).
     /// </summary>
     public byte[] SerializeToByteArray()
     {
@@ -257,8 +257,8 @@ namespace Calvetix.SYLEDOR {
     private void OnConstruction() {
       NonVolatileMemory = new global::Calvetix.SYLEDOR.Device.NonVolatileMemory();
       SystemCheckInformation = new SysChkInfoData();
-      // A zero settling time is never written. Because parsing starts from a fresh instance, a
-      // value of 0 reads back as 5, so the instance and its round trip compare unequal.
+      // The settling time is written only when it differs from 5, so a parsed instance that starts
+      // from here reads back any value, 0 included.
       SettlingTimeMsec = 5;
     }
 
@@ -681,7 +681,7 @@ namespace Calvetix.SYLEDOR {
         output.WriteRawTag(240, 11);
         output.WriteUInt32(PolaritySwitchTimeMsec);
       }
-      if (SettlingTimeMsec != 0) {
+      if (SettlingTimeMsec != 5) {
         output.WriteRawTag(192, 12);
         output.WriteUInt32(SettlingTimeMsec);
       }
@@ -767,7 +767,7 @@ namespace Calvetix.SYLEDOR {
       if (systemCheckInformation_ != null) {
         size += 2 + pb::CodedOutputStream.ComputeMessageSize(SystemCheckInformation);
       }
-      if (SettlingTimeMsec != 0) {
+      if (SettlingTimeMsec != 5) {
         size += 2 + pb::CodedOutputStream.ComputeUInt32Size(SettlingTimeMsec);
       }
       if (IsModified != false) {
@@ -857,7 +857,7 @@ namespace Calvetix.SYLEDOR {
         }
         SystemCheckInformation.MergeFrom(other.SystemCheckInformation);
       }
-      if (other.SettlingTimeMsec != 0) {
+      if (other.SettlingTimeMsec != 5) {
         SettlingTimeMsec = other.SettlingTimeMsec;
       }
       if (other.IsModified != false) {

@@ -47,6 +47,18 @@ namespace Calvetix.SYLEDOR.Tests
         }
 
         [Test]
+        public void ConfigSettlingTimeZeroIsKept()
+        {
+            var config = ConfigInformationFactory.Create();
+            config.SettlingTimeMsec = 0;
+            Assert.That(ConfigInformation.ParseFromByteArray(config.SerializeToByteArray()).SettlingTimeMsec, Is.EqualTo(0));
+            var merged = new ConfigInformation();
+            merged.MergeFrom(config);
+            Assert.That(merged.SettlingTimeMsec, Is.EqualTo(0));
+            Assert.That(ConfigInformation.ParseFromByteArray(new ConfigInformation().SerializeToByteArray()).SettlingTimeMsec, Is.EqualTo(5));
+        }
+
+        [Test]
         public void SystemCheckAndTuningEvaluation()
         {
             var result = HealthyCheck();
