@@ -260,13 +260,13 @@ namespace Calvetix.SYLEDOR {
     }
 
     /// <summary>
-    /// Bytes型データをAcquisitionInterfaceParamに変換
+    /// Bytes型データをTuningParameterに変換
     /// </summary>
     /// <param name="bytes">Bytes型データ</param>
-    /// <returns>AcquisitionInterfaceParam</returns>
-    public static global::Calvetix.SYLEDOR.AcquisitionInterfaceParam ParseFromByteArray(byte[] bytes)
+    /// <returns>TuningParameter</returns>
+    public static global::Calvetix.SYLEDOR.TuningParameter ParseFromByteArray(byte[] bytes)
     {
-      return AcquisitionInterfaceParam.Parser.ParseFrom(bytes);
+      return TuningParameter.Parser.ParseFrom(bytes);
     }
   }
 

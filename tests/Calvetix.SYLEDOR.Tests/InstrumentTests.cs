@@ -59,6 +59,14 @@ namespace Calvetix.SYLEDOR.Tests
         }
 
         [Test]
+        public void TuningParameterParsesItsOwnBytes()
+        {
+            var tuning = new TuningParameter { TuningCondition = TuningParameterFactory.Initialize(), VoltageTableList = VoltageTableFactory.InitializeVoltageTableList() };
+            object back = TuningParameter.ParseFromByteArray(tuning.SerializeToByteArray());
+            Assert.That(back, Is.EqualTo(tuning));
+        }
+
+        [Test]
         public void SystemCheckAndTuningEvaluation()
         {
             var result = HealthyCheck();
