@@ -282,14 +282,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             {
                 if (0 != (peak_info & (0x001 << i)))
                 {
-                    // Here only the count depends on identifyNdPeaks while every enabled area is
-                    // added to the sum, so with areas 10, -2 and 6 and the flag off the result is
-                    // 14/2 = 7.
+                    // Non-positive areas are skipped unless identifyNdPeaks, as for the ratios, so
+                    // with areas 10, -2 and 6 and the flag off the result is 16/2 = 8.
                     if ((0 < this.area_raw[i]) || identifyNdPeaks)
                     {
                         count++;
+                        av += this.area_raw[i];
                     }
-                    av += this.area_raw[i];
                 }
             }
             if (0 < count)

@@ -212,5 +212,17 @@ namespace Calvetix.LabSolutions.IO.Tests
             peaks.DeleteNDPeaks();
             Assert.That(peaks.Table.Select(p => p.rt), Is.EqualTo(new[] { 120000, 300000 }), "only the detected peaks stay");
         }
+
+        [Test]
+        public void CalcAverageArea_LeavesNonPositiveAreasOutOfTheSumUnlessIdentifyNdPeaks()
+        {
+            var peak = new LSSCalibPeak { peak_info = 0x7 };
+            new[] { 10.0, -2, 6 }.CopyTo(peak.area_raw, 0);
+
+            peak.CalcAverageArea(3, false);
+            Assert.That(peak.av_area_raw, Is.EqualTo(8));
+            peak.CalcAverageArea(3, true);
+            Assert.That(peak.av_area_raw, Is.EqualTo(14 / 3.0).Within(1e-9));
+        }
     }
 }
