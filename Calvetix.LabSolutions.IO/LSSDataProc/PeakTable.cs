@@ -113,14 +113,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
             bool bRet = false;
             foreach (var item in PeakList)
             {
-                // An id of -1 never matches, so GetTotalData(-1, ...) always totals to 0.
-                if (-1 != id)
+                // An id of -1 matches every peak, so GetTotalData(-1, ...) totals the whole table.
+                if (-1 == id || item.lSSPeakData.id_no == id)
                 {
-                    if (item.lSSPeakData.id_no == id)
-                    {
-                        peaks.Add(item);
-                        bRet = true;
-                    }
+                    peaks.Add(item);
+                    bRet = true;
                 }
             }
             return bRet;
@@ -230,8 +227,7 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
         /// </summary>
         internal void CalcNormalization()
         {
-            // Both totals are asked for with id -1, which matches no peak, so they are 0 and the
-            // loop below is not reached.
+            // Both totals are asked for with id -1, which matches every peak.
             double dAreaTotal = GetTotalData(-1, 1);
             double dHeightTotal = GetTotalData(-1, 2);
             // A zero total would divide by zero, so percentages are left unchanged when either

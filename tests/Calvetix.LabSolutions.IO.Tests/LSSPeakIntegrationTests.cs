@@ -224,5 +224,20 @@ namespace Calvetix.LabSolutions.IO.Tests
             peak.CalcAverageArea(3, true);
             Assert.That(peak.av_area_raw, Is.EqualTo(14 / 3.0).Within(1e-9));
         }
+
+        [Test]
+        public void PeakTableNormalization_GivesEachPeakItsShareOfTheAreaAndHeightTotals()
+        {
+            var source = new LSSPeakTable();
+            source.Table.Add(new LSSPeakData { id_no = 1, area = 300, height = 20 });
+            source.Table.Add(new LSSPeakData { area = 100, height = 30 });
+            var table = new PeakTable();
+            table.SetPeakDataTable(source, 1);
+
+            table.CalcNormalization();
+
+            Assert.That(table.GetPeakDataTable().Table.Select(p => p.area_pct), Is.EqualTo(new[] { 75.0, 25.0 }));
+            Assert.That(table.GetPeakDataTable().Table.Select(p => p.height_pct), Is.EqualTo(new[] { 40.0, 60.0 }));
+        }
     }
 }
