@@ -316,11 +316,11 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 bool bModified = false;
 
                 // The changed check must run before the setters below overwrite the stored data.
-                // After that the comparison would always match. A null argument makes its
-                // SequenceEqual throw here, even though the setters below skip null input.
-                if (!CalibDataFile.Equals(pCalData) || !CalibDataInfo.Values.SequenceEqual(pCalDataInfo)
-                    || !CalibCurves.SequenceEqual(pCalCurve) || !CalibPeaks.SequenceEqual(pCalPeak)
-                    || !GroupCalibCurves.SequenceEqual(pCalCurveGroup) || !GroupCalibPeaks.SequenceEqual(pCalPeakGroup))
+                // After that the comparison would always match. A null argument counts as
+                // unchanged, as the setters below skip null input.
+                if (!CalibDataFile.Equals(pCalData) || (pCalDataInfo != null && !CalibDataInfo.Values.SequenceEqual(pCalDataInfo))
+                    || (pCalCurve != null && !CalibCurves.SequenceEqual(pCalCurve)) || (pCalPeak != null && !CalibPeaks.SequenceEqual(pCalPeak))
+                    || (pCalCurveGroup != null && !GroupCalibCurves.SequenceEqual(pCalCurveGroup)) || (pCalPeakGroup != null && !GroupCalibPeaks.SequenceEqual(pCalPeakGroup)))
                 {
                     bModified = true;
                 }
