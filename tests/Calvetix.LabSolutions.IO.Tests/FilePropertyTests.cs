@@ -65,5 +65,16 @@ namespace Calvetix.LabSolutions.IO.Tests
                 File.Delete(path);
             }
         }
+
+        [Test]
+        public void LSSFilePropertyHeadersThatAreEqualHashTheSame()
+        {
+            var header = new LSSDataProc.LSSFileProperty { Version = "1.0" };
+            var copy = new LSSDataProc.LSSFileProperty { Version = "1.0", Reserve = new byte[8] };
+            copy.SetModifiedFlag();
+
+            Assert.That(copy, Is.EqualTo(header));
+            Assert.That(copy.GetHashCode(), Is.EqualTo(header.GetHashCode()));
+        }
     }
 }
