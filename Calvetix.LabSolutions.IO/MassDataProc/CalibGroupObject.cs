@@ -54,10 +54,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                     if (_calibCurveMap.Count <= 0)
                         return false;
 
-                    // The setter runs before the read, so once the loaded state is complete and at
-                    // least one curve exists this property always returns true and also forces the
-                    // stored flag to 1, whatever value was loaded or set by SetMakeCalibCurve.
-                    _calibDataFile.MakeCalibCurveGroup = 1;
+                    // With at least one curve the stored flag, as loaded or set by SetMakeCalibCurve,
+                    // decides.
                     return (_calibDataFile.MakeCalibCurveGroup != 0);
                 }
                 return false;

@@ -120,7 +120,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                 using (BinaryReader br = new BinaryReader(new MemoryStream(barr)))
                 {
-                    this._calibDataFile.MakeCalibCurve = br.ReadInt16();
+                    this._calibDataFile.MakeCalibCurveGroup = br.ReadInt16();
                     this._calibDataFile.LevelMax = br.ReadInt16();
                     this._calibDataFile.IdMax = br.ReadInt16();
                     // This record has no separate group count, so the ID count is used as the
@@ -476,7 +476,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                     // The write order must mirror the 2712-byte header read by GetStreamDataFile,
                     // so that the name area begins at STR_DATA_FILE_FILENAME_OFS.
-                    bw.Write(this._calibDataFile.MakeCalibCurve);   // nMakeCalibCurve
+                    bw.Write(this._calibDataFile.MakeCalibCurveGroup);   // nMakeCalibCurve
                     bw.Write(this._calibDataFile.LevelMax);         // nLevelMax
                     bw.Write(this._calibDataFile.IdMax);            // nIDMax
                     bw.Write(this._calibDataFile.BuiltBy);          // nBuiltBy

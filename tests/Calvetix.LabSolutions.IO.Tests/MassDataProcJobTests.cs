@@ -429,5 +429,42 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(conc, Is.EqualTo(new[] { 1.0, 2.0, 1.5 }).Within(0.5).Percent);
             io.Dispose();
         }
+
+        /// <summary>A stream over the given bytes; with null, every read fails.</summary>
+        private class BytesStream : IStream
+        {
+            private readonly byte[] _bytes;
+            public BytesStream(byte[] bytes) { _bytes = bytes; }
+            public void Stat(out STATSTG stat, int flag) { stat = new STATSTG { cbSize = _bytes?.Length ?? throw new IOException("read failed") }; }
+            public void Read(byte[] pv, int cb, IntPtr pcbRead) { Array.Copy(_bytes, pv, cb); }
+            public void Clone(out IStream stream) => throw new NotSupportedException();
+            public void Commit(int flags) { }
+            public void CopyTo(IStream stream, long cb, IntPtr read, IntPtr written) => throw new NotSupportedException();
+            public void LockRegion(long offset, long cb, int type) { }
+            public void Revert() { }
+            public void Seek(long move, int origin, IntPtr position) { }
+            public void SetSize(long size) { }
+            public void UnlockRegion(long offset, long cb, int type) { }
+            public void Write(byte[] pv, int cb, IntPtr written) => throw new NotSupportedException();
+        }
+
+        [Test]
+        public void GroupCalibration_IsMadeAsItsFlagSays()
+        {
+            // A GC-MS group calibration file of one group whose curve is made: the data file header
+            // (made, 1 level, 1 group; 2712 bytes) and one 96-byte curve record.
+            var header = new byte[2712];
+            BitConverter.GetBytes((short)1).CopyTo(header, 0);
+            BitConverter.GetBytes((short)1).CopyTo(header, 2);
+            BitConverter.GetBytes((short)1).CopyTo(header, 4);
+            var group = new GcmsCalibGroupObject();
+            Assert.That(group.LoadCalibInfo(new BytesStream(new byte[96]), null, new BytesStream(header)), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(group.IsMakeCalibCurve, Is.True);
+
+            // Turned off, the curve it still holds is no longer taken as made.
+            Assert.That(group.SetMakeCalibCurve(false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(group.IsMakeCalibCurve, Is.False);
+            Assert.That(group.CalibDataFile.MakeCalibCurveGroup, Is.Zero);
+        }
     }
 }
