@@ -321,9 +321,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 			}
 			catch
 			{
-				// データ数を合わせる
-				_calibDataFile.IdMax = readCount;
-				ret = IoModuleResult.S_OK;
+				ret = IoModuleResult.E_FAIL;
 			}
 			return ret;
 		}

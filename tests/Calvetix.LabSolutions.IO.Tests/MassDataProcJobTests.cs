@@ -466,5 +466,19 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(group.IsMakeCalibCurve, Is.False);
             Assert.That(group.CalibDataFile.MakeCalibCurveGroup, Is.Zero);
         }
+
+        [Test]
+        public void CalibrationInfo_WhosePeakStreamCannotBeRead_FailsToLoad()
+        {
+            // An LC-MS calibration of one compound (data file header of 5288 bytes, one 96-byte curve) whose peak stream fails.
+            var header = new byte[5288];
+            BitConverter.GetBytes((short)1).CopyTo(header, 0);
+            BitConverter.GetBytes((short)1).CopyTo(header, 2);
+            BitConverter.GetBytes((short)1).CopyTo(header, 4);
+            var curve = new byte[96];
+            BitConverter.GetBytes((short)1).CopyTo(curve, 0);
+            var calibration = new LcmsCalibrationObject();
+            Assert.That(calibration.LoadCalibInfo(new BytesStream(curve), new BytesStream(null), new BytesStream(header)), Is.EqualTo(IoModuleResult.E_FAIL));
+        }
     }
 }
