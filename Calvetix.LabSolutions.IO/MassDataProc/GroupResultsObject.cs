@@ -327,9 +327,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             }
                         }
                     }
-                    // Result is reported as success even when a record failed; a thrown exception
-                    // leaves hr as it was.
-                    hr = IoModuleResult.S_OK;
+                    // A failed record's code is returned; a thrown exception leaves hr as it was.
                 }
                 catch (Exception)
                 { }

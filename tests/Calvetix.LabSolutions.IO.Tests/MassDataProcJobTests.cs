@@ -480,5 +480,15 @@ namespace Calvetix.LabSolutions.IO.Tests
             var calibration = new LcmsCalibrationObject();
             Assert.That(calibration.LoadCalibInfo(new BytesStream(curve), new BytesStream(null), new BytesStream(header)), Is.EqualTo(IoModuleResult.E_FAIL));
         }
+
+        [Test]
+        public void GroupResults_OfAStreamCutShortInARecord_FailToLoad()
+        {
+            // The 64-byte header names two version-1 groups, but only the first 64-byte record follows.
+            var bytes = new byte[64 + 64];
+            BitConverter.GetBytes((short)2).CopyTo(bytes, 0);
+            BitConverter.GetBytes((short)1).CopyTo(bytes, 4);
+            Assert.That(new LcmsGroupResultsObject().LoadGroupResults(new BytesStream(bytes)), Is.EqualTo(IoModuleResult.E_FAIL));
+        }
     }
 }
