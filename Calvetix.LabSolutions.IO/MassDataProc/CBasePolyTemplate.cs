@@ -377,9 +377,8 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
         public virtual int GetDetectionLimitDeviation( int Meth_V, ref double pDeviation ) {
             double EstimatedDeviation = 0.0;
             if (!m_pStaticTrans.GetEstimatedErrorDeviation(ref EstimatedDeviation)) {
-                // When the estimated deviation is unavailable this returns 0 with pDeviation left
-                // unchanged, so callers multiply by whatever value they passed in.
-                return 0;
+                // Without an estimated deviation (too few standards) there is no limit to give.
+                return -21;
             }
 
             int Ret = 0;

@@ -124,5 +124,16 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(trans.GetDetectionLimit(10.0, ref limit), Is.EqualTo(0));
             Assert.That(limit, Is.EqualTo((2 + Math.Sqrt(124)) / 6).Within(1e-6));
         }
+
+        [Test]
+        public void LimitsOfAStraightLineThroughTwoStandardsAreNotGiven()
+        {
+            // Two standards leave no degree of freedom, so the error deviation cannot be estimated.
+            CNormalPolyTemplate curve = Curve(new C1Without0(), new[] { 1.0, 2.0 }, new[] { 250.0, 450.0 });
+
+            double limit = 0;
+            Assert.That(curve.GetDetectionLimit(CBasePolyTemplate.DTLIMIT_C_33, CBasePolyTemplate.DTLIMIT_V_SIGMA, ref limit), Is.EqualTo(-21));
+            Assert.That(curve.GetQuantitationLimit(CBasePolyTemplate.QTLIMIT_C_100, CBasePolyTemplate.DTLIMIT_V_SIGMA, ref limit), Is.EqualTo(-21));
+        }
     }
 }
