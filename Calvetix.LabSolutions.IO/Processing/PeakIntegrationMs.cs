@@ -297,9 +297,9 @@ namespace Calvetix.LabSolutions.IO.Processing
             if( aiPeaks != null)
             {
                 var aiTimeProgList = PeakPickAlgorithm.IsGCMSAIPeakPickAlgorithm(hakeiParam.PeakPickAlgorithm) ? AIPeakIntegrationAdapter.ToTimeProg_GCMS(aiPeaks) : AIPeakIntegrationAdapter.ToTimeProg(aiPeaks);
-                // AI time-program entries are appended to the list in place. When the default was
-                // chosen, this also changes the compound's shared default list for the ref ions
-                // that follow.
+                // AI time-program entries are appended to a copy, so neither the ref ion's own list
+                // nor the compound's shared default list changes for the ref ions that follow.
+                timeProg = new List<TimeProg>(timeProg);
                 timeProg.AddRange(aiTimeProgList);
             }
 

@@ -291,5 +291,56 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(peak.RetIndex, Is.EqualTo(1200));
             Assert.That(result.Conc, Is.EqualTo(3.0).Within(1e-6));
         }
+
+        [Test]
+        public void PeakIntegrationMsLeavesTheDefaultTimeProgramOfAnAICompoundAsGiven()
+        {
+            // AI integration of a compound with two ref ions that have no time program of their own, so both take
+            // the compound's default one; with no AI service here each ref ion still gets the AI time-program head
+            Func<int, double> intensity = t => 100 + 10000 * Math.Exp(-Math.Pow(t - 20000, 2) / (2 * 1500.0 * 1500.0));
+            string path = Path.Combine(Path.GetTempPath(), "pims-ai-" + Guid.NewGuid().ToString("N") + ".lcd");
+            TlmRawDataObject rawData = WriteTlm(path, intensity, out FileObject file);
+            try
+            {
+                int[] rts = Enumerable.Range(0, 121).Select(i => i * 500).ToArray();
+                var chrom = new MassChromatogramObject
+                {
+                    RetTimeList = rts, ChromIntList = rts.Select(t => (int)Math.Round(intensity(t))).ToArray(), SaturateList = new byte[rts.Length],
+                    TotalPoints = (uint)rts.Length, Interval = 500, MinInterval = 500, StartRT = 0, EndRT = rts.Last(), IsUseMassChromData = true,
+                };
+                chrom.Transition.StartMass = Mass;
+                chrom.Transition.EndMass = Mass;
+                chrom.Transition.Segment = 1;
+                chrom.Transition.Event = 1;
+                var chroms = new Chromatograms();
+                chroms.Chroms[(1, 0)] = chrom;
+                chroms.Chroms[(1, 1)] = chrom;
+                var defaultTimeProg = new List<TimeProg>();
+                var target = MsPeakDetectionTimeProgramParameter.Create(defaultTimeProg, PeakPickAlgorithms.AI_V2);
+                MsPeakDetectionTimeProgramParameter None() => MsPeakDetectionTimeProgramParameter.Create(new List<TimeProg>(), PeakPickAlgorithms.AI_V2);
+                var compound = new MsPeakDetectionCompoundParameter(
+                    new MsPeakDetectionCompoundSetting(1, PeakTypes.Target, 1, 0, 1, 59000, null, null),
+                    new HakeiParam { MinCount = 500, PeakPickAlgorithm = PeakPickAlgorithms.AI_V2 }, target, target,
+                    new List<MsPeakDetectionRefIonParameter> { new MsPeakDetectionRefIonParameter(0, chrom, chrom, None(), None()), new MsPeakDetectionRefIonParameter(1, chrom, chrom, None(), None()) },
+                    new MsSpectrumSimilarityParameter { Rt = 20000 }, new AIPeakIntegrationModel());
+                var parameterObject = new TlmParametersObject();
+                Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
+                var parameter = new MsPeakDetectionParameter(parameterObject, rawData, chroms, new ColPerfomParam(),
+                    RefIonTypes.PickingPeak, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
+                    new List<MsPeakDetectionCompoundParameter> { compound }, false);
+
+                IoModuleResult ret = PeakIntegrationMs.IntegratePeaksForMsCompounds(parameter, out MsPeakDetectionOutput output);
+
+                Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(output.CompoundOutputs.Single().RefIonOutputs, Has.Count.EqualTo(2));
+                Assert.That(defaultTimeProg, Is.Empty, "the AI entries of a ref ion go into its own copy of the default");
+            }
+            finally
+            {
+                rawData.DisconnectFileObj();
+                file.CloseRootStorage();
+                File.Delete(path);
+            }
+        }
     }
 }
