@@ -1113,10 +1113,10 @@ namespace Calvetix.LabSolutions.IO.Processing
             short peakSelect = 0;
             switch (compTbl.PeakSelect)
             {
-                case (short)MassCompoundTable.PeakSelectValue.Biggest:
+                case (short)MassCompoundTable.PeakSelectValue.Closest:
                     peakSelect = 1;
                     break;
-                case (short)MassCompoundTable.PeakSelectValue.Closest:
+                case (short)MassCompoundTable.PeakSelectValue.Biggest:
                     peakSelect = 2;
                     break;
                 case (short)MassCompoundTable.PeakSelectValue.Global:
@@ -2432,7 +2432,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             }
 
             // Only an unset peak selection is defaulted; a common value other than Biggest or
-            // Closest falls back to Biggest.
+            // Closest falls back to Closest.
             switch (compTbl.PeakSelect)
             {
                 case (short)MassCompoundTable.PeakSelectValue.None:
@@ -2445,7 +2445,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                             compTbl.PeakSelect = (short)MassCompoundTable.PeakSelectValue.Closest;
                             break;
                         default:
-                            compTbl.PeakSelect = (short)MassCompoundTable.PeakSelectValue.Biggest;
+                            compTbl.PeakSelect = (short)MassCompoundTable.PeakSelectValue.Closest;
                             break;
                     }
                     break;

@@ -151,7 +151,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         private static MsIdentificationCompoundParameter Compound(short id, PeakTypes type, int rt) => new MsIdentificationCompoundParameter(
             // as a method stores them: identified within a window around the RT, the closest peak, over RT +- 2 min
             new MassCompoundTable { IdNo = id, Type = type, Rt = rt, StartMass = Mass, Name = "C" + id, WbFlag = (short)MassCompoundTable.WbFlagValue.Window,
-                PeakSelect = (short)MassCompoundTable.PeakSelectValue.Biggest, StartPTime = rt - 120000, EndPTime = rt + 120000 },
+                PeakSelect = (short)MassCompoundTable.PeakSelectValue.Closest, StartPTime = rt - 120000, EndPTime = rt + 120000 },
             new HakeiParam(), new List<MassIdentTable>(), null);
 
         [Test]
@@ -167,7 +167,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             var quant = new QuantitationParam
             {
                 DefaultArMode = (short)QuantitationParam.RelativeArMode.Relative, WbFlag = 1, RefWindow = 1500, TargWindow = 500,
-                PeakSelect = (short)QuantitationParam.PeakSelectsValue.Biggest, DefaultProcTimeMode = 0, DefaultProcTimeRt = 120000,
+                PeakSelect = (short)QuantitationParam.PeakSelectsValue.Closest, DefaultProcTimeMode = 0, DefaultProcTimeRt = 120000,
             };
             var parameter = new MsIdentificationParameter(new MsIdentificationCommonParameter(new MassSpcProcessParam(), quant, false),
                 new List<MsIdentificationCompoundParameter> { Compound(1, PeakTypes.Ref, 120000), Compound(2, PeakTypes.Target, 300000) },
@@ -341,6 +341,26 @@ namespace Calvetix.LabSolutions.IO.Tests
                 file.CloseRootStorage();
                 File.Delete(path);
             }
+        }
+
+        [TestCase(MassCompoundTable.PeakSelectValue.Biggest, 310000)]
+        [TestCase(MassCompoundTable.PeakSelectValue.Closest, 300000)]
+        public void IdentificationMsTakesThePeakTheCompoundsPeakSelectionNames(MassCompoundTable.PeakSelectValue select, int rt)
+        {
+            // two peaks in the window of a target expected at 5.0 min: a small one at 5.0 min and a big one at 5.17 min
+            var peaks = new MsPeakTableSet(new List<MsCompoundPeakTableSet>
+            {
+                new MsCompoundPeakTableSet(1, new List<MsRefIonPeakTable> { new MsRefIonPeakTable(0, new List<MassPeakTable> { FoundPeak(300000, 2000), FoundPeak(310000, 9000) }) }),
+            }, MassType.LCMS2020);
+            var quant = new QuantitationParam { DefaultArMode = (short)QuantitationParam.RelativeArMode.Absolute, WbFlag = 1, RefWindow = 1500, TargWindow = 500, DefaultProcTimeRt = 120000 };
+            MsIdentificationCompoundParameter compound = Compound(1, PeakTypes.Target, 300000);
+            compound.CompoundSetting.PeakSelect = (short)select;
+            var parameter = new MsIdentificationParameter(new MsIdentificationCommonParameter(new MassSpcProcessParam(), quant, false),
+                new List<MsIdentificationCompoundParameter> { compound }, new ColPerfomParam());
+            var sample = new MsIdentificationSampleInput(new SampleInfoObject(), MassType.LCMS2020, new DummyRawDataObject(), new TlmParametersObject());
+
+            Assert.That(IdentificationMs.IdentifyCompounds(sample, parameter, ref peaks, out _), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(peaks.GetIdentifiedPeakRef(1).Rt, Is.EqualTo(rt));
         }
     }
 }

@@ -34,8 +34,8 @@ namespace Calvetix.LabSolutions.IO.Generic.Param
 
         public enum PeakSelectsValue : short
         {
-            Biggest = 1,
-            Closest = 2,
+            Closest = 1,
+            Biggest = 2,
         }
 
         public enum IrefpIdentifyModeKind : short

@@ -13,14 +13,14 @@ namespace Calvetix.LabSolutions.IO.Generic.Param.MS
             Band = 2,
         }
 
-        /// <summary>PeakSelect: 0 unset; the common setting 1 / 2 becomes 2 (biggest) / 3 (closest) here
+        /// <summary>PeakSelect: 0 unset; the common setting 1 / 2 becomes 2 (closest) / 3 (biggest) here
         /// (MassDataProcObject.CompoundTableSetting.cs); 1 is the remaining code, "as the common setting".</summary>
         public enum PeakSelectValue : short
         {
             None = 0,
             Global = 1,
-            Biggest = 2,
-            Closest = 3,
+            Closest = 2,
+            Biggest = 3,
         }
 
         /// <summary>QMethod 0: the common quantitation method applies (QuantitationParamObject.GetCurrentQMethod).</summary>
