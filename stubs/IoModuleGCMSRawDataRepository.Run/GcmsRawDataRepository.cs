@@ -6,8 +6,8 @@
 // assumptions the README names for that reader (TIC Data holds one 32-bit value per scan; MRM peak types 101-104 use
 // layouts 1-4):
 //   Status           u16 format version, u16 energy, i32 total time (ms), u32 scans, u16 scan groups, u16 u16 mass range,
-//                    u64 size, u16 checksum, i16 segments, u16 noise filtering, 16+16 bytes class/MS version, 2 x 32 bytes
-//                    status heads, then per segment: i16 events, u32 loops, i32 start time (ms), u32 first scan (0-based);
+//                    u64 size, u16 checksum, 16+16 bytes class/MS version, 2 x 32 bytes status heads, i16 segments, then
+//                    per segment: i16 events, u32 loops, i32 start time (ms), u32 first scan (0-based), then u16 noise filtering;
 //   Retention Time   i32 per scan (ms);          Scan Group Index  u32 per scan group: its first scan (0-based);
 //   Spectrum Index   u32 offsets per scan, or a nonzero i16 version and u64 offsets;   TIC Data  u32 per scan;
 //   MS Raw Data      per scan at its offset: i16 scan peak type, u16 scan peaks, i16 SIM peak type, u16 SIM peaks, then
@@ -83,15 +83,15 @@ public class StatusStream : IDisposable
                 _totalScan = r.ReadUInt32();
                 _totalGroup = r.ReadUInt16();
                 r.ReadBytes(4 + 8 + 2);
-                _totalSegment = r.ReadInt16();
-                r.ReadUInt16();
                 _classVer = System.Text.Encoding.ASCII.GetString(r.ReadBytes(16)).TrimEnd('\0');
                 r.ReadBytes(16 + 64);
+                _totalSegment = r.ReadInt16();
                 _segments.Clear();
                 for (int i = 0; i < _totalSegment; i++)
                 {
                     _segments.Add(new SegmentInfo { nTotalGroup = r.ReadInt16(), dwTotalLoop = r.ReadUInt32(), lStartRT = r.ReadInt32(), dwStartScan = r.ReadUInt32() });
                 }
+                r.ReadUInt16();
             }
             return 0;
         }

@@ -67,9 +67,11 @@ namespace Calvetix.LabSolutions.IO.Tests
             {
                 w.Write((ushort)0x0067); w.Write((ushort)70); w.Write(3000); w.Write((uint)RetTime.Length);
                 w.Write((ushort)1); w.Write((ushort)45); w.Write((ushort)600); w.Write(0UL);
-                w.Write((ushort)0); w.Write((short)1); w.Write((ushort)0);
+                w.Write((ushort)0);
                 w.Write(new byte[32]); w.Write(new byte[64]);
+                w.Write((short)1);
                 w.Write((short)1); w.Write((uint)RetTime.Length); w.Write(0); w.Write(0u);
+                w.Write((ushort)0);
             }
             return ms.ToArray();
         }
@@ -213,6 +215,16 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(_raw.GetSpcListSpectrum(out MassSpectrumObject spec, list, false), Is.EqualTo(IoModuleResult.S_OK));
             // 50 u: 300 - 100, 51 u: 30 - 10; 60 u (7 - 7) is left out
             Assert.That(spec.CentroidList.ConvertAll(p => (p.Mass, p.Intensity)), Is.EqualTo(new[] { (500000, 200), (510000, 20) }));
+        }
+
+        [Test]
+        public void Status_SegmentRecordsFollowTheVersionStringsAndStatusHeads()
+        {
+            // the status stream gives one segment (the segment count follows the two status heads), its one
+            // scan group running over the whole run
+            Assert.That(_raw.GetSegmentMax(), Is.EqualTo(1));
+            Assert.That(_raw.SegmentToRTime(out int startRT, out int endRT, 1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That((startRT, endRT), Is.EqualTo((0, 3000)));
         }
     }
 }

@@ -37,9 +37,10 @@ namespace Calvetix.LabSolutions.IO.Tests
                 tic = W("TIC Data"), records = W("MS Raw Data");
             status.Write((ushort)0x0067); status.Write((ushort)70); status.Write(120000); status.Write((uint)RetTime.Length);
             status.Write((ushort)2); status.Write((ushort)900); status.Write((ushort)10000); status.Write(0UL);
-            status.Write((ushort)0); status.Write((short)2); status.Write((ushort)0); status.Write(new byte[32 + 64]);
+            status.Write((ushort)0); status.Write(new byte[32 + 64]); status.Write((short)2);
             status.Write((short)1); status.Write(4u); status.Write(0); status.Write(0u);
             status.Write((short)1); status.Write(3u); status.Write(60000); status.Write(4u);
+            status.Write((ushort)0);
             groups.Write(0u); groups.Write(4u);
             for (int scan = 0; scan < RetTime.Length; scan++)
             {

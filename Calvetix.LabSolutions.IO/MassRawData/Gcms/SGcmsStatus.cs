@@ -19,9 +19,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
         public ushort _format_ver;      // フォーマットバージョン
         // 共通情報
         public ushort _energy;          // イオン化電圧 [eV]
-        /// <summary>
-        /// Field order here follows the class layout, not the file; the file order is set in Load.
-        /// </summary>
         public int _total_time;         // 分析時間 [ms]
         public uint _total_scan_no;     // 総スキャン数
         public ushort _total_scan_group;// グループ数(1-20)
@@ -78,10 +75,6 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                     _size = reader.ReadUInt64();             // 生データファイルのサイズ [byte]
                     // データステータス情報
                     _checksum = reader.ReadUInt16();       // チェックサム
-                    // 分析単位
-                    _total_Segment = reader.ReadInt16();                    // 制御情報セグメント 
-                    // データ圧縮(操作情報)
-                    _noiseFiltering = reader.ReadUInt16();   // ノイズフィルタリングの有無
                     // Both version strings occupy exactly 16 bytes each whatever their text
                     // length, so the next read lands at a fixed offset.
                     _class_ver = Tool.BytesToString(reader.ReadBytes(16));   // ソフトウェアバージョン
@@ -89,6 +82,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                     // Each status head consumes 32 bytes, the MS head first and then the GC head.
                     _ms_status.Load(reader);
                     _gc_status.Load(reader);
+                    // 分析単位
+                    _total_Segment = reader.ReadInt16();                    // 制御情報セグメント 
                     // Every slot is filled first so entries beyond the segment count are empty
                     // objects rather than null.
                     for (int i = 0; i < 128; i++)
@@ -102,6 +97,8 @@ namespace Calvetix.LabSolutions.IO.MassRawData.Gcms
                         SGcmsSegmentInfo sgcms = new SGcmsSegmentInfo(reader);
                         _SegmentInfo[i] = sgcms;
                     }
+                    // データ圧縮(操作情報)
+                    _noiseFiltering = reader.ReadUInt16();   // ノイズフィルタリングの有無
                 }
                 // Success is reported only when every read above completed without an exception.
                 ret = IoModuleResult.S_OK;
