@@ -211,7 +211,7 @@ namespace Calvetix.MIVILIA.DataRepository
                 }
 
                 _spectrumHeaderListStream.Add(eventHeader);
-                _profileSpectrumListStream.Add(profile);
+                _profileSpectrumListStream.Add(profile ?? new ScanData());
                 _centroidSpectrumListStream.Add(centroid);
             });
         }

@@ -206,6 +206,15 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
             Assert.Throws<ArgumentNullException>(() => _writer.AddSpectrum(null, SyntheticRun.ScanCentroid(1), new Device.ScanData(), 1));
             Assert.That(_writer.GetSpectrumCount(), Is.Zero);
         }
+
+        [Test]
+        public void ASpectrumWithoutProfileKeepsTheListsAligned()
+        {
+            _writer.AddSpectrum(new Device.EventHeader(), SyntheticRun.ScanCentroid(1), null, 1);
+            _writer.AddSpectrum(new Device.EventHeader(), SyntheticRun.ScanCentroid(2), new Device.ScanData(), 1);
+            Assert.That(_writer.GetProfileSpectra().Count, Is.EqualTo(2));
+            Assert.That(_writer.GetCentroidSpectra().Last().ToString(), Is.EqualTo(SyntheticRun.ScanCentroid(2).ToString()));
+        }
     }
 
     /// <summary>Repositories that the reader must not take as they are.</summary>
