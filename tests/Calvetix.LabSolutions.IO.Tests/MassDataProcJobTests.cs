@@ -430,22 +430,13 @@ namespace Calvetix.LabSolutions.IO.Tests
             io.Dispose();
         }
 
-        /// <summary>A stream over the given bytes; with null, every read fails.</summary>
-        private class BytesStream : IStream
+        /// <summary>A stream over the given bytes; with null, a closed stream whose every read fails.</summary>
+        private static IStream BytesStream(byte[] bytes)
         {
-            private readonly byte[] _bytes;
-            public BytesStream(byte[] bytes) { _bytes = bytes; }
-            public void Stat(out STATSTG stat, int flag) { stat = new STATSTG { cbSize = _bytes?.Length ?? throw new IOException("read failed") }; }
-            public void Read(byte[] pv, int cb, IntPtr pcbRead) { Array.Copy(_bytes, pv, cb); }
-            public void Clone(out IStream stream) => throw new NotSupportedException();
-            public void Commit(int flags) { }
-            public void CopyTo(IStream stream, long cb, IntPtr read, IntPtr written) => throw new NotSupportedException();
-            public void LockRegion(long offset, long cb, int type) { }
-            public void Revert() { }
-            public void Seek(long move, int origin, IntPtr position) { }
-            public void SetSize(long size) { }
-            public void UnlockRegion(long offset, long cb, int type) { }
-            public void Write(byte[] pv, int cb, IntPtr written) => throw new NotSupportedException();
+            var stream = new MemoryStream(bytes ?? new byte[0]);
+            if (bytes == null)
+                stream.Dispose();
+            return new ComStorage.ManagedIStream(stream);
         }
 
         [Test]
@@ -458,7 +449,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             BitConverter.GetBytes((short)1).CopyTo(header, 2);
             BitConverter.GetBytes((short)1).CopyTo(header, 4);
             var group = new GcmsCalibGroupObject();
-            Assert.That(group.LoadCalibInfo(new BytesStream(new byte[96]), null, new BytesStream(header)), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(group.LoadCalibInfo(BytesStream(new byte[96]), null, BytesStream(header)), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(group.IsMakeCalibCurve, Is.True);
 
             // Turned off, the curve it still holds is no longer taken as made.
@@ -478,7 +469,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             var curve = new byte[96];
             BitConverter.GetBytes((short)1).CopyTo(curve, 0);
             var calibration = new LcmsCalibrationObject();
-            Assert.That(calibration.LoadCalibInfo(new BytesStream(curve), new BytesStream(null), new BytesStream(header)), Is.EqualTo(IoModuleResult.E_FAIL));
+            Assert.That(calibration.LoadCalibInfo(BytesStream(curve), BytesStream(null), BytesStream(header)), Is.EqualTo(IoModuleResult.E_FAIL));
         }
 
         [Test]
@@ -488,7 +479,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             var bytes = new byte[64 + 64];
             BitConverter.GetBytes((short)2).CopyTo(bytes, 0);
             BitConverter.GetBytes((short)1).CopyTo(bytes, 4);
-            Assert.That(new LcmsGroupResultsObject().LoadGroupResults(new BytesStream(bytes)), Is.EqualTo(IoModuleResult.E_FAIL));
+            Assert.That(new LcmsGroupResultsObject().LoadGroupResults(BytesStream(bytes)), Is.EqualTo(IoModuleResult.E_FAIL));
         }
     }
 }
