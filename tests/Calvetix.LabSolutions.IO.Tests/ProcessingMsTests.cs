@@ -62,6 +62,30 @@ namespace Calvetix.LabSolutions.IO.Tests
             return rawData;
         }
 
+        private static MassChromatogramObject MassChrom(Func<int, double> intensity)
+        {
+            int[] rts = Enumerable.Range(0, 121).Select(i => i * 500).ToArray();
+            var chrom = new MassChromatogramObject
+            {
+                RetTimeList = rts, ChromIntList = rts.Select(t => (int)Math.Round(intensity(t))).ToArray(), SaturateList = new byte[rts.Length],
+                TotalPoints = (uint)rts.Length, Interval = 500, MinInterval = 500, StartRT = 0, EndRT = rts.Last(), IsUseMassChromData = true,
+            };
+            chrom.Transition.StartMass = Mass;
+            chrom.Transition.EndMass = Mass;
+            chrom.Transition.Segment = 1;
+            chrom.Transition.Event = 1;
+            return chrom;
+        }
+
+        private static MsPeakDetectionParameter DetectionParameter(TlmRawDataObject rawData, Chromatograms chroms, MsPeakDetectionCompoundParameter compound)
+        {
+            var parameterObject = new TlmParametersObject();
+            Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
+            return new MsPeakDetectionParameter(parameterObject, rawData, chroms, new ColPerfomParam(),
+                RefIonTypes.PickingPeak, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
+                new List<MsPeakDetectionCompoundParameter> { compound }, false);
+        }
+
         [Test]
         public void PeakIntegrationMsGivesThePeaksOfEachCompoundWithAreaPercentAndBasePeak()
         {
@@ -73,16 +97,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             try
             {
                 // the mass chromatogram of m/z 152 of the file, as the chromatogram manager hands it on
-                int[] rts = Enumerable.Range(0, 121).Select(i => i * 500).ToArray();
-                var chrom = new MassChromatogramObject
-                {
-                    RetTimeList = rts, ChromIntList = rts.Select(t => (int)Math.Round(intensity(t))).ToArray(), SaturateList = new byte[rts.Length],
-                    TotalPoints = (uint)rts.Length, Interval = 500, MinInterval = 500, StartRT = 0, EndRT = rts.Last(), IsUseMassChromData = true,
-                };
-                chrom.Transition.StartMass = Mass;
-                chrom.Transition.EndMass = Mass;
-                chrom.Transition.Segment = 1;
-                chrom.Transition.Event = 1;
+                MassChromatogramObject chrom = MassChrom(intensity);
                 var chroms = new Chromatograms();
                 chroms.Chroms[(1, 0)] = chrom;
                 var timeProg = MsPeakDetectionTimeProgramParameter.Create(new List<TimeProg>(), PeakPickAlgorithms.Pac);
@@ -93,11 +108,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                     new List<MsPeakDetectionRefIonParameter> { new MsPeakDetectionRefIonParameter(0, chrom, chrom, timeProg, timeProg) },
                     new MsSpectrumSimilarityParameter { Rt = 20000 },
                     new AIPeakIntegrationModel());
-                var parameterObject = new TlmParametersObject();
-                Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
-                var parameter = new MsPeakDetectionParameter(parameterObject, rawData, chroms, new ColPerfomParam(),
-                    RefIonTypes.PickingPeak, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
-                    new List<MsPeakDetectionCompoundParameter> { compound }, false);
+                MsPeakDetectionParameter parameter = DetectionParameter(rawData, chroms, compound);
 
                 IoModuleResult ret = PeakIntegrationMs.IntegratePeaksForMsCompounds(parameter, out MsPeakDetectionOutput output);
 
@@ -302,16 +313,7 @@ namespace Calvetix.LabSolutions.IO.Tests
             TlmRawDataObject rawData = WriteTlm(path, intensity, out FileObject file);
             try
             {
-                int[] rts = Enumerable.Range(0, 121).Select(i => i * 500).ToArray();
-                var chrom = new MassChromatogramObject
-                {
-                    RetTimeList = rts, ChromIntList = rts.Select(t => (int)Math.Round(intensity(t))).ToArray(), SaturateList = new byte[rts.Length],
-                    TotalPoints = (uint)rts.Length, Interval = 500, MinInterval = 500, StartRT = 0, EndRT = rts.Last(), IsUseMassChromData = true,
-                };
-                chrom.Transition.StartMass = Mass;
-                chrom.Transition.EndMass = Mass;
-                chrom.Transition.Segment = 1;
-                chrom.Transition.Event = 1;
+                MassChromatogramObject chrom = MassChrom(intensity);
                 var chroms = new Chromatograms();
                 chroms.Chroms[(1, 0)] = chrom;
                 chroms.Chroms[(1, 1)] = chrom;
@@ -323,11 +325,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                     new HakeiParam { MinCount = 500, PeakPickAlgorithm = PeakPickAlgorithms.AI_V2 }, target, target,
                     new List<MsPeakDetectionRefIonParameter> { new MsPeakDetectionRefIonParameter(0, chrom, chrom, None(), None()), new MsPeakDetectionRefIonParameter(1, chrom, chrom, None(), None()) },
                     new MsSpectrumSimilarityParameter { Rt = 20000 }, new AIPeakIntegrationModel());
-                var parameterObject = new TlmParametersObject();
-                Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
-                var parameter = new MsPeakDetectionParameter(parameterObject, rawData, chroms, new ColPerfomParam(),
-                    RefIonTypes.PickingPeak, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
-                    new List<MsPeakDetectionCompoundParameter> { compound }, false);
+                MsPeakDetectionParameter parameter = DetectionParameter(rawData, chroms, compound);
 
                 IoModuleResult ret = PeakIntegrationMs.IntegratePeaksForMsCompounds(parameter, out MsPeakDetectionOutput output);
 
