@@ -341,7 +341,7 @@ namespace Calvetix.MIVILIA.DataRepository
             {
                 _sumTICInformation = new SumTICInformation();
 
-                _acquisitionStatusCache = new AcquisitionStatusList(new List<MSNTAcquisitionStatus>(), new StatusLogMSNT());
+                _acquisitionStatusCache = null;
 
                 _segments = new List<List<AcquisitionEventMIVILIA>>();
                 _blocks = new List<Range<uint>>();

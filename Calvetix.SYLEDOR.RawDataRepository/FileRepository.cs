@@ -385,10 +385,10 @@ namespace Calvetix.SYLEDOR.RawDataRepository
             {
                 // キャッシュクリア
                 this._sumTICInformation = new SumTICInformation();
-                // This replaces the caches with empty objects, not null. Afterwards
-                // GetAcquistionStatusList returns this empty list instead of rebuilding it from
-                // the stream, and GetBlockInfo returns no blocks.
-                this._acquisitionStatusCache = new AcquisitionStatusList(new List<Device.CoMSAcquisitionStatus>(), new StatusLog(), default(InterfaceType));
+                // The status list is dropped, so GetAcquistionStatusList rebuilds it from the
+                // stored statuses. The segments and blocks are replaced with empty lists, so
+                // GetBlockInfo returns no blocks.
+                this._acquisitionStatusCache = null;
                 this._segments = new List<List<AcquisitionEvent>>();
                 this._blocks = new List<Range<uint>>();
             });

@@ -215,6 +215,16 @@ namespace Calvetix.MIVILIA.DataRepository.Tests
             Assert.That(_writer.GetProfileSpectra().Count, Is.EqualTo(2));
             Assert.That(_writer.GetCentroidSpectra().Last().ToString(), Is.EqualTo(SyntheticRun.ScanCentroid(2).ToString()));
         }
+
+        [Test]
+        public void StatusesStoredBeforeCompleteAreReadAfterIt()
+        {
+            _writer.AddAcquisitionStatus(new Device.MSNTAcquisitionStatus { RetentionTimeMsec = 500, IsMonitorTemperatureC = 201 });
+            _writer.AddAcquisitionStatus(new Device.MSNTAcquisitionStatus { RetentionTimeMsec = 1000, IsMonitorTemperatureC = 202 });
+            _writer.Complete();
+            var ionSource = _writer.GetAcquistionStatusList()[AcquisitionStatusCurveType.IonSourceTemperature][0];
+            Assert.That(ionSource.ChromPointList.Select(x => x.Intensity), Is.EqualTo(new long[] { 20100, 20200 }));
+        }
     }
 
     /// <summary>Repositories that the reader must not take as they are.</summary>

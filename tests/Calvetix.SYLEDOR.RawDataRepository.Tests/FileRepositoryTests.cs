@@ -269,6 +269,17 @@ namespace Calvetix.SYLEDOR.RawDataRepository.Tests
         }
 
         [Test]
+        public void StatusesStoredBeforeCompleteAreReadAfterIt()
+        {
+            var writer = InMemory(out _);
+            writer.AddAcquisitionStatus(new CoMSAcquisitionStatus { RetentionTimeMsec = 200, NebulisingGasMonitorFlowLmin = 1.5f });
+            writer.AddAcquisitionStatus(new CoMSAcquisitionStatus { RetentionTimeMsec = 400, NebulisingGasMonitorFlowLmin = 3f });
+            writer.Complete();
+            var nebulizingGas = writer.GetAcquistionStatusList()[AcquisitionStatusCurveType.NebulizingGas][0];
+            Assert.AreEqual(new long[] { 1500, 3000 }, nebulizingGas.ChromPointList.Select(x => x.Intensity));
+        }
+
+        [Test]
         public void AClearedOperationLogIsEmptyAndTakesNewItems()
         {
             var writer = InMemory(out _);
