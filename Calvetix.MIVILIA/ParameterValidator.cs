@@ -254,7 +254,7 @@ namespace Calvetix.MIVILIA
       ParameterKey key, Calvetix.MIVILIA.Parameter.ParameterRangeImpl<uint> range, String step = null )
     {
       Key = key;
-      MemberType = typeof( Int32 );
+      MemberType = range.MaxValue > Int32.MaxValue ? typeof( UInt32 ) : typeof( Int32 );
       DecimalPlaces = 0;
       Min = range.MinValue.ToString( "D" );
       Max = range.MaxValue.ToString( "D" );

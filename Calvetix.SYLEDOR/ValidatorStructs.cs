@@ -172,10 +172,10 @@ namespace Calvetix.SYLEDOR
             Calvetix.SYLEDOR.Parameter.ParameterRangeImpl<UInt32> range, string step = null)
         {
             this.Key = key;
-            this.MemberType = typeof(int);
+            this.MemberType = range.MaxValue > int.MaxValue ? typeof(uint) : typeof(int);
             this.DecimalPlaces = 0;
-            // Unsigned ranges are exposed as int with no decimals, so a MaxValue above
-            // int.MaxValue fails the later conversion.
+            // Unsigned ranges are exposed as int with no decimals, or as uint when MaxValue is
+            // above int.MaxValue, which int cannot hold.
             this.Min = range.MinValue.ToString("D");
             this.Max = range.MaxValue.ToString("D");
             if (step != null)
