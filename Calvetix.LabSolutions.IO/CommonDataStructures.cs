@@ -1144,7 +1144,7 @@ namespace Calvetix.LabSolutions.IO.Generic
 		//   pmtime:
 		//     Pointer to FILETIME structure that defines the new modification time for the
 		//     storage or stream object.
-		void SetElementTimes([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, FILETIME pctime, FILETIME patime, FILETIME pmtime);
+		void SetElementTimes([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, [In] ref FILETIME pctime, [In] ref FILETIME patime, [In] ref FILETIME pmtime);
 		//
 		// Summary:
 		//     Assigns a class identifier (the Globally Unique Identifier, GUID) to the storage

@@ -150,10 +150,11 @@ namespace TestIoModule
             Assert.That(() => _zipStorage.MoveElementTo(null, null, null, 0), Throws.TypeOf<NotImplementedException>());
             Assert.That(() => _zipStorage.Revert(), Throws.TypeOf<NotImplementedException>());
             Assert.That(() => _zipStorage.RenameElement(null, null), Throws.TypeOf<NotImplementedException>());
+            var time = new FILETIME();
             Assert.That(() => _zipStorage.SetElementTimes(null,
-                                                          new FILETIME(),
-                                                          new FILETIME(),
-                                                          new FILETIME()), Throws.TypeOf<NotImplementedException>());
+                                                          ref time,
+                                                          ref time,
+                                                          ref time), Throws.TypeOf<NotImplementedException>());
             Assert.That(() => _zipStorage.SetClass(System.Guid.Empty), Throws.TypeOf<NotImplementedException>());
             Assert.That(() => _zipStorage.SetStateBits(0, 0), Throws.TypeOf<NotImplementedException>());
             Assert.That(() => _zipStorage.Stat(out var _, 0), Throws.TypeOf<NotImplementedException>());

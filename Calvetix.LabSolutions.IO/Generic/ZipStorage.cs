@@ -200,7 +200,7 @@ namespace Calvetix.LabSolutions.IO.Generic
             throw new NotSupportedException();
         }
 
-        public void SetElementTimes(string pwcsName, FILETIME pctime, FILETIME patime, FILETIME pmtime)
+        public void SetElementTimes(string pwcsName, ref FILETIME pctime, ref FILETIME patime, ref FILETIME pmtime)
         {
             throw new NotSupportedException();
         }
