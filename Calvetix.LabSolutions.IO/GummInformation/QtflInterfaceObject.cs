@@ -112,13 +112,17 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                 DryingGasFlow = reader.ReadInt16();
                 DUISModeFlag = reader.ReadUInt16();
 
-                // InterfaceHeater系
-                UseInterfaceHeater = reader.ReadUInt16();
-                InterfaceTemp = reader.ReadUInt16();
+                // Only a version 1 stream holds the four heater fields; a version 0 stream ends here.
+                if (_streamVersion >= MASSINTERFACEPARAM_CURRENT_VERSION)
+                {
+                    // InterfaceHeater系
+                    UseInterfaceHeater = reader.ReadUInt16();
+                    InterfaceTemp = reader.ReadUInt16();
 
-                // HeatingGas系
-                HeatingFlow = reader.ReadUInt16();
-                UseHeatingGas = reader.ReadUInt16();
+                    // HeatingGas系
+                    HeatingFlow = reader.ReadUInt16();
+                    UseHeatingGas = reader.ReadUInt16();
+                }
 
 
                 reader.Close();

@@ -140,15 +140,17 @@ namespace Calvetix.LabSolutions.IO.GummInformation
                     ESIProbeType = reader.ReadUInt16();
                     DryingGasFlow = reader.ReadInt16();
                     DUISModeFlag = reader.ReadUInt16();
-                    // These four fields belong to version 1; an older stream may end before them
-                    // and throw into the catch, leaving earlier fields already set.
-                    UseInterfaceHeater = reader.ReadUInt16();
-                    InterfaceTemp = reader.ReadUInt16();
-                    HeatingFlow = reader.ReadUInt16();
-                    UseHeatingGas = reader.ReadUInt16();
+                    // These four fields belong to version 1; an older stream ends before them, so
+                    // they are read only from a version 1 stream.
+                    if (_streamVersion >= MASSINTERFACEPARAM_CURRENT_VERSION)
+                    {
+                        UseInterfaceHeater = reader.ReadUInt16();
+                        InterfaceTemp = reader.ReadUInt16();
+                        HeatingFlow = reader.ReadUInt16();
+                        UseHeatingGas = reader.ReadUInt16();
+                    }
 
-                    // A version 0 stream that still reaches this point gets the stored values for
-                    // the four heater fields replaced with defaults.
+                    // A version 0 stream gets defaults for the four heater fields.
                     if (_streamVersion < MASSINTERFACEPARAM_CURRENT_VERSION)
                     {
                         // 標準値

@@ -135,5 +135,20 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(_raw.RTimeToScan(out scanNo, 1700, 2), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(scanNo, Is.EqualTo(4));
         }
+
+        [Test]
+        public void InterfaceParameters_OfAVersion0StreamTakeTheHeaterDefaults()
+        {
+            // a version 0 stream: the version 1 stream without its last four fields (8 bytes)
+            byte[] v1 = new GummInformation.TlmInterfaceObject { CdlTemp = 250 }.SerializeParameters();
+            byte[] v0 = new byte[v1.Length - 8];
+            Array.Copy(v1, v0, v0.Length);
+            BitConverter.GetBytes(0u).CopyTo(v0, 64);
+
+            var intf = new GummInformation.TlmInterfaceObject();
+            Assert.That(intf.DeserializeParameters(v0), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That((intf.CdlTemp, intf.UseInterfaceHeater, intf.InterfaceTemp, intf.UseHeatingGas, intf.HeatingFlow),
+                Is.EqualTo(((ushort)250, (ushort)1, (ushort)30000, (ushort)1, (ushort)15000)));
+        }
     }
 }
