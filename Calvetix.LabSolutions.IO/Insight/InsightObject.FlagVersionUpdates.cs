@@ -627,41 +627,41 @@ public partial class InsightObject : InsightStorage
                                           UpperValue = 1.2
                                       };
                     _defaultFlagSettings.AddFlagSetting(flagSetting);
+                }
 
-                    // Handle changes to AIResultConfidence flag.
-                    var confFlag = _flagDefinitions.FirstOrDefault(o => o.ID == FlagID.AIResultConfidence);
+                // Handle changes to AIResultConfidence flag.
+                var confFlag = _flagDefinitions.FirstOrDefault(o => o.ID == FlagID.AIResultConfidence);
 
-                    if (confFlag == null) //If the flag does not exist, it is created and added.
-                    {
-                        confFlag = new QuantFlag
-                                   {
-                                       ID = FlagID.AIResultConfidence,
-                                       DefaultDisplayName = "Confidence",
-                                       DisplayNameResourceId = "airesultconfidence",
-                                       DisplayName = InsightParam.InsightResource.InsightRCtoSTR("airesultconfidence"),
-                                       DefaultHelpString =
-                                           "Enter a set value for the minimum Peakintelligence confidence score.  Confidence scores below the set value will be flagged and the 'Confidence' value will be colored.",
-                                       HelpStringResourceId = "airesultconfidencehelp",
-                                       HelpString =
-                                           InsightParam.InsightResource.InsightRCtoSTR(
-                                               "airesultconfidencehelp"),
-                                       Type = typeof (double),
-                                       Context = FlagContext.Outlier,
-                                       CalcBy = FlagType.MinThreshold,
-                                       MinValue = "0.000",
-                                       MaxValue = "1.000",
-                                       DecimalPlaces = 3,
-                                       MinDecimalPlaces = 3
-                                   };
-                        _flagDefinitions.Add(confFlag);
+                if (confFlag == null) //If the flag does not exist, it is created and added.
+                {
+                    confFlag = new QuantFlag
+                               {
+                                   ID = FlagID.AIResultConfidence,
+                                   DefaultDisplayName = "Confidence",
+                                   DisplayNameResourceId = "airesultconfidence",
+                                   DisplayName = InsightParam.InsightResource.InsightRCtoSTR("airesultconfidence"),
+                                   DefaultHelpString =
+                                       "Enter a set value for the minimum Peakintelligence confidence score.  Confidence scores below the set value will be flagged and the 'Confidence' value will be colored.",
+                                   HelpStringResourceId = "airesultconfidencehelp",
+                                   HelpString =
+                                       InsightParam.InsightResource.InsightRCtoSTR(
+                                           "airesultconfidencehelp"),
+                                   Type = typeof (double),
+                                   Context = FlagContext.Outlier,
+                                   CalcBy = FlagType.MinThreshold,
+                                   MinValue = "0.000",
+                                   MaxValue = "1.000",
+                                   DecimalPlaces = 3,
+                                   MinDecimalPlaces = 3
+                               };
+                    _flagDefinitions.Add(confFlag);
 
-                        // Make a default setting for it, 1.0.
-                        var confFlagSetting = new QuantFlagSetting(confFlag)
-                                          {
-                                              Value = 1.000
-                                          };
-                        _defaultFlagSettings.AddFlagSetting(confFlagSetting);
-                    }
+                    // Make a default setting for it, 1.0.
+                    var confFlagSetting = new QuantFlagSetting(confFlag)
+                                      {
+                                          Value = 1.000
+                                      };
+                    _defaultFlagSettings.AddFlagSetting(confFlagSetting);
                 }
             }
             // The mDa and ppm mass error flags are added independently, with defaults of 0.1 mDa

@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using NUnit.Framework;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Insight;
@@ -62,6 +64,35 @@ namespace Calvetix.LabSolutions.IO.Tests
             File.WriteAllText(path, text.Insert(i, "<x/>"));
 
             Assert.That(new InsightObject().IO.LoadDamlp(path), Is.Not.EqualTo(IoModuleResult.S_OK));
+        }
+
+        [Test]
+        public void FlagsBelowVersion14ThatHaveAsymmetryGainTheConfidenceFlag()
+        {
+            string path = Path.Combine(_dir, "project.damlp");
+            var insight = new InsightObject();
+            Assert.That(insight.FlagConditions.LoadDefaultFlags(), Is.True);
+            Assert.That(insight.IO.SaveDamlp(path), Is.EqualTo(IoModuleResult.S_OK));
+            // the version 14 step adds the Asymmetry flag to the defaults, which lack it
+            InsightObject upgraded = LoadFlagsAsVersion13(path, null);
+            Assert.That(upgraded.FlagConditions.GetFlagDefaultSetting(FlagID.Asymmetry, out _), Is.True);
+            Assert.That(upgraded.IO.SaveDamlp(path), Is.EqualTo(IoModuleResult.S_OK));
+
+            InsightObject loaded = LoadFlagsAsVersion13(path, "AIResultConfidence");
+            Assert.That(loaded.FlagConditions.GetFlagDefaultSetting(FlagID.AIResultConfidence, out _), Is.True);
+        }
+
+        // Marks the project's flags as version 13, without the flag dropFlag, and loads them again.
+        private static InsightObject LoadFlagsAsVersion13(string path, string dropFlag)
+        {
+            XDocument x = XDocument.Load(path);
+            XElement flags = x.Descendants("Flags").First();
+            flags.SetAttributeValue("version", 13);
+            flags.Descendants("Flag").Where(f => (string)f.Element("ID") == dropFlag).Remove();
+            x.Save(path);
+            var loaded = new InsightObject();
+            Assert.That(loaded.IO.LoadDamlpFlagConditionsOnly(path), Is.EqualTo(IoModuleResult.S_OK));
+            return loaded;
         }
     }
 }
