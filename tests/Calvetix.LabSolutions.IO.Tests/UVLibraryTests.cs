@@ -172,5 +172,16 @@ namespace Calvetix.LabSolutions.IO.Tests
                 Assert.That(imported.pdSpecInt, Is.EqualTo(original.pdSpecInt).Within(1.0));
             }
         }
+
+        [Test]
+        public void ImportOfAnotherXyDataForm_IsAReadError()
+        {
+            // the (X++(Y..Y)) table form instead of the (XY..XY) pairs that Export writes
+            string jcamp = "##TITLE=Caffeine\n##DATE=2024/01/02\n##FIRSTX=200\n##LASTX=204\n##NPOINTS=3\n"
+                         + "##XYDATA=(X++(Y..Y))\n200 0.1 0.2 0.3\n##END=\n";
+            var procList = new System.Collections.Generic.List<ushort>();
+            Assert.That(ConvJCAMP.Import(ref procList, out _, out _, out _, out _, jcamp, out _),
+                Is.EqualTo(IoModuleResult.COMMON_E_FILEREADERROR));
+        }
     }
 }

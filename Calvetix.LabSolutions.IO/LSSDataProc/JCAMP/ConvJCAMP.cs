@@ -396,9 +396,13 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc.JCAMP
                 waveLength = new List<int>();
                 intensity = new List<double>();
 
-                // No check is made that XYDATA exists. If it is missing, IndexOf gives -1 and the
-                // read starts from a wrong offset.
+                // Only the (XY..XY) pair form written by Export is read; any other form of the
+                // data header is a format error.
                 index = jcampText.IndexOf(JCAMP_STRING_XYDATA);
+                if (index < 0)
+                {
+                    return Generic.IoModuleResult.COMMON_E_FILEREADERROR;
+                }
                 index += JCAMP_STRING_XYDATA.Length;
                 //改行字をスキップする処理
                 num = jcampText.IndexOf("\n", index) - index;        //改行文字が含まれる距離
