@@ -1223,8 +1223,8 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
 
         /// <summary>
         /// Expected input is "min-max". A leading '-' makes min negative, and the first '-' after
-        /// that is the separator, so max is never negative. Example: "-5-10" gives min -5 and max
-        /// 10. An empty string gives 0 and 0.
+        /// that is the separator, so a range's max is never negative. Example: "-5-10" gives min -5
+        /// and max 10. An empty string gives 0 and 0, and a single value such as "5" gives 5 and 5.
         /// </summary>
         void GetMinMaxValueFromString( string data , out float min , out float max )
         {
@@ -1250,6 +1250,12 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             }
 
             Int32 nPos = pszData.IndexOf( '-' );
+            if ( 0 > nPos )
+            {
+                // A single value with no '-' is both the lower and the upper bound.
+                min = max = Convert.ToSingle( pszData ) * nSign;
+                return;
+            }
 
             pszTemp = pszData.Substring( 0 , nPos );
 
@@ -1283,6 +1289,12 @@ namespace Calvetix.LabSolutions.IO.UVLibrary
             }
 
             Int32 nPos = pszData.IndexOf( '-' );
+            if ( 0 > nPos )
+            {
+                // A single value with no '-' is both the lower and the upper bound.
+                min = max = Convert.ToInt32( pszData ) * nSign;
+                return;
+            }
 
             pszTemp = pszData.Substring( 0 , nPos );
 

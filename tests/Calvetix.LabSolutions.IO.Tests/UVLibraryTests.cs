@@ -174,6 +174,26 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void IndexSearchOnASingleKPrime_TakesItAsBothBounds()
+        {
+            string path = Path.Combine(_dir, "lib.llb");
+            using (var library = new Library())
+            {
+                library.New(path);
+                library.Load(path, Library.FileOpenMode.ReadWrite);
+                Assert.That(Add(library, Band(250, 1000000), "A"), Is.EqualTo(IoModuleResult.S_OK));
+                // Add gives the spectrum K' 0
+                foreach (var (kPrime, hits) in new[] { ("0", 1), ("0.5", 0) })
+                {
+                    var criteria = new UVLibIndexSearchParamList();
+                    criteria.param.Add(new UVLibIndexSearchParam { Enable = true, Index = UVLibIndexSearchParam.IndexSearchIndexType.KPrime, szParam = kPrime });
+                    Assert.That(library.IndexSearch(criteria, out UVLibraryHitList hitList), Is.EqualTo(IoModuleResult.S_OK));
+                    Assert.That(hitList.Hit.Count, Is.EqualTo(hits));
+                }
+            }
+        }
+
+        [Test]
         public void ImportOfAnotherXyDataForm_IsAReadError()
         {
             // the (X++(Y..Y)) table form instead of the (XY..XY) pairs that Export writes
