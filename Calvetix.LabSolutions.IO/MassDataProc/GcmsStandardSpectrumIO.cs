@@ -450,13 +450,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                             streamSaveWriter.Write(stdSpectrumFileVersion);
 
                             // 該当スペクトル情報のサイズ設定
-                            // SizeはスペクトルのSizeと最大Mass/256を足したもの
+                            // SizeはスペクトルのSizeと最大Massの前に書く0の数を足したもの
                             short limit = (short)stdSpectrum.MzListCount;
-                            // The size counts peaks plus one zero word for each 256 of the last
-                            // peak's mass, so the loader reads those extra words. For example, 30
-                            // peaks with a last mass of 300 give a size of 30 + 300/256 = 31. The
-                            // list is assumed to be non-empty and ordered by mass.
-                            short value = (short)(stdSpectrum.MzList[stdSpectrum.MzList.Count - 1].Mass / 10000 / ByteMaxSize);
+                            // The size counts peaks plus the zero words written ahead of the last
+                            // peak (one for each 255 it lies above 255), so the loader reads those
+                            // extra words. For example, 30 peaks with a last mass of 300 give a size
+                            // of 30 + (300-1)/255 = 31. The list is assumed to be non-empty and
+                            // ordered by mass.
+                            short value = (short)((stdSpectrum.MzList[stdSpectrum.MzList.Count - 1].Mass / 10000 - 1) / PeakDataOffset);
                             streamSaveWriter.Write((short)(limit + value));
                             // 未使用4Byte
                             streamSaveWriter.Write(new byte[4]);
@@ -525,10 +526,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 
                                         // A mass that does not fit in the high byte at the current
                                         // base causes a zero word to be written, the base to be
-                                        // raised, and the same peak to be tried again. The
-                                        // comparison uses mass/upper, while the loader adds 255
-                                        // for each zero word.
-                                        if (stdSpectrum.MzList[iSpectrumData].Mass / 10000 / upper >= ByteMaxSize)
+                                        // raised, and the same peak to be tried again. As the
+                                        // loader adds 255 for each zero word, the high byte holds
+                                        // the mass less 255 per zero word written.
+                                        if (stdSpectrum.MzList[iSpectrumData].Mass / 10000 - PeakDataOffset * cumulative >= ByteMaxSize)
                                         {
                                             streamSaveWriter.Write(new byte[2]);
                                             upper++;

@@ -8,6 +8,7 @@ using Calvetix.GCMS;
 using Calvetix.LabSolutions.IO.Data;
 using Calvetix.LabSolutions.IO.Generic;
 using Calvetix.LabSolutions.IO.Generic.Param.MS;
+using Calvetix.LabSolutions.IO.MassDataProc;
 using Calvetix.LabSolutions.IO.MassParameters;
 using Calvetix.LabSolutions.IO.Method;
 using Calvetix.LabSolutions.IO.MassRawData;
@@ -143,6 +144,45 @@ namespace Calvetix.LabSolutions.IO.Tests
             finally
             {
                 loaded.IO.Close();
+                File.Delete(path);
+            }
+        }
+
+        [Test]
+        public void FixedBlockStandardSpectrum_WithPeaksAt511And767_ReadsBackAtThoseMasses()
+        {
+            // the older GC-MS layout, written into a method's processing storage: each zero word ahead of a
+            // peak adds 255 to the masses read after it
+            string path = Path.Combine(Path.GetTempPath(), "lsgcms-" + Guid.NewGuid().ToString("N") + ".qgm");
+            Assert.That(CompoundFile.CreateStorage(out IStorage root, path), Is.EqualTo(IoModuleResult.S_OK));
+            LabSolutionsIOExample.MsDataFile.WriteSystemInformation(root, "SI", "GCMS", "GCMS-QP");
+            CompoundFile.CreateSubStorage(root, "Mass Data Processing");
+            CompoundFile.CommitStorage(root);
+            CompoundFile.CloseStorage(root);
+            var method = new MethodObject();
+            try
+            {
+                Assert.That(method.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+                var proc = (MassDataProcObject)method.GetLssStgObject("Calvetix.LabSolutions.IO.MassDataProc.MassDataProcObject");
+                var spectrum = new MassStandardSpectrum();
+                foreach (int mass in new[] { 69, 511, 767 })
+                {
+                    spectrum.MzList.Add(new MassStandardSpectrumMz { Mass = mass * 10000, Intensity = 1000 });
+                }
+                var compound = new MassCompoundTable();
+                compound.SetStandardSpectrumData(spectrum);
+                var table = new CompoundTableObject(MassType.GCMS);
+                Assert.That(table.SetCompTblLocal(1, compound), Is.EqualTo(IoModuleResult.S_OK));
+                var io = new GcmsStandardSpectrumIO();
+                Assert.That(io.Save(proc, table), Is.EqualTo(IoModuleResult.S_OK));
+
+                Assert.That(io.Load(proc, ref table), Is.EqualTo(IoModuleResult.S_OK));
+                Assert.That(table.GetCompTblLocal(1, out MassCompoundTable back), Is.True);
+                Assert.That(back.GetStandardSpectrumDataRef().MzList.Select(p => p.Mass), Is.EqualTo(new[] { 690000, 5110000, 7670000 }));
+            }
+            finally
+            {
+                method.IO.Close();
                 File.Delete(path);
             }
         }
