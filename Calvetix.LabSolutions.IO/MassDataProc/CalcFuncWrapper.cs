@@ -648,7 +648,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 mpt.TailingFactor = lssPeakData2.tailing_factor;
                 mpt.Resolution = lssPeakData2.resolution;
                 mpt.SeparationFactor = lssPeakData2.separation_factor;
-                mpt.TailingFactor = lssPeakData2.tailing_factor10;
+                mpt.TailingFactor10 = lssPeakData2.tailing_factor10;
                 mpt.SimIndex = lssPeakData2.sim_index;
                 mpt.RelativeRt = lssPeakData2.relative_rt;
                 mpt.TailingFactorUser = lssPeakData2.tailing_factor_user;
@@ -793,7 +793,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 data.tailing_factor = mpt.TailingFactor;
                 data.resolution = mpt.Resolution;
                 data.separation_factor = mpt.SeparationFactor;
-                data.tailing_factor10 = mpt.TailingFactor;
+                data.tailing_factor10 = mpt.TailingFactor10;
                 data.sim_index = mpt.SimIndex;
                 data.relative_rt = mpt.RelativeRt;
                 data.tailing_factor_user = mpt.TailingFactorUser;
@@ -887,7 +887,7 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
                 ApeakTable.TailingFactor = lssPeakData2.tailing_factor;
                 ApeakTable.Resolution = lssPeakData2.resolution;
                 ApeakTable.SeparationFactor = lssPeakData2.separation_factor;
-                ApeakTable.TailingFactor = lssPeakData2.tailing_factor10;
+                ApeakTable.TailingFactor10 = lssPeakData2.tailing_factor10;
                 ApeakTable.SimIndex = lssPeakData2.sim_index;
                 ApeakTable.RelativeRt = lssPeakData2.relative_rt;
                 ApeakTable.TailingFactorUser = lssPeakData2.tailing_factor_user;

@@ -17,12 +17,12 @@ namespace Calvetix.LabSolutions.IO.Tests
     [TestFixture]
     public class MassPeakIntegrationTests
     {
-        /// <summary>Two Gaussian peaks (apex 1.0 and 2.0 min, heights 10000 and 4000, sigma 3 s) on a base of 100, every 0.5 s.</summary>
-        private static MassChromatogramObject Chromatogram()
+        /// <summary>Two Gaussian peaks (apex 1.0 and 2.0 min, heights 10000 and 4000, sigma 3 s), or the given signal, on a base of 100, every 0.5 s.</summary>
+        private static MassChromatogramObject Chromatogram(Func<int, double> signal = null)
         {
             int[] rt = Enumerable.Range(0, 361).Select(i => i * 500).ToArray();
-            Func<int, double> gauss = (t) => 10000 * Math.Exp(-Math.Pow(t - 60000, 2) / (2 * 3000.0 * 3000.0))
-                                           + 4000 * Math.Exp(-Math.Pow(t - 120000, 2) / (2 * 3000.0 * 3000.0));
+            Func<int, double> gauss = signal ?? ((t) => 10000 * Math.Exp(-Math.Pow(t - 60000, 2) / (2 * 3000.0 * 3000.0))
+                                           + 4000 * Math.Exp(-Math.Pow(t - 120000, 2) / (2 * 3000.0 * 3000.0)));
             MassChromatogramObject chrom = new MassChromatogramObject
             {
                 RetTimeList = rt,
@@ -70,6 +70,35 @@ namespace Calvetix.LabSolutions.IO.Tests
 
             Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
             Assert.That(windowProgram.Where(p => p.Code == start), Is.Empty, "integration stays off in the window");
+        }
+
+        /// <summary>One peak at 1.0 min of height 10000 whose tail (sigma 4 s) is twice its front (sigma 2 s): tailing factor
+        /// W0.05 / 2f = 1.5, 10 % tailing factor b / a = 2.0.</summary>
+        private static List<MassPeakTable> IntegrateATailingPeak()
+        {
+            var peaks = new List<MassPeakTable>();
+            Func<int, double> tailing = (t) => 10000 * Math.Exp(-Math.Pow(t - 60000, 2) / (2 * Math.Pow(t < 60000 ? 2000.0 : 4000.0, 2)));
+            Assert.That(CalcFuncWrapper.CalcMS_PeakIntegration(new HakeiParam { MinCount = 500 }, 0, new List<TimeProg>(), new List<TimeProg>(), new(), Chromatogram(tailing), peaks),
+                Is.EqualTo(IoModuleResult.S_OK));
+            return peaks;
+        }
+
+        [Test]
+        public void APeakKeepsItsTailingFactorBesideThe10PercentOne()
+        {
+            List<MassPeakTable> peaks = IntegrateATailingPeak();
+
+            Assert.That(peaks.Select(p => (Math.Round(p.TailingFactor, 1), Math.Round(p.TailingFactor10, 1))), Is.EqualTo(new[] { (1.5, 2.0) }));
+        }
+
+        [Test]
+        public void ColumnPerformanceKeepsTheTailingFactorBesideThe10PercentOne()
+        {
+            List<MassPeakTable> peaks = IntegrateATailingPeak();
+
+            // the recalculated copy of the peak is added after it
+            Assert.That(CalcFuncWrapper.CalcMS_ColumnPerformance(new ColPerfomParam(), peaks, false), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(peaks.Skip(1).Select(p => (Math.Round(p.TailingFactor, 1), Math.Round(p.TailingFactor10, 1))), Is.EqualTo(new[] { (1.5, 2.0) }));
         }
     }
 }
