@@ -806,6 +806,11 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
         internal IoModuleResult GetTimeProgram(out List<TimeProg> timeProgList,
             short compId, short refIonNo,
             PeakPickAlgorithms algorithms = PeakPickAlgorithms.Auto) {
+            // timeProgList is null if the load fails.
+            timeProgList = null;
+            IoModuleResult retResult = LoadPeakPickParam();
+            if (Tool.Failed(retResult)) return retResult;
+
             // The time program is looked up by compId alone, with the transition keys zero.
             return ParamProc._peakPickParamObject.GetTimeProgram(out timeProgList, 0, 0, 0, 0, 0, compId, algorithms);
         }
@@ -823,6 +828,10 @@ namespace Calvetix.LabSolutions.IO.MassDataProc {
         internal IoModuleResult GetTimeProgram(out List<TimeProg> timeProgList,
             MzTransition transition,
             PeakPickAlgorithms algorithms = PeakPickAlgorithms.Auto) {
+            // timeProgList is null if the load fails.
+            timeProgList = null;
+            IoModuleResult retResult = LoadPeakPickParam();
+            if (Tool.Failed(retResult)) return retResult;
 
             // The lookup here is by transition, with compId 0.
             return ParamProc._peakPickParamObject.GetTimeProgram(out timeProgList, transition.StartMass, transition.EndMass,

@@ -481,5 +481,27 @@ namespace Calvetix.LabSolutions.IO.Tests
             BitConverter.GetBytes((short)1).CopyTo(bytes, 4);
             Assert.That(new LcmsGroupResultsObject().LoadGroupResults(BytesStream(bytes)), Is.EqualTo(IoModuleResult.E_FAIL));
         }
+
+        #region Time programs and manual identifications of peak picking
+
+        [Test]
+        public void DefaultTimeProgram_ReadFirstFromALoadedMethod_IsTheOneSaved()
+        {
+            string path = Path.Combine(_dir, "m.lcm");
+            MethodObject method = NewMethod(path);
+            var proc = (MassDataProcObject)method.GetLssStgObject(typeof(MassDataProcObject).FullName);
+            Assert.That(proc.SetDefaultTimeProgram(new List<TimeProg> { new TimeProg(60000, 500, 1) }, PeakPickAlgorithms.Pac), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+
+            var loaded = new MethodObject();
+            Assert.That(loaded.IO.LoadMethod(path), Is.EqualTo(IoModuleResult.S_OK));
+            proc = (MassDataProcObject)loaded.GetLssStgObject(typeof(MassDataProcObject).FullName);
+            Assert.That(proc.GetDefaultTimeProgram(out List<TimeProg> program, PeakPickAlgorithms.Pac), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(program.Select(p => (p.Time, p.Data, p.Code)), Is.EqualTo(new[] { (60000, 500f, (ushort)1) }));
+            loaded.IO.Close();
+        }
+
+        #endregion
     }
 }
