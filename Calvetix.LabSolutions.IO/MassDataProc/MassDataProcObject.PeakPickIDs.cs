@@ -739,13 +739,13 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
             // マニュアル指定ならば
             if (quantParam.KeepManualIdentification == (int)QuantitationParamObject.KeepManualIdentificationParam.KEEPED)
             {
-                // The manual identification list is built only when not already filled by
-                // PeakPickAllIDs, and then only for this compound.
-                if (manualIdentList == null || manualIdentList.Count == 0)
+                // The manual identification list keeps what PeakPickAllIDs or an earlier compound
+                // recorded; this compound's is added when not already there.
+                if (manualIdentList == null || !manualIdentList.ContainsKey(compId))
                 {
                     MassCompoundResults results;
                     _compoundResultObj.GetQurListForComp(out results, compId);
-                    manualIdentList = new Dictionary<int, ManualIdent>();
+                    manualIdentList = manualIdentList ?? new Dictionary<int, ManualIdent>();
                     ManualIdent mgr = new ManualIdent();
                     if (0 != (512 & results.IdError))
                     {

@@ -502,6 +502,36 @@ namespace Calvetix.LabSolutions.IO.Tests
             loaded.IO.Close();
         }
 
+        [Test]
+        public void PeakPickIDs_OfTwoManuallyIdentifiedCompounds_RecordsBoth()
+        {
+            // C1 on the quantifier and C2 on the qualifier, identifications kept when made by hand.
+            string path = Path.Combine(_dir, "m.lcm");
+            MethodObject method = NewMethod(path);
+            var c1 = new MassCompoundTable { IdNo = 1, Name = "C1", Rt = 30000, StartMass = 1951000, EndMass = 1381000, EventNo = 2, GroupNo = 1, KeyId = 1, CalcBy = 1 };
+            var c2 = new MassCompoundTable { IdNo = 2, Name = "C2", Rt = 30000, StartMass = 1951000, EndMass = 1100000, EventNo = 2, GroupNo = 2, KeyId = 2, CalcBy = 1 };
+            Assert.That(method.MS.SetCompoundTable(new List<MassCompoundTable> { c1, c2 }, -1), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.MS.GetQuantitativeParameters(out QuantitationParam quant), Is.EqualTo(IoModuleResult.S_OK));
+            quant.KeepManualIdentification = 1;
+            Assert.That(method.MS.SetQuantitativeParameters(quant), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(method.IO.SaveMethod(), Is.EqualTo(IoModuleResult.S_OK));
+            method.IO.Close();
+            IoModuleObject io = LoadRun(path, 10000);
+            Assert.That(io.Quantitative.MS.CalculateAll(), Is.EqualTo(IoModuleResult.S_OK));
+
+            // Both identifications marked as made by hand, then both compounds picked again in one call.
+            DataObject data = io.DataCollection.GetAt(0);
+            MassDataProcObject proc = data.Quantitative.MS.GetDataProcObject();
+            for (short id = 1; id <= 2; id++)
+                proc.CompoundResults.GetQurListForCompRef(id).IdError |= (short)Tool.IdErrorBitValue.eManualIdent;
+            var raw = (MassRawData.MassRawDataObject)data.GetLssStgObject(MassRawData.MassRawDataObject.StreamName);
+            Assert.That(proc.PeakPickIDs(raw, new short[] { 1, 2 }), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(proc.manualIdentList.Keys, Is.EquivalentTo(new[] { 1, 2 }));
+            Assert.That(proc.manualIdentList.Values.Select(m => m.Rt), Is.All.EqualTo(30250));
+            io.Dispose();
+        }
+
         #endregion
     }
 }
