@@ -468,6 +468,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						strBeforeOn = Tool.RCtoSTR(MassCompTblAfter.DisplayOnAcquisition == 1 ? Resources.IDS_GLB_PROCMETHOD_ON : Resources.IDS_GLB_PROCMETHOD_OFF);
 						strAfterOff = Tool.RCtoSTR(MassCompTblBefore.DisplayOnAcquisition == 1 ? Resources.IDS_GLB_PROCMETHOD_ON : Resources.IDS_GLB_PROCMETHOD_OFF);
 						changes = string.Format("ID{0}: {1} -> {2}", idx + 1, strBeforeOn, strAfterOff);
+
+						auditTrailList.Add(new AuditTrailContents(
+							AuditTrailContents.Categoy.PROCESS_METHOD,
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP),
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COMPTBLSECTION),
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_DISPLAYACQ),
+							(uint)0,
+							changes));
 					}
 
 					if (MassCompTblAfter.SpecificCompound != MassCompTblBefore.SpecificCompound)
@@ -475,6 +483,14 @@ namespace Calvetix.LabSolutions.IO.MassDataProc
 						strBeforeOn = Tool.RCtoSTR(MassCompTblAfter.SpecificCompound == 1 ? Resources.IDS_GLB_PROCMETHOD_ON : Resources.IDS_GLB_PROCMETHOD_OFF);
 						strAfterOff = Tool.RCtoSTR(MassCompTblBefore.SpecificCompound == 1 ? Resources.IDS_GLB_PROCMETHOD_ON : Resources.IDS_GLB_PROCMETHOD_OFF);
 						changes = string.Format("ID{0}: {1} -> {2}", idx + 1, strBeforeOn, strAfterOff);
+
+						auditTrailList.Add(new AuditTrailContents(
+							AuditTrailContents.Categoy.PROCESS_METHOD,
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_QUANTIGROUP),
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_COMPTBLSECTION),
+							Tool.RCtoID(Resources.IDS_GLB_PROCMETHOD_SPECIFICCOMP),
+							(uint)0,
+							changes));
 					}
 
 					if (MassCompTblAfter.CompoundComment != MassCompTblBefore.CompoundComment)
