@@ -568,10 +568,10 @@ namespace Calvetix.LabSolutions.IO.LSSDataProc
                 for (int i = 0; i < calPeaks.Count; ++i)
                 {
                     var id_no = calPeaks[i].id_no;
-                    if (id_no > 0)
+                    // id_no is used as a 1-based row index into the compound table. A peak
+                    // whose id lies past the table keeps its own values, as its curve does.
+                    if (id_no > 0 && id_no <= CompoundTable.id_max)
                     {
-                        // id_no is used as a 1-based row index into the compound table. An id
-                        // above the table's row count would index past Rows.
                         var stdId = CompoundTable.Rows[id_no - 1].nStd_id;
                         int index;
                         // The peak is replaced only when the standard id is in range and has a
