@@ -720,7 +720,7 @@ namespace Calvetix.LabSolutions.IO.Processing
                     // AreaHeightAverage.
                     if (3 == method) // Internal method
                     {
-                        bStd = !(PeakTypes.Is == compTable.Type || PeakTypes.IsRef == compTable.Type);
+                        bStd = !(PeakTypes.Is == compTable?.Type || PeakTypes.IsRef == compTable?.Type);
                     }
                     if (bStd)
                     {
@@ -739,11 +739,11 @@ namespace Calvetix.LabSolutions.IO.Processing
                     {
                         // In IS mode the x value is the concentration ratio to the IS. Example:
                         // Conc 10, FactorK 1, ConcStd 5 gives 2.
-                        d = (((double)calPeak.Conc * compTable.FactorK) / calPeak.ConcStd);
+                        d = (((double)calPeak.Conc * (compTable?.FactorK ?? 1)) / calPeak.ConcStd);
                     }
                     else
                     {
-                        d = ((double)calPeak.Conc * compTable.FactorK);
+                        d = ((double)calPeak.Conc * (compTable?.FactorK ?? 1));
                     }
                     calibPointInfo.CalibrationCurveAverageConcentration = d;
 

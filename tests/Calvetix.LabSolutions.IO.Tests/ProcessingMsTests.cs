@@ -236,6 +236,16 @@ namespace Calvetix.LabSolutions.IO.Tests
         }
 
         [Test]
+        public void CalibrationMsGivesThePointsOfACompoundWithoutATable()
+        {
+            var (output, _, quant) = MakeCurve();
+
+            Assert.That(CalibrationMs.GetCalibPoint(out Dictionary<short, CalibPointInfo> points, quant, null, 1, output.CalibCurve, output.CalibPeaks, output.CalibDataFile, "method.lcm"),
+                Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(points.Values.OrderBy(p => p.LevelNo).Select(p => p.CalibrationCurveAverageConcentration), Is.EqualTo(new[] { 1.0, 2.0, 4.0 }));
+        }
+
+        [Test]
         public void CalibrationMsSumsAGroupWithoutTheCompoundMissingFromAStandard()
         {
             var compounds = new List<MassCompoundTable>
