@@ -1623,9 +1623,8 @@ namespace Calvetix.LabSolutions.IO.MassParameters
                         if (escan.Segment == SegmentNo &&
                             escan.Event == EventNo)
                         {
-                            // Unlike MRM, the scan types return the stored value without dividing
-                            // by 100.
-                            retVal = escan.CollisionEnergy;
+                            // Stored in hundredths, as for MRM: 1250 gives 12.
+                            retVal = escan.CollisionEnergy / 100;
                             break;
                         }
                     }

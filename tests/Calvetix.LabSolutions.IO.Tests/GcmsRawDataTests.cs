@@ -226,5 +226,36 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(_raw.SegmentToRTime(out int startRT, out int endRT, 1), Is.EqualTo(IoModuleResult.S_OK));
             Assert.That((startRT, endRT), Is.EqualTo((0, 3000)));
         }
+
+        [Test]
+        public void CollisionEnergy_OfAProductIonScanIsInVoltsAsForMrm()
+        {
+            // mass parameters, layout version 10 (triple quad): one scan group, a product ion scan (segment 1,
+            // event 1) at a collision energy of 12.5 V, stored in hundredths
+            var ms = new MemoryStream();
+            using (var w = new BinaryWriter(ms))
+            {
+                w.Write((short)10);
+                w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)AcqModes.Triple); w.Write((ushort)0);
+                w.Write((ushort)1); w.Write((ushort)0); w.Write((ushort)0);
+                w.Write(0); w.Write(200); w.Write((ushort)0); w.Write((ushort)0); w.Write(0u);
+                w.Write(new byte[12]);
+                w.Write(0); w.Write(3000); w.Write(500); w.Write(400);
+                w.Write((ushort)900); w.Write((ushort)12000); w.Write((ushort)0); w.Write((ushort)0);
+                w.Write((short)0); w.Write((short)0);
+                w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)AcqModes.ProductIonScan); w.Write((short)0);
+                w.Write(0); w.Write(0);
+                w.Write(new byte[68 + 132 + 132]);
+                w.Write((short)1); w.Write((short)1); w.Write((ushort)4000); w.Write((short)0);
+                w.Write(0u); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)1250); w.Write((short)0);
+                w.Write(new byte[128 + 32]);
+            }
+            var param = new GcmsParametersObject();
+            Assert.That(param.DeserializeMassParameters(ms.ToArray()), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(param.GetEventInfo(out var events), Is.EqualTo(IoModuleResult.S_OK));
+
+            Assert.That(events.Single().CE, Is.EqualTo(12.5));
+            Assert.That(param.GetCollisionEnergy(1, 1), Is.EqualTo(12));
+        }
     }
 }
