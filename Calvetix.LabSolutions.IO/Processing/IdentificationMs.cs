@@ -1794,7 +1794,8 @@ namespace Calvetix.LabSolutions.IO.Processing
             MassCompoundResults compResult,
             MsPeakTableSet peaks)
         {
-            short compId = compResult.IdNo;
+            // Without a result there is no compound to look up (id 0 finds no peak).
+            short compId = compResult?.IdNo ?? 0;
             IoModuleResult ret = IoModuleResult.S_OK;
 
             peakData = peaks.GetIdentifiedPeakRef(compId);

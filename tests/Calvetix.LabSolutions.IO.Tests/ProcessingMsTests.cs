@@ -196,6 +196,26 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(results[2].PeakTblNo, Is.EqualTo(3), "table-wide number: after the reference's one peak, the second of the target");
             Assert.That(results[2].IdError & (short)Tool.IdErrorBitValue.eMultiplePeaks, Is.Zero, "the peak at 5.0 min is outside the window");
         }
+        [Test]
+        public void IdentificationMsGivesNoRatiosToATargetWhoseInternalStandardHasNoResult()
+        {
+            var peaks = new MsPeakTableSet(new List<MsCompoundPeakTableSet>
+            {
+                new MsCompoundPeakTableSet(1, new List<MsRefIonPeakTable> { new MsRefIonPeakTable(0, new List<MassPeakTable> { FoundPeak(300000, 2000) }) }),
+            }, MassType.LCMS2020);
+            var quant = new QuantitationParam { DefaultArMode = (short)QuantitationParam.RelativeArMode.Absolute, WbFlag = 1, RefWindow = 1500, TargWindow = 500, DefaultProcTimeRt = 120000 };
+            // quantitated by internal standard 2, which is not among the compounds
+            MsIdentificationCompoundParameter compound = Compound(1, PeakTypes.Target, 300000);
+            compound.CompoundSetting.QMethod = (short)QuantitationParam.QuantitativeCalculationKind.IS;
+            compound.CompoundSetting.IdNoIs = 2;
+            var parameter = new MsIdentificationParameter(new MsIdentificationCommonParameter(new MassSpcProcessParam(), quant, false),
+                new List<MsIdentificationCompoundParameter> { compound }, new ColPerfomParam());
+            var sample = new MsIdentificationSampleInput(new SampleInfoObject(), MassType.LCMS2020, new DummyRawDataObject(), new TlmParametersObject());
+
+            Assert.That(IdentificationMs.IdentifyCompounds(sample, parameter, ref peaks, out _), Is.EqualTo(IoModuleResult.S_OK));
+            Assert.That(peaks.GetIdentifiedPeakRef(1).AreaRatio, Is.Zero);
+        }
+
         private static SampleInfoObject Sample(SampleTypeKind type, short level) => new SampleInfoObject
         {
             SampleTypeID = type, Level = level, SampleAmount = 1, DilutionFactor = 1,
