@@ -537,10 +537,9 @@ namespace Calvetix.LabSolutions.IO.Processing
                     var timeProg = compound.TargetTimeProgForDataList.GetTimeProgram(compound.HakeiParam.PeakPickAlgorithm);
 
 
-                    // Here, only PickingPeak takes every ref ion. This is stricter than the
-                    // integration loop, which takes every ref ion for any mode except
-                    // PeakDetectionOnly, so under other modes some ref ions get no AI peaks.
-                    var sourceRefIonIds = quantitationParamIrefpIdentifyMode == RefIonTypes.PickingPeak ?
+                    // Every mode except PeakDetectionOnly takes every ref ion, as the
+                    // integration loop does.
+                    var sourceRefIonIds = quantitationParamIrefpIdentifyMode != RefIonTypes.PeakDetectionOnly ?
                     Enumerable.Range(0, compound.RefIonParameters.Count).Select(x => (short)x) : // for normal
                         Enumerable.Range(0, 1).Select(x => (short)x);               // for PeakDetectionOnly
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
@@ -13,6 +16,7 @@ using Calvetix.LabSolutions.IO.MassRawData.Dummy;
 using Calvetix.LabSolutions.IO.MassRawData.Tlm;
 using Calvetix.LabSolutions.IO.Processing;
 using LabSolutionsIOExample;
+using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -77,12 +81,13 @@ namespace Calvetix.LabSolutions.IO.Tests
             return chrom;
         }
 
-        private static MsPeakDetectionParameter DetectionParameter(TlmRawDataObject rawData, Chromatograms chroms, MsPeakDetectionCompoundParameter compound)
+        private static MsPeakDetectionParameter DetectionParameter(TlmRawDataObject rawData, Chromatograms chroms, MsPeakDetectionCompoundParameter compound,
+            RefIonTypes identifyMode = RefIonTypes.PickingPeak)
         {
             var parameterObject = new TlmParametersObject();
             Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
             return new MsPeakDetectionParameter(parameterObject, rawData, chroms, new ColPerfomParam(),
-                RefIonTypes.PickingPeak, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
+                identifyMode, 60000, 1, 500, 500, 0, new MassSpcProcessParam(), MassType.LCMS80XX,
                 new List<MsPeakDetectionCompoundParameter> { compound }, false);
         }
 
@@ -368,6 +373,58 @@ namespace Calvetix.LabSolutions.IO.Tests
                 rawData.DisconnectFileObj();
                 file.CloseRootStorage();
                 File.Delete(path);
+            }
+        }
+
+        [Test, NonParallelizable]
+        public void PeakIntegrationMsGivesEveryRefIonOfAnAICompoundItsAIPeaksInTheAveragingMode()
+        {
+            // The AI service stand-in, hosted here and installed as the LC-MS AI service is: a registry key (under Mono
+            // in MONO_REGISTRY_PATH) names its configuration file, whose module is this process, so it counts as running.
+            const string key = @"SOFTWARE\Pelvitia\AIPeakIntegration2";
+            string dir = Path.Combine(Path.GetTempPath(), "pims-ai2-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            File.WriteAllText(Path.Combine(dir, "service.conf"), $"MODULE={Path.Combine(dir, Process.GetCurrentProcess().ProcessName + ".exe")}\r\nLOG={dir}\r\nPORT={port}\r\n");
+            RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+            using (RegistryKey installed = machine.CreateSubKey(key))
+                installed.SetValue("ConfPath", Path.Combine(dir, "service.conf"));
+            var service = new AIPeakIntegrationService.Service(port, new[] { "MS model" });
+            service.Start();
+            Func<int, double> intensity = t => 100 + 10000 * Math.Exp(-Math.Pow(t - 20000, 2) / (2 * 1500.0 * 1500.0));
+            TlmRawDataObject rawData = WriteTlm(Path.Combine(dir, "sample.lcd"), intensity, out FileObject file);
+            try
+            {
+                // two ref ions on the same chromatogram; ref-ion identify mode 2 (averaging) integrates every ref ion
+                MassChromatogramObject chrom = MassChrom(intensity);
+                var chroms = new Chromatograms();
+                chroms.Chroms[(1, 0)] = chrom;
+                chroms.Chroms[(1, 1)] = chrom;
+                MsPeakDetectionTimeProgramParameter None() => MsPeakDetectionTimeProgramParameter.Create(new List<TimeProg>(), PeakPickAlgorithms.AI_V2);
+                var compound = new MsPeakDetectionCompoundParameter(
+                    new MsPeakDetectionCompoundSetting(1, PeakTypes.Target, 1, 0, 1, 59000, null, null),
+                    new HakeiParam { MinCount = 500, PeakPickAlgorithm = PeakPickAlgorithms.AI_V2 }, None(), None(),
+                    new List<MsPeakDetectionRefIonParameter> { new MsPeakDetectionRefIonParameter(0, chrom, chrom, None(), None()), new MsPeakDetectionRefIonParameter(1, chrom, chrom, None(), None()) },
+                    new MsSpectrumSimilarityParameter { Rt = 20000 },
+                    new AIPeakIntegrationModel { ModelID = Guid.Parse(AIPeakIntegrationService.Service.ModelId("MS model")) });
+
+                IoModuleResult ret = PeakIntegrationMs.IntegratePeaksForMsCompounds(DetectionParameter(rawData, chroms, compound, (RefIonTypes)2), out MsPeakDetectionOutput output);
+
+                Assert.That(ret, Is.EqualTo(IoModuleResult.S_OK));
+                // the confidence the service gives its peak (the apex is the top of the chromatogram)
+                Assert.That(output.CompoundOutputs.Single().RefIonOutputs.Select(r => r.Peaks.Single().Confidence), Is.EqualTo(new short[] { 1000, 1000 }));
+            }
+            finally
+            {
+                rawData.DisconnectFileObj();
+                file.CloseRootStorage();
+                service.Dispose();
+                machine.DeleteSubKeyTree(key, false);
+                Directory.Delete(dir, true);
             }
         }
 
