@@ -83,9 +83,8 @@ namespace Calvetix.LabSolutions.IO.Processing
                         out var refIonLevelTimeProgramsForAD,
                         out var refIonLevelTimeProgramsForData);
 
-                    // The constructor throws ArgumentNullException when either chromatogram is
-                    // null, so a failed chromatogram load for any ion aborts the whole build with
-                    // an exception rather than a logged error.
+                    // A chromatogram that failed to load (logged) is passed on as null; the
+                    // noise calculation reports it for this ion.
                     msPeakDetectionRefIonParameters.Add(new MsPeakDetectionRefIonParameter(
                         i,
                         GetCurrentChromatogramForNoiseCalculation(hakeiParam, massChromatogramMng, compoundTable.IdNo, i, massType),
@@ -425,8 +424,9 @@ namespace Calvetix.LabSolutions.IO.Processing
         public MsPeakDetectionRefIonParameter(short refIonId, MassChromatogramObject currentChromatogramForNoiseCalculation, MassChromatogramObject chromatogramForNoiseCalculation, MsPeakDetectionTimeProgramParameter timeProg, MsPeakDetectionTimeProgramParameter timeProgForData)
         {
             this.RefIonId = refIonId;
-            this.CurrentChromatogramForNoiseCalculation = currentChromatogramForNoiseCalculation ?? throw new System.ArgumentNullException(nameof(currentChromatogramForNoiseCalculation));
-            this.ChromatogramForNoiseCalculation = chromatogramForNoiseCalculation ?? throw new System.ArgumentNullException(nameof(chromatogramForNoiseCalculation));
+            // Either chromatogram is null when it could not be loaded.
+            this.CurrentChromatogramForNoiseCalculation = currentChromatogramForNoiseCalculation;
+            this.ChromatogramForNoiseCalculation = chromatogramForNoiseCalculation;
             this.TimeProg = timeProg ?? throw new System.ArgumentNullException(nameof(timeProg));
             this.TimeProgForData = timeProgForData ?? throw new System.ArgumentNullException(nameof(timeProgForData));
         }

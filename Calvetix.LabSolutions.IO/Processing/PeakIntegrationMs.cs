@@ -382,7 +382,7 @@ namespace Calvetix.LabSolutions.IO.Processing
             massParametersObject);
 
             // Clone chromatogram for noise calculation (Baseline is not corrected for noise calculation)
-            var tmpChrom = refIonParameter.CurrentChromatogramForNoiseCalculation.Clone();
+            var tmpChrom = refIonParameter.CurrentChromatogramForNoiseCalculation?.Clone();
             if ((hakeiParam.NoiseDataFileKind == NoiseCalcDataFile.SelectDataFile)
                 && (hakeiParam.BaselineCorrect == 1)
                 && (hakeiParam.NoiseRefSmoothing != 0) 

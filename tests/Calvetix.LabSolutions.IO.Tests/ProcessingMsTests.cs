@@ -159,6 +159,31 @@ namespace Calvetix.LabSolutions.IO.Tests
             Assert.That(parameter.CompoundParameters.Select(c => c.AIModelParameter).ToList(), Has.Count.EqualTo(2).And.All.Not.Null);
         }
 
+        [Test]
+        public void MsPeakDetectionParameterTakesACompoundWhoseChromatogramCannotBeLoaded()
+        {
+            // C2's chromatogram is not to be had: its load fails (logged) and gives no chromatogram
+            var chroms = new Chromatograms();
+            chroms.Chroms[(1, 0)] = new MassChromatogramObject { RetTimeList = new[] { 0, 500 }, ChromIntList = new[] { 100, 100 }, SaturateList = new byte[2], TotalPoints = 2 };
+            var parameterObject = new TlmParametersObject();
+            Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
+            var noTimeProg = new Dictionary<short, List<TimeProg>> { { 0, new List<TimeProg>() } };
+            var rawData = new DummyRawDataObject();
+            rawData.ConnectFileObj(new FileObject());
+
+            MsPeakDetectionParameter parameter = MsPeakDetectionParameterHelper.GetMsPeakDetectionParameter(
+                MassType.LCMS80XX, rawData, parameterObject, chroms, new MassDataProcObject(), new Data.DataObject(), false,
+                new List<MassCompoundTable> { new MassCompoundTable { IdNo = 1, Name = "C1" }, new MassCompoundTable { IdNo = 2, Name = "C2" } },
+                new QuantitationParam(),
+                new Dictionary<short, HakeiParam> { { 1, new HakeiParam() }, { 2, new HakeiParam() } },
+                new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
+                new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
+                new Dictionary<short, List<MassIdentTable>> { { 1, new List<MassIdentTable>() }, { 2, new List<MassIdentTable>() } },
+                new ColPerfomParam(), new MassSpcProcessParam());
+
+            Assert.That(parameter.CompoundParameters.Select(c => c.CompoundSetting.CompoundId), Is.EqualTo(new short[] { 1, 2 }));
+        }
+
         private static MassPeakTable FoundPeak(int rt, double area) => new MassPeakTable
         {
             Rt = rt, T1 = rt - 6000, T2 = rt + 6000, Area = area, Height = area / 10, StartMass = Mass, EndMass = 0,
