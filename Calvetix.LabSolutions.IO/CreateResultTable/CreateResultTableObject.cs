@@ -3091,9 +3091,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
 
-                // Type 9 is read from NumberTheoPlate in all three plate blocks and in resolution,
-                // not from the array that belongs to each block.
-                hr = GetHeightTheoPlateValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.NumberTheoPlate, bColPerformAllOff);
+                hr = GetHeightTheoPlateValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.HeightTheoPlate, bColPerformAllOff);
                 pdDoubleTableValue[index] = dData;
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
@@ -3149,7 +3147,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
 
-                hr = GetMeterTheoPlateValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.NumberTheoPlate, bColPerformAllOff);
+                hr = GetMeterTheoPlateValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.HeightTheoPlate, bColPerformAllOff);
                 pdDoubleTableValue[index] = dData;
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
@@ -3205,7 +3203,7 @@ namespace Calvetix.LabSolutions.IO.CreateResultTable
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
 
-                hr = GetResolutionValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.NumberTheoPlate, bColPerformAllOff);
+                hr = GetResolutionValue(out dData, out nEnable, 9, pFuncParam, peakDataTemp.ColchkErrFlag, peakDataTemp.Resolution, bColPerformAllOff);
                 pdDoubleTableValue[index] = dData;
                 pnDoubleTableValueEnable[index] = nEnable;
                 index++;
