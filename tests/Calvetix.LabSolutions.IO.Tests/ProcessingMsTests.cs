@@ -133,28 +133,37 @@ namespace Calvetix.LabSolutions.IO.Tests
             }
         }
 
-        [Test]
-        public void MsPeakDetectionParameterGivesAnAIModelToAnAICompoundAndAnEmptyOneToOthers()
+        private static MassChromatogramObject FlatChrom() => new MassChromatogramObject { RetTimeList = new[] { 0, 500 }, ChromIntList = new[] { 100, 100 }, SaturateList = new byte[2], TotalPoints = 2 };
+
+        /// <summary>The detection parameters of compounds C1 and C2 (one ref ion each, no time programs) over chroms.</summary>
+        private static MsPeakDetectionParameter TwoCompoundDetectionParameter(Chromatograms chroms, HakeiParam c1, HakeiParam c2)
         {
-            var chrom = new MassChromatogramObject { RetTimeList = new[] { 0, 500 }, ChromIntList = new[] { 100, 100 }, SaturateList = new byte[2], TotalPoints = 2 };
-            var chroms = new Chromatograms();
-            chroms.Chroms[(1, 0)] = chrom;
-            chroms.Chroms[(2, 0)] = chrom;
             var parameterObject = new TlmParametersObject();
             Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
             var noTimeProg = new Dictionary<short, List<TimeProg>> { { 0, new List<TimeProg>() } };
             var rawData = new DummyRawDataObject();
             rawData.ConnectFileObj(new FileObject());
 
-            MsPeakDetectionParameter parameter = MsPeakDetectionParameterHelper.GetMsPeakDetectionParameter(
+            return MsPeakDetectionParameterHelper.GetMsPeakDetectionParameter(
                 MassType.LCMS80XX, rawData, parameterObject, chroms, new MassDataProcObject(), new Data.DataObject(), false,
                 new List<MassCompoundTable> { new MassCompoundTable { IdNo = 1, Name = "C1" }, new MassCompoundTable { IdNo = 2, Name = "C2" } },
                 new QuantitationParam(),
-                new Dictionary<short, HakeiParam> { { 1, new HakeiParam { PeakPickAlgorithm = PeakPickAlgorithms.Pac } }, { 2, new HakeiParam { PeakPickAlgorithm = PeakPickAlgorithms.AI_V2 } } },
+                new Dictionary<short, HakeiParam> { { 1, c1 }, { 2, c2 } },
                 new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
                 new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
                 new Dictionary<short, List<MassIdentTable>> { { 1, new List<MassIdentTable>() }, { 2, new List<MassIdentTable>() } },
                 new ColPerfomParam(), new MassSpcProcessParam());
+        }
+
+        [Test]
+        public void MsPeakDetectionParameterGivesAnAIModelToAnAICompoundAndAnEmptyOneToOthers()
+        {
+            var chroms = new Chromatograms();
+            chroms.Chroms[(1, 0)] = FlatChrom();
+            chroms.Chroms[(2, 0)] = FlatChrom();
+
+            MsPeakDetectionParameter parameter = TwoCompoundDetectionParameter(chroms,
+                new HakeiParam { PeakPickAlgorithm = PeakPickAlgorithms.Pac }, new HakeiParam { PeakPickAlgorithm = PeakPickAlgorithms.AI_V2 });
 
             Assert.That(parameter.CompoundParameters.Select(c => c.AIModelParameter).ToList(), Has.Count.EqualTo(2).And.All.Not.Null);
         }
@@ -164,22 +173,9 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             // C2's chromatogram is not to be had: its load fails (logged) and gives no chromatogram
             var chroms = new Chromatograms();
-            chroms.Chroms[(1, 0)] = new MassChromatogramObject { RetTimeList = new[] { 0, 500 }, ChromIntList = new[] { 100, 100 }, SaturateList = new byte[2], TotalPoints = 2 };
-            var parameterObject = new TlmParametersObject();
-            Assert.That(parameterObject.DeserializeMassParameters(MassParametersTests.MakeStream()), Is.EqualTo(IoModuleResult.S_OK));
-            var noTimeProg = new Dictionary<short, List<TimeProg>> { { 0, new List<TimeProg>() } };
-            var rawData = new DummyRawDataObject();
-            rawData.ConnectFileObj(new FileObject());
+            chroms.Chroms[(1, 0)] = FlatChrom();
 
-            MsPeakDetectionParameter parameter = MsPeakDetectionParameterHelper.GetMsPeakDetectionParameter(
-                MassType.LCMS80XX, rawData, parameterObject, chroms, new MassDataProcObject(), new Data.DataObject(), false,
-                new List<MassCompoundTable> { new MassCompoundTable { IdNo = 1, Name = "C1" }, new MassCompoundTable { IdNo = 2, Name = "C2" } },
-                new QuantitationParam(),
-                new Dictionary<short, HakeiParam> { { 1, new HakeiParam() }, { 2, new HakeiParam() } },
-                new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
-                new Dictionary<short, Dictionary<short, List<TimeProg>>> { { 1, noTimeProg }, { 2, noTimeProg } },
-                new Dictionary<short, List<MassIdentTable>> { { 1, new List<MassIdentTable>() }, { 2, new List<MassIdentTable>() } },
-                new ColPerfomParam(), new MassSpcProcessParam());
+            MsPeakDetectionParameter parameter = TwoCompoundDetectionParameter(chroms, new HakeiParam(), new HakeiParam());
 
             Assert.That(parameter.CompoundParameters.Select(c => c.CompoundSetting.CompoundId), Is.EqualTo(new short[] { 1, 2 }));
         }
