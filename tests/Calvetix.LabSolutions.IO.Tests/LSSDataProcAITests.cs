@@ -32,18 +32,7 @@ namespace Calvetix.LabSolutions.IO.Tests
         {
             _dir = Path.Combine(Path.GetTempPath(), "lssai_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(_dir, "registry"));
-
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string module = Path.Combine(_dir, Process.GetCurrentProcess().ProcessName + ".exe");
-            File.WriteAllText(Path.Combine(_dir, "service.conf"), $"MODULE={module}\r\nLOG={_dir}\r\nPORT={port}\r\n");
-            Install(true);
-
-            _service = new AIPeakIntegrationService.Service(port, new[] { "LC model" });
-            _service.Start();
+            _service = HostService(_dir, RegistryKey, "LC model");
         }
 
         [OneTimeTearDown]
@@ -54,17 +43,40 @@ namespace Calvetix.LabSolutions.IO.Tests
             Directory.Delete(_dir, true);
         }
 
-        private void Install(bool installed)
+        /// <summary>
+        /// Starts the stand-in with one model on a free port of 127.0.0.1 and installs it under registryKey: a
+        /// configuration file in dir, whose module is this process, and the registry (under Mono) in dir too.
+        /// </summary>
+        internal static AIPeakIntegrationService.Service HostService(string dir, string registryKey, string model)
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string module = Path.Combine(dir, Process.GetCurrentProcess().ProcessName + ".exe");
+            File.WriteAllText(Path.Combine(dir, "service.conf"), $"MODULE={module}\r\nLOG={dir}\r\nPORT={port}\r\n");
+            Install(dir, registryKey, true);
+
+            var service = new AIPeakIntegrationService.Service(port, new[] { model });
+            service.Start();
+            return service;
+        }
+
+        private void Install(bool installed) => Install(_dir, RegistryKey, installed);
+
+        internal static void Install(string dir, string registryKey, bool installed)
         {
             var machine = Microsoft.Win32.RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
             if (installed)
             {
-                using (var key = machine.CreateSubKey(RegistryKey))
-                    key.SetValue("ConfPath", Path.Combine(_dir, "service.conf"));
+                using (var key = machine.CreateSubKey(registryKey))
+                    key.SetValue("ConfPath", Path.Combine(dir, "service.conf"));
             }
             else
             {
-                machine.DeleteSubKeyTree(RegistryKey, false);
+                machine.DeleteSubKeyTree(registryKey, false);
             }
         }
 

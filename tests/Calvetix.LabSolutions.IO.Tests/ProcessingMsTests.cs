@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices.ComTypes;
 using Calvetix.LabSolutions.IO.FileProperty;
 using Calvetix.LabSolutions.IO.Generic;
@@ -16,7 +13,6 @@ using Calvetix.LabSolutions.IO.MassRawData.Dummy;
 using Calvetix.LabSolutions.IO.MassRawData.Tlm;
 using Calvetix.LabSolutions.IO.Processing;
 using LabSolutionsIOExample;
-using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace Calvetix.LabSolutions.IO.Tests
@@ -400,22 +396,11 @@ namespace Calvetix.LabSolutions.IO.Tests
         [Test, NonParallelizable]
         public void PeakIntegrationMsGivesEveryRefIonOfAnAICompoundItsAIPeaksInTheAveragingMode()
         {
-            // The AI service stand-in, hosted here and installed as the LC-MS AI service is: a registry key (under Mono
-            // in MONO_REGISTRY_PATH) names its configuration file, whose module is this process, so it counts as running.
+            // The AI service stand-in, hosted here and installed as the LC-MS AI service is.
             const string key = @"SOFTWARE\Pelvitia\AIPeakIntegration2";
             string dir = Path.Combine(Path.GetTempPath(), "pims-ai2-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(dir, "registry"));
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            File.WriteAllText(Path.Combine(dir, "service.conf"), $"MODULE={Path.Combine(dir, Process.GetCurrentProcess().ProcessName + ".exe")}\r\nLOG={dir}\r\nPORT={port}\r\n");
-            RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-            using (RegistryKey installed = machine.CreateSubKey(key))
-                installed.SetValue("ConfPath", Path.Combine(dir, "service.conf"));
-            var service = new AIPeakIntegrationService.Service(port, new[] { "MS model" });
-            service.Start();
+            AIPeakIntegrationService.Service service = LSSDataProcAITests.HostService(dir, key, "MS model");
             Func<int, double> intensity = t => 100 + 10000 * Math.Exp(-Math.Pow(t - 20000, 2) / (2 * 1500.0 * 1500.0));
             TlmRawDataObject rawData = WriteTlm(Path.Combine(dir, "sample.lcd"), intensity, out FileObject file);
             try
@@ -444,7 +429,7 @@ namespace Calvetix.LabSolutions.IO.Tests
                 rawData.DisconnectFileObj();
                 file.CloseRootStorage();
                 service.Dispose();
-                machine.DeleteSubKeyTree(key, false);
+                LSSDataProcAITests.Install(dir, key, false);
                 Directory.Delete(dir, true);
             }
         }
